@@ -1,0 +1,20 @@
+using Client.Presenters.Journals;
+using GALBERIX.DorroDex.Entities.Drug;
+using Client.Common;
+
+namespace Client
+{
+    /// <summary>
+    /// Only one disease directory window may be open at a time.
+    /// </summary>
+    [AllowMultiItems(false)]
+    class DiseaseDirectoryWorkItem:WorkItem
+    {
+        public DiseaseDirectoryWorkItem()
+        {
+            Presenter = new DiseaseDirectoryPresenter();
+            IView v = new DiseaseDirectoryPanel();
+            Presenter.View = v;
+        }
+    }
+}

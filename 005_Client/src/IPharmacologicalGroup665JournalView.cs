@@ -1,0 +1,22 @@
+using System;
+using GALBERIX.DorroDex.Entities.Drug.Directory;
+
+namespace Client
+{
+    /// <summary>
+    /// Представление для справочника Фармакологические группы по приказ 665
+    /// </summary>
+    interface IPharmacologicalGroup665JournalView : IView
+    {
+        /// <summary>
+        /// Raised with the edited group so it is included in the next save.
+        /// </summary>
+        event Action<PharmacologicalGroup665> RowChanged;
+        event EventHandler SaveChanges;
+
+        /// <summary>
+        /// Called once the save has finished.
+        /// </summary>
+        void SaveCompleted();
+    }
+}

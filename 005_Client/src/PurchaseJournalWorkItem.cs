@@ -1,0 +1,20 @@
+using System.Windows.Forms;
+using GALBERIX.DorroDex.Entities.Validators;
+using Client.Common;
+using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.GPM;
+
+namespace Client
+{
+    class PurchaseJournalWorkItem : WorkItem
+    {
+        public PurchaseJournalWorkItem()
+        {
+            IView jouranalView = new JournalPanel();
+            Presenter = new PurchaseJournalPresenter();
+            // Same wiring as the organization journal, but without the single-instance attribute.
+            Presenter.View = jouranalView;
+        }
+        
+    }
+}
