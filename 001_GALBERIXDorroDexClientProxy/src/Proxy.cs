@@ -1031,6 +1031,18 @@ namespace GALBERIX.DorroDex.ClientProxy
             }
         }
 
+        public void DeleteRole(Role role, Guid userId)
+        {
+            try
+            {
+                Client.DeleteRole(role, userId);
+            }
+            catch (FaultException<BusinessLogicError> fe)
+            {
+                throw new BusinessLogicException(fe.Detail.ValidationResults);
+            }
+        }
+
         public List<Action> GetActionsForRole(Role role, Guid userId)
         {
             try

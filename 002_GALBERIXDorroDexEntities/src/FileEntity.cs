@@ -75,7 +75,7 @@ namespace GALBERIX.DorroDex.Entities
         {
             // The stream is disposed by using even if hashing throws; a missing file throws from
             // OpenRead.
-            using (FileStream fs = File.OpenRead(fileName))
+            using (FileStream fs = System.IO.File.OpenRead(fileName))
             {
                 MD5 md5 = MD5.Create();
                 byte[] b = md5.ComputeHash(fs);

@@ -67,7 +67,7 @@ namespace GALBERIX.DorroDex.Entities
         public new Entity GetExtendEntity()
         {
             // The condition names the document's field _id, not a column.
-            List<Documents.InvoiceDocumentPP> list = Documents.InvoiceDocumentPP.Get(DataProxy, new Condition("_id",
+            List<Documents.InvoiceDocumentPP> list = Directory<Documents.InvoiceDocumentPP>.Get(DataProxy, new Condition("_id",
                  Comparison.Equal, _id));
 
             if (list.Count == 1)

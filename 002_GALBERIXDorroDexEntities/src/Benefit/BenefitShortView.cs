@@ -2,10 +2,8 @@ using System;
 using System.Runtime.Serialization;
 using GALBERIX.DorroDex.Entities.Mapping;
 using GALBERIX.DorroDex.Entities.Organizations;
-using GALBERIX.DorroDex.Entities.Patients;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.Directories;
-using GALBERIX.DorroDex.Entities.Directories.Shared;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 
 namespace GALBERIX.DorroDex.Entities.Benefit

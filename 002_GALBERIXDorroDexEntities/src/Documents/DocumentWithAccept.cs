@@ -6,7 +6,6 @@ using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.ConstRefs;
-using GALBERIX.DorroDex.Entities.Drug.Season;
 using GALBERIX.DorroDex.Entities.Mapping;
 
 namespace GALBERIX.DorroDex.Entities.Documents

@@ -7,9 +7,7 @@ using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Mapping;
-using GALBERIX.DorroDex.Entities.Documents.Invoice;
 using GALBERIX.DorroDex.Entities.Directories;
-using GALBERIX.DorroDex.Entities.Organization;
 using GALBERIX.DorroDex.Entities.Documents.Purchase;
 
 

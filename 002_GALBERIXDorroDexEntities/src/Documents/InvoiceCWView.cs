@@ -228,7 +228,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
         /// <returns>Документ с расширенной информацией (InvoiceDocumentCW).</returns>
         public Entity GetExtendEntity()
         {
-            List<InvoiceDocumentCW> documentExt = InvoiceDocumentCW.Get(DataProxy, new Condition("_id", Comparison.Equal, this._id));
+            List<InvoiceDocumentCW> documentExt = Directory<InvoiceDocumentCW>.Get(DataProxy, new Condition("_id", Comparison.Equal, this._id));
             // Exactly one match is expected; both zero and several matches reach the exception
             // below, although its message speaks only of more than one.
             if (documentExt.Count == 1)

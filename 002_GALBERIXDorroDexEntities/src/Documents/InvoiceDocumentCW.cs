@@ -2,7 +2,6 @@ using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
-using GALBERIX.DorroDex.Entities.Forms.Framework;
 using GALBERIX.DorroDex.Entities.Mapping;
 using GALBERIX.ValidationErrors;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
@@ -361,8 +360,8 @@ namespace GALBERIX.DorroDex.Entities.Documents
             _allPositionCertified = true;
             foreach (InvoiceCWDrugItem drugItem in DocumentDrugItems)
             {
-                if (drugItem.InvoicePositionState != (int)State.Оприходована
-                    && drugItem.InvoicePositionState != (int)State.Выбыла)
+                if (drugItem.InvoicePositionState != (int)InvoicePositionState.Active
+                    && drugItem.InvoicePositionState != (int)InvoicePositionState.Disposed)
                 {
                     _allPositionCertified = false;
                     break;
@@ -373,7 +372,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
                 // A new document gets its id from the save; it is then re-read because the
                 // document number is assigned in storage.
                 _id = DataProxy.SaveInvoiceCW(this, DocumentDrugItems, User.Instance.UserId);
-                InvoiceDocumentCW doc = GetSingle(DataProxy, new Condition("_id", Comparison.Equal, _id));
+                InvoiceDocumentCW doc = Directory<InvoiceDocumentCW>.GetSingle(DataProxy, new Condition("_id", Comparison.Equal, _id));
                 _docNumber = doc._docNumber;
             }
             else

@@ -7,7 +7,6 @@ using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using GALBERIX.DorroDex.Entities.WayBill;
 
 namespace GALBERIX.DorroDex.Entities.Documents
 {

@@ -4,6 +4,7 @@ using System.Runtime.Serialization;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using GALBERIX.DorroDex.Entities.Mapping;
+using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Drug;
 
 namespace GALBERIX.DorroDex.Entities.Documents
@@ -173,7 +174,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
 
                 // Re-read after insert because the document number is assigned on the server side
                 // and is not returned by the save call.
-                InvoiceDocumentPW invoicePw = InvoiceDocumentPW.GetSingle(DataProxy,
+                InvoiceDocumentPW invoicePw = Directory<InvoiceDocumentPW>.GetSingle(DataProxy,
                    new Condition("_id",Comparison.Equal, _id));
 
                 // Only the number is copied back; other fields of this instance are left as they

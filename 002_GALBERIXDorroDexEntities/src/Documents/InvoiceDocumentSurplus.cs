@@ -6,7 +6,6 @@ using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Inventory;
 using GALBERIX.DorroDex.Entities.Mapping;
 using GALBERIX.DorroDex.Entities.Organizations;
-using GALBERIX.DorroDex.Entities.Warehouses;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 namespace GALBERIX.DorroDex.Entities.Documents
 {

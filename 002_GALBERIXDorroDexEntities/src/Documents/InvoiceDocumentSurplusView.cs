@@ -103,7 +103,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
         /// </summary>
         public Entity GetExtendEntity()
         {
-            List<InvoiceDocumentSurplus> list = InvoiceDocumentSurplus.Get(DataProxy, new Condition("_id", Comparison.Equal, this._id));
+            List<InvoiceDocumentSurplus> list = Directory<InvoiceDocumentSurplus>.Get(DataProxy, new Condition("_id", Comparison.Equal, this._id));
             if (list.Count != 1)
             {
                 throw new Exception("По одному идентификатору найдено более одного перемещения");

@@ -75,7 +75,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
             if (!_id.HasValue)
             {
                 this._id = this.DataProxy.SaveInvoiceWHCU(this, this._warehouseDrugs, User.Instance.UserId);
-                InvoiceDocumentWHCU document = InvoiceDocumentWHCU.GetSingle(DataProxy,
+                InvoiceDocumentWHCU document = Directory<InvoiceDocumentWHCU>.GetSingle(DataProxy,
                                                         new Entities.Directories.Framework.Condition("_id", Comparison.Equal, this._id));
                 this._docNumber = document._docNumber;
             }

@@ -64,7 +64,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
         public new Entity GetExtendEntity()
         {
             Condition cond = new Condition("_id", Comparison.Equal, _id);
-            List<InvoiceDocumentWHCU> list = InvoiceDocumentWHCU.Get(this.DataProxy,cond);
+            List<InvoiceDocumentWHCU> list = Directory<InvoiceDocumentWHCU>.Get(this.DataProxy,cond);
             if (list.Count == 1)
                 return list[0];
 

@@ -9,9 +9,6 @@ using System.ServiceModel;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.ConstRefs;
-using GALBERIX.DorroDex.Entities.Drug.Season;
-using GALBERIX.DorroDex.Entities.BenefitWarehouse;
-using GALBERIX.DorroDex.Entities.HelperClasses;
 
 namespace GALBERIX.DorroDex.Entities.Documents
 {
@@ -144,7 +141,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
                     // The number is assigned on the data side, so it is fetched by the new id
                     // right after the insert.
                     _id = DataProxy.SaveInvoiceWP(this, _warehouseDrugs, User.Instance.UserId);
-                    var doc = InvoiceDocumentWP.GetSingle(DataProxy, new Condition("_id", Comparison.Equal, _id));
+                    var doc = Directory<InvoiceDocumentWP>.GetSingle(DataProxy, new Condition("_id", Comparison.Equal, _id));
                     _docNumber = doc._docNumber;
                 }
                 else
@@ -166,7 +163,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
             {
                 // The certification error is added once for every uncertified position, and the
                 // loop continues after it.
-                if (wd.InvoicePositionState != InvoicePositionState.IPS_SERTIFICATE)
+                if (wd.InvoicePositionState != (byte)InvoicePositionState.Certified)
                 {
                     var v = new ValidationResult("Среди выбранных позиций есть непрошедшие сертификацию.", this, "_docNumber", null, null);
                     vr.AddResult(v);

@@ -144,8 +144,8 @@ namespace GALBERIX.DorroDex.Entities.Documents
             {
                 // Only certificated or written positions may be moved; one error is added per
                 // offending position.
-                if((item.InvoicePositionState != (int)InvoicePositionState.Certificated &&
-                   item.InvoicePositionState != (int)InvoicePositionState.Wrote))
+                if((item.InvoicePositionState != (int)InvoicePositionState.Certified &&
+                   item.InvoicePositionState != (int)InvoicePositionState.Active))
                 {
                     ValidationResult vr = new ValidationResult("Среди выбранных позиций есть непрошедшие сертификацию.", this, "_docNumber", null, null);
                     res.AddResult(vr);

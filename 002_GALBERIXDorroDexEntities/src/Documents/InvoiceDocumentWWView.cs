@@ -129,7 +129,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
         /// </summary>
         public Entity GetExtendEntity()
         {
-            List<InvoiceDocumentWW> mos = InvoiceDocumentWW.Get(DataProxy, new Condition ("_id", Comparison.Equal, _id));
+            List<InvoiceDocumentWW> mos = Directory<InvoiceDocumentWW>.Get(DataProxy, new Condition ("_id", Comparison.Equal, _id));
 
             if (mos.Count == 1)
             {

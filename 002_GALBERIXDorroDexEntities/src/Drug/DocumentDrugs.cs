@@ -2,7 +2,6 @@ using System;
 using System.Runtime.Serialization;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Mapping;
-using GALBERIX.DorroDex.Entities.Warehouses;
 
 namespace GALBERIX.DorroDex.Entities.Drug
 {

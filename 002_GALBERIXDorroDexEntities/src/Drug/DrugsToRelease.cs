@@ -1,6 +1,7 @@
 using System;
 using System.Runtime.Serialization;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
+using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Mapping;
 
 namespace GALBERIX.DorroDex.Entities.Drug
@@ -170,6 +171,19 @@ namespace GALBERIX.DorroDex.Entities.Drug
         public DrugsToRelease()
             : this((IBenefitProxy)null)
         {
+        }
+
+        /// <summary>
+        /// Карточка ЛС, к которому относится строка; null, если она не найдена
+        /// </summary>
+        public Entity GetExtendEntity()
+        {
+            return Directory<DrugDirectory>.GetSingle(DataProxy, new Condition("_id", Comparison.Equal, _drugId));
+        }
+
+        public Type GetExtendEntityType()
+        {
+            return typeof(DrugDirectory);
         }
     }
 }

@@ -4,7 +4,6 @@ using GALBERIX.DorroDex.Entities.Directories.Framework;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
-using GALBERIX.DorroDex.Entities.Documents.Invoice;
 using GALBERIX.DorroDex.Entities.Mapping;
 using GALBERIX.DorroDex.Entities.Documents.Purchase;
 

@@ -28,6 +28,11 @@ namespace GALBERIX.DorroDex.Entities.Drug
         /// Действующее
         /// </summary>
         [EnumMember]
-        Active = 3
+        Active = 3,
+        /// <summary>
+        /// Выбыла
+        /// </summary>
+        [EnumMember]
+        Disposed = 4
     }
 }

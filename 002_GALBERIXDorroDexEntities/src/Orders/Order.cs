@@ -1,9 +1,6 @@
-using GALBERIX.DorroDex.Entities.Authentication;
 using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
-using GALBERIX.DorroDex.Entities.Drug.MnnGroup;
-using GALBERIX.DorroDex.Entities.Drug.Produce;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.ValidationErrors;
 using Microsoft.Practices.EnterpriseLibrary.Validation;

@@ -5,7 +5,6 @@ using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
-using GALBERIX.DorroDex.Entities.Directories.Shared;
 
 
 namespace GALBERIX.DorroDex.Entities.Orders

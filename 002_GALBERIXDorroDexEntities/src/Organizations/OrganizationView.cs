@@ -1,5 +1,4 @@
 using GALBERIX.DorroDex.Entities.Directories.Framework;
-using GALBERIX.DorroDex.Entities.Forms.Framework;
 using GALBERIX.DorroDex.Entities.Mapping;
 using System;
 using System.Runtime.Serialization;

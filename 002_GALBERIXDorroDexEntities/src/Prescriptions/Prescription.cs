@@ -5,19 +5,13 @@ using GALBERIX.DorroDex.Entities.Benefit;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
-using GALBERIX.DorroDex.Entities.Directories.FRMOComplex;
-using GALBERIX.DorroDex.Entities.Directories.InsurancePolicies;
-using GALBERIX.DorroDex.Entities.Directories.KLADR;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Mapping;
-using GALBERIX.DorroDex.Entities.Person.Doctors;
 using GALBERIX.DorroDex.Entities.Person.Patients;
 using GALBERIX.ValidationErrors;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
-using Field = GALBERIX.DorroDex.Entities.Mapping.FieldMapAttribute;
-using INamed=GALBERIX.DorroDex.Entities.Directories.Framework.INamed;
 
 namespace GALBERIX.DorroDex.Entities.Prescriptions
 {

@@ -17,7 +17,7 @@ namespace GALBERIX.DorroDex.Entities.Warehouse
         /// <summary>
         /// The key is an identity column, so the database assigns it; Id has no setter.
         /// </summary>
-        [DataMember, FieldMap("Id", primaryKey: true, identity: true)]
+        [DataMember, FieldMap("Id", true, true)]
         private int _id;
         [DataMember, FieldMap("Наименование")]
         private string _name;

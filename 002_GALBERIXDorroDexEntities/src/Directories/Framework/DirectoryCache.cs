@@ -182,7 +182,7 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
 			}
 		}
 
-		private static object CreateObject(Type type)
+		internal static object CreateObject(Type type)
 		{
 			var cnstr = type.GetConstructor(Type.EmptyTypes);
 			if (cnstr != null)

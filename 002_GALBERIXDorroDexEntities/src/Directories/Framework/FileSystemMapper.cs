@@ -47,9 +47,9 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
             // The cache lives beside the application binaries and is created on first use, so
             // reads later in the class can assume the folder exists.
             _directoryPath = AppDomain.CurrentDomain.BaseDirectory + @"\" + DIRECTORY_NAME;
-            if (!Directory.Exists(_directoryPath))
+            if (!System.IO.Directory.Exists(_directoryPath))
             {
-                Directory.CreateDirectory(_directoryPath);
+                System.IO.Directory.CreateDirectory(_directoryPath);
             }
         }
 
@@ -107,12 +107,12 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
             var result = new VersionSchema();
             var serializer = new DataContractSerializer(typeof (VersionSchema));
             var filePath = _directoryPath + @"\" + VERSION_FILE_NAME;
-            if (File.Exists(filePath))
+            if (System.IO.File.Exists(filePath))
             {
                 FileStream fs = null;
                 try
                 {
-                    fs = File.Open(filePath, FileMode.Open);
+                    fs = System.IO.File.Open(filePath, FileMode.Open);
                     result = (VersionSchema)serializer.ReadObject(fs);
                     fs.Close();
                 }
@@ -125,7 +125,7 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
                     // An unreadable file is deleted so the next call starts from an empty schema.
                     // A serialization error is swallowed and the defaults are returned; any other
                     // error is rethrown after the file has been deleted.
-                    File.Delete(filePath);
+                    System.IO.File.Delete(filePath);
                     if (!(ex is SerializationException))
                     {
                         throw new Exception("Ошибка при получении версий схемы", ex);
@@ -157,7 +157,7 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
                     var filePath = _directoryPath + @"\" + VERSION_FILE_NAME;
                     // FileMode.Create truncates the file, so the whole schema is written back each
                     // time.
-                    fs = File.Open(filePath, FileMode.Create);
+                    fs = System.IO.File.Open(filePath, FileMode.Create);
                     serializer.WriteObject(fs, schema);
                     fs.Close();
                 }
@@ -188,12 +188,12 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
                 {
                     // A list that has never been saved gives an empty list, not an error.
                     filePath = _directoryPath + "\\" + directoryType.Name + ".xml";
-                    if (!File.Exists(filePath))
+                    if (!System.IO.File.Exists(filePath))
                     {
                         return new List<Directory>();
                     }
 
-                    fs = File.Open(filePath, FileMode.Open);
+                    fs = System.IO.File.Open(filePath, FileMode.Open);
                     var result = (List<Directory>)serializer.ReadObject(fs);
                     return result;
                 }
@@ -236,7 +236,7 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
                     SaveDirectoryVersion(directoryType, directoryVersion);
 
                     var filePath = _directoryPath + @"\" + directoryType.Name + ".xml";
-                    stream = File.Open(filePath, FileMode.Create);
+                    stream = System.IO.File.Open(filePath, FileMode.Create);
                     serializer.WriteObject(stream, directory);
                     stream.Close();
                 }

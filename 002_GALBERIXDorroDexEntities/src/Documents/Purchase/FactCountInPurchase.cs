@@ -2,7 +2,6 @@ using System;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Mapping;
 using System.Runtime.Serialization;
-using GALBERIX.DorroDex.Entities.Drug.Nomenclature;
 
 namespace GALBERIX.DorroDex.Entities.Documents.Purchase
 {

@@ -151,6 +151,11 @@ namespace GALBERIX.DorroDex.Entities.Documents.WriteOff
             }
         }
 
+        public override int? DocumentWDId
+        {
+            get { return _warehouseDivisionId; }
+        }
+
         #region Методы
 
         /// <summary>
@@ -163,7 +168,7 @@ namespace GALBERIX.DorroDex.Entities.Documents.WriteOff
             if (_id == null)
             {
                 _id = DataProxy.SaveWriteOff(this, _writeOffPositions, User.Instance.UserId);
-                WriteOffInvoice writeOffInvoice = WriteOffInvoice.GetSingle(this.DataProxy, new Condition("_id", Comparison.Equal, this._id)); _docNumber = writeOffInvoice._docNumber;
+                WriteOffInvoice writeOffInvoice = Directory<WriteOffInvoice>.GetSingle(this.DataProxy, new Condition("_id", Comparison.Equal, this._id)); _docNumber = writeOffInvoice._docNumber;
             }
             else
             {
@@ -187,7 +192,7 @@ namespace GALBERIX.DorroDex.Entities.Documents.WriteOff
                  // with the same message.
                  Organization org = Organization.Get(DataProxy, new Condition("_id", Comparison.Equal,
                     WriteOffPositions[0].OrganizationId.Value))[0];
-                OrganizationType type = org.OrganizationType;
+                Guid type = org.OrganizationType;
                 
                 if (User.Instance.OrganizationTypeId == OrganizationType.Pharmacy || (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations) && type==OrganizationType.Pharmacy))
                 {

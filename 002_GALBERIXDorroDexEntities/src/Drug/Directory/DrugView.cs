@@ -102,7 +102,7 @@ namespace GALBERIX.DorroDex.Entities.Drug.Directory
         {
             get { return _name; }
         }
-        [Association(typeof(Drug.DrugName), "Id")]
+        [Association(typeof(DrugName), "Id")]
         public Int32 DrugNameId
         {
             get { return _drugNameId; }

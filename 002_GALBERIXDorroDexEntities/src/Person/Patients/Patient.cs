@@ -6,7 +6,6 @@ using System.Runtime.Serialization;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Mapping;
 using GALBERIX.ValidationErrors;
-using GALBERIX.DorroDex.Entities.Drug.Season;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using GALBERIX.DorroDex.Entities.Benefit;
 #endregion

@@ -33,7 +33,7 @@ namespace GALBERIX.DorroDex.Entities.Prescriptions.NotImported
         {
             // The trailing 0 is passed through to Directory.Get unchanged; the lookup is by the
             // mapped "_id" field.
-            List<NotImportedPrescription> prescriptions = Directory.Get<NotImportedPrescription>(proxy, new Condition("_id", Comparison.Equal, id), 0);
+            List<NotImportedPrescription> prescriptions = Directory<NotImportedPrescription>.Get(proxy, new Condition("_id", Comparison.Equal, id), 0);
 
             // Zero rows and several rows are both treated as failure, so the caller never receives
             // an arbitrary one of several matches.

@@ -1,10 +1,8 @@
 using System;
 using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
-using GALBERIX.DorroDex.Entities.Directories.Shared;
 using GALBERIX.DorroDex.Entities.Mapping;
 using GALBERIX.DorroDex.Entities.Organizations;
-using GALBERIX.DorroDex.Entities.Patients;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 
 namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.Prescriptions

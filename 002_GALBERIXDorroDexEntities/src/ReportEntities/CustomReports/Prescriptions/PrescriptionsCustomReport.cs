@@ -305,14 +305,14 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.Prescriptions
         {
             grouping.Remove(visualGrouping);
             
-            if (visualGrouping != CustomReportGrouping.Unknown)
+            if (visualGrouping != CustomReportGrouping.None)
                 grouping.Insert(0, visualGrouping);
 
             // получаем результат     
             var groupingResult = proxy.GetPrescriptionCustomReport(grouping, filters, userId);
 
             // формируем главный список
-            var prescriptions = visualGrouping != CustomReportGrouping.Unknown ?
+            var prescriptions = visualGrouping != CustomReportGrouping.None ?
                                 Convert(groupingResult, grouping) :
                                 ConvertLevel(groupingResult, grouping, 0, null, null);
 
@@ -320,7 +320,7 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.Prescriptions
             JoinWithDirectories(proxy, prescriptions);
 
             // делаем выборку полей для заголовка группы
-            if (visualGrouping != CustomReportGrouping.Unknown)
+            if (visualGrouping != CustomReportGrouping.None)
                 SetGroupText(visualGrouping, prescriptions);
 
             return prescriptions;

@@ -413,7 +413,7 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMovi
             // Contractor] with visual Contractor becomes [Contractor, Drug]. Remove drops only the
             // first occurrence, and a visual grouping not in the list is still added.
             grouping.Remove(visualGrouping);
-            if (visualGrouping != CustomReportGrouping.NoGrouping)
+            if (visualGrouping != CustomReportGrouping.None)
                 grouping.Insert(0, visualGrouping);
 
             var tempResult = proxy.GetRemainsCustomReport(grouping, filters, userId);
@@ -421,7 +421,7 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMovi
             // Convert also removes the first grouping from the list and nests the rest under each
             // top row; without a visual grouping every level is flattened into one row list
             // instead.
-            var result = (visualGrouping != CustomReportGrouping.NoGrouping) ?
+            var result = (visualGrouping != CustomReportGrouping.None) ?
                 Convert(tempResult, grouping)
                 : ConvertLevel(tempResult, grouping, 0, null, null);
 
@@ -429,7 +429,7 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMovi
             JoinWithDirectories(proxy, result);
 
             // Runs after the join because Contractor and DestinationOrganization are filled by it.
-            if (visualGrouping != CustomReportGrouping.NoGrouping)
+            if (visualGrouping != CustomReportGrouping.None)
                 SetGroupText(visualGrouping, result);
 
             return result;
