@@ -13,12 +13,14 @@ namespace GALBERIX.DorroDex.ClientProxy
             // The "address" setting supplies only the base address; the Opening handler completes
             // it.
             ChannelFactory.Endpoint.Address = new EndpointAddress(ConfigurationManager.AppSettings["address"]);
+            KnownTypesBehavior.Apply(Endpoint);
             ChannelFactory.Opening += new EventHandler(ChannelFactory_Opening);
         }
 
         public BasicClient(string endpointConfigurationName, string remoteAddress)
             : base(endpointConfigurationName, remoteAddress)
         {
+            KnownTypesBehavior.Apply(Endpoint);
             ChannelFactory.Opening += new EventHandler(ChannelFactory_Opening);
         }
 

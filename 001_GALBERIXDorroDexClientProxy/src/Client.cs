@@ -45,6 +45,7 @@ namespace GALBERIX.DorroDex.ClientProxy
         public Client()
         {
             ChannelFactory.Endpoint.Address = new EndpointAddress(ConfigurationManager.AppSettings["address"]);
+            KnownTypesBehavior.Apply(Endpoint);
             ChannelFactory.Opening += ChannelFactory_Opening;
         }
         
@@ -54,6 +55,7 @@ namespace GALBERIX.DorroDex.ClientProxy
         /// </summary>
         public Client(string endpointConfigurationName, string remoteAddress)
             : base(endpointConfigurationName, remoteAddress) {
+            KnownTypesBehavior.Apply(Endpoint);
             ChannelFactory.Opening += ChannelFactory_Opening;
         }
 

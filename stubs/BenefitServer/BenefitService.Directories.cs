@@ -1,0 +1,71 @@
+// Part of the stand-in central service (stubs/BenefitServer): directories.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using GALBERIX.DorroDex.Entities.Benefit;
+using GALBERIX.DorroDex.Entities.Directories;
+using GALBERIX.DorroDex.Entities.Directories.Framework;
+using GALBERIX.DorroDex.Entities.Directories.Framework.Compress;
+using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.Drug.Directory;
+using GALBERIX.DorroDex.Entities.Organizations;
+
+namespace BenefitServer
+{
+    public partial class BenefitService
+    {
+        /// <summary>
+        /// Записи типа. Представление (тип, для которого в службе есть метод "Build" + имя типа,
+        /// например BuildAccountView) строится из хранимых сущностей, которые оно показывает;
+        /// остальные типы берутся из хранилища.
+        /// </summary>
+        private List<Directory> Records(Type type)
+        {
+            MethodInfo build = typeof(BenefitService).GetMethod("Build" + type.Name, BindingFlags.NonPublic | BindingFlags.Instance);
+            return build != null
+                ? ((IEnumerable<Directory>)build.Invoke(this, null)).ToList()
+                : _store.All(type).Cast<Directory>().ToList();
+        }
+
+        public List<Directory> GetDirectory(Directory entity, ICondition condition, int maxCount, Guid userId)
+        {
+            return ConditionFilter.Filter(Records(entity.GetType()), condition, maxCount);
+        }
+
+        public byte[] GetDirectoryCompressed(string entityName, ICondition condition, int maxCount, Guid userId)
+        {
+            Assembly entities = typeof(Directory).Assembly;
+            Type type = entities.GetType(entityName) ?? entities.GetTypes().First(t => t.Name == entityName);
+            return CompressHelper.CompressList(ConditionFilter.Filter(Records(type), condition, maxCount), new[] { type });
+        }
+
+        /// <summary>
+        /// Изменения кэшируемого справочника после ревизии клиента: один XML записей с номером
+        /// новой ревизии (пустой список, если изменений нет)
+        /// </summary>
+        public List<string> GetDirectoryVersion(Directory directory, int clientRevision, Guid userId)
+        {
+            Type type = directory.GetType();
+            int revision = _store.Revision;
+            List<Directory> changed = _store.ChangedSince(type, clientRevision).Cast<Directory>().ToList();
+            if (changed.Count == 0)
+                return new List<string>();
+            return new List<string> { EntityXmlConversion.AddVersion(revision, EntityXmlConversion.EntitiesToXml(changed, type).OuterXml).OuterXml };
+        }
+
+        public List<int> SaveDrugNameList(List<DrugName> drugNames, Guid userId) { return drugNames.Select(SaveInt).ToList(); }
+        public int SaveDrugName(DrugName drugName, Guid userId) { return SaveInt(drugName); }
+        public int SaveDrug(DrugDirectory drug, Guid userId) { return SaveInt(drug); }
+        public int SaveCertificate(Certificate certificate, Guid userId) { return SaveInt(certificate); }
+        public int? SavePharmacologicalGroup(PharmacologicalGroup pharmacologicalGroup, Guid guid) { return SaveInt(pharmacologicalGroup); }
+        public int? SavePharmacologicalGroup665(PharmacologicalGroup665 pharmacologicalGroup, Guid guid) { return SaveInt(pharmacologicalGroup); }
+        public Guid SaveBenefitCategory(BenefitCategory category, Guid userId) { return SaveGuid(category); }
+        public Guid SaveOrganization(Organization organization, Guid userId) { return SaveGuid(organization); }
+        public void DeleteOrganization(Guid organizationId, Guid userId) { _store.Remove(typeof(Organization), organizationId); }
+        public int? SaveMeasureUnit(MeasureUnit measureUnit, Guid guid) { return SaveInt(measureUnit); }
+        public int? SaveDosageForm(DosageForm dosageForm, Guid guid) { return SaveInt(dosageForm); }
+        public int? SavePackingName(PackingName packingName, Guid guid) { return SaveInt(packingName); }
+        public Guid SaveDisease(Disease disease, Guid userId) { return SaveGuid(disease); }
+    }
+}
