@@ -2,7 +2,7 @@ using System;
 using System.ServiceModel;
 using System.Threading;
 using GALBERIX.ValidationErrors;
-using Controls.Printing;
+using Client.Controls.Printing;
 using System.Net.Sockets;
 using System.IO;
 using System.Net;

@@ -8,9 +8,10 @@ using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Warehouse;
 using GALBERIX.DorroDex.Entities.Organizations;
+using GALBERIX.DorroDex.Entities.Prescriptions;
 using DevExpress.XtraEditors;
 
-namespace Controls
+namespace Client.Controls
 {
     public class CommonParametersPanel : UserControl
     {
@@ -290,7 +291,7 @@ namespace Controls
         {
             // With OrganizationSelect the editor is editable but its text box is hidden, so a
             // value can only be picked from the list. Otherwise it is read-only.
-            if (User.Instance.Actions.Contains(ActionCode.OrganizationSelect))
+            if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
             {
                 _organizationLookUpEdit.Properties.ReadOnly = false;
                 _organizationLookUpEdit.Properties.TextEditStyle = DevExpress.XtraEditors.Controls.TextEditStyles.HideTextEditor;
@@ -493,7 +494,7 @@ namespace Controls
                 // MBFZ and All offer every division. Any other budget offers only divisions of
                 // that group or of the All group. A null budget matches neither, so only All-group
                 // divisions are offered.
-                if (_reportParameters.Budget == (byte)BudgetStream.MBFZ || _reportParameters.Budget == (byte)BudgetStream.All)
+                if (_reportParameters.Budget == (byte)Budget.NotSet || _reportParameters.Budget == (byte)Budget.All)
                 {
                     warehouseDivisionList.ForEach(wd => _warehouseDivisionComboBoxEdit.Properties.Items.Add(wd.Name));                    
                 }
@@ -501,7 +502,7 @@ namespace Controls
                 {
                     warehouseDivisionList.ForEach(wd =>
                     {
-                        if (wd.WarehouseGroup == _reportParameters.Budget || wd.WarehouseGroup == (byte)WarehouseGroup.All)
+                        if (wd.WarehouseGroup == _reportParameters.Budget || wd.WarehouseGroup == (byte)WarehouseGroup.InvoiceWarehouseGroup)
                         {
                             _warehouseDivisionComboBoxEdit.Properties.Items.Add(wd.Name);
                         }

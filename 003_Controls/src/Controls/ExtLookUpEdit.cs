@@ -4,18 +4,16 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using System.Drawing;
-using DevExpress.XtraEditors.Drawing;
 using System.Drawing.Drawing2D;
 using DevExpress.XtraEditors.ViewInfo;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Popup;
 using DevExpress.XtraEditors.Controls;
-using DevExpress.Data.Filtering;
 using DevExpress.Data;
 using GALBERIX.ValidationErrors;
 using DevExpress.XtraGrid.Columns;
 
-namespace Controls
+namespace Client.Controls
 {
     /// <summary>
     /// Lookup editor that can match entries by any substring of the display column instead of only

@@ -2,7 +2,7 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraPrintingLinks;
 using DevExpress.XtraGrid;
 
-namespace Controls
+namespace Client.Controls
 {
     public static class GridPrinting
     {

@@ -1,7 +1,7 @@
 using System.Windows.Forms;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 
-namespace Controls
+namespace Client.Controls
 {
     /// <summary>
     /// Checkable entry for custom report setup, pairing a label with its grouping and totals

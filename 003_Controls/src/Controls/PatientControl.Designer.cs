@@ -1,4 +1,4 @@
-namespace Controls
+namespace Client.Controls
 {
     partial class PatientControl
     {

@@ -17,7 +17,7 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.Utils;
 using DevExpress.XtraEditors;
 
-namespace Controls
+namespace Client.Controls
 {
     /// <summary>
     /// Панель пациента
@@ -214,7 +214,7 @@ namespace Controls
                         List<PatientView> result = null;
                         try
                         {
-                            result = Directory<PatientView>.Get(_proxy == null ? GALBERIX.DorroDex.ClientProxy.Proxy.Instance : _proxy, new Condition("_id", Comparison.IsEqual, _patient.Id));
+                            result = Directory<PatientView>.Get(_proxy == null ? GALBERIX.DorroDex.ClientProxy.Proxy.Instance : _proxy, new Condition("_id", Comparison.Equal, _patient.Id));
                             // An empty result throws here. The error is shown and EditValue keeps
                             // its old value, while _patient already holds the new one.
                             this._popupContainerEdit.EditValue = result[0];
@@ -361,7 +361,7 @@ namespace Controls
                 }
                 else
                 {
-                    List<PatientViewWithHcu> resultPatient = Directory.Get<PatientViewWithHcu>(_proxy == null ? GALBERIX.DorroDex.ClientProxy.Proxy.Instance : _proxy, condition, 0);
+                    List<PatientViewWithHcu> resultPatient = Directory<PatientViewWithHcu>.Get(_proxy == null ? GALBERIX.DorroDex.ClientProxy.Proxy.Instance : _proxy, condition, 0);
                     List<PatientView> pats = new List<PatientView>();
                     foreach (PatientViewWithHcu p in resultPatient)
                     {
@@ -398,7 +398,7 @@ namespace Controls
                 {
                     if (this._hcuId != Guid.Empty)
                     {
-                        args.Condition.Conditions.Add(new Condition("_setupHcuId", Comparison.IsEqual, _hcuId));
+                        args.Condition.Conditions.Add(new Condition("_setupHcuId", Comparison.Equal, _hcuId));
                     }
                 }
                 ((SearchPanel)this._journal.JournalSearch).Enabled = false;
@@ -410,7 +410,7 @@ namespace Controls
             // This filter is added in employee mode too.
             if (this._isSevenNosology)
             {
-                args.Condition.Conditions.Add(new Condition("_sevenNosology", Comparison.IsEqual, true));
+                args.Condition.Conditions.Add(new Condition("_sevenNosology", Comparison.Equal, true));
             }
             this._journal.ShowProgression = true;
             // The extra conditions were added to args.Condition in place, so the worker receives

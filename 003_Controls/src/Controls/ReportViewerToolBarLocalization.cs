@@ -1,6 +1,6 @@
 using Microsoft.Reporting.WinForms;
 
-namespace Controls
+namespace Client.Controls
 {
     /// <summary>
     /// Supplies the Russian captions shown by a Microsoft ReportViewer once an instance is assigned

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 
-namespace Controls
+namespace Client.Controls
 {
     /// <summary>
     /// Параметры сообщения "Поиск".
@@ -14,7 +14,7 @@ namespace Controls
         /// A new condition starts as an AND group, so search handlers add their terms to it and all
         /// of them must hold.
         /// </summary>
-        private LogicalOperation _condition = new LogicalOperation(LogicalOperationType.AND);
+        private LogicalOperation _condition = new LogicalOperation(LogicalOperationType.And);
         /// <summary>
         /// Each event gets its own empty results collection, so handlers can add validation
         /// failures for the sender to inspect.

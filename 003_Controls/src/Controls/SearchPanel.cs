@@ -3,7 +3,7 @@ using System.Windows.Forms;
 using DevExpress.XtraPrintingLinks;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using System.Text.RegularExpressions;
-namespace Controls
+namespace Client.Controls
 {
 	/// <summary>
 	/// Панель поиска по ФИО, номеру полиса и СНИЛС.
@@ -49,30 +49,30 @@ namespace Controls
                 {
                     var surname = match.Groups["lastName"].Value;
                     // Names are prefix matches, so "Smi" finds "Smith".
-                    searchEventArgs.Condition.Conditions.Add(new Condition("_lastName", Comparison.Like, surname + "%"));
+                    searchEventArgs.Condition.Conditions.Add(new Condition("_lastName", Comparison.Equal, surname + "%"));
                     if (match.Groups["firstName"].Success)
                     {
                         var name = match.Groups["firstName"].Value;
-                        searchEventArgs.Condition.Conditions.Add(new Condition("_firstName", Comparison.Like, name + "%"));
+                        searchEventArgs.Condition.Conditions.Add(new Condition("_firstName", Comparison.Equal, name + "%"));
                     }
                     if (match.Groups["secondName"].Success)
                     {
                         var secName = match.Groups["secondName"].Value;
-                        searchEventArgs.Condition.Conditions.Add(new Condition("_secondName", Comparison.Like, secName + "%"));
+                        searchEventArgs.Condition.Conditions.Add(new Condition("_secondName", Comparison.Equal, secName + "%"));
                     }
                     if (match.Groups["year"].Success)
                     {
                         var birthYear = match.Groups["year"].Value;
                         // The year is a suffix match, so "85" finds any birth year ending in 85,
                         // such as 1985.
-                        searchEventArgs.Condition.Conditions.Add(new Condition("_birthYear", Comparison.Like, "%" + birthYear));
+                        searchEventArgs.Condition.Conditions.Add(new Condition("_birthYear", Comparison.Equal, "%" + birthYear));
                     }
                 }
                 // Фильтр по полису
                 if (!string.IsNullOrEmpty(_policyTextBox.Text.Trim()))
                 {
                     // The policy number goes in as typed, with no wildcards.
-                    searchEventArgs.Condition.Conditions.Add(new Condition("_insurancePolicyNumber", Comparison.Like, _policyTextBox.Text.Trim()));
+                    searchEventArgs.Condition.Conditions.Add(new Condition("_insurancePolicyNumber", Comparison.Equal, _policyTextBox.Text.Trim()));
                 }
 
                 // Once the mask's separators are stripped, an empty string means nothing was
@@ -81,7 +81,7 @@ namespace Controls
                 {
                     if (ValidateSNILS(snilsTextEdit.Text))
                     {
-                        searchEventArgs.Condition.Conditions.Add(new Condition("_snils", Comparison.Like, snilsTextEdit.Text.Replace("-", "").Replace(" ", "")));
+                        searchEventArgs.Condition.Conditions.Add(new Condition("_snils", Comparison.Equal, snilsTextEdit.Text.Replace("-", "").Replace(" ", "")));
                         label4.Visible = false;
                     }
                     else

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using DevExpress.XtraBars;
 using DevExpress.XtraEditors.Repository;
 using GALBERIX.DorroDex.Entities;
 using Microsoft.Practices.EnterpriseLibrary.Validation;

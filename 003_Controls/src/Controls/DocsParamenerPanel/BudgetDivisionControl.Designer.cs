@@ -1,4 +1,4 @@
-namespace Controls.DocsParamenerPanel
+namespace Client.Controls.DocsParamenerPanel
 {
     partial class BudgetDivisionControl
     {

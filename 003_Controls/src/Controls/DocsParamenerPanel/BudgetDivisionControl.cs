@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using GALBERIX.DorroDex.Entities.Warehouse;
 
-namespace Controls.DocsParamenerPanel
+namespace Client.Controls.DocsParamenerPanel
 {
     public partial class BudgetDivisionControl : System.Windows.Forms.UserControl
     {

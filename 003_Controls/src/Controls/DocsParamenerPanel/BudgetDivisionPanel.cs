@@ -6,7 +6,7 @@ using System.Windows.Forms;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Warehouse;
 
-namespace Controls.DocsParamenerPanel
+namespace Client.Controls.DocsParamenerPanel
 {
     public partial class BudgetDivisionPanel : UserControl
     {

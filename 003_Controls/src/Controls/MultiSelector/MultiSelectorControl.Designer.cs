@@ -1,4 +1,4 @@
-namespace Controls.MultiSelector
+namespace Client.Controls.MultiSelector
 {
     partial class MultiSelectorControl
     {

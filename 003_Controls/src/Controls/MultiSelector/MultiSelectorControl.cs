@@ -4,7 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 
-namespace Controls.MultiSelector
+namespace Client.Controls.MultiSelector
 {
     public partial class MultiSelectorControl : UserControl
     {

@@ -1,0 +1,289 @@
+// Stand-in for the DevExpress WinForms library: DevExpress.XtraEditors.Controls and
+// DevExpress.XtraEditors.Mask (editor buttons, lookup columns, checked items, event arguments).
+using System;
+using System.Collections.ObjectModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.Data;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraEditors.Controls
+{
+    /// <summary>Вид кнопки редактора.</summary>
+    public enum ButtonPredefines { Ellipsis, Glyph, Combo, Delete, OK, Plus, Minus }
+
+    /// <summary>Как редактор даёт вводить текст.</summary>
+    public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
+
+    /// <summary>Что делает щелчок по заголовку колонки в списке выбора.</summary>
+    public enum HeaderClickMode { SortColumn, AutoSearch }
+
+    /// <summary>Как набранный текст ищет строку списка выбора.</summary>
+    public enum SearchMode { OnlyInPopup, AutoComplete }
+
+    /// <summary>Кнопка в поле редактора.</summary>
+    public class EditorButton
+    {
+        private readonly ButtonPredefines _kind;
+        private readonly Image _image;
+        private readonly string _toolTip;
+        private bool _visible = true;
+        private EditorButtonCollection _collection;
+
+        public EditorButton() : this(ButtonPredefines.Ellipsis)
+        {
+        }
+
+        public EditorButton(ButtonPredefines kind) : this(kind, "")
+        {
+        }
+
+        public EditorButton(ButtonPredefines kind, string toolTip)
+        {
+            _kind = kind;
+            _toolTip = toolTip;
+        }
+
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance,
+            string toolTip, object tag, object superTip, bool enableImageTransparency)
+            : this(kind, toolTip)
+        {
+            _visible = visible;
+            _image = image;
+        }
+
+        public ButtonPredefines Kind { get { return _kind; } }
+
+        public Image Image { get { return _image; } }
+
+        public string ToolTip { get { return _toolTip; } }
+
+        /// <summary>Место кнопки в коллекции.</summary>
+        public int Index { get { return _collection == null ? -1 : _collection.IndexOf(this); } }
+
+        /// <summary>Видимость; редактор сразу перестраивает кнопки.</summary>
+        public bool Visible
+        {
+            get { return _visible; }
+            set
+            {
+                _visible = value;
+                if (_collection != null) _collection.OnChanged();
+            }
+        }
+
+        internal EditorButtonCollection Collection
+        {
+            set { _collection = value; }
+        }
+    }
+
+    /// <summary>Кнопки редактора; любое изменение перестраивает кнопки.</summary>
+    public class EditorButtonCollection : Collection<EditorButton>
+    {
+        /// <summary>Коллекция изменилась.</summary>
+        public event EventHandler Changed;
+
+        public void AddRange(EditorButton[] buttons)
+        {
+            foreach (EditorButton button in buttons) Add(button);
+        }
+
+        protected override void InsertItem(int index, EditorButton item)
+        {
+            item.Collection = this;
+            base.InsertItem(index, item);
+            OnChanged();
+        }
+
+        protected override void RemoveItem(int index)
+        {
+            base.RemoveItem(index);
+            OnChanged();
+        }
+
+        internal void OnChanged()
+        {
+            if (Changed != null) Changed(this, EventArgs.Empty);
+        }
+    }
+
+    public delegate void ButtonPressedEventHandler(object sender, ButtonPressedEventArgs e);
+
+    /// <summary>Нажата кнопка редактора.</summary>
+    public class ButtonPressedEventArgs : EventArgs
+    {
+        private readonly EditorButton _button;
+
+        public ButtonPressedEventArgs(EditorButton button)
+        {
+            _button = button;
+        }
+
+        public EditorButton Button { get { return _button; } }
+    }
+
+    public delegate void QueryDisplayTextEventHandler(object sender, QueryDisplayTextEventArgs e);
+
+    /// <summary>Запрос текста, которым редактор показывает значение.</summary>
+    public class QueryDisplayTextEventArgs : EventArgs
+    {
+        private readonly object _editValue;
+
+        public QueryDisplayTextEventArgs(object editValue, string displayText)
+        {
+            _editValue = editValue;
+            DisplayText = displayText;
+        }
+
+        public object EditValue { get { return _editValue; } }
+
+        public string DisplayText { get; set; }
+    }
+
+    /// <summary>Колонка списка выбора: поле источника данных, заголовок, ширина и сортировка.</summary>
+    public class LookUpColumnInfo
+    {
+        private readonly string _fieldName;
+        private readonly string _caption;
+        private readonly int _width = 20;
+        private readonly bool _visible = true;
+        private readonly ColumnSortOrder _sortOrder;
+
+        public LookUpColumnInfo(string fieldName, string caption)
+        {
+            _fieldName = fieldName;
+            _caption = caption;
+        }
+
+        public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString,
+            bool visible, HorzAlignment alignment, ColumnSortOrder sortOrder)
+            : this(fieldName, caption)
+        {
+            _width = width;
+            _visible = visible;
+            _sortOrder = sortOrder;
+        }
+
+        public string FieldName { get { return _fieldName; } }
+        public string Caption { get { return _caption; } }
+        public int Width { get { return _width; } }
+        public bool Visible { get { return _visible; } }
+        public ColumnSortOrder SortOrder { get { return _sortOrder; } }
+    }
+
+    /// <summary>Колонки списка выбора.</summary>
+    public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>
+    {
+        public void AddRange(LookUpColumnInfo[] columns)
+        {
+            foreach (LookUpColumnInfo column in columns) Add(column);
+        }
+    }
+
+    /// <summary>Элемент списка с флажками: значение, подпись и состояние флажка.</summary>
+    public class CheckedListBoxItem
+    {
+        private readonly object _value;
+        private readonly string _description;
+
+        public CheckedListBoxItem(object value) : this(value, null)
+        {
+        }
+
+        public CheckedListBoxItem(object value, string description)
+        {
+            _value = value;
+            _description = description;
+        }
+
+        public object Value { get { return _value; } }
+
+        public CheckState CheckState { get; set; }
+
+        /// <summary>Подпись элемента, а без неё — значение.</summary>
+        public override string ToString()
+        {
+            return _description ?? (_value == null ? "" : _value.ToString());
+        }
+    }
+
+    /// <summary>Элементы списка с флажками.</summary>
+    public class CheckedListBoxItemCollection : Collection<CheckedListBoxItem>
+    {
+        /// <summary>Добавляет элемент или неотмеченный элемент с этим значением.</summary>
+        public void Add(object value)
+        {
+            base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value));
+        }
+    }
+
+    /// <summary>
+    /// Применяет нажатый символ к набранному тексту: Backspace стирает последний символ, печатный
+    /// символ дописывается, пока текст не длиннее maxLength (0 — без ограничения).
+    /// </summary>
+    public class KeyPressHelper
+    {
+        private readonly int _maxLength;
+        private string _text;
+
+        public KeyPressHelper(string text, int maxLength)
+        {
+            _text = text ?? "";
+            _maxLength = maxLength;
+        }
+
+        public string Text { get { return _text; } }
+
+        public void ProcessChar(char keyChar)
+        {
+            if (keyChar == '\b')
+            {
+                if (_text.Length > 0) _text = _text.Substring(0, _text.Length - 1);
+            }
+            else if (!char.IsControl(keyChar) && (_maxLength <= 0 || _text.Length < _maxLength))
+            {
+                _text += keyChar;
+            }
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors.Mask
+{
+    /// <summary>Вид маски ввода.</summary>
+    public enum MaskType { None, Simple, RegEx }
+
+    /// <summary>
+    /// Маска ввода. Простая маска (0 — цифра, прочие знаки — как есть) ограничивает ввод в поле.
+    /// </summary>
+    public class MaskProperties
+    {
+        private string _editMask = "";
+        private MaskType _maskType;
+
+        /// <summary>Маска изменилась.</summary>
+        public event EventHandler Changed;
+
+        public string EditMask
+        {
+            get { return _editMask; }
+            set { _editMask = value; OnChanged(); }
+        }
+
+        public MaskType MaskType
+        {
+            get { return _maskType; }
+            set { _maskType = value; OnChanged(); }
+        }
+
+        /// <summary>Звуковой сигнал при неверном вводе.</summary>
+        public bool BeepOnError { get; set; }
+
+        private void OnChanged()
+        {
+            if (Changed != null) Changed(this, EventArgs.Empty);
+        }
+    }
+}

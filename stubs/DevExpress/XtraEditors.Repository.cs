@@ -1,0 +1,281 @@
+// Stand-in for the DevExpress WinForms library: DevExpress.XtraEditors.Repository (the settings
+// of each editor, its Properties). A change of a setting tells the editor to rebuild itself.
+using System;
+using System.Collections;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Mask;
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>Общие настройки редактора.</summary>
+    public class RepositoryItem : ISupportInitialize
+    {
+        private readonly AppearanceObject _appearanceReadOnly = new AppearanceObject();
+        private readonly UserLookAndFeel _lookAndFeel = new UserLookAndFeel();
+        private bool _readOnly;
+
+        /// <summary>Настройка изменилась; редактор перестраивается.</summary>
+        internal event EventHandler Changed;
+
+        public bool ReadOnly
+        {
+            get { return _readOnly; }
+            set { _readOnly = value; OnChanged(); }
+        }
+
+        /// <summary>Оформление поля только для чтения.</summary>
+        public AppearanceObject AppearanceReadOnly { get { return _appearanceReadOnly; } }
+
+        public UserLookAndFeel LookAndFeel { get { return _lookAndFeel; } }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+            OnChanged();
+        }
+
+        protected void OnChanged()
+        {
+            if (Changed != null) Changed(this, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>Настройки текстового поля: маска и длина текста.</summary>
+    public class RepositoryItemTextEdit : RepositoryItem
+    {
+        private readonly MaskProperties _mask = new MaskProperties();
+
+        public RepositoryItemTextEdit()
+        {
+            _mask.Changed += delegate { OnChanged(); };
+        }
+
+        public MaskProperties Mask { get { return _mask; } }
+
+        /// <summary>Наибольшая длина текста; 0 — без ограничения.</summary>
+        public int MaxLength { get; set; }
+    }
+
+    /// <summary>Настройки поля с кнопками.</summary>
+    public class RepositoryItemButtonEdit : RepositoryItemTextEdit
+    {
+        private readonly EditorButtonCollection _buttons = new EditorButtonCollection();
+        private TextEditStyles _textEditStyle;
+
+        public RepositoryItemButtonEdit()
+        {
+            _buttons.Changed += delegate { OnChanged(); };
+        }
+
+        public EditorButtonCollection Buttons { get { return _buttons; } }
+
+        public TextEditStyles TextEditStyle
+        {
+            get { return _textEditStyle; }
+            set { _textEditStyle = value; OnChanged(); }
+        }
+    }
+
+    /// <summary>Настройки поля с выпадающим окном.</summary>
+    public class RepositoryItemPopupBase : RepositoryItemButtonEdit
+    {
+        private bool _closeOnLostFocus = true;
+
+        /// <summary>Закрывать окно, когда оно теряет фокус.</summary>
+        public bool CloseOnLostFocus
+        {
+            get { return _closeOnLostFocus; }
+            set { _closeOnLostFocus = value; }
+        }
+
+        public bool CloseOnOuterMouseClick { get; set; }
+
+        /// <summary>Наименьший размер выпадающего окна.</summary>
+        public Size PopupFormMinSize { get; set; }
+    }
+
+    /// <summary>
+    /// Настройки поля со списком из источника данных: значение берётся из поля ValueMember,
+    /// текст — из DisplayMember.
+    /// </summary>
+    public class RepositoryItemDataSourcePopup : RepositoryItemPopupBase
+    {
+        private object _dataSource;
+        private string _displayMember = "";
+        private string _valueMember = "";
+
+        public object DataSource
+        {
+            get { return _dataSource; }
+            set
+            {
+                IBindingList old = _dataSource as IBindingList;
+                if (old != null) old.ListChanged -= DataSourceListChanged;
+                _dataSource = value;
+                IBindingList list = _dataSource as IBindingList;
+                if (list != null) list.ListChanged += DataSourceListChanged;
+                OnChanged();
+            }
+        }
+
+        public string DisplayMember
+        {
+            get { return _displayMember; }
+            set { _displayMember = value ?? ""; OnChanged(); }
+        }
+
+        public string ValueMember
+        {
+            get { return _valueMember; }
+            set { _valueMember = value ?? ""; OnChanged(); }
+        }
+
+        /// <summary>Строки источника данных; источник-тип даёт пустой список.</summary>
+        internal IList List
+        {
+            get
+            {
+                if (_dataSource == null || _dataSource is Type) return new object[0];
+                return ListBindingHelper.GetList(_dataSource) as IList ?? new object[] { _dataSource };
+            }
+        }
+
+        /// <summary>Значение поля строки; пустое имя поля даёт саму строку.</summary>
+        internal static object GetFieldValue(object row, string fieldName)
+        {
+            if (row == null || string.IsNullOrEmpty(fieldName)) return row;
+            PropertyDescriptor property = TypeDescriptor.GetProperties(row)[fieldName];
+            return property == null ? null : property.GetValue(row);
+        }
+
+        /// <summary>Значение (ValueMember) строки с номером index.</summary>
+        internal object GetRowValue(int index)
+        {
+            return GetFieldValue(List[index], _valueMember);
+        }
+
+        /// <summary>Текст (DisplayMember) строки с номером index.</summary>
+        internal string GetRowText(int index)
+        {
+            object text = GetFieldValue(List[index], _displayMember);
+            return text == null ? "" : text.ToString();
+        }
+
+        /// <summary>Номер строки, значение которой равно value, или -1.</summary>
+        internal int FindValueIndex(object value)
+        {
+            if (value == null) return -1;
+            IList list = List;
+            for (int i = 0; i < list.Count; i++)
+            {
+                if (Equals(GetRowValue(i), value)) return i;
+            }
+            return -1;
+        }
+
+        private void DataSourceListChanged(object sender, ListChangedEventArgs e)
+        {
+            OnChanged();
+        }
+    }
+
+    /// <summary>Настройки поля выбора из списка.</summary>
+    public class RepositoryItemLookUpEdit : RepositoryItemDataSourcePopup
+    {
+        private readonly LookUpColumnInfoCollection _columns = new LookUpColumnInfoCollection();
+        private bool _showHeader = true;
+        private int _dropDownRows = 7;
+        private SearchMode _searchMode = SearchMode.AutoComplete;
+
+        public LookUpColumnInfoCollection Columns { get { return _columns; } }
+
+        /// <summary>Текст поля, когда значение не выбрано.</summary>
+        public string NullText { get; set; }
+
+        public bool ShowHeader
+        {
+            get { return _showHeader; }
+            set { _showHeader = value; }
+        }
+
+        public bool ShowFooter { get; set; }
+
+        /// <summary>Сколько строк видно в выпадающем списке.</summary>
+        public int DropDownRows
+        {
+            get { return _dropDownRows; }
+            set { _dropDownRows = value; }
+        }
+
+        public HeaderClickMode HeaderClickMode { get; set; }
+
+        public SearchMode SearchMode
+        {
+            get { return _searchMode; }
+            set { _searchMode = value; OnChanged(); }
+        }
+
+        public bool CaseSensitiveSearch { get; set; }
+
+        /// <summary>
+        /// Значение колонки в строке rowIndex источника данных; без колонки — значение DisplayMember.
+        /// </summary>
+        public object GetDataSourceValue(LookUpColumnInfo column, int rowIndex)
+        {
+            IList list = List;
+            if (rowIndex < 0 || rowIndex >= list.Count) return null;
+            return GetFieldValue(list[rowIndex], column == null ? DisplayMember : column.FieldName);
+        }
+    }
+
+    /// <summary>Настройки поля выбора нескольких значений флажками.</summary>
+    public class RepositoryItemCheckedComboBoxEdit : RepositoryItemDataSourcePopup
+    {
+        private readonly CheckedListBoxItemCollection _items = new CheckedListBoxItemCollection();
+
+        public CheckedListBoxItemCollection Items { get { return _items; } }
+
+        /// <summary>Подпись элемента «выбрать все»; пустая — элемента нет.</summary>
+        public string SelectAllItemCaption { get; set; }
+
+        public bool ShowPopupCloseButton { get; set; }
+    }
+
+    /// <summary>Настройки поля, выпадающее окно которого — заданный элемент.</summary>
+    public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
+    {
+        public PopupContainerControl PopupControl { get; set; }
+    }
+
+    /// <summary>Настройки поля даты.</summary>
+    public class RepositoryItemDateEdit : RepositoryItemPopupBase
+    {
+        private readonly RepositoryItemButtonEdit _vistaTimeProperties = new RepositoryItemButtonEdit();
+
+        /// <summary>Можно ли оставить дату пустой.</summary>
+        public DefaultBoolean AllowNullInput { get; set; }
+
+        /// <summary>Настройки поля времени.</summary>
+        public RepositoryItemButtonEdit VistaTimeProperties { get { return _vistaTimeProperties; } }
+    }
+
+    /// <summary>Настройки флажка.</summary>
+    public class RepositoryItemCheckEdit : RepositoryItem
+    {
+        private string _caption = "";
+
+        public string Caption
+        {
+            get { return _caption; }
+            set { _caption = value; OnChanged(); }
+        }
+    }
+}

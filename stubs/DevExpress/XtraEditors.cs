@@ -1,0 +1,407 @@
+// Stand-in for the DevExpress WinForms library: DevExpress.XtraEditors (text, button and check
+// editors, buttons and labels), built on System.Windows.Forms controls.
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
+using System.Windows.Forms;
+using DevExpress.LookAndFeel;
+using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Mask;
+using DevExpress.XtraEditors.Repository;
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>Положение картинки на кнопке.</summary>
+    public enum ImageLocation { Default, MiddleCenter }
+
+    /// <summary>
+    /// Редактор значения: хранит EditValue, сообщает о его смене и перестраивается, когда
+    /// меняются его настройки (Properties).
+    /// </summary>
+    public abstract class BaseEdit : UserControl
+    {
+        private readonly RepositoryItem _properties;
+        private object _editValue;
+        private string _toolTip;
+        private ToolTip _toolTipWindow;
+
+        /// <summary>Значение изменилось.</summary>
+        public event EventHandler EditValueChanged;
+
+        protected BaseEdit()
+        {
+            _properties = CreateProperties();
+            _properties.Changed += delegate { OnPropertiesChanged(); };
+            InitializeDefault();
+        }
+
+        /// <summary>Настройки редактора.</summary>
+        public RepositoryItem Properties { get { return _properties; } }
+
+        /// <summary>Значение редактора; при смене обновляется текст и поднимается EditValueChanged.</summary>
+        public virtual object EditValue
+        {
+            get { return _editValue; }
+            set
+            {
+                if (Equals(_editValue, value)) return;
+                _editValue = value;
+                UpdateDisplayText();
+                OnEditValueChanged();
+            }
+        }
+
+        /// <summary>Enter переводит фокус на следующий элемент.</summary>
+        public bool EnterMoveNextControl { get; set; }
+
+        /// <summary>Текст подсказки над редактором.</summary>
+        public string ToolTip
+        {
+            get { return _toolTip; }
+            set
+            {
+                _toolTip = value;
+                if (_toolTipWindow == null) _toolTipWindow = new ToolTip();
+                foreach (Control control in Controls) _toolTipWindow.SetToolTip(control, value);
+            }
+        }
+
+        public ToolTipController ToolTipController { get; set; }
+
+        /// <summary>Заново показывает текущее значение.</summary>
+        public void RefreshEditValue()
+        {
+            UpdateDisplayText();
+        }
+
+        /// <summary>Создаёт настройки своего вида.</summary>
+        protected abstract RepositoryItem CreateProperties();
+
+        /// <summary>Начальная настройка; вызывается из конструктора после создания Properties.</summary>
+        protected virtual void InitializeDefault()
+        {
+        }
+
+        /// <summary>Показывает значение.</summary>
+        protected virtual void UpdateDisplayText()
+        {
+        }
+
+        /// <summary>Применяет настройки к элементам редактора.</summary>
+        protected virtual void OnPropertiesChanged()
+        {
+            UpdateDisplayText();
+        }
+
+        protected virtual void OnEditValueChanged()
+        {
+            if (EditValueChanged != null) EditValueChanged(this, EventArgs.Empty);
+        }
+
+        protected override void OnCreateControl()
+        {
+            base.OnCreateControl();
+            OnPropertiesChanged();
+        }
+    }
+
+    /// <summary>Текстовое поле; EditValue — набранный текст. Простая маска ограничивает ввод.</summary>
+    public class TextEdit : BaseEdit
+    {
+        private readonly MaskedTextBox _maskBox = new MaskedTextBox();
+        private bool _showingValue;
+        private bool _keepText;
+
+        public TextEdit()
+        {
+            _maskBox.Dock = DockStyle.Fill;
+            _maskBox.TextChanged += MaskBoxTextChanged;
+            _maskBox.KeyDown += MaskBoxKeyDown;
+            _maskBox.KeyUp += delegate(object sender, KeyEventArgs e) { OnKeyUp(e); };
+            _maskBox.KeyPress += delegate(object sender, KeyPressEventArgs e) { OnKeyPress(e); };
+            Controls.Add(_maskBox);
+            Size = new Size(100, _maskBox.PreferredHeight);
+        }
+
+        public new RepositoryItemTextEdit Properties { get { return (RepositoryItemTextEdit)base.Properties; } }
+
+        /// <summary>Поле ввода внутри редактора.</summary>
+        public TextBoxBase MaskBox { get { return _maskBox; } }
+
+        public override string Text
+        {
+            get { return _maskBox.Text; }
+            set { _maskBox.Text = value; }
+        }
+
+        /// <summary>Выделяет часть текста.</summary>
+        public void Select(int start, int length)
+        {
+            _maskBox.Select(start, length);
+        }
+
+        /// <summary>Ввод текста запрещён, значение меняют кнопки или выпадающее окно.</summary>
+        protected virtual bool TextLocked
+        {
+            get { return false; }
+        }
+
+        protected override RepositoryItem CreateProperties()
+        {
+            return new RepositoryItemTextEdit();
+        }
+
+        /// <summary>Текст, которым показывается EditValue.</summary>
+        protected virtual string GetDisplayText()
+        {
+            return EditValue == null ? "" : EditValue.ToString();
+        }
+
+        /// <summary>Пользователь изменил текст.</summary>
+        protected virtual void OnTextEdited(string text)
+        {
+            SetEditValueKeepText(text);
+        }
+
+        /// <summary>Меняет значение, не трогая набранный текст.</summary>
+        protected void SetEditValueKeepText(object value)
+        {
+            _keepText = true;
+            try { EditValue = value; }
+            finally { _keepText = false; }
+        }
+
+        protected override void UpdateDisplayText()
+        {
+            if (!_keepText) ShowText(GetDisplayText());
+        }
+
+        protected override void OnPropertiesChanged()
+        {
+            RepositoryItemTextEdit properties = Properties;
+            _showingValue = true;
+            try
+            {
+                _maskBox.Mask = properties.Mask.MaskType == MaskType.Simple ? properties.Mask.EditMask : "";
+                _maskBox.MaxLength = properties.MaxLength > 0 ? properties.MaxLength : 32767;
+            }
+            finally { _showingValue = false; }
+            _maskBox.ReadOnly = properties.ReadOnly || TextLocked;
+            Color readOnlyColor = properties.AppearanceReadOnly.BackColor;
+            _maskBox.BackColor = properties.ReadOnly && !readOnlyColor.IsEmpty ? readOnlyColor : SystemColors.Window;
+            base.OnPropertiesChanged();
+        }
+
+        protected override void OnGotFocus(EventArgs e)
+        {
+            base.OnGotFocus(e);
+            _maskBox.Focus();
+        }
+
+        private void ShowText(string text)
+        {
+            _showingValue = true;
+            try { _maskBox.Text = text; }
+            finally { _showingValue = false; }
+        }
+
+        private void MaskBoxTextChanged(object sender, EventArgs e)
+        {
+            if (!_showingValue) OnTextEdited(_maskBox.Text);
+        }
+
+        private void MaskBoxKeyDown(object sender, KeyEventArgs e)
+        {
+            OnKeyDown(e);
+            if (!e.Handled && e.KeyCode == Keys.Enter && EnterMoveNextControl && Parent != null)
+                Parent.SelectNextControl(this, true, true, true, true);
+        }
+    }
+
+    /// <summary>Текстовое поле с кнопками справа; нажатие кнопки поднимает ButtonClick.</summary>
+    public class ButtonEdit : TextEdit
+    {
+        private readonly ToolTip _buttonToolTip = new ToolTip();
+
+        /// <summary>Нажата кнопка редактора.</summary>
+        public event ButtonPressedEventHandler ButtonClick;
+
+        public new RepositoryItemButtonEdit Properties { get { return (RepositoryItemButtonEdit)base.Properties; } }
+
+        protected override bool TextLocked
+        {
+            get { return Properties.TextEditStyle != TextEditStyles.Standard; }
+        }
+
+        protected override RepositoryItem CreateProperties()
+        {
+            return new RepositoryItemButtonEdit();
+        }
+
+        protected virtual void OnButtonClick(ButtonPressedEventArgs e)
+        {
+            if (ButtonClick != null) ButtonClick(this, e);
+        }
+
+        /// <summary>Кнопки строятся заново, только когда меняется набор видимых кнопок.</summary>
+        protected override void OnPropertiesChanged()
+        {
+            List<EditorButton> visible = Properties.Buttons.Where(b => b.Visible).ToList();
+            List<Button> buttons = Controls.OfType<Button>().ToList();
+            if (!visible.SequenceEqual(buttons.Select(b => (EditorButton)b.Tag)))
+            {
+                buttons.ForEach(b => b.Dispose());
+                buttons = visible.Select(CreateButton).ToList();
+                buttons.ForEach(b => Controls.Add(b));
+                MaskBox.BringToFront();
+            }
+            buttons.ForEach(b => b.Enabled = !Properties.ReadOnly);
+            base.OnPropertiesChanged();
+        }
+
+        private Button CreateButton(EditorButton editorButton)
+        {
+            GlyphButton button = new GlyphButton();
+            button.Dock = DockStyle.Right;
+            button.Width = 20;
+            button.TabStop = false;
+            button.Tag = editorButton;
+            button.Image = editorButton.Image;
+            button.Glyph = editorButton.Image != null ? "" : ButtonText(editorButton.Kind);
+            button.Click += delegate { OnButtonClick(new ButtonPressedEventArgs(editorButton)); };
+            if (!string.IsNullOrEmpty(editorButton.ToolTip)) _buttonToolTip.SetToolTip(button, editorButton.ToolTip);
+            return button;
+        }
+
+        /// <summary>Кнопка, рисующая свой знак по центру без отступов: поле редактора низкое.</summary>
+        private class GlyphButton : Button
+        {
+            public string Glyph;
+
+            protected override void OnPaint(PaintEventArgs e)
+            {
+                base.OnPaint(e);
+                TextRenderer.DrawText(e.Graphics, Glyph, Font, ClientRectangle, Enabled ? ForeColor : SystemColors.GrayText,
+                    TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+            }
+        }
+
+        private static string ButtonText(ButtonPredefines kind)
+        {
+            switch (kind)
+            {
+                case ButtonPredefines.Combo: return "▼";
+                case ButtonPredefines.Delete: return "×";
+                case ButtonPredefines.OK: return "OK";
+                case ButtonPredefines.Plus: return "+";
+                case ButtonPredefines.Minus: return "-";
+                case ButtonPredefines.Glyph: return "";
+                default: return "…";
+            }
+        }
+    }
+
+    /// <summary>Флажок; EditValue — отмечен ли он.</summary>
+    public class CheckEdit : BaseEdit
+    {
+        private readonly CheckBox _checkBox = new CheckBox();
+
+        /// <summary>Флажок отмечен или снят.</summary>
+        public event EventHandler CheckedChanged;
+
+        public CheckEdit()
+        {
+            _checkBox.Dock = DockStyle.Fill;
+            _checkBox.CheckedChanged += delegate { EditValue = _checkBox.Checked; };
+            Controls.Add(_checkBox);
+            Size = new Size(75, 19);
+        }
+
+        public new RepositoryItemCheckEdit Properties { get { return (RepositoryItemCheckEdit)base.Properties; } }
+
+        public bool Checked
+        {
+            get { return Equals(EditValue, true); }
+            set { EditValue = value; }
+        }
+
+        protected override RepositoryItem CreateProperties()
+        {
+            return new RepositoryItemCheckEdit();
+        }
+
+        protected override void UpdateDisplayText()
+        {
+            _checkBox.Checked = Checked;
+        }
+
+        protected override void OnPropertiesChanged()
+        {
+            _checkBox.Text = Properties.Caption;
+            _checkBox.AutoCheck = !Properties.ReadOnly;
+            base.OnPropertiesChanged();
+        }
+
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            if (CheckedChanged != null) CheckedChanged(this, EventArgs.Empty);
+        }
+    }
+
+    /// <summary>Кнопка.</summary>
+    public class SimpleButton : Button
+    {
+        private readonly UserLookAndFeel _lookAndFeel = new UserLookAndFeel();
+
+        public UserLookAndFeel LookAndFeel { get { return _lookAndFeel; } }
+    }
+
+    /// <summary>Надпись, подстраивающая размер под текст; оформление переносится на неё.</summary>
+    public class LabelControl : Label
+    {
+        private readonly AppearanceObject _appearance = new AppearanceObject();
+
+        public LabelControl()
+        {
+            AutoSize = true;
+            _appearance.Changed += delegate { _appearance.ApplyTo(this); };
+        }
+
+        public AppearanceObject Appearance { get { return _appearance; } }
+    }
+}
+
+namespace DevExpress.XtraEditors.ViewInfo
+{
+    using DevExpress.XtraEditors.Repository;
+
+    /// <summary>Сведения о разметке редактора.</summary>
+    public class BaseControlViewInfo
+    {
+        private readonly RepositoryItem _item;
+
+        public BaseControlViewInfo(RepositoryItem item)
+        {
+            _item = item;
+        }
+
+        public RepositoryItem Item { get { return _item; } }
+    }
+
+    /// <summary>Сведения о разметке текстового поля.</summary>
+    public class TextEditViewInfo : BaseControlViewInfo
+    {
+        public TextEditViewInfo(RepositoryItem item) : base(item)
+        {
+        }
+
+        /// <summary>Оставлять ли поле ввода у отключённого редактора.</summary>
+        protected virtual bool AllowMaskBoxWhenDisabled
+        {
+            get { return false; }
+        }
+    }
+}

@@ -1,0 +1,169 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Net;
+using System.ServiceModel;
+using System.Windows.Forms;
+using Client.Controls;
+using DevExpress.XtraEditors;
+using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.Directories.Framework;
+using GALBERIX.DorroDex.Entities.Person.Patients;
+using GALBERIX.ValidationErrors;
+using Xunit;
+
+namespace Client.Tests
+{
+    public class ControlsTests
+    {
+        private class KeyedEntity : Entity
+        {
+            public object Key;
+
+            public override object Identifier { get { return Key; } }
+        }
+
+        private class StubPresenter : IPresenter
+        {
+            public event ExceptionEventHandler HandleException;
+            public event EventHandler Closed;
+            public event EventHandler CaptionChanged;
+
+            public IView View { get; set; }
+            public Entity Entity { get; set; }
+            public Type EntityType { get { return typeof(KeyedEntity); } }
+            public string Caption { get { return ""; } }
+
+            public void RefreshEntity(Entity entity, EntityAction action)
+            {
+            }
+
+            public bool Close()
+            {
+                return true;
+            }
+        }
+
+        [AllowMultiItems(false)]
+        private class SingleItem : WorkItem
+        {
+            public SingleItem(Entity entity)
+            {
+                if (entity != null)
+                    Presenter = new StubPresenter { Entity = entity };
+            }
+        }
+
+        [AllowMultiItems(true)]
+        private class MultiItem : WorkItem
+        {
+            public MultiItem()
+            {
+                Presenter = new StubPresenter { Entity = new KeyedEntity { Key = 1 } };
+            }
+        }
+
+        /// <summary>
+        /// Records what WorkItemHelper asks the application to show and report.
+        /// </summary>
+        private class RecordingApplication : SmartApplication
+        {
+            public string Message;
+            public bool Critical;
+
+            public override void ShowErrors(WorkItem workItem, string message)
+            {
+                Message = message;
+            }
+
+            public override void OnCriticalError(Exception ex)
+            {
+                Critical = true;
+            }
+        }
+
+        private static RecordingApplication Show(Exception ex)
+        {
+            SmartApplication previous = SmartApplication.Instance;
+            RecordingApplication application = new RecordingApplication();
+            SmartApplication.Instance = application;
+            try
+            {
+                WorkItemHelper.ShowErrors(ex);
+            }
+            finally
+            {
+                SmartApplication.Instance = previous;
+            }
+            return application;
+        }
+
+        [Fact]
+        public void Identifier_IsSetOnlyForSingleItemClasses()
+        {
+            Assert.Equal(typeof(SingleItem) + "42", new SingleItem(new KeyedEntity { Key = 42 }).Identifier);
+            Assert.Equal(typeof(SingleItem), new SingleItem(null).Identifier);
+            Assert.Null(new SingleItem(new KeyedEntity()).Identifier);
+            Assert.Null(new MultiItem().Identifier);
+        }
+
+        [Fact]
+        public void ShowErrors_ChoosesMessageByExceptionType()
+        {
+            RecordingApplication business = Show(new BusinessLogicException("Нет остатка"));
+            Assert.Equal("Невозможно выполнить операцию по следующим причинам:" + Environment.NewLine + "Нет остатка", business.Message);
+            Assert.False(business.Critical);
+            Assert.Equal("Сервер не найден", Show(new EndpointNotFoundException()).Message);
+            // A transport failure wrapped in another exception still reads as a lost connection.
+            Assert.StartsWith("Произошла ошибка при передаче данных", Show(new InvalidOperationException("x", new WebException())).Message);
+        }
+
+        [Fact]
+        public void ShowErrors_ReportsOnlyUnexpectedErrors()
+        {
+            Assert.True(Show(new BusinessLogicException("Нет данных ОНЛС")).Critical);
+            Assert.False(Show(new FaultException<string>("Timeout expired.")).Critical);
+            RecordingApplication fault = Show(new FaultException<string>("Deadlock"));
+            Assert.Equal("Deadlock", fault.Message);
+            Assert.True(fault.Critical);
+            Assert.True(Show(new NullReferenceException()).Critical);
+        }
+
+        private static string[] Search(string fio, string policy, string snils)
+        {
+            using (SearchPanel panel = new SearchPanel())
+            {
+                string[] result = null;
+                panel.SearchBegin += args => result = args.Condition.Conditions.Cast<Condition>().Select(c => c.FieldName + "=" + c.Value).ToArray();
+                panel.FioTextBox.Text = fio;
+                panel.PolicyTextBox.Text = policy;
+                panel.Controls["snilsTextEdit"].Text = snils;
+                panel.Controls.OfType<SimpleButton>().Single().PerformClick();
+                return result;
+            }
+        }
+
+        [Fact]
+        public void SearchPanel_BuildsConditionFromFields()
+        {
+            Assert.Equal(new[] { "_lastName=Иванов%", "_firstName=Иван%", "_birthYear=%85", "_insurancePolicyNumber=123", "_snils=11223344595" },
+                Search("Иванов Иван 85", " 123 ", "112-233-445 95"));
+            // A SNILS with a wrong check number is left out; the other fields still apply.
+            Assert.Equal(new[] { "_lastName=Петров%" }, Search("Петров", "", "112-233-445 96"));
+        }
+
+        [Fact]
+        public void Journal_ShowsFieldColumnsExceptHidden()
+        {
+            using (Journal journal = new Journal())
+            {
+                journal.HideColumns.Add("Sex");
+                journal.SetData(new List<PatientView>());
+                string[] fields = journal.JournalGridView.Columns.Select(c => c.FieldName).ToArray();
+                Assert.Contains("PersonFio", fields);
+                Assert.DoesNotContain("Sex", fields);
+                Assert.DoesNotContain("Id", fields);
+            }
+        }
+    }
+}
