@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Configuration;
 using System.Security.Authentication;
 using System.ServiceModel;
 using BenefitServer;
@@ -19,21 +18,9 @@ namespace Client.Tests
     /// </summary>
     public class ServerTests
     {
-        private static readonly ServiceHost Host = StartServer();
-
-        /// <summary>
-        /// Starts the service at the test config's address (a port of its own, 18731): the client reads
-        /// its address only from config, and mono's ConfigurationManager doesn't re-read a config
-        /// rewritten at run time, so a port found at run time couldn't reach the client.
-        /// </summary>
-        private static ServiceHost StartServer()
-        {
-            return BenefitServer.Program.Start(ConfigurationManager.AppSettings["address"]);
-        }
-
         private static AuthenticationInfo SignIn(string login, string password)
         {
-            Assert.NotNull(Host);
+            Assert.NotNull(TestServer.Host);
             return BasicProxy.Instance.DCAuthenticate(login, password);
         }
 
