@@ -7,6 +7,8 @@ export MONO_IOMAP=all
 dotnet build Client.sln -nologo -v q -clp:ErrorsOnly || exit 1
 runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 out=$(mktemp)
+# One test run at a time on a machine: the tests host the stand-in service on a fixed port.
+exec 9>"${TMPDIR:-/tmp}/client-tests.lock" && flock 9
 xvfb-run -a mono "$runner" tests/Client.Tests/bin/Debug/net48/Client.Tests.dll -noshadow 2>&1 | tee "$out"
 summary=$(grep -E "Total: [0-9]+" "$out" | tail -1)
 rm -f "$out"
