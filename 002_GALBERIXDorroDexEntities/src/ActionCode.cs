@@ -72,6 +72,7 @@ public enum ActionCode{
     AddFedBenefitToAnotherTownPatient = 59,
     EditDirectory = 60,
     EditInvoicePLPU = 61,
-    ViewMKB = 62
+    ViewMKB = 62,
+    PatientFastJournalView = 63
 }
 }

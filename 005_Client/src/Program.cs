@@ -8,9 +8,7 @@ using GALBERIX.DorroDex.ClientProxy;
 using Microsoft.Practices.EnterpriseLibrary.Logging;
 using System.Diagnostics;
 using System.Reflection;
-using Client.Common.Properties;
 using System.Threading;
-using Client.Common.Controls.Journal;
 using System.Text;
 
 namespace Client
@@ -152,19 +150,19 @@ namespace Client
             string version = GetVersion().ToString();
             List<string> versions = new List<string>();
             versions.Add(string.Format("v{0}.all.htm", version));
-            if (User.Instance.Actions.Contains(ActionCode.AdministrateUsersAndOrganizations))
+            if (User.Instance.Actions.Contains(ActionCode.EditUser))
             {
                 versions.Add(string.Format("v{0}.admin.htm", version));
             }
-            if (User.Instance.Actions.Contains(ActionCode.CancelPaymentGenerationDocument))
+            if (User.Instance.Actions.Contains(ActionCode.WriteOutPrescription))
             {
                 versions.Add(string.Format("v{0}.hcu.htm", version));
             }
-            if (User.Instance.Actions.Contains(ActionCode.CancelConfirmAcceptDocument))
+            if (User.Instance.Actions.Contains(ActionCode.ReleasePrescription))
             {
                 versions.Add(string.Format("v{0}.pharmacy.htm", version));
             }
-            if (User.Instance.Actions.Contains(ActionCode.PrintWarnings))
+            if (User.Instance.Actions.Contains(ActionCode.DeleteDocuments))
             {
                 versions.Add(string.Format("v{0}.warehouse.htm", version));
             }
@@ -256,7 +254,7 @@ namespace Client
                             // contains a space arrives as several.
                             args.AppendFormat("{0} ", arg);
                         }
-                        Process.Start(Process.GetCurrentProcess().MainModule.FileName, args.ToString());
+                        Process.Start(Application.ExecutablePath, args.ToString());
                     }
                     catch(Exception e) 
                     {

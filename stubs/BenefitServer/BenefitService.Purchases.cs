@@ -1,24 +1,163 @@
 // Part of the stand-in central service (stubs/BenefitServer): purchases and orders.
-// Bodies here only store or return what they are given until the screens' issues fill them.
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.ConstRefs;
+using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using GALBERIX.DorroDex.Entities.Orders;
+using GALBERIX.DorroDex.Entities.Organizations;
+using GALBERIX.ValidationErrors;
 
 namespace BenefitServer
 {
     public partial class BenefitService
     {
-        public int SaveOrder(Order order, List<OrderPosition> orderPositions, Guid userId) { return SaveDocument(order, orderPositions); }
+        /// <summary>
+        /// Сохраняет заявку и ее позиции
+        /// </summary>
+        public int SaveOrder(Order order, List<OrderPosition> orderPositions, Guid userId)
+        {
+            int id = SaveInt(order);
+            SaveOrderPositions(id, orderPositions);
+            return id;
+        }
+
         public int SaveOrderTemplate(OrderTemplate orderTemplate, Guid userId) { return SaveInt(orderTemplate); }
         public OrderTemplate GetOrderTemplate(int id, Guid userId) { return _store.Find<OrderTemplate>(id); }
-        public void UpdateOrderPostitions(Order order, List<OrderPosition> positions, Guid userId) { _store.SaveAll(positions); }
-        public void ChangeOrderState(Order order, OrderState state, Guid userId) { EntityFields.Set(order, "_orderState", state); _store.Save(order); }
+        public void UpdateOrderPostitions(Order order, List<OrderPosition> positions, Guid userId) { SaveOrderPositions(order.Id.Value, positions); }
+
+        /// <summary>
+        /// Меняет статус хранимой заявки (сохраненной раньше)
+        /// </summary>
+        public void ChangeOrderState(Order order, OrderState state, Guid userId)
+        {
+            Order stored = _store.Find<Order>(order.Id);
+            if (stored == null)
+                throw new BusinessLogicException("Заявка еще не сохранена");
+            EntityFields.Set(stored, "_orderState", state);
+            _store.Save(stored);
+        }
+
+        /// <summary>
+        /// Позиции заявки: новый список заменяет прежний
+        /// </summary>
+        private void SaveOrderPositions(int orderId, List<OrderPosition> positions)
+        {
+            positions = positions ?? new List<OrderPosition>();
+            foreach (OrderPosition position in positions)
+                EntityFields.Set(position, "_orderId", orderId);
+            List<object> ids = positions.Select(p => _store.Save(p)).ToList();
+            foreach (OrderPosition old in _store.All<OrderPosition>().Where(p => p.OrderId == orderId && !ids.Contains(p.Id)))
+                _store.Remove(typeof(OrderPosition), old.Id);
+        }
+
+        /// <summary>
+        /// Позиции заявок с данными заявки (ЛПУ, период, бюджет, статус) и фарм. группы
+        /// </summary>
+        private IEnumerable<OrderPositionsView> BuildOrderPositionsView()
+        {
+            foreach (OrderPosition position in _store.All<OrderPosition>())
+            {
+                Order order = _store.Find<Order>(position.OrderId);
+                PharmacologicalGroup665 group = _store.Find<PharmacologicalGroup665>(position.PharmGroup665Id);
+                if (order == null)
+                    continue;
+                yield return EntityFields.Create<OrderPositionsView>("_orderPositionId", position.Id, "_drugGroupId", position.DrugGroupId ?? 0,
+                    "_budget", order.Budget, "_count", position.Count, "_orderId", order.Id.Value, "_hcuId", order.HcuId, "_year", order.Year,
+                    "_halfYear", order.HalfYear, "_orderState", Convert.ToByte(EntityFields.Get(order, "_orderState")), "_price", position.Price,
+                    "_remains", position.Remains, "_pharmGroup665Number", group == null ? 0 : group.Number,
+                    "_pharmGroup665Name", group == null ? null : group.Name, "_note", position.Note);
+            }
+        }
         public int SaveSummaryOrder(SummaryOrder order, List<SummaryOrderPosition> orderPositions, Guid userId) { return SaveDocument(order, orderPositions); }
         public int SaveDrugGroup(DrugGroup drugGroup, Guid userId) { return SaveInt(drugGroup); }
         public int? SavePurchaseType(PurchaseType purchaseType, Guid guid) { return SaveInt(purchaseType); }
-        public SavePurchaseResult SavePurchase(Purchase purchase, List<PurchasePosition> positions, Guid userId) { return new SavePurchaseResult { PurchaseId = SaveInt(purchase), PositionIds = positions.Select(SaveInt).ToList() }; }
+
+        /// <summary>
+        /// Сохраняет закупку и ее позиции (хранятся как PurchasePosition со ссылкой на закупку);
+        /// позиции закупки, которых нет в новом списке, удаляются
+        /// </summary>
+        public SavePurchaseResult SavePurchase(Purchase purchase, List<PurchasePosition> positions, Guid userId)
+        {
+            int purchaseId = SaveInt(purchase);
+            var ids = new List<int>();
+            foreach (PurchasePosition position in positions ?? new List<PurchasePosition>())
+            {
+                PurchasePosition stored = position.GetType() == typeof(PurchasePosition) ? position : new PurchasePosition();
+                foreach (string field in new[] { "_id", "_positionNumber", "_lotNumber", "_contractorId", "_drugGroupId", "_count", "_price" })
+                    EntityFields.Set(stored, field, EntityFields.Get(position, field));
+                EntityFields.Set(stored, "_purchaseId", purchaseId);
+                ids.Add(SaveInt(stored));
+            }
+            foreach (PurchasePosition old in _store.All<PurchasePosition>().Where(p => p.PurchaseId == purchaseId && !ids.Contains(p.Id.Value)))
+                _store.Remove(typeof(PurchasePosition), old.Id);
+            return new SavePurchaseResult { PurchaseId = purchaseId, PositionIds = ids };
+        }
+
+        /// <summary>
+        /// Строки журнала закупок: закупка с названиями периода и вида закупки; сумма - заданная
+        /// в закупке, иначе сумма ее позиций
+        /// </summary>
+        private IEnumerable<PurchaseView> BuildPurchaseView()
+        {
+            foreach (Purchase purchase in _store.All<Purchase>())
+            {
+                ByteRef period = ConstDirectory.Inst.PurchasePeriod.FirstOrDefault(p => p.Id == purchase.Quarter);
+                PurchaseType type = _store.Find<PurchaseType>(purchase.PurchaseTypeId);
+                decimal sum = purchase.TotalSumm ?? PurchasePositions(purchase.Id.Value).Sum(p => (p.Count ?? 0) * (p.Price ?? 0));
+                yield return EntityFields.Create<PurchaseView>("_id", purchase.Id.Value, "_summaryOrderId", purchase.SummaryOrderId, "_year", purchase.Year,
+                    "_quarter", purchase.Quarter ?? (byte)0, "_quarterName", period == null ? null : period.Value, "_budget", purchase.Budget ?? (byte)0,
+                    "_lotPrice", sum, "_purchaseTypeId", purchase.PurchaseTypeId, "_purchaseType", type == null ? null : type.Name,
+                    "_auctionNumber", purchase.AuctionNumber);
+            }
+        }
+
+        /// <summary>
+        /// Позиции закупок (выданное по ним количество в хранилище не ведется - пусто)
+        /// </summary>
+        private IEnumerable<PurchasePositionView> BuildPurchasePositionView()
+        {
+            return _store.All<PurchasePosition>().Select(p => new PurchasePositionView(p));
+        }
+
+        /// <summary>
+        /// Количество по группам ЛС в закупках каждой сводной заявки
+        /// </summary>
+        private IEnumerable<FactCountInPurchase> BuildFactCountInPurchase()
+        {
+            return from purchase in _store.All<Purchase>()
+                   where purchase.SummaryOrderId != null
+                   from position in PurchasePositions(purchase.Id.Value)
+                   where position.DrugGroupId != null
+                   group position by new { SummaryOrderId = purchase.SummaryOrderId.Value, DrugGroupId = position.DrugGroupId.Value } into g
+                   select EntityFields.Create<FactCountInPurchase>("_summaryOrderId", g.Key.SummaryOrderId, "_drugGroupID", g.Key.DrugGroupId,
+                       "_count", g.Sum(p => p.Count ?? 0));
+        }
+
+        /// <summary>
+        /// Организации для выбора (поставщики закупок, ЛПУ заявок): поля организации и название ее типа
+        /// </summary>
+        private IEnumerable<OrganizationView> BuildOrganizationView()
+        {
+            foreach (Organization organization in _store.All<Organization>())
+            {
+                FieldInfo type = typeof(OrganizationType).GetFields().FirstOrDefault(f => organization.OrganizationType.Equals(f.GetValue(null)));
+                object legalAddress = EntityFields.Get(organization, "_legalAddress");
+                object postalAddress = EntityFields.Get(organization, "_postalAddress");
+                yield return EntityFields.Create<OrganizationView>("_id", organization.Id.Value, "_code", EntityFields.Get(organization, "_code"),
+                    "_fullName", EntityFields.Get(organization, "_fullName"), "_ogrn", EntityFields.Get(organization, "_ogrn"),
+                    "_phone", EntityFields.Get(organization, "_phone"), "_legalAddress", legalAddress == null ? null : legalAddress.ToString(),
+                    "_postalAddress", postalAddress == null ? null : postalAddress.ToString(), "_organizationType", type == null ? null : type.Name,
+                    "_organizationTypeId", organization.OrganizationType, "_deleted", organization.Deleted);
+            }
+        }
+
+        private IEnumerable<PurchasePosition> PurchasePositions(int purchaseId)
+        {
+            return _store.All<PurchasePosition>().Where(p => p.PurchaseId == purchaseId);
+        }
     }
 }

@@ -42,7 +42,9 @@ namespace BenefitServer
             {
                 string[] parts = line.Split(',').Select(p => p.Trim()).ToArray();
                 var organizationType = (Guid)typeof(OrganizationType).GetField(parts[2]).GetValue(null);
-                Guid organizationId = SaveGuid(EntityFields.Create<Organization>("_fullName", parts[3], "_organizationType", organizationType));
+                // Склад - тот, чей идентификатор клиент знает как склад (ConstDirectory.WarehouseId).
+                Guid? id = organizationType == OrganizationType.Warehouse ? GALBERIX.DorroDex.Entities.ConstRefs.ConstDirectory.Inst.WarehouseId : (Guid?)null;
+                Guid organizationId = SaveGuid(EntityFields.Create<Organization>("_id", id, "_fullName", parts[3], "_organizationType", organizationType));
                 Guid subdivisionId = SaveGuid(EntityFields.Create<Subdivision>("_name", parts[3], "_organizationId", organizationId));
                 _store.Save(EntityFields.Create<WarehouseDivision>("_name", parts[3], "_subdivisionId", subdivisionId));
                 Guid employeeId = SaveGuid(EntityFields.Create<Employee>("_fio", parts[4], "_organizationId", organizationId,

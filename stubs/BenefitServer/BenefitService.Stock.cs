@@ -1,17 +1,229 @@
 // Part of the stand-in central service (stubs/BenefitServer): stock documents (invoices, write-offs,
-// inventories). Bodies here only store or return what they are given until the screens' issues fill them.
+// inventories). Every stock document keeps the signed stock rows it makes (an arrival adds its
+// positions, a movement takes them from one place and puts them in another, a write-off or return
+// takes them away); the remains (WarehouseDrugs) are the sum of the rows of the stored documents.
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Inventory;
+using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.ReportEntities;
+using GALBERIX.DorroDex.Entities.Warehouse;
 
 namespace BenefitServer
 {
     public partial class BenefitService
     {
+        /// <summary>
+        /// Строки остатков по документам: ключ документа (тип и номер) - строки со знаком количества
+        /// </summary>
+        private readonly Dictionary<string, List<WarehouseDrugs>> _stockRows = new Dictionary<string, List<WarehouseDrugs>>();
+
+        /// <summary>
+        /// Позиции приходных документов (накладная, ввод остатков, излишки) по ключу документа
+        /// </summary>
+        private readonly Dictionary<string, List<InvoiceCWDrugItem>> _arrivalItems = new Dictionary<string, List<InvoiceCWDrugItem>>();
+
+        /// <summary>
+        /// Строки документов движения, как их передал клиент, по ключу документа
+        /// </summary>
+        private readonly Dictionary<string, List<WarehouseDrugs>> _movedDrugs = new Dictionary<string, List<WarehouseDrugs>>();
+
+        /// <summary>
+        /// Последний номер складского документа и последний номер позиции прихода (общие для всех
+        /// складских документов, чтобы строки находились по номеру документа однозначно)
+        /// </summary>
+        private int _lastDocumentId;
+        private int _lastInvoicePositionId;
+
+        private static string DocumentKey(Document document)
+        {
+            return document.GetType().Name + ":" + document.Id;
+        }
+
+        /// <summary>
+        /// Остатки: строки хранимых документов, сложенные по позиции прихода и месту хранения
+        /// (организация, отдел, ЛПУ); пустые остатки не показываются
+        /// </summary>
+        private IEnumerable<WarehouseDrugs> BuildWarehouseDrugs()
+        {
+            List<WarehouseDrugs> rows;
+            lock (_stockRows)
+                rows = _stockRows.Values.SelectMany(r => r).ToList();
+            foreach (var place in rows.GroupBy(r => new { r.InvoicePositionId, r.OrganizationId, r.WarehouseDivisionID, r.HcuId }))
+            {
+                decimal count = place.Sum(r => r.DecimalCount);
+                if (count <= 0)
+                    continue;
+                WarehouseDrugs row = Copy(place.First(r => r.DecimalCount > 0));
+                EntityFields.Set(row, "_decimalCount", count);
+                EntityFields.Set(row, "_sumPrice", count * row.Price);
+                yield return row;
+            }
+        }
+
+        /// <summary>
+        /// Позиции приходных документов (по условию клиента на _documentId и др.)
+        /// </summary>
+        private IEnumerable<InvoiceCWDrugItem> BuildInvoiceCWDrugItem()
+        {
+            lock (_stockRows)
+                return _arrivalItems.Values.SelectMany(i => i).ToList();
+        }
+
+        /// <summary>
+        /// Сохраняет приходный документ: его позиции получают номера и становятся остатками
+        /// организации документа в его отделе
+        /// </summary>
+        private int SaveArrival(Document document, List<InvoiceCWDrugItem> items, Guid? organizationId, int? divisionId, Guid? contractorId)
+        {
+            lock (_stockRows)
+            {
+                SaveStockDocument(document);
+                var rows = new List<WarehouseDrugs>();
+                foreach (InvoiceCWDrugItem item in items ?? new List<InvoiceCWDrugItem>())
+                {
+                    if (!item.InvoicePositionId.HasValue)
+                        EntityFields.Set(item, "_invoicePositionId", ++_lastInvoicePositionId);
+                    EntityFields.Set(item, "_documentId", document.Id.Value);
+                    EntityFields.Set(item, "_documentNumber", document.DocNumber);
+                    EntityFields.Set(item, "_documentDate", document.DocDate);
+                    Organization contractor = _store.Find<Organization>(contractorId);
+                    rows.Add(EntityFields.Create<WarehouseDrugs>("_invoicePositionId", item.InvoicePositionId.Value,
+                        "_invoicePositionState", EntityFields.Get(item, "_invoicePositionState"), "_price", item.DrugPrice,
+                        "_vat", item.Vat, "_series", item.Series, "_producerId", EntityFields.Get(item, "_drugProducerId"),
+                        "_producer", EntityFields.Get(item, "_producerName"), "_expirationDate", item.ExpirationDate,
+                        "_analysisNumber", item.AnalysisNumber, "_analysisDate", item.AnalysisDate,
+                        "_certificateId", item.CertificateId ?? 0, "_drugId", item.DrugId, "_drugCode", EntityFields.Get(item, "_drugCode"),
+                        "_drugName", EntityFields.Get(item, "_drugName"), "_drugDosage", EntityFields.Get(item, "_drugDosage"),
+                        "_decimalCount", item.Count, "_documentId", document.Id.Value, "_documentNumber", document.DocNumber,
+                        "_invoiceCreatedDate", document.DocDate, "_contractorId", contractorId,
+                        "_contractor", contractor == null ? null : contractor.FullName, "_organizationId", organizationId,
+                        "_warehouseDivisionID", EntityFields.Get(item, "_warehouseDivisionId") ?? divisionId,
+                        "_budget", document.Budget, "_drugItemState", (byte)DrugItemState.Created));
+                }
+                _arrivalItems[DocumentKey(document)] = items;
+                _stockRows[DocumentKey(document)] = rows;
+                return document.Id.Value;
+            }
+        }
+
+        /// <summary>
+        /// Сохраняет документ движения: каждая строка (ее количество - сколько перемещается) уходит из
+        /// своего места хранения и, если place задано, приходит в место, которое place делает из ее
+        /// копии
+        /// </summary>
+        private int SaveMove(Document document, List<WarehouseDrugs> drugs, Action<WarehouseDrugs> place)
+        {
+            lock (_stockRows)
+            {
+                int id = SaveStockDocument(document);
+                var rows = new List<WarehouseDrugs>();
+                foreach (WarehouseDrugs drug in drugs ?? new List<WarehouseDrugs>())
+                {
+                    decimal count = drug.DecimalCount;
+                    WarehouseDrugs from = Copy(drug);
+                    EntityFields.Set(from, "_decimalCount", -count);
+                    rows.Add(from);
+                    if (place == null)
+                        continue;
+                    WarehouseDrugs to = Copy(drug);
+                    EntityFields.Set(to, "_decimalCount", count);
+                    place(to);
+                    rows.Add(to);
+                }
+                _stockRows[DocumentKey(document)] = rows;
+                _movedDrugs[DocumentKey(document)] = drugs;
+                return id;
+            }
+        }
+
+        /// <summary>
+        /// Удаляет документ и строки остатков, которые он сделал
+        /// </summary>
+        private void RemoveDocument(Document document)
+        {
+            lock (_stockRows)
+            {
+                _stockRows.Remove(DocumentKey(document));
+                _arrivalItems.Remove(DocumentKey(document));
+                _movedDrugs.Remove(DocumentKey(document));
+                _store.Remove(document.GetType(), document.Identifier);
+            }
+        }
+
+        /// <summary>
+        /// Переносит строку остатка в другое место хранения
+        /// </summary>
+        private static void MoveTo(WarehouseDrugs drug, Guid? organizationId, int? divisionId, Guid? hcuId)
+        {
+            EntityFields.Set(drug, "_organizationId", organizationId);
+            EntityFields.Set(drug, "_warehouseDivisionID", divisionId);
+            EntityFields.Set(drug, "_hcuId", hcuId);
+        }
+
+        /// <summary>
+        /// Сохраняет складской документ; новому дает следующий общий номер
+        /// </summary>
+        private int SaveStockDocument(Document document)
+        {
+            if (!document.Id.HasValue)
+                document.Id = ++_lastDocumentId;
+            _store.Save(document);
+            return document.Id.Value;
+        }
+
+        /// <summary>
+        /// Строки документов движения (списания, перемещения) с номером своего документа
+        /// </summary>
+        private IEnumerable<DocumentDrugs> BuildDocumentDrugs()
+        {
+            List<KeyValuePair<string, List<WarehouseDrugs>>> documents;
+            lock (_stockRows)
+                documents = _movedDrugs.ToList();
+            foreach (var document in documents)
+                foreach (WarehouseDrugs w in document.Value ?? new List<WarehouseDrugs>())
+                    yield return EntityFields.Create<DocumentDrugs>("_documentId", int.Parse(document.Key.Split(':')[1]),
+                        "_invoicePositionId", w.InvoicePositionId, "_invoicePositionState", w.InvoicePositionState,
+                        "_price", w.Price, "_sumPrice", w.Price * w.DecimalCount, "_vat", w.Vat, "_series", w.Series,
+                        "_expirationDate", w.ExpirationDate, "_analysisNumber", w.AnalysisNumber,
+                        "_analysisDate", w.AnalysisDate ?? default(DateTime), "_contractorId", w.ContractorId ?? Guid.Empty,
+                        "_contractor", w.Contractor, "_invoiceCWNumber", w.DocumentNumber, "_invoiceCWId", w.DocumentId,
+                        "_invoiceCreatedDate", w.InvoiceCreatedDate, "_certificateNumber", w.CertificateNumber,
+                        "_drugCode", w.DrugCode, "_drugName", w.DrugName, "_drugId", w.DrugId, "_count", (int)w.DecimalCount,
+                        "_decimalCount", w.DecimalCount, "_drugDosage", w.DrugDosage, "_drugProducer", w.Producer,
+                        "_warehouseDivisionId", w.WarehouseDivisionID ?? 0, "_toHcuId", w.HcuId);
+        }
+
+        /// <summary>
+        /// Акты списания с названиями причины, отдела, организации и суммой строк
+        /// </summary>
+        private IEnumerable<WriteOffInvoiceView> BuildWriteOffInvoiceView()
+        {
+            List<DocumentDrugs> drugs = BuildDocumentDrugs().ToList();
+            foreach (WriteOffInvoice invoice in _store.All<WriteOffInvoice>())
+            {
+                ByteRef reason = ConstDirectory.Inst.WriteOffType.Find(r => r.Id == invoice.WriteOffReasonId);
+                WarehouseDivision division = _store.Find<WarehouseDivision>(invoice.WarehouseDivisionId);
+                Organization organization = _store.Find<Organization>(invoice.DocumentOrgId);
+                yield return EntityFields.Create<WriteOffInvoiceView>("_id", invoice.Id.Value, "_budget", invoice.Budget ?? (byte)0,
+                    "_writeOffReason", reason == null ? null : reason.Value, "_warehouseDivision", division == null ? null : division.Name,
+                    "_organization", organization == null ? null : organization.FullName, "_organizationId", invoice.DocumentOrgId,
+                    "_documentNumber", invoice.DocNumber, "_createdDate", invoice.DocDate,
+                    "_docSumm", drugs.Where(d => d.DocumentId == invoice.Id).Sum(d => d.SumPrice));
+            }
+        }
+
+        private static WarehouseDrugs Copy(WarehouseDrugs drug)
+        {
+            return (WarehouseDrugs)typeof(object).GetMethod("MemberwiseClone", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(drug, null);
+        }
+
         /// <summary>
         /// Сохраняет документ и его позиции; возвращает идентификатор документа
         /// </summary>
@@ -22,28 +234,28 @@ namespace BenefitServer
             return id;
         }
 
-        public int SaveInvoiceCW(InvoiceDocumentCW invoice, List<InvoiceCWDrugItem> drugItems, Guid userId) { return SaveDocument(invoice, drugItems); }
+        public int SaveInvoiceCW(InvoiceDocumentCW invoice, List<InvoiceCWDrugItem> drugItems, Guid userId) { return SaveArrival(invoice, drugItems, invoice.DocumentOrgId, invoice.WarehouseDivisionId, invoice.ContractorId); }
         public void LockInvoiceCW(InvoiceDocumentCW invoice, Guid userId) { _store.Save(invoice); }
         public void UnLockInvoiceCW(InvoiceDocumentCW invoice, Guid userId) { _store.Save(invoice); }
-        public int SaveInputOldDrugDocument(InputOldDrugDocument invoice, List<InvoiceCWDrugItem> drugItems, Guid userId) { return SaveDocument(invoice, drugItems); }
-        public int SaveWriteOff(WriteOffInvoice writeOffInvoice, List<WarehouseDrugs> writeOffPositions, Guid userId) { return SaveDocument(writeOffInvoice, writeOffPositions); }
-        public int SaveInvoiceWW(InvoiceDocumentWW invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveDocument(invoice, drugItems); }
-        public int SaveInvoiceWP(InvoiceDocumentWP invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveDocument(invoice, drugItems); }
+        public int SaveInputOldDrugDocument(InputOldDrugDocument invoice, List<InvoiceCWDrugItem> drugItems, Guid userId) { return SaveArrival(invoice, drugItems, invoice.OrganizationId, invoice.WarehouseDivisionId, invoice.ContractorId); }
+        public int SaveWriteOff(WriteOffInvoice writeOffInvoice, List<WarehouseDrugs> writeOffPositions, Guid userId) { return SaveMove(writeOffInvoice, writeOffPositions, null); }
+        public int SaveInvoiceWW(InvoiceDocumentWW invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => EntityFields.Set(d, "_warehouseDivisionID", invoice.WarehouseDivisionToId)); }
+        public int SaveInvoiceWP(InvoiceDocumentWP invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, invoice.PharmacyId, null, null)); }
         public void AcceptInvoiceWP(InvoiceDocumentWP invoice, Guid userId) { _store.Save(invoice); }
         public void SaveAcceptedDate(Document document, Guid userId) { _store.Save(document); }
-        public int SaveInvoicePW(InvoiceDocumentPW invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveDocument(invoice, drugItems); }
+        public int SaveInvoicePW(InvoiceDocumentPW invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, ConstDirectory.Inst.WarehouseId, invoice.WarehouseDivisionId, null)); }
         public void AcceptInvoicePW(InvoiceDocumentPW invoice, Guid userId) { _store.Save(invoice); }
-        public int SaveInvoicePP(InvoiceDocumentPP invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveDocument(invoice, drugItems); }
+        public int SaveInvoicePP(InvoiceDocumentPP invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, invoice.DestinationPharmacyId, d.WarehouseDivisionID, invoice.DestinationHcuId)); }
         public void AcceptInvoicePP(InvoiceDocumentPP invoice, Guid userId) { _store.Save(invoice); }
-        public int SaveInvoiceWC(InvoiceDocumentWC invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveDocument(invoice, drugItems); }
+        public int SaveInvoiceWC(InvoiceDocumentWC invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, null); }
         public InventoryDocument SaveInventory(InventoryDocument inventory, List<InventoryPosition> positions, Guid userId) { SaveDocument(inventory, positions); return inventory; }
         public void SaveHCUActParameters(HCUActParameters actParams) { _store.Save(actParams); }
         public void DeleteInventory(InventoryDocument document, Guid userId) { _store.Remove(document.GetType(), document.Identifier); }
-        public int SaveInvoiceSurplus(InvoiceDocumentSurplus invoice, List<InvoiceCWDrugItem> drugItems, Guid userId) { return SaveDocument(invoice, drugItems); }
-        public void DeleteDocument(Document document, Guid userId) { _store.Remove(document.GetType(), document.Identifier); }
-        public int SaveInvoiceWHCU(InvoiceDocumentWHCU invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveDocument(invoice, drugItems); }
-        public void DeleteWriteOff(WriteOffInvoice invoice, Guid userId) { _store.Remove(invoice.GetType(), invoice.Identifier); }
-        public void DeleteInvoiceSurplus(InvoiceDocumentSurplus document, Guid userId) { _store.Remove(document.GetType(), document.Identifier); }
-        public int SaveInvoicePHCU(InvoiceDocumentPHCU invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveDocument(invoice, drugItems); }
+        public int SaveInvoiceSurplus(InvoiceDocumentSurplus invoice, List<InvoiceCWDrugItem> drugItems, Guid userId) { return SaveArrival(invoice, drugItems, invoice.DocumentOrgId, invoice.WarehouseDivisionId, null); }
+        public void DeleteDocument(Document document, Guid userId) { RemoveDocument(document); }
+        public int SaveInvoiceWHCU(InvoiceDocumentWHCU invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, d.OrganizationId, d.WarehouseDivisionID, invoice.HcuId)); }
+        public void DeleteWriteOff(WriteOffInvoice invoice, Guid userId) { RemoveDocument(invoice); }
+        public void DeleteInvoiceSurplus(InvoiceDocumentSurplus document, Guid userId) { RemoveDocument(document); }
+        public int SaveInvoicePHCU(InvoiceDocumentPHCU invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, d.OrganizationId, d.WarehouseDivisionID, invoice.DestinationHcuId)); }
     }
 }

@@ -11,7 +11,7 @@ namespace BenefitServer
     /// Заглушка центральной службы: хранит в памяти то, что сохраняет клиент, и отвечает из этого.
     /// Один экземпляр на хост, вызовы идут параллельно (хранилище само себя блокирует).
     /// </summary>
-    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple)]
+    [ServiceBehavior(InstanceContextMode = InstanceContextMode.Single, ConcurrencyMode = ConcurrencyMode.Multiple, UseSynchronizationContext = false)]
     public partial class BenefitService : IBasicProxy, IBenefitProxy
     {
         private readonly Store _store = new Store();
@@ -28,6 +28,7 @@ namespace BenefitServer
         {
             AddActions();
             AddAccounts();
+            AddBenefitReferences();
         }
 
         /// <summary>

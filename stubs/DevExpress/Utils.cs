@@ -22,6 +22,7 @@ namespace DevExpress.Utils
         public bool UseFont { get; set; }
         public bool UseForeColor { get; set; }
         public bool UseBackColor { get; set; }
+        public bool UseBorderColor { get; set; }
     }
 
     /// <summary>
@@ -56,6 +57,11 @@ namespace DevExpress.Utils
             get { return _backColor; }
             set { _backColor = value; OnChanged(); }
         }
+
+        // Второй цвет градиента и цвет рамки (элементы этой библиотеки их не рисуют).
+        public Color BackColor2 { get; set; }
+        public Color BorderColor { get; set; }
+        public System.Drawing.Drawing2D.LinearGradientMode GradientMode { get; set; }
 
         /// <summary>Переносит заданные шрифт и цвета на элемент.</summary>
         public void ApplyTo(Control control)

@@ -253,7 +253,7 @@ namespace DevExpress.XtraEditors.Controls
 namespace DevExpress.XtraEditors.Mask
 {
     /// <summary>Вид маски ввода.</summary>
-    public enum MaskType { None, Simple, RegEx }
+    public enum MaskType { None, Simple, RegEx, DateTime }
 
     /// <summary>
     /// Маска ввода. Простая маска (0 — цифра, прочие знаки — как есть) ограничивает ввод в поле.

@@ -31,7 +31,17 @@ namespace DevExpress.XtraEditors.Repository
         /// <summary>Оформление поля только для чтения.</summary>
         public AppearanceObject AppearanceReadOnly { get { return _appearanceReadOnly; } }
 
+        private readonly AppearanceObject _appearance = new AppearanceObject();
+
+        /// <summary>Оформление поля.</summary>
+        public AppearanceObject Appearance { get { return _appearance; } }
+
         public UserLookAndFeel LookAndFeel { get { return _lookAndFeel; } }
+
+        public string Name { get; set; }
+
+        /// <summary>Высота поля по шрифту (поля этой библиотеки всегда такие).</summary>
+        public bool AutoHeight { get; set; }
 
         public void BeginInit()
         {
@@ -60,8 +70,21 @@ namespace DevExpress.XtraEditors.Repository
 
         public MaskProperties Mask { get { return _mask; } }
 
+        private readonly FormatInfo _displayFormat = new FormatInfo();
+
+        /// <summary>Формат, которым показывается значение.</summary>
+        public FormatInfo DisplayFormat { get { return _displayFormat; } }
+
+        private readonly FormatInfo _editFormat = new FormatInfo();
+
+        /// <summary>Формат значения при правке.</summary>
+        public FormatInfo EditFormat { get { return _editFormat; } }
+
         /// <summary>Наибольшая длина текста; 0 — без ограничения.</summary>
         public int MaxLength { get; set; }
+
+        /// <summary>Знак, которым показывается каждый набранный знак (пароль); '\0' — текст виден.</summary>
+        public char PasswordChar { get; set; }
     }
 
     /// <summary>Настройки поля с кнопками.</summary>
@@ -265,6 +288,15 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>Настройки поля времени.</summary>
         public RepositoryItemButtonEdit VistaTimeProperties { get { return _vistaTimeProperties; } }
+    }
+
+    /// <summary>Настройки поля со списком строк.</summary>
+    public class RepositoryItemComboBox : RepositoryItemPopupBase
+    {
+        private readonly ComboBoxItemCollection _items = new ComboBoxItemCollection();
+
+        /// <summary>Строки списка.</summary>
+        public ComboBoxItemCollection Items { get { return _items; } }
     }
 
     /// <summary>Настройки флажка.</summary>

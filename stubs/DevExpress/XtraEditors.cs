@@ -121,6 +121,7 @@ namespace DevExpress.XtraEditors
             _maskBox.KeyDown += MaskBoxKeyDown;
             _maskBox.KeyUp += delegate(object sender, KeyEventArgs e) { OnKeyUp(e); };
             _maskBox.KeyPress += delegate(object sender, KeyPressEventArgs e) { OnKeyPress(e); };
+            _maskBox.ContextMenuStrip = Localizer.CreateTextEditMenu(_maskBox);
             Controls.Add(_maskBox);
             Size = new Size(100, _maskBox.PreferredHeight);
         }
@@ -156,13 +157,19 @@ namespace DevExpress.XtraEditors
         /// <summary>Текст, которым показывается EditValue.</summary>
         protected virtual string GetDisplayText()
         {
-            return EditValue == null ? "" : EditValue.ToString();
+            return Properties.DisplayFormat.Format(EditValue) ?? (EditValue == null ? "" : EditValue.ToString());
         }
 
-        /// <summary>Пользователь изменил текст.</summary>
+        /// <summary>Пользователь изменил текст; при маске даты значение - дата по маске или null.</summary>
         protected virtual void OnTextEdited(string text)
         {
-            SetEditValueKeepText(text);
+            DateTime date;
+            if (Properties.Mask.MaskType != MaskType.DateTime)
+                SetEditValueKeepText(text);
+            else if (DateTime.TryParseExact(text, Properties.Mask.EditMask, null, System.Globalization.DateTimeStyles.None, out date))
+                SetEditValueKeepText(date);
+            else
+                SetEditValueKeepText(null);
         }
 
         /// <summary>Меняет значение, не трогая набранный текст.</summary>
@@ -186,6 +193,7 @@ namespace DevExpress.XtraEditors
             {
                 _maskBox.Mask = properties.Mask.MaskType == MaskType.Simple ? properties.Mask.EditMask : "";
                 _maskBox.MaxLength = properties.MaxLength > 0 ? properties.MaxLength : 32767;
+                _maskBox.PasswordChar = properties.PasswordChar;
             }
             finally { _showingValue = false; }
             _maskBox.ReadOnly = properties.ReadOnly || TextLocked;

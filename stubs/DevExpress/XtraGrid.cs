@@ -1,11 +1,14 @@
 // Stand-in for the DevExpress WinForms library: DevExpress.XtraGrid (GridControl, GridView,
 // columns, cell drawing event, localizer), built on a System.Windows.Forms DataGridView.
 using System;
+using System.Collections;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Localization;
 using DevExpress.XtraGrid.Views.Base;
@@ -61,6 +64,23 @@ namespace DevExpress.XtraGrid
             }
         }
 
+        private readonly GridEmbeddedNavigator _embeddedNavigator = new GridEmbeddedNavigator();
+        private readonly RepositoryItemCollection _repositoryItems = new RepositoryItemCollection();
+        private readonly ViewRepository _viewCollection = new ViewRepository();
+
+        /// <summary>Встроенный навигатор (в этой таблице не показывается).</summary>
+        public GridEmbeddedNavigator EmbeddedNavigator { get { return _embeddedNavigator; } }
+
+        public bool UseEmbeddedNavigator { get; set; }
+
+        /// <summary>Редакторы колонок таблицы.</summary>
+        public RepositoryItemCollection RepositoryItems { get { return _repositoryItems; } }
+
+        public ViewRepository ViewCollection { get { return _viewCollection; } }
+
+        /// <summary>Только заданные подчиненные представления (их в этой таблице нет).</summary>
+        public bool ShowOnlyPredefinedDetails { get; set; }
+
         internal DataGridView Grid { get { return _grid; } }
 
         public void BeginInit()
@@ -108,6 +128,17 @@ namespace DevExpress.XtraGrid.Views.Grid
     {
         /// <summary>Панель группировки (в этой таблице группировки нет).</summary>
         public bool ShowGroupPanel { get; set; }
+
+        /// <summary>Строка для новой записи; применяется в EndInit представления.</summary>
+        public NewItemRowPosition NewItemRowPosition { get; set; }
+
+        public bool RowAutoHeight { get; set; }
+
+        // Итоговая строка, полосы и чередование цветов строк (в этой таблице не показываются).
+        public bool ShowFooter { get; set; }
+        public bool ShowBands { get; set; }
+        public bool EnableAppearanceOddRow { get; set; }
+        public bool EnableAppearanceEvenRow { get; set; }
     }
 
     /// <summary>Настройки выделения строк.</summary>
@@ -127,29 +158,107 @@ namespace DevExpress.XtraGrid.Views.Grid
             get { return _multiSelect; }
             set { _multiSelect = value; _view.ApplyOptions(); }
         }
+
+        public bool InvertSelection { get; set; }
+        public bool EnableAppearanceFocusedCell { get; set; }
     }
 
     /// <summary>
     /// Табличное представление GridControl: колонки (Columns), строка по номеру, оформление
     /// ячеек через CustomDrawCell.
     /// </summary>
-    public class GridView : Component
+    public partial class GridView : BaseView
     {
         private readonly GridColumnCollection _columns = new GridColumnCollection();
         private readonly GridOptionsView _optionsView = new GridOptionsView();
+        private readonly GridOptionsCustomization _optionsCustomization = new GridOptionsCustomization();
+        private readonly GridColumnSortInfoCollection _sortInfo = new GridColumnSortInfoCollection();
         private readonly GridOptionsSelection _optionsSelection;
         private GridControl _gridControl;
 
         /// <summary>Оформление ячейки перед показом.</summary>
         public event RowCellCustomDrawEventHandler CustomDrawCell;
 
+        /// <summary>Проверка измененной строки перед уходом с нее.</summary>
+        public event ValidateRowEventHandler ValidateRow;
+
+        /// <summary>Строка не прошла проверку.</summary>
+        public event InvalidRowExceptionEventHandler InvalidRowException;
+
+        /// <summary>Строка группы перед показом (строк групп в этой таблице нет).</summary>
+        public event RowObjectCustomDrawEventHandler CustomDrawGroupRow;
+
         public GridView()
         {
             _optionsSelection = new GridOptionsSelection(this);
             _columns.Changed += delegate { SyncColumns(); };
+            _sortInfo.Changed += delegate { ApplySort(); };
         }
 
-        public GridControl GridControl { get { return _gridControl; } }
+        public GridControl GridControl
+        {
+            get { return _gridControl; }
+            set { if (value != null && value != _gridControl) value.MainView = this; }
+        }
+
+        public GridOptionsCustomization OptionsCustomization { get { return _optionsCustomization; } }
+
+        /// <summary>Сортировка строк.</summary>
+        public GridColumnSortInfoCollection SortInfo { get { return _sortInfo; } }
+
+        /// <summary>Формат строки группы.</summary>
+        public string GroupFormat { get; set; }
+
+        /// <summary>Число строк данных (без строки новой записи).</summary>
+        public int RowCount
+        {
+            get { return _gridControl == null ? 0 : _gridControl.Grid.Rows.Cast<DataGridViewRow>().Count(r => !r.IsNewRow); }
+        }
+
+        /// <summary>Строки групп: в этой таблице строк нет, сгруппированная колонка остается колонкой.</summary>
+        public bool IsGroupRow(int rowHandle)
+        {
+            return false;
+        }
+
+        public int GetChildRowCount(int rowHandle)
+        {
+            return 0;
+        }
+
+        public int GetChildRowHandle(int rowHandle, int childIndex)
+        {
+            return int.MinValue;
+        }
+
+        public void ExpandGroupRow(int rowHandle)
+        {
+        }
+
+        /// <summary>Строка с видимым номером index; int.MinValue, если ее нет.</summary>
+        public int GetVisibleRowHandle(int index)
+        {
+            return index >= 0 && index < RowCount ? index : int.MinValue;
+        }
+
+        /// <summary>Следующая строка; int.MinValue после последней.</summary>
+        public int GetNextVisibleRow(int rowHandle)
+        {
+            return GetVisibleRowHandle(rowHandle + 1);
+        }
+
+        /// <summary>Отмечает ошибкой ячейку колонки в текущей строке.</summary>
+        public void SetColumnError(GridColumn column, string errorText)
+        {
+            DataGridViewRow row = _gridControl == null ? null : _gridControl.Grid.CurrentRow;
+            if (row != null && _gridControl.Grid.Columns.Contains(column.FieldName))
+                row.Cells[column.FieldName].ErrorText = errorText;
+        }
+
+        protected override void OnEndInit()
+        {
+            ApplyOptions();
+        }
 
         public GridColumnCollection Columns { get { return _columns; } }
 
@@ -169,13 +278,18 @@ namespace DevExpress.XtraGrid.Views.Grid
             _gridControl = gridControl;
             _gridControl.Grid.CellFormatting += GridCellFormatting;
             _gridControl.Grid.DataError += GridDataError;
+            _gridControl.Grid.RowValidating += GridRowValidating;
+            _gridControl.Grid.CellValueChanged += GridUnboundCellValueChanged;
+            _gridControl.Grid.CurrentCellChanged += GridCurrentCellChanged;
             ApplyOptions();
             SyncColumns();
         }
 
         internal void ApplyOptions()
         {
-            if (_gridControl != null) _gridControl.Grid.MultiSelect = _optionsSelection.MultiSelect;
+            if (_gridControl == null) return;
+            _gridControl.Grid.MultiSelect = _optionsSelection.MultiSelect;
+            _gridControl.Grid.AllowUserToAddRows = _optionsView.NewItemRowPosition != NewItemRowPosition.None;
         }
 
         /// <summary>Строит колонки таблицы по видимым колонкам представления.</summary>
@@ -190,12 +304,19 @@ namespace DevExpress.XtraGrid.Views.Grid
                 PropertyDescriptor property = properties.Find(column.FieldName, false);
                 Type type = property == null ? typeof(string) : Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
                 DataGridViewColumn gridColumn = type == typeof(bool) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                RepositoryItemLookUpEdit lookUp = column.ColumnEdit as RepositoryItemLookUpEdit;
+                if (lookUp != null)
+                    gridColumn = new DataGridViewComboBoxColumn { DataSource = lookUp.DataSource, DisplayMember = lookUp.DisplayMember, ValueMember = lookUp.ValueMember };
                 gridColumn.Name = column.FieldName;
                 gridColumn.DataPropertyName = column.FieldName;
                 gridColumn.HeaderText = column.Caption;
                 gridColumn.Width = column.Width;
-                gridColumn.ReadOnly = property == null || property.IsReadOnly || !column.OptionsColumn.AllowEdit;
+                bool unbound = column.UnboundType != DevExpress.Data.UnboundColumnType.Bound;
+                if (unbound) gridColumn.DataPropertyName = "";
+                gridColumn.ReadOnly = (!unbound && (property == null || property.IsReadOnly)) || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly;
                 if (type == typeof(DateTime)) gridColumn.DefaultCellStyle.Format = "d";
+                if (column.DisplayFormat.FormatString != null) gridColumn.DefaultCellStyle.Format = column.DisplayFormat.FormatString;
+                if (column.AppearanceCell.TextOptions.VAlignment == VertAlignment.Top) gridColumn.DefaultCellStyle.Alignment = DataGridViewContentAlignment.TopLeft;
                 gridColumn.Tag = column;
                 grid.Columns.Add(gridColumn);
             }
@@ -203,13 +324,54 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void GridCellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
         {
-            if (CustomDrawCell == null || e.RowIndex < 0) return;
+            if (e.RowIndex < 0) return;
             GridColumn column = (GridColumn)_gridControl.Grid.Columns[e.ColumnIndex].Tag;
+            if (column.UnboundType != DevExpress.Data.UnboundColumnType.Bound)
+                e.Value = GetUnboundValue(column, e.RowIndex);
+            string text = column.DisplayFormat.Format(e.Value);
+            if (text != null)
+            {
+                e.Value = text;
+                e.FormattingApplied = true;
+            }
+            if (CustomDrawCell == null) return;
             RowCellCustomDrawEventArgs args = new RowCellCustomDrawEventArgs(e.RowIndex, column, e.Value);
             CustomDrawCell(this, args);
             if (args.Appearance.Font != null) e.CellStyle.Font = args.Appearance.Font;
             if (!args.Appearance.ForeColor.IsEmpty) e.CellStyle.ForeColor = args.Appearance.ForeColor;
             if (!args.Appearance.BackColor.IsEmpty) e.CellStyle.BackColor = args.Appearance.BackColor;
+        }
+
+        /// <summary>
+        /// Измененная строка проверяется в ValidateRow; неверная остается текущей, а ее ошибка
+        /// показывается, если InvalidRowException не сказал иначе.
+        /// </summary>
+        private void GridRowValidating(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            object row = GetRow(e.RowIndex);
+            if (ValidateRow == null || row == null || !_gridControl.Grid.IsCurrentRowDirty) return;
+            ValidateRowEventArgs args = new ValidateRowEventArgs(e.RowIndex, row);
+            ValidateRow(this, args);
+            if (args.Valid) return;
+            e.Cancel = true;
+            InvalidRowExceptionEventArgs invalid = new InvalidRowExceptionEventArgs(row, args.ErrorText);
+            if (InvalidRowException != null) InvalidRowException(this, invalid);
+            if (invalid.ExceptionMode == ExceptionMode.DisplayError)
+                MessageBox.Show(args.ErrorText, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>Упорядочивает строки источника по SortInfo.</summary>
+        private void ApplySort()
+        {
+            if (_gridControl == null) return;
+            BindingSource source = _gridControl.DataSource as BindingSource;
+            IList list = source == null ? _gridControl.DataSource as IList : source.List;
+            if (list == null || list.IsReadOnly) return;
+            object[] rows = new object[list.Count];
+            list.CopyTo(rows, 0);
+            Array.Sort(rows, _sortInfo.Compare);
+            for (int i = 0; i < rows.Length; i++) list[i] = rows[i];
+            if (source != null) source.ResetBindings(false);
         }
 
         /// <summary>Неверное значение ячейки: спросить, исправлять ли его, иначе отменить правку.</summary>
@@ -261,6 +423,22 @@ namespace DevExpress.XtraGrid.Columns
             get { return _allowEdit; }
             set { _allowEdit = value; }
         }
+
+        /// <summary>Можно ли перетаскивать колонку (колонки этой таблицы не перетаскиваются).</summary>
+        public bool AllowMove { get; set; }
+
+        /// <summary>Ячейки только для чтения (применяется при построении колонок).</summary>
+        public bool ReadOnly { get; set; }
+
+        // Настройки, которых у этой таблицы нет (объединение, группировка, сортировка, размеры).
+        public DefaultBoolean AllowMerge { get; set; }
+        public DefaultBoolean AllowGroup { get; set; }
+        public DefaultBoolean AllowSort { get; set; }
+        public bool FixedWidth { get; set; }
+        public bool AllowShowHide { get; set; }
+        public bool AllowIncrementalSearch { get; set; }
+        public bool AllowFocus { get; set; }
+        public bool AllowSize { get; set; }
     }
 
     /// <summary>Колонка таблицы: поле строки, заголовок, ширина и видимость.</summary>
@@ -269,8 +447,14 @@ namespace DevExpress.XtraGrid.Columns
         private readonly OptionsColumn _optionsColumn = new OptionsColumn();
         private string _fieldName = "";
         private string _caption = "";
+        private readonly AppearanceObjectEx _appearanceCell = new AppearanceObjectEx();
+        private readonly FormatInfo _displayFormat = new FormatInfo();
         private bool _visible = true;
         private int _width = 75;
+        private int _groupIndex = -1;
+
+        /// <summary>Видимость или ширина изменилась; таблица перестраивается.</summary>
+        internal event EventHandler Changed;
 
         public string FieldName
         {
@@ -287,16 +471,51 @@ namespace DevExpress.XtraGrid.Columns
         public bool Visible
         {
             get { return _visible; }
-            set { _visible = value; }
+            set { _visible = value; OnChanged(); }
         }
 
         public int Width
         {
             get { return _width; }
-            set { _width = value; }
+            set { _width = value; OnChanged(); }
+        }
+
+        /// <summary>Редактор ячеек: список выбора показывает DisplayMember вместо значения.</summary>
+        public RepositoryItem ColumnEdit { get; set; }
+
+        public int VisibleIndex { get; set; }
+
+        public string Name { get; set; }
+
+        /// <summary>Уровень группировки; -1 - колонка не сгруппирована.</summary>
+        public int GroupIndex
+        {
+            get { return _groupIndex; }
+            set { _groupIndex = value; }
+        }
+
+        public AppearanceObjectEx AppearanceCell { get { return _appearanceCell; } }
+
+        public FormatInfo DisplayFormat { get { return _displayFormat; } }
+
+        private void OnChanged()
+        {
+            if (Changed != null) Changed(this, EventArgs.Empty);
         }
 
         public OptionsColumn OptionsColumn { get { return _optionsColumn; } }
+
+        private readonly AppearanceObject _appearanceHeader = new AppearanceObject { Font = Control.DefaultFont };
+        private readonly GridSummaryItem _summaryItem = new GridSummaryItem();
+
+        /// <summary>Оформление заголовка колонки.</summary>
+        public AppearanceObject AppearanceHeader { get { return _appearanceHeader; } }
+
+        /// <summary>Свободная колонка: значения дает CustomUnboundColumnData представления.</summary>
+        public DevExpress.Data.UnboundColumnType UnboundType { get; set; }
+
+        /// <summary>Итог колонки (итоговой строки в этой таблице нет).</summary>
+        public GridSummaryItem SummaryItem { get { return _summaryItem; } }
     }
 
     /// <summary>Колонки представления; изменение набора перестраивает таблицу.</summary>
@@ -313,18 +532,32 @@ namespace DevExpress.XtraGrid.Columns
         protected override void InsertItem(int index, GridColumn item)
         {
             base.InsertItem(index, item);
+            item.Changed += ItemChanged;
             OnChanged();
         }
 
         protected override void RemoveItem(int index)
         {
+            this[index].Changed -= ItemChanged;
             base.RemoveItem(index);
             OnChanged();
         }
 
         protected override void ClearItems()
         {
+            foreach (GridColumn column in this) column.Changed -= ItemChanged;
             base.ClearItems();
+            OnChanged();
+        }
+
+        /// <summary>Добавляет колонки по порядку.</summary>
+        public void AddRange(GridColumn[] columns)
+        {
+            foreach (GridColumn column in columns) Add(column);
+        }
+
+        private void ItemChanged(object sender, EventArgs e)
+        {
             OnChanged();
         }
 

@@ -10,6 +10,7 @@ using System.Drawing.Printing;
 using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
+using DevExpress.XtraPrinting.Localization;
 
 namespace DevExpress.XtraPrinting
 {
@@ -106,6 +107,39 @@ namespace DevExpress.XtraPrinting
                 string[] cells = columns.Select(c => Convert.ToString(row.Cells[c.Index].FormattedValue)).ToArray();
                 lines.Add(new PrintLine { Cells = cells, Widths = widths, Font = font, Bordered = true });
             }
+        }
+    }
+
+    /// <summary>Поверхность, на которой часть документа рисует строки текста.</summary>
+    public class BrickGraphics
+    {
+        private readonly List<PrintLine> _lines;
+
+        internal BrickGraphics(List<PrintLine> lines)
+        {
+            _lines = lines;
+            Font = SystemFonts.DefaultFont;
+        }
+
+        public Font Font { get; set; }
+
+        /// <summary>Добавляет строку текста шрифтом Font.</summary>
+        public void DrawString(string text, RectangleF rect)
+        {
+            _lines.Add(new PrintLine { Cells = new[] { text }, Widths = new[] { 1 }, Font = Font });
+        }
+    }
+
+    /// <summary>Часть документа, содержимое которой рисует наследник (заголовок отчета).</summary>
+    public class Link : LinkBase
+    {
+        protected virtual void CreateReportHeaderArea(BrickGraphics graph)
+        {
+        }
+
+        internal override void AddLines(List<PrintLine> lines)
+        {
+            CreateReportHeaderArea(new BrickGraphics(lines));
         }
     }
 
@@ -277,25 +311,25 @@ namespace DevExpress.XtraPrinting
         internal PreviewFormEx(PrintingSystem printingSystem)
         {
             _document = printingSystem.Document;
-            Text = "Предварительный просмотр";
+            Text = PreviewLocalizer.GetString(PreviewStringId.PreviewFormCaption);
             Size = new Size(900, 700);
             StartPosition = FormStartPosition.CenterScreen;
             _preview.Dock = DockStyle.Fill;
             _preview.Document = _document;
-            AddCommand(PrintingSystemCommand.Print, "Печать...", PrintWithDialog);
-            AddCommand(PrintingSystemCommand.PrintDirect, "Быстрая печать", _document.Print);
-            AddCommand(PrintingSystemCommand.PageSetup, "Параметры страницы", PageSetup);
-            AddCommand(PrintingSystemCommand.ZoomIn, "Увеличить", delegate { _preview.Zoom *= 1.25; });
-            AddCommand(PrintingSystemCommand.ZoomOut, "Уменьшить", delegate { _preview.Zoom /= 1.25; });
-            AddCommand(PrintingSystemCommand.FirstPage, "Первая страница", delegate { _preview.StartPage = 0; });
-            AddCommand(PrintingSystemCommand.PrevPage, "Предыдущая страница", delegate { _preview.StartPage = Math.Max(0, _preview.StartPage - 1); });
-            AddCommand(PrintingSystemCommand.NextPage, "Следующая страница", delegate { _preview.StartPage++; });
-            AddCommand(PrintingSystemCommand.LastPage, "Последняя страница", delegate { _preview.StartPage = int.MaxValue; });
-            AddCommand(PrintingSystemCommand.ClosePreview, "Закрыть", Close);
+            AddCommand(PrintingSystemCommand.Print, PreviewStringId.Print, PrintWithDialog);
+            AddCommand(PrintingSystemCommand.PrintDirect, PreviewStringId.PrintDirect, _document.Print);
+            AddCommand(PrintingSystemCommand.PageSetup, PreviewStringId.PageSetup, PageSetup);
+            AddCommand(PrintingSystemCommand.ZoomIn, PreviewStringId.ZoomIn, delegate { _preview.Zoom *= 1.25; });
+            AddCommand(PrintingSystemCommand.ZoomOut, PreviewStringId.ZoomOut, delegate { _preview.Zoom /= 1.25; });
+            AddCommand(PrintingSystemCommand.FirstPage, PreviewStringId.FirstPage, delegate { _preview.StartPage = 0; });
+            AddCommand(PrintingSystemCommand.PrevPage, PreviewStringId.PreviousPage, delegate { _preview.StartPage = Math.Max(0, _preview.StartPage - 1); });
+            AddCommand(PrintingSystemCommand.NextPage, PreviewStringId.NextPage, delegate { _preview.StartPage++; });
+            AddCommand(PrintingSystemCommand.LastPage, PreviewStringId.LastPage, delegate { _preview.StartPage = int.MaxValue; });
+            AddCommand(PrintingSystemCommand.ClosePreview, PreviewStringId.ClosePreview, Close);
             MenuStrip menu = new MenuStrip();
-            ToolStripMenuItem file = new ToolStripMenuItem("Файл");
-            file.DropDownItems.Add("Печать...", null, delegate { PrintWithDialog(); });
-            file.DropDownItems.Add("Закрыть", null, delegate { Close(); });
+            ToolStripMenuItem file = new ToolStripMenuItem(PreviewLocalizer.GetString(PreviewStringId.MenuFile));
+            file.DropDownItems.Add(PreviewLocalizer.GetString(PreviewStringId.MenuPrint), null, delegate { PrintWithDialog(); });
+            file.DropDownItems.Add(PreviewLocalizer.GetString(PreviewStringId.MenuClose), null, delegate { Close(); });
             menu.Items.Add(file);
             _printBarManager = new PrintBarManager(menu);
             Controls.Add(_preview);
@@ -314,9 +348,9 @@ namespace DevExpress.XtraPrinting
             }
         }
 
-        private void AddCommand(PrintingSystemCommand command, string text, Action action)
+        private void AddCommand(PrintingSystemCommand command, PreviewStringId text, Action action)
         {
-            ToolStripButton button = new ToolStripButton(text);
+            ToolStripButton button = new ToolStripButton(PreviewLocalizer.GetString(text));
             button.Tag = command;
             button.Click += delegate { action(); };
             _toolBar.Items.Add(button);

@@ -1,0 +1,242 @@
+// Stand-in for the DevExpress WinForms library: unbound columns of a grid view (their values come
+// from CustomUnboundColumnData), the focused row and column, cell values by column, and the view's
+// appearance and menu settings (kept, not drawn).
+using System;
+using System.Windows.Forms;
+using DevExpress.Utils;
+
+namespace DevExpress.XtraGrid
+{
+    /// <summary>Итог колонки.</summary>
+    public class GridSummaryItem
+    {
+        public string FieldName { get; set; }
+        public string DisplayFormat { get; set; }
+        public DevExpress.Data.SummaryItemType SummaryType { get; set; }
+    }
+}
+
+namespace DevExpress.Data
+{
+    /// <summary>Тип значений свободной колонки; Bound - колонка поля источника.</summary>
+    public enum UnboundColumnType { Bound, Integer, Decimal, DateTime, String, Boolean, Object }
+
+    /// <summary>Вид итога колонки.</summary>
+    public enum SummaryItemType { Sum, Min, Max, Count, Average, Custom, None }
+}
+
+namespace DevExpress.XtraGrid.Views.Base
+{
+    using DevExpress.XtraGrid.Columns;
+
+    public delegate void CustomColumnDataEventHandler(object sender, CustomColumnDataEventArgs e);
+
+    /// <summary>Значение свободной колонки: запрос (IsGetData) или запись введенного (IsSetData).</summary>
+    public class CustomColumnDataEventArgs : EventArgs
+    {
+        private readonly GridColumn _column;
+        private readonly int _rowHandle;
+        private readonly bool _isGetData;
+
+        public CustomColumnDataEventArgs(GridColumn column, int rowHandle, object value, bool isGetData)
+        {
+            _column = column;
+            _rowHandle = rowHandle;
+            _isGetData = isGetData;
+            Value = value;
+        }
+
+        public GridColumn Column { get { return _column; } }
+        public int RowHandle { get { return _rowHandle; } }
+        public bool IsGetData { get { return _isGetData; } }
+        public bool IsSetData { get { return !_isGetData; } }
+        public object Value { get; set; }
+    }
+
+    public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
+
+    /// <summary>Смена текущей колонки.</summary>
+    public class FocusedColumnChangedEventArgs : EventArgs
+    {
+        private readonly GridColumn _prevFocusedColumn;
+        private readonly GridColumn _focusedColumn;
+
+        public FocusedColumnChangedEventArgs(GridColumn prevFocusedColumn, GridColumn focusedColumn)
+        {
+            _prevFocusedColumn = prevFocusedColumn;
+            _focusedColumn = focusedColumn;
+        }
+
+        public GridColumn PrevFocusedColumn { get { return _prevFocusedColumn; } }
+        public GridColumn FocusedColumn { get { return _focusedColumn; } }
+    }
+}
+
+namespace DevExpress.XtraGrid.Views.Grid
+{
+    using DevExpress.XtraGrid.Columns;
+    using DevExpress.XtraGrid.Views.Base;
+
+    /// <summary>Как показывается текущая ячейка.</summary>
+    public enum DrawFocusRectStyle { None, CellFocus, RowFocus, RowFullFocus }
+
+    /// <summary>Контекстные меню представления (в этой таблице их нет).</summary>
+    public class GridOptionsMenu
+    {
+        public bool EnableColumnMenu { get; set; }
+        public bool EnableFooterMenu { get; set; }
+        public bool EnableGroupPanelMenu { get; set; }
+    }
+
+    /// <summary>Оформление частей представления (сохраняется, таблица рисуется по-своему).</summary>
+    public class GridViewAppearances
+    {
+        private readonly AppearanceObject _bandPanel = new AppearanceObject();
+        private readonly AppearanceObject _bandPanelBackground = new AppearanceObject();
+        private readonly AppearanceObject _columnFilterButton = new AppearanceObject();
+        private readonly AppearanceObject _columnFilterButtonActive = new AppearanceObject();
+        private readonly AppearanceObject _empty = new AppearanceObject();
+        private readonly AppearanceObject _evenRow = new AppearanceObject();
+        private readonly AppearanceObject _filterCloseButton = new AppearanceObject();
+        private readonly AppearanceObject _filterPanel = new AppearanceObject();
+        private readonly AppearanceObject _fixedLine = new AppearanceObject();
+        private readonly AppearanceObject _focusedCell = new AppearanceObject();
+        private readonly AppearanceObject _focusedRow = new AppearanceObject();
+        private readonly AppearanceObject _footerPanel = new AppearanceObject();
+        private readonly AppearanceObject _groupButton = new AppearanceObject();
+        private readonly AppearanceObject _groupFooter = new AppearanceObject();
+        private readonly AppearanceObject _groupPanel = new AppearanceObject();
+        private readonly AppearanceObject _groupRow = new AppearanceObject();
+        private readonly AppearanceObject _headerPanel = new AppearanceObject();
+        private readonly AppearanceObject _headerPanelBackground = new AppearanceObject();
+        private readonly AppearanceObject _hideSelectionRow = new AppearanceObject();
+        private readonly AppearanceObject _horzLine = new AppearanceObject();
+        private readonly AppearanceObject _oddRow = new AppearanceObject();
+        private readonly AppearanceObject _preview = new AppearanceObject();
+        private readonly AppearanceObject _row = new AppearanceObject();
+        private readonly AppearanceObject _rowSeparator = new AppearanceObject();
+        private readonly AppearanceObject _selectedRow = new AppearanceObject();
+        private readonly AppearanceObject _vertLine = new AppearanceObject();
+
+        public AppearanceObject BandPanel { get { return _bandPanel; } }
+        public AppearanceObject BandPanelBackground { get { return _bandPanelBackground; } }
+        public AppearanceObject ColumnFilterButton { get { return _columnFilterButton; } }
+        public AppearanceObject ColumnFilterButtonActive { get { return _columnFilterButtonActive; } }
+        public AppearanceObject Empty { get { return _empty; } }
+        public AppearanceObject EvenRow { get { return _evenRow; } }
+        public AppearanceObject FilterCloseButton { get { return _filterCloseButton; } }
+        public AppearanceObject FilterPanel { get { return _filterPanel; } }
+        public AppearanceObject FixedLine { get { return _fixedLine; } }
+        public AppearanceObject FocusedCell { get { return _focusedCell; } }
+        public AppearanceObject FocusedRow { get { return _focusedRow; } }
+        public AppearanceObject FooterPanel { get { return _footerPanel; } }
+        public AppearanceObject GroupButton { get { return _groupButton; } }
+        public AppearanceObject GroupFooter { get { return _groupFooter; } }
+        public AppearanceObject GroupPanel { get { return _groupPanel; } }
+        public AppearanceObject GroupRow { get { return _groupRow; } }
+        public AppearanceObject HeaderPanel { get { return _headerPanel; } }
+        public AppearanceObject HeaderPanelBackground { get { return _headerPanelBackground; } }
+        public AppearanceObject HideSelectionRow { get { return _hideSelectionRow; } }
+        public AppearanceObject HorzLine { get { return _horzLine; } }
+        public AppearanceObject OddRow { get { return _oddRow; } }
+        public AppearanceObject Preview { get { return _preview; } }
+        public AppearanceObject Row { get { return _row; } }
+        public AppearanceObject RowSeparator { get { return _rowSeparator; } }
+        public AppearanceObject SelectedRow { get { return _selectedRow; } }
+        public AppearanceObject VertLine { get { return _vertLine; } }
+    }
+
+    public partial class GridView
+    {
+        private readonly GridViewAppearances _appearance = new GridViewAppearances();
+        private readonly GridOptionsMenu _optionsMenu = new GridOptionsMenu();
+        private GridColumn _focusedColumn;
+
+        /// <summary>Значение свободной колонки нужно показать или записать.</summary>
+        public event CustomColumnDataEventHandler CustomUnboundColumnData;
+
+        /// <summary>Текущая колонка сменилась.</summary>
+        public event FocusedColumnChangedEventHandler FocusedColumnChanged;
+
+        public GridViewAppearances Appearance { get { return _appearance; } }
+        public GridOptionsMenu OptionsMenu { get { return _optionsMenu; } }
+        public string PaintStyleName { get; set; }
+        public string NewItemRowText { get; set; }
+        public DrawFocusRectStyle FocusRectStyle { get; set; }
+
+        /// <summary>Номер текущей строки; -1, если ее нет.</summary>
+        public int FocusedRowHandle
+        {
+            get { return _gridControl == null || _gridControl.Grid.CurrentCell == null ? -1 : _gridControl.Grid.CurrentCell.RowIndex; }
+            set { FocusCell(value, FocusedColumn); }
+        }
+
+        /// <summary>Текущая колонка.</summary>
+        public GridColumn FocusedColumn
+        {
+            get { return _focusedColumn; }
+            set { FocusCell(FocusedRowHandle, value); }
+        }
+
+        /// <summary>Значение ячейки колонки в строке: поле строки или значение свободной колонки.</summary>
+        public object GetRowCellValue(int rowHandle, GridColumn column)
+        {
+            object row = GetRow(rowHandle);
+            if (row == null) return null;
+            if (column.UnboundType != DevExpress.Data.UnboundColumnType.Bound) return GetUnboundValue(column, rowHandle);
+            var property = System.ComponentModel.TypeDescriptor.GetProperties(row).Find(column.FieldName, false);
+            return property == null ? null : property.GetValue(row);
+        }
+
+        /// <summary>Записывает значение в поле строки (свободной колонке - через CustomUnboundColumnData).</summary>
+        public void SetRowCellValue(int rowHandle, GridColumn column, object value)
+        {
+            object row = GetRow(rowHandle);
+            if (row == null) return;
+            if (column.UnboundType != DevExpress.Data.UnboundColumnType.Bound)
+            {
+                if (CustomUnboundColumnData != null) CustomUnboundColumnData(this, new CustomColumnDataEventArgs(column, rowHandle, value, false));
+            }
+            else
+            {
+                var property = System.ComponentModel.TypeDescriptor.GetProperties(row).Find(column.FieldName, false);
+                if (property != null) property.SetValue(row, value);
+            }
+            _gridControl.Grid.InvalidateRow(rowHandle);
+        }
+
+        private object GetUnboundValue(GridColumn column, int rowHandle)
+        {
+            var args = new CustomColumnDataEventArgs(column, rowHandle, null, true);
+            if (CustomUnboundColumnData != null) CustomUnboundColumnData(this, args);
+            return args.Value;
+        }
+
+        /// <summary>Введенное в свободную колонку передается CustomUnboundColumnData.</summary>
+        private void GridUnboundCellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            var column = (GridColumn)_gridControl.Grid.Columns[e.ColumnIndex].Tag;
+            if (column.UnboundType == DevExpress.Data.UnboundColumnType.Bound || CustomUnboundColumnData == null) return;
+            object value = _gridControl.Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            CustomUnboundColumnData(this, new CustomColumnDataEventArgs(column, e.RowIndex, value, false));
+        }
+
+        private void GridCurrentCellChanged(object sender, EventArgs e)
+        {
+            DataGridViewCell cell = _gridControl.Grid.CurrentCell;
+            GridColumn column = cell == null ? null : (GridColumn)_gridControl.Grid.Columns[cell.ColumnIndex].Tag;
+            if (column == _focusedColumn) return;
+            GridColumn previous = _focusedColumn;
+            _focusedColumn = column;
+            if (FocusedColumnChanged != null && column != null) FocusedColumnChanged(this, new FocusedColumnChangedEventArgs(previous, column));
+        }
+
+        private void FocusCell(int rowHandle, GridColumn column)
+        {
+            if (_gridControl == null || rowHandle < 0 || rowHandle >= _gridControl.Grid.Rows.Count) return;
+            int index = column == null || !_gridControl.Grid.Columns.Contains(column.FieldName) ? 0 : _gridControl.Grid.Columns[column.FieldName].Index;
+            if (index < _gridControl.Grid.Columns.Count) _gridControl.Grid.CurrentCell = _gridControl.Grid.Rows[rowHandle].Cells[index];
+        }
+    }
+}
