@@ -14,6 +14,7 @@ namespace GALBERIX.DorroDex.ClientProxy
             // it.
             ChannelFactory.Endpoint.Address = new EndpointAddress(ConfigurationManager.AppSettings["address"]);
             KnownTypesBehavior.Apply(Endpoint);
+            Endpoint.Behaviors.Add(new NoSynchronizationContextBehavior());
             ChannelFactory.Opening += new EventHandler(ChannelFactory_Opening);
         }
 
@@ -21,6 +22,7 @@ namespace GALBERIX.DorroDex.ClientProxy
             : base(endpointConfigurationName, remoteAddress)
         {
             KnownTypesBehavior.Apply(Endpoint);
+            Endpoint.Behaviors.Add(new NoSynchronizationContextBehavior());
             ChannelFactory.Opening += new EventHandler(ChannelFactory_Opening);
         }
 

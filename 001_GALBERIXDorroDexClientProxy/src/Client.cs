@@ -46,6 +46,7 @@ namespace GALBERIX.DorroDex.ClientProxy
         {
             ChannelFactory.Endpoint.Address = new EndpointAddress(ConfigurationManager.AppSettings["address"]);
             KnownTypesBehavior.Apply(Endpoint);
+            Endpoint.Behaviors.Add(new NoSynchronizationContextBehavior());
             ChannelFactory.Opening += ChannelFactory_Opening;
         }
         
@@ -56,6 +57,7 @@ namespace GALBERIX.DorroDex.ClientProxy
         public Client(string endpointConfigurationName, string remoteAddress)
             : base(endpointConfigurationName, remoteAddress) {
             KnownTypesBehavior.Apply(Endpoint);
+            Endpoint.Behaviors.Add(new NoSynchronizationContextBehavior());
             ChannelFactory.Opening += ChannelFactory_Opening;
         }
 

@@ -44,7 +44,7 @@ namespace Client {
             List<OrganizationView> lst;
             // Only users holding the all-organisations action may pick any clinic; everyone else
             // is fixed to their own organisation.
-            if (User.Instance.Actions.Contains(ActionCode.BenefitJournalSearchAllOrgBenefits))
+            if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
             {
                 // заполняем контрол с ЛПУ
                 Condition con1 = new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Hcu);
@@ -141,18 +141,18 @@ namespace Client {
             // GetEntityView returns null when the benefit no longer matches the search, so an
             // update can add, replace or remove the row.
             switch (action) {
-                case EntityAction.Insert:
+                case EntityAction.ADD:
                     Entity newEntity = GetEntityView(entity);
                     if (newEntity != null)
                         bs.Add(newEntity);
                     break;
 
-                case EntityAction.Delete:
+                case EntityAction.DELETE:
                     if (position != -1)
                         bs.RemoveAt(position);
                     break;
 
-                case EntityAction.Update:
+                case EntityAction.SAVE:
                     Entity updEntity = GetEntityView(entity);
                     if (updEntity == null && position != -1)
                         bs.RemoveAt(position);

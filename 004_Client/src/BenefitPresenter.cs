@@ -6,8 +6,6 @@ using GALBERIX.DorroDex.Entities.Directories.Framework;
 using System.Windows.Forms;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities.Person;
-using GALBERIX.DorroDex.Entities.Metadata;
-using Client.Common;
 using System.ComponentModel;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.ValidationErrors;
@@ -76,16 +74,16 @@ namespace Client
                     if (patient.FromAnotherTown)
                     {
                         res = Directory<BenefitCategory>.Get(Proxy.Instance,
-                                  new Condition("_deleted", Comparison.Equals, false));
+                                  new Condition("_deleted", Comparison.Equal, false));
                         lbdt = Directory<BenefitDocumentType>.Get(Proxy.Instance, null);
                     }
                     else
                     {
-                        LogicalOperation lo = new LogicalOperation(LogicalOperationType.AND);
-                        lo.Conditions.Add(new Condition("_deleted", Comparison.Equals, false));
-                        lo.Conditions.Add(new Condition("_categoryType", Comparison.Equals, "Региональная"));
+                        LogicalOperation lo = new LogicalOperation(LogicalOperationType.And);
+                        lo.Conditions.Add(new Condition("_deleted", Comparison.Equal, false));
+                        lo.Conditions.Add(new Condition("_categoryType", Comparison.Equal, "Региональная"));
                         res = Directory<BenefitCategory>.Get(Proxy.Instance, lo);
-                        lbdt = Directory<BenefitDocumentType>.Get(Proxy.Instance, new Condition("_availableForRegBudget", Comparison.Equals, true));
+                        lbdt = Directory<BenefitDocumentType>.Get(Proxy.Instance, new Condition("_availableForRegBudget", Comparison.Equal, true));
                     }
                 }
                 catch (Exception ex)
@@ -119,7 +117,7 @@ namespace Client
             }
             else if (e.Argument is BenefitView)
             {
-                lStandartOrganizationCode = Directory<Benefit>.Get(Proxy.Instance, new Condition("_id", Comparison.Equals, ((BenefitView)e.Argument).Id));
+                lStandartOrganizationCode = Directory<Benefit>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, ((BenefitView)e.Argument).Id));
                 if (lStandartOrganizationCode.Count > 0)
                 {
                     benefit = lStandartOrganizationCode[0];
@@ -128,7 +126,7 @@ namespace Client
             // The benefit is added even when null, so an unknown argument type or an id with no
             // match fails on the next line.
             results.Add(benefit);
-            LogicalOperation lo = new LogicalOperation(LogicalOperationType.AND);
+            LogicalOperation lo = new LogicalOperation(LogicalOperationType.And);
             // A saved benefit lists only the doctors on the record: the setup doctor, plus the
             // cancelling doctor when one is set.
             if (benefit.Id != null)
@@ -144,26 +142,26 @@ namespace Client
                 }
                 else
                 {
-                    lo.Conditions.Add(new Condition("_id", Comparison.Equals, benefit.SetupDoctorId));
+                    lo.Conditions.Add(new Condition("_id", Comparison.Equal, benefit.SetupDoctorId));
                 }
             }
             else
             {
                 // A new benefit offers doctors of the user's organization, matched by OGRN when
                 // the organization is found so that sibling records with the same OGRN count too.
-                Condition con = new Condition("_id", Comparison.Equals, User.Instance.OrganizationId);
+                Condition con = new Condition("_id", Comparison.Equal, User.Instance.OrganizationId);
                 List<Organization> lorg = Directory<Organization>.Get(Proxy.Instance, con);
                 if (lorg != null && lorg.Count > 0)
                 {
-                    lo.Conditions.Add(new Condition("_organizationOGRN", Comparison.Equals, lorg[0].Ogrn));
+                    lo.Conditions.Add(new Condition("_organizationOGRN", Comparison.Equal, lorg[0].Ogrn));
                 }else
                 {
-                    lo.Conditions.Add(new Condition("_organizationId", Comparison.Equals, User.Instance.OrganizationId));
+                    lo.Conditions.Add(new Condition("_organizationId", Comparison.Equal, User.Instance.OrganizationId));
                 }
                 // Only doctors holding the add-benefit permission who are not discharged may grant
                 // a new benefit.
-                lo.Conditions.Add(new Condition("_employeePermissionCodeId", Comparison.Equals, EmployeePermissionCodes.AddBenefit));
-                lo.Conditions.Add(new Condition("_discharged", Comparison.Equals, false));
+                lo.Conditions.Add(new Condition("_employeePermissionCodeId", Comparison.Equal, EmployeePermissionCodes.AddBenefit));
+                lo.Conditions.Add(new Condition("_discharged", Comparison.Equal, false));
             }
             List<DoctorPermission> lst = Directory<DoctorPermission>.Get(Proxy.Instance, lo);
             results.Add(lst);
@@ -220,7 +218,7 @@ namespace Client
                 }
             }
             // Without either edit right the form is read-only, even for a new benefit.
-            if (!User.Instance.Actions.Contains(ActionCode.EditBenefit) && !User.Instance.Actions.Contains(ActionCode.EditPatientBenefit))
+            if (!User.Instance.Actions.Contains(ActionCode.AddBenefit) && !User.Instance.Actions.Contains(ActionCode.EditPatients))
             {
                 TypedView.DoNotEdit(false);
             }
@@ -245,7 +243,7 @@ namespace Client
                     }
                 }
 
-                BenefitDisease disease = TypedView.CurentDisease;
+                GALBERIX.DorroDex.Entities.Directories.Disease disease = TypedView.CurentDisease;
 
                 // AddBenefit runs before EndEdit, so a failure leaves the edit open and no event
                 // is raised.
@@ -260,7 +258,7 @@ namespace Client
                 Entity.Saved = true;
 
                 // Other open work items are told about the save before this view closes.
-                SmartApplication.Instance.UpdateWorkItems(_editableBenefit.Current, EntityAction.Save);
+                SmartApplication.Instance.UpdateWorkItems(_editableBenefit.Current, EntityAction.SAVE);
                 TypedView.Close();
             }
             catch (Exception ex)

@@ -1,5 +1,3 @@
-using Benefit.Client.Common.Presentation;
-using Client.Common;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Benefit;
 using GALBERIX.DorroDex.Entities.Directories;
@@ -63,7 +61,7 @@ namespace Client
         {
             try
             {
-                var benefits = Directory<BenefitView>.Get(Proxy.Instance, new Condition(@"_patientId", Comparison.Equals, TypedView.CurentPatient.Id));
+                var benefits = Directory<BenefitView>.Get(Proxy.Instance, new Condition(@"_patientId", Comparison.Equal, TypedView.CurentPatient.Id));
                 var result = new List<BenefitView>();
                 foreach (var benefit in benefits)
                 {
@@ -98,17 +96,17 @@ namespace Client
                 if (e.Argument is Benefit)
                 {
                     benefitCurent = (Benefit)e.Argument;
-                    benefits = Directory<BenefitView>.Get(Proxy.Instance, new Condition(@"_patientId", Comparison.Equals, ((Benefit)e.Argument).PatientId));
+                    benefits = Directory<BenefitView>.Get(Proxy.Instance, new Condition(@"_patientId", Comparison.Equal, ((Benefit)e.Argument).PatientId));
                 }
                 else if (e.Argument is BenefitView)
                 {
-                    var benCurl = Directory<Benefit>.Get(Proxy.Instance, new Condition(@"_id", Comparison.Equals, ((BenefitView)e.Argument).Id));
+                    var benCurl = Directory<Benefit>.Get(Proxy.Instance, new Condition(@"_id", Comparison.Equal, ((BenefitView)e.Argument).Id));
                     // If the id is not found, the current benefit stays null and the patient's
                     // list stays empty.
                     if (benCurl.Count > 0)
                     {
                         benefitCurent = benCurl[0];
-                        benefits = Directory<BenefitView>.Get(Proxy.Instance, new Condition(@"_patientId", Comparison.Equals, ((BenefitView)e.Argument).PatientId));
+                        benefits = Directory<BenefitView>.Get(Proxy.Instance, new Condition(@"_patientId", Comparison.Equal, ((BenefitView)e.Argument).PatientId));
                     }
                 }
             }
@@ -121,22 +119,22 @@ namespace Client
                     benefitsView.Add(benefit);
             }
             rezult.Add(benefitsView);
-            Condition cond = new Condition(@"_id", Comparison.Equals, User.Instance.OrganizationId);
+            Condition cond = new Condition(@"_id", Comparison.Equal, User.Instance.OrganizationId);
             var orgs = Directory<Organization>.Get((IBenefitProxy)Proxy.Instance,cond);
             var orgCond = new LogicalOperation(LogicalOperationType.And);
             // Doctors are matched by the organization's OGRN when it is found, otherwise by
             // organization id.
             if (orgs != null && orgs.Count > 0)
             {
-                orgCond.Conditions.Add(new Condition(@"_organizationOGRN", Comparison.Equals, orgs[0].Ogrn));
+                orgCond.Conditions.Add(new Condition(@"_organizationOGRN", Comparison.Equal, orgs[0].Ogrn));
             }
             else
             {
-                orgCond.Conditions.Add(new Condition(@"_organizationId", Comparison.Equals, User.Instance.OrganizationId));
+                orgCond.Conditions.Add(new Condition(@"_organizationId", Comparison.Equal, User.Instance.OrganizationId));
             }
             // Only non-discharged doctors holding the benefit-removal permission may be chosen.
-            orgCond.Conditions.Add(new Condition(@"_employeePermissionCodeId", Comparison.Equals, EmployeePermissionCodes.RemoveBenefit));
-            orgCond.Conditions.Add(new Condition(@"_discharged", Comparison.Equals, false));
+            orgCond.Conditions.Add(new Condition(@"_employeePermissionCodeId", Comparison.Equal, EmployeePermissionCodes.RemoveBenefit));
+            orgCond.Conditions.Add(new Condition(@"_discharged", Comparison.Equal, false));
             var docs = Directory<DoctorPermission>.Get((IBenefitProxy)Proxy.Instance, orgCond);
             rezult.Add(docs);
             
@@ -206,7 +204,7 @@ namespace Client
                         benefit.Current.RemoveBenefit();
                         // Other open work items are notified before the edit is committed and
                         // before listeners are raised.
-                        SmartApplication.Instance.UpdateWorkItems(benefit.Current, EntityAction.Update);
+                        SmartApplication.Instance.UpdateWorkItems(benefit.Current, EntityAction.SAVE);
                         benefit.EndEdit();
 
                         if (_removeBenefitComplete != null)

@@ -1,5 +1,4 @@
 using System;
-using Client.Common;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 

@@ -2,16 +2,13 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Benefit.Client.Common.Presentation;
-using Benefit.Client.Common;
+using Client.Controls;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.ValidationErrors;
-using Client.Common;
 using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Organizations;
-using GALBERIX.DorroDex.Entities.Services;
 using GALBERIX.DorroDex.Entities.Directories;
 
 namespace Client
@@ -51,9 +48,9 @@ namespace Client
             {
                 // Users who may manage clinics choose any clinic; everyone else is locked to their
                 // own organization with the lookup disabled.
-                if (User.Instance.Actions.Contains(ActionCode.ManageHcu))
+                if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                 {
-                    var cond = new Condition("_organizationTypeId", Comparison.Equals,
+                    var cond = new Condition("_organizationTypeId", Comparison.Equal,
                                              OrganizationType.Hcu);
                     var orgs = Directory<OrganizationView>.Get((IBenefitProxy)Proxy.Instance, (ICondition)cond);
                     ((DoctorSearchPanel) TypedView.Journal.JournalSearch).HcuLookUpEdit.Enabled = true;
@@ -61,7 +58,7 @@ namespace Client
                 }
                 else
                 {
-                    var cond = new Condition("_id", Comparison.Equals,
+                    var cond = new Condition("_id", Comparison.Equal,
                                             User.Instance.OrganizationId);
                     var orgs = Directory<OrganizationView>.Get((IBenefitProxy)Proxy.Instance, (ICondition)cond);
                     ((DoctorSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.Enabled = false;

@@ -12,7 +12,6 @@ namespace Client
     using DevExpress.XtraGrid.Columns;
     using System.Collections.Generic;
     using System.Windows.Forms.VisualStyles;
-    using GALBERIX.DorroDex.Entities.Pharmacies;
 
     /// <summary>
     /// Журнал пациентов.

@@ -1,12 +1,7 @@
 using System;
-using GALBERIX.DorroDex.Entities.Permissions;
-using GALBERIX.DorroDex.Entities.Receipt;
 using System.Windows.Forms;
-using GALBERIX.DorroDex.Entities.Documents.Internals;
 using GALBERIX.DorroDex.Entities.Prescriptions;
-using GALBERIX.DorroDex.Entities.Codifiers;
 using Client.Controls;
-using GALBERIX.DorroDex.Entities.Person.Doctors;
 using GALBERIX.DorroDex.Entities.Benefit;
 using GALBERIX.DorroDex.Entities.Person.Patients;
 

@@ -3,27 +3,18 @@ using System.ComponentModel;
 using GALBERIX.DorroDex.Entities; 
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Documents.Purchase;
-using GALBERIX.DorroDex.Entities.Drugs;
 using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Prescriptions; 
-using GALBERIX.DorroDex.Entities.Addresses;
-using GALBERIX.DorroDex.Entities.Documents.Pharmacy;
 using GALBERIX.DorroDex.Entities.Organizations;
-using GALBERIX.DorroDex.Entities.Directories.Persons; 
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using System.Windows.Forms;
 using GALBERIX.ValidationErrors;
 using Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 using GALBERIX.DorroDex.Entities.Directories;
-using GALBERIX.DorroDex.Entities.Receipt;
-using GALBERIX.DorroDex.Entities.Documents.Balances;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
-using GALBERIX.DorroDex.Entities.Documents.Revaluation;
-using GALBERIX.DorroDex.Entities.Documents.Internals;
 using DevExpress.XtraEditors;
 using GALBERIX.DorroDex.Entities.Person.Patients;
-using GALBERIX.DorroDex.Entities.Person.Doctors;
  
 
 

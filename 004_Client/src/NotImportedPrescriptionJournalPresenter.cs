@@ -1,19 +1,15 @@
 using System;
+using Client.Controls;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Controls;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
-using GALBERIX.DorroDex.Entities.Filters;
-using GALBERIX.DorroDex.Entities.MedicamentDesignation;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.Prescriptions.NotImported;
 using GALBERIX.ValidationErrors;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
-using GALBERIX.DorroDex.Entities.Clients;
-using GALBERIX.DorroDex.Entities.ReportResults;
 
 namespace Client
 {

@@ -38,25 +38,25 @@ namespace Client
                 if (m.Success)
                 {
                     string ln = m.Groups["lastName"].Value;
-                    ea.Condition.Conditions.Add(new Condition("_lastName", Comparison.Like, ln + "%"));
+                    ea.Condition.Conditions.Add(new Condition("_lastName", Comparison.Equal, ln + "%"));
 
                     if (m.Groups["firstName"].Success)
                     {
                         string fn = m.Groups["firstName"].Value;
-                        ea.Condition.Conditions.Add(new Condition("_firstName", Comparison.Like, fn + "%"));
+                        ea.Condition.Conditions.Add(new Condition("_firstName", Comparison.Equal, fn + "%"));
                     }
 
                     if (m.Groups["secondName"].Success)
                     {
                         string sn = m.Groups["secondName"].Value;
-                        ea.Condition.Conditions.Add(new Condition("_secondName", Comparison.Like, sn + "%"));
+                        ea.Condition.Conditions.Add(new Condition("_secondName", Comparison.Equal, sn + "%"));
                     }
 
                     if (m.Groups["year"].Success)
                     {
                         string cYear = m.Groups["year"].Value;
                         // Suffix match: "85" finds 1985, while "1985" finds only 1985.
-                        ea.Condition.Conditions.Add(new Condition("_birthYear", Comparison.Like, "%" + cYear));
+                        ea.Condition.Conditions.Add(new Condition("_birthYear", Comparison.Equal, "%" + cYear));
                     }
                 }
 

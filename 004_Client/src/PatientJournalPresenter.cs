@@ -48,7 +48,7 @@ namespace Client
                     User.Instance.OrganizationTypeId == OrganizationType.Pharmacy)
                 {
                     //Загрузка справочника всех действующих ЛПУ
-                    Condition condition = new Condition("_organizationTypeId", Comparison.Eq, OrganizationType.Hcu);
+                    Condition condition = new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Hcu);
 
                     organizations = Directory<OrganizationView>.Get(Proxy.Instance, condition);
 
@@ -58,7 +58,7 @@ namespace Client
                 else
                 {
                     //Загрузка справочника only one ЛПУ пользователя
-                    Condition condition = new Condition("_id", Comparison.Eq, User.Instance.OrganizationId);
+                    Condition condition = new Condition("_id", Comparison.Equal, User.Instance.OrganizationId);
 
                     organizations = Directory<OrganizationView>.Get(Proxy.Instance, condition);
 
@@ -67,7 +67,7 @@ namespace Client
                 }
 
                 // The add button and its handler are wired only for users holding the add right.
-                if (User.Instance.Actions.Contains(ActionCode.PatientAdd))
+                if (User.Instance.Actions.Contains(ActionCode.EditPatients))
                 {
                     TypedView.Journal.CanAddJournalElement = true;
                     TypedView.Journal.AddNewJournalElement += Journal_JournalAdd;
@@ -110,14 +110,14 @@ namespace Client
             PatientWorkItem workitem = new PatientWorkItem(selected);
             // Saves in the opened record feed back into RefreshEntity, so the list updates without
             // a new search.
-            workitem.Presenter.Save += PatientJournalPresenter_Save;
+            ((PatientPresenter)workitem.Presenter).Save += PatientJournalPresenter_Save;
             SmartApplication.Instance.WindowWorkspace.ShowWorkItem(workitem);
         }
 
         private void Journal_JournalAdd(object sender, EventArgs e)
         {
             PatientWorkItem workitem = new PatientWorkItem();
-            workitem.Presenter.Save += PatientJournalPresenter_Save;
+            ((PatientPresenter)workitem.Presenter).Save += PatientJournalPresenter_Save;
             SmartApplication.Instance.WindowWorkspace.ShowWorkItem(workitem);
         }
 
@@ -157,7 +157,7 @@ namespace Client
             }
             else
             {
-                var pvwh = Directory.Get<PatientViewWithHcu>(Proxy.Instance, search, 0);
+                var pvwh = Directory<PatientViewWithHcu>.Get(Proxy.Instance, search, 0);
                 e.Result = pvwh;
             }
         }
@@ -220,14 +220,14 @@ namespace Client
             Entity ne;
             switch (action)
             {
-                case EntityAction.Add:
+                case EntityAction.ADD:
                     ne = GetEntityView(entity);
                     if (ne != null)
                     {
                         bs.Add(ne);
                     }
                     break;
-                case EntityAction.Delete:
+                case EntityAction.DELETE:
                     if (recordId != -1)
                     {
                         bs.RemoveAt(recordId);
@@ -236,7 +236,7 @@ namespace Client
                 // The saved record is re-queried with the current search. It is removed if it no
                 // longer matches, added if it now matches, and replaced in place if it still
                 // matches.
-                case EntityAction.Edit:
+                case EntityAction.SAVE:
                     ne = GetEntityView(entity);
                     if (ne == null && recordId != -1)
                     {
@@ -286,7 +286,7 @@ namespace Client
                 Directory<PatientView>.ClearCache();
                 if (!flag)
                 {
-                    condition.Conditions.Add(new Condition("_id", Comparison.Eq, ((Patient)entity).Id));
+                    condition.Conditions.Add(new Condition("_id", Comparison.Equal, ((Patient)entity).Id));
                     List<PatientView> list = Directory<PatientView>.Get(Proxy.Instance, condition);
                     // Only one exact match counts as a hit. Zero or several matches give null,
                     // which leaves the row out.
@@ -298,8 +298,8 @@ namespace Client
                 else
                 {
                     Directory<PatientView>.ClearCache();
-                    condition.Conditions.Add(new Condition("_id", Comparison.Eq, ((Patient)entity).Id));
-                    List<PatientViewWithHcu> list = Directory.Get<PatientViewWithHcu>(Proxy.Instance, condition, 0);
+                    condition.Conditions.Add(new Condition("_id", Comparison.Equal, ((Patient)entity).Id));
+                    List<PatientViewWithHcu> list = Directory<PatientViewWithHcu>.Get(Proxy.Instance, condition, 0);
                     if (list.Count == 1)
                     {
                         result = list[0];

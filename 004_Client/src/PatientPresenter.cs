@@ -151,7 +151,7 @@ namespace Client
             TypedView.BenifitsJournal.SetData<BenefitView>(((List<object>)e.Result)[1] as List<BenefitView>);
 
             TypedView.OrganizationBindingSource.DataSource = ((List<object>)e.Result)[2];
-            if (User.Instance.Actions.Contains(ActionCode.EditPatient))
+            if (User.Instance.Actions.Contains(ActionCode.EditPatients))
                 TypedView.CanEditPatient = true;
             else
                 TypedView.CanEditPatient = false;
@@ -229,7 +229,7 @@ namespace Client
             _editablePatient.Current.Saved = true;
             _editablePatient.EndEdit();
             if (Save != null)
-                Save(_editablePatient.Current, new PatientArgs(newPatient ? EntityAction.Add : EntityAction.Edit));
+                Save(_editablePatient.Current, new PatientArgs(newPatient ? EntityAction.ADD : EntityAction.SAVE));
             // Closes only after subscribers have handled the Save event.
             TypedView.Close();
         }

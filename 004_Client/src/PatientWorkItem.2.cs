@@ -1,4 +1,3 @@
-using Client.Common;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 

@@ -1,5 +1,5 @@
 using GALBERIX.DorroDex.Entities.Directories.Framework;
-using Controls;
+using Client.Controls;
 using System.Windows.Forms;
 using GALBERIX.DorroDex.Entities.Person.Patients;
 
@@ -14,20 +14,6 @@ namespace Client
         {
             this.Presenter = new MergePatientPresenter();
             Presenter.View = new MergePatientsPanel();
-        }
-    }
-
-    /// <summary>
-    /// The journal of prescriptions that were not imported reuses the general prescription journal
-    /// panel.
-    /// </summary>
-    public class NotImportedPrescriptionJournalWorkItem : WorkItem
-    {
-        public NotImportedPrescriptionJournalWorkItem()
-        {
-            IView view = new PrescriptionJournalPanel();
-            this.Presenter = new NotImportedPrescriptionJournalPresenter();
-            Presenter.View = view;
         }
     }
 

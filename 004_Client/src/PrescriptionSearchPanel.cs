@@ -1,4 +1,5 @@
 using System;
+using Client.Controls;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms;
@@ -15,7 +16,6 @@ using DevExpress.XtraEditors.Controls;
 using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.ValidationErrors;
 using DevExpress.XtraPrintingLinks;
-using Controls;
 
 namespace Client
 {

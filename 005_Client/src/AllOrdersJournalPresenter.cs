@@ -62,7 +62,7 @@ namespace Client
         {
             if (e.Argument == null)
             {
-                e.Result = Directory<Organization>.Get(Proxy.Instance, new WorkingCondition("_organizationType", Comparison.Equals, OrganizationType.Hcu));
+                e.Result = Directory<Organization>.Get(Proxy.Instance, new WorkingCondition("_organizationType", Comparison.Equal, OrganizationType.Hcu));
                 return;
             }
             this._extendEntityType = typeof(Order);

@@ -61,7 +61,7 @@ namespace Client
 		protected override void LoadEntityBck_DoWork(object sender, DoWorkEventArgs e)
 		{
 			// Runs on the background worker; only non-deleted categories are loaded.
-			List<BenefitCategory> packingNameList = Directory<BenefitCategory>.Get(Proxy.Instance , new Condition("_deleted", Comparison.EQUAL, false));
+			List<BenefitCategory> packingNameList = Directory<BenefitCategory>.Get(Proxy.Instance , new Condition("_deleted", Comparison.Equal, false));
 			e.Result = packingNameList;
 		}
 

@@ -1,6 +1,4 @@
-using Client.Presenters.Journals;
 using GALBERIX.DorroDex.Entities.Drug;
-using Client.Common;
 
 namespace Client
 {

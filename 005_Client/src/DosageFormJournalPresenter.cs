@@ -67,7 +67,7 @@ namespace Client
 
         protected override void LoadEntityBck_DoWork(object sender, System.ComponentModel.DoWorkEventArgs e)
         {
-            List<DosageForm> entityList = Directory<DosageForm>.Get(Proxy.Instance, new Condition("_deleted", Comparison.eq, false));
+            List<DosageForm> entityList = Directory<DosageForm>.Get(Proxy.Instance, new Condition("_deleted", Comparison.Equal, false));
             e.Result = entityList;
         }
 

@@ -1,5 +1,4 @@
 using GALBERIX.DorroDex.Entities;
-using GALBERIX.DorroDex.Entities.PharmTransitions.DosageForms;
 
          
 

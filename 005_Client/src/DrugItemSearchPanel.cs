@@ -2,14 +2,14 @@ using System;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using Controls;
+using Client.Controls;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using DevExpress.XtraGrid.Views.Grid;
 
 using System.Collections.Generic;
-using Controls.PrintingLinks;
+using Client.Controls.PrintingLinks;
 
 namespace Client
 {
@@ -59,37 +59,37 @@ namespace Client
         private void CreateConditions(LogicalOperation condition)
         {
             // Results are always limited to the current warehouse.
-            condition.Conditions.Add(new Condition("_organizationId", Comparison.Equals,
+            condition.Conditions.Add(new Condition("_organizationId", Comparison.Equal,
                 ConstDirectory.Inst.WarehouseId));
             if (this.budgetDivisionPanel1.DivisionLookUp.EditValue != null)
             {
                 condition.Conditions.Add(new Condition("_warehouseDivisionID",
-                        Comparison.Equals, this.budgetDivisionPanel1.DivisionLookUp.EditValue));
+                        Comparison.Equal, this.budgetDivisionPanel1.DivisionLookUp.EditValue));
             }
             // The date editor is hidden, so this filter applies only when code sets a date. It is
             // an inclusive lower bound.
             if (this.dateEdit.EditValue != null)
             {
-                condition.Conditions.Add(new Condition("_invoiceCreatedDate", Comparison.GreaterOrEquals, this.dateEdit.EditValue));
+                condition.Conditions.Add(new Condition("_invoiceCreatedDate", Comparison.GreaterOrEqual, this.dateEdit.EditValue));
             }
             // Only received and refunded items are ever listed, whatever the other filters are.
             List<byte> ls = new List<byte>();
-            ls.Add((byte)DrugItemState.Recived);
-            ls.Add((byte)DrugItemState.Refunded);
+            ls.Add((byte)GALBERIX.DorroDex.Entities.Drug.DrugItemState.Created);
+            ls.Add((byte)GALBERIX.DorroDex.Entities.Drug.DrugItemState.Returned);
 
-            condition.Conditions.Add(new Condition("_drugItemState", Comparison.InCollection, ls));
+            condition.Conditions.Add(new Condition("_drugItemState", Comparison.In, ls));
 
             // EditValue must hold a boxed byte for this unboxing cast, as the ListChanged handler
             // sets it. Both null and 0 mean no budget filter.
             if (this.budgetDivisionPanel1.BudgetLookUp.EditValue != null &&
                 (byte)this.budgetDivisionPanel1.BudgetLookUp.EditValue != 0)
             {
-                condition.Conditions.Add(new Condition("_budget", Comparison.Equals,
+                condition.Conditions.Add(new Condition("_budget", Comparison.Equal,
                     this.budgetDivisionPanel1.BudgetLookUp.EditValue));
             }
             if (this._isEssentialCheckEdit.Checked)
             {
-                condition.Conditions.Add(new Condition("_isEssential", Comparison.Equals,
+                condition.Conditions.Add(new Condition("_isEssential", Comparison.Equal,
                     true));
             }
         }

@@ -109,7 +109,7 @@ namespace Client
         private void EmployeeToRoleEditor_Load(object sender, EventArgs e)
         {
             // Until this runs, the lookup has no roles to show names for.
-            roleBindingSource.DataSource = Directory<Role>.Get(Proxy.Instance);
+            roleBindingSource.DataSource = Directory<Role>.Get(Proxy.Instance, null);
         }
 
 

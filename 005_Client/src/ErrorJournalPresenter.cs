@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 
 using Client;
-using Controls;
+using Client.Controls;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.ClientProxy;

@@ -36,7 +36,7 @@ namespace Client
                 // Server file names are paths relative to the chosen folder, so
                 // "C:\Data\sub\a.txt" with folder "C:\Data" becomes "sub\a.txt"; a folder given
                 // with a trailing backslash is not stripped.
-                string fileName = fileNames[i].Replace(args.FolderName + "\\", "");
+                string fileName = fileNames[i].Replace(args.FolderName + Path.DirectorySeparatorChar, "").Replace(Path.DirectorySeparatorChar, '\\');
                 string fileHash = FileEntity.GetFileHash(fileNames[i]);
                 List<FileEntity> t = FileEntity.GetFiles(fileName, GALBERIX.DorroDex.ClientProxy.BasicProxy.Instance);
                 // A file is sent only when the server has no entry for the name or its stored

@@ -1,4 +1,3 @@
-using Client.Common;
 
 namespace Client
 {

@@ -1,6 +1,5 @@
 using System;
 using DevExpress.XtraEditors;
-using Benefit.Common;
 using System.Windows.Forms;
 
 namespace Client

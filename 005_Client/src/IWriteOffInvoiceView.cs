@@ -2,8 +2,7 @@ using System;
 using System.Windows.Forms;
 
 
-using Benefit.Common;
-using GALBERIX.DorroDex.Entities.Documents.Writeoffs;
+using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 
 namespace Client
 {

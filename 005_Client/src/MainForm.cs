@@ -27,6 +27,33 @@ namespace Client
         /// </summary>
         private void AddItems()
         {
+            AddItem(_directoriesMenu, "Справочник МКБ", ActionCode.ViewMKB, () => new DiseaseDirectoryWorkItem());
+            AddItem(_directoriesMenu, "Лекарственные формы", ActionCode.EditDirectory, () => new DosageFormJournalWorkItem());
+            AddItem(_directoriesMenu, "Единицы измерения ЛС", ActionCode.EditDirectory, () => new MeasureUnitJournalWorkItem());
+            AddItem(_directoriesMenu, "Наименования упаковок ЛС", ActionCode.EditDirectory, () => new PackingNameJournalWorkItem());
+            AddItem(_directoriesMenu, "Фармакологические группы", ActionCode.EditDirectory, () => new PharmacologicalGroupJournalWorkItem());
+            AddItem(_directoriesMenu, "Фармакологические группы по МНН ВЗН", ActionCode.EditDirectory, () => new PharmacologicalGroup665JournalWorkItem());
+            AddItem(_directoriesMenu, "Виды закупки", ActionCode.EditDirectory, () => new PurchaseTypeJournalWorkItem());
+            AddItem(_directoriesMenu, "Льготные категории", ActionCode.EditDirectory, () => new BenefitCategoryJournalWorkItem());
+            AddItem(_journalsMenu, "Журнал закупок ЛС", ActionCode.ShowPurchaseJournal, () => new PurchaseJournalWorkItem());
+            AddItem(_documentsMenu, "Закупка ЛС", ActionCode.EditPurchase, () => new PurchaseWorkItem());
+            AddItem(_documentsMenu, "Заявка на закупку ЛС", ActionCode.CreateAndEditOrder, () => new OrderEditorWorkItem(null));
+            AddItem(_allotmentMenu, "Шаблон заявки на ЛС", ActionCode.AffirmationAndDecliningOrder, () => SummaryOrderSelector.Select((h, y, b) => new OrderTemplateWorkItem(h, y, b)));
+            AddItem(_journalsMenu, "Журнал ЛС склада", ActionCode.ShowWarehouseDrugJournal, () => new NeoJournalWorkItem());
+            AddItem(_documentsMenu, "Постановка на льготу", ActionCode.AddBenefit, () => new BenefitWorkItem());
+            AddItem(_documentsMenu, "Снятие льготы", ActionCode.RemoveBenefit, () => new BenefitWorkItem(true));
+            AddItem(_journalsMenu, "Журнал пациентов", ActionCode.ShowPatientJournal, () => new PatientJournalWorkItem());
+            AddItem(_journalsMenu, "Журнал пациентов федерального регистра", ActionCode.ShowPatientJournal, () => new FSPatientJournalWorkItem());
+            AddItem(_journalsMenu, "Журнал льгот, выданных в ЛПУ", ActionCode.ShowBenefitJournal, () => new BenefitJournalWorkItem());
+            AddItem(_journalsMenu, "Журнал врачей ЛПУ", ActionCode.ShowDoctorJournal, () => new DoctorJournalWorkItem());
+            AddItem(_journalsMenu, "Необновленные умершие пациенты", ActionCode.ShowPatientJournal, () => new NotUpdatedDeadWorkItem());
+            AddItem(_adminMenu, "Поиск двойников пациентов", ActionCode.EditPatients, () => new FSPatientTreeWorkItem());
+            AddItem(_adminMenu, "Удаление двойников", ActionCode.EditPatients, () => new MergePatientsWorkItem());
+            AddItem(_adminMenu, "Пользователи", ActionCode.EditUser, () => new UserRoleManagementWorkItem());
+            AddItem(_adminMenu, "Роли и действия", ActionCode.AddUserRoles, () => new RoleActionManagementWorkItem());
+            AddItem(_adminMenu, "Роли сотрудников", ActionCode.AddUserRoles, () => new EmployeeToRoleWorkItem());
+            AddItem(_adminMenu, "Загрузка файлов на сервер", ActionCode.AddFilesToServer, () => new FileUpdateWorkItem());
+            AddItem(_adminMenu, "Журнал ошибок", ActionCode.EditUser, () => new ErrorJournalWorkItem());
         }
 
         /// <summary>

@@ -11,13 +11,8 @@ using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Orders;
 using GALBERIX.DorroDex.Entities.Warehouse;
 using GALBERIX.DorroDex.Entities.Prescriptions;
-using GALBERIX.DorroDex.Entities.Documents.Invoice;
-using GALBERIX.DorroDex.Entities.Drugstore;
-using GALBERIX.DorroDex.Entities.Documents.Sale;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.ValidationErrors;
-using GALBERIX.DorroDex.Entities.Writeoff;
-using GALBERIX.DorroDex.Entities.Documents.BaseOperations;
 using DevExpress.XtraGrid.Columns;
 using System.Windows.Forms;
 

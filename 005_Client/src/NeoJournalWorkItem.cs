@@ -3,10 +3,7 @@ using DevExpress.XtraEditors;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.ConstRefs;
-using DevExpress.XtraBars;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
-using Client.Common;
-using Client.EditingForm;
 
 namespace Client
 {

@@ -8,7 +8,6 @@ using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Prescriptions;
-using Boolean = GALBERIX.DorroDex.Entities.Boolean;
 
 namespace Client
 {

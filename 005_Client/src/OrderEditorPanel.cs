@@ -25,7 +25,7 @@ namespace Client
             InitializeComponent();
             // Users without ViewAllHcu cannot change the institution; the lookup still shows the
             // HcuId the bound order already holds.
-            if (!User.Instance.Actions.Contains(ActionCode.ViewAllHcu))
+            if (!User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
             {
                 _hcuLookUpEdit.Properties.ReadOnly = true;
             }

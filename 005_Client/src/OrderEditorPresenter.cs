@@ -47,7 +47,7 @@ namespace Client
                 {
                 // Administrators may choose any health facility; other users see only their own
                 // organisation.
-                if(User.Instance.Actions.Contains(ActionCode.AdminAccessAllowed))
+                if(User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                     {
                     orgList = Directory<GALBERIX.DorroDex.Entities.Organizations.Organization>.Get(Proxy.Instance, new Condition("_organizationType", Comparison.Equal, GALBERIX.DorroDex.Entities.Organizations.OrganizationType.Hcu));
                     }

@@ -8,7 +8,6 @@ using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
-using GALBERIX.DorroDex.Entities.Framework;
 
 namespace Client
 {
@@ -62,7 +61,7 @@ namespace Client
             // группа лекарств
             GALBERIX.DorroDex.Entities.Directories.Framework.LogicalOperation operation = new GALBERIX.DorroDex.Entities.Directories.Framework.LogicalOperation(GALBERIX.DorroDex.Entities.Directories.Framework.LogicalOperationType.Or);
             operation.Conditions.Add(new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_budget", GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal, order_.Budget));
-            operation.Conditions.Add(new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_budget", GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal, Budget.VA));
+            operation.Conditions.Add(new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_budget", GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal, Budget.All));
             List<DrugGroup> drugGroupData = Directory<DrugGroup>.Get(Proxy.Instance, operation);
             result.Add(drugGroupData);
             // фармокологическая группа

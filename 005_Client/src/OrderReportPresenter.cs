@@ -35,7 +35,7 @@ namespace Client
                     BindingSource positionOrderBindingSource = new BindingSource(typeof(GALBERIX.DorroDex.Entities.Orders.OrderPositionsView), "");
                     // The positions are fetched synchronously on the UI thread, so a slow server
                     // stalls the window until they arrive.
-                    positionOrderBindingSource.DataSource = Directory<GALBERIX.DorroDex.Entities.Orders.OrderPositionsView>.Get(Proxy.Instance, new Condition("_orderId", Comparison.Equals, (Entity as GALBERIX.DorroDex.Entities.Orders.Order).Id));
+                    positionOrderBindingSource.DataSource = Directory<GALBERIX.DorroDex.Entities.Orders.OrderPositionsView>.Get(Proxy.Instance, new Condition("_orderId", Comparison.Equal, (Entity as GALBERIX.DorroDex.Entities.Orders.Order).Id));
                     
                     // The data source names must match the dataset names defined in the RDLC file,
                     // or the report fails to render.

@@ -125,7 +125,7 @@ namespace Client
                                         // A matched group whose budget differs still keeps its
                                         // GroupId; the loop goes on, so a later same-named group
                                         // with a fitting budget replaces it and stops the search.
-                                        if ((int)drugGrp.Budget == _editableObject.Current.Budget || drugGrp.Budget == Budget.ForOneSubject)
+                                        if ((int)drugGrp.Budget == _editableObject.Current.Budget || drugGrp.Budget == Budget.All)
                                         {
                                             grpTmplt.Comment = "автоматически сопоставлено МНН";
                                             // Counts only budget-matching drug groups; these feed
@@ -283,7 +283,7 @@ namespace Client
             LogicalOperation drugGroupLO = new LogicalOperation(LogicalOperationType.Or);
             drugGroupLO.Conditions.Add(new Condition("_budget", Comparison.Equal, orderTemplate[0].Budget));
             // Groups marked ForOneSubject are offered for every budget.
-            drugGroupLO.Conditions.Add(new Condition("_budget", Comparison.Equal, Budget.ForOneSubject));
+            drugGroupLO.Conditions.Add(new Condition("_budget", Comparison.Equal, Budget.All));
             List<DrugGroup> drugGroupList = Directory<DrugGroup>.Get(Proxy.Instance, drugGroupLO);
 
             // Unpacks the XML into positions and organisations before they are handed to the UI

@@ -61,7 +61,7 @@ namespace Client
 		protected override void LoadEntityBck_DoWork(object sender, DoWorkEventArgs e)
 		{
 			// Runs on the background worker; only non-deleted entries are loaded.
-			List<PackingName> packingNameList = Directory<PackingName>.Get(Proxy.Instance , new Condition("_deleted", Comparison.EQUAL, false));
+			List<PackingName> packingNameList = Directory<PackingName>.Get(Proxy.Instance , new Condition("_deleted", Comparison.Equal, false));
 			e.Result = packingNameList;
 		}
 

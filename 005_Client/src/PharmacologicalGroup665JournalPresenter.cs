@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Xml.Serialization;
 using GALBERIX.DorroDex.Entities;
-using GALBERIX.DorroDex.Entities.Journal;
-using GALBERIX.DorroDex.Entities.DrugStore;
 using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
-using GALBERIX.DorroDex.Entities.Entities.Journal;
 
 namespace Client
 {

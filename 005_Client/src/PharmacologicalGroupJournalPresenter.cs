@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Client.Common;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
@@ -60,7 +59,7 @@ namespace Client
         {
             List<PharmacologicalGroup> groups =
                 Directory<PharmacologicalGroup>.Get(Proxy.Instance,
-                    new Condition("_deleted", GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Eq, false));
+                    new Condition("_deleted", GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal, false));
 
             e.Result = groups;
         }

@@ -10,7 +10,6 @@ namespace Client
     using GALBERIX.DorroDex.Entities.Directories.Framework;
     using GALBERIX.DorroDex.Entities.Documents.Purchase;
     using GALBERIX.ValidationErrors;
-    using Microsoft.Practices.CompositeUI.Smart;
     using PurchaseStorage = GALBERIX.DorroDex.Entities.Documents.Purchase.Purchase;
 
     /// <summary>
@@ -39,7 +38,7 @@ namespace Client
 
             // The add button and its handler are wired only for users allowed to modify purchases;
             // everyone can still open existing purchases by double-click.
-            if (User.Instance.Actions.Contains(ActionCode.CanModifyPurchase))
+            if (User.Instance.Actions.Contains(ActionCode.EditPurchase))
             {
                 TypedView.Journal.CanAddJournalElement = true;
                 TypedView.Journal.AddNewJournalElement += Journal_AddNewJournalElement;
@@ -197,16 +196,16 @@ namespace Client
 
             switch (action)
             {
-                case EntityAction.Create:
+                case EntityAction.ADD:
                     Entity entityView = GetEntityView(entity);
                     if (entityView != null)
                         bindingSource.Add(entityView);
                     break;
-                case EntityAction.Delete:
+                case EntityAction.DELETE:
                     if (index != -1)
                         bindingSource.RemoveAt(index);
                     break;
-                case EntityAction.Edit:
+                case EntityAction.SAVE:
                     entityView = GetEntityView(entity);
                     // Edit covers three cases: it stopped matching the search (remove), it now
                     // matches but was not listed (add), or it is still listed (replace).

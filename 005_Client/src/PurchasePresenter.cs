@@ -13,8 +13,6 @@ using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Prescriptions;
-using GALBERIX.DorroDex.Entities.Directories.Notify;
-using GALBERIX.DorroDex.Entities.Registries.Purchase;
 using System.ServiceModel;
 
 namespace Client
@@ -97,7 +95,7 @@ namespace Client
             else if (e.Argument is PurchaseView)
             {
                 purchase = (Purchase)((PurchaseView)e.Argument).GetExtendEntity();
-                purchase.Positions.AddRange(Directory.Get<PurchasePositionView>(Proxy.Instance, new Condition("_purchaseId", Comparison.Equal, purchase.Id)));
+                purchase.Positions.AddRange(Directory<PurchasePositionView>.Get(Proxy.Instance, new Condition("_purchaseId", Comparison.Equal, purchase.Id)));
             }
 
             LogicalOperation condition = new LogicalOperation(LogicalOperationType.And);
@@ -170,10 +168,10 @@ namespace Client
 
                 if (unsaved)
                     SmartApplication.Instance.UpdateWorkItems(
-                        _editableObject.Current, EntityAction.Insert);
+                        _editableObject.Current, EntityAction.ADD);
                 else
                     SmartApplication.Instance.UpdateWorkItems(
-                        _editableObject.Current, EntityAction.Update);
+                        _editableObject.Current, EntityAction.SAVE);
 
                 // Subscribers are notified only after a successful save; any exception goes to
                 // OnException and the event is not raised.

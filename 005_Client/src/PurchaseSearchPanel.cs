@@ -53,7 +53,7 @@ namespace Client
 	    // budget filter.
 	    if (_localFinSourceRadioButton.Checked) {
 		condition.Conditions.Add(new Condition("_budget", Comparison.Equal,
-						       GALBERIX.DorroDex.Entities.Prescriptions.Budget.Local));
+						       GALBERIX.DorroDex.Entities.Prescriptions.Budget.Regional));
 	    } else if (_fedFinSourceRadioButton.Checked) {
 		condition.Conditions.Add(new Condition("_budget", Comparison.Equal,
 						       GALBERIX.DorroDex.Entities.Prescriptions.Budget.Federal));

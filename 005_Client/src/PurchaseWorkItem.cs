@@ -1,4 +1,3 @@
-using Microsoft.Practices.CompositeUI;
 using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using GALBERIX.DorroDex.ClientProxy;
 

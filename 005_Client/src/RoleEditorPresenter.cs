@@ -2,7 +2,6 @@ using System;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Person.UserRoleManagement;
 using GALBERIX.ValidationErrors;
-using Client.Common;
 
 namespace Client
 {

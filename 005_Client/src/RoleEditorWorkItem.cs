@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Person.UserRoleManagement;
-using GALBERIX.DorroDex.Entities.Finances;
-using GALBERIX.Interfaces.ViewInterface;
 
 namespace Client
 {

@@ -151,7 +151,7 @@ namespace Client
                 opBudget.Conditions.Add(new Condition("_budget", Comparison.Equal, summaryOrder[0].Budget));
                 // Drug groups for the order's own budget are combined with those for
                 // Budget.GrantMinzdrav. The positions query below applies the same budget pair.
-                opBudget.Conditions.Add(new Condition("_budget", Comparison.Equal, Budget.GrantMinzdrav));
+                opBudget.Conditions.Add(new Condition("_budget", Comparison.Equal, Budget.All));
                 List<DrugGroup> drugGroups = Directory<DrugGroup>.Get(Proxy.Instance, opBudget);
                 foreach (var item in drugGroups)
                 {
@@ -176,7 +176,7 @@ namespace Client
                 opPosition.Conditions.Add(new Condition("_summaryOrderId", Comparison.Equal, summaryOrder[0].Id));
                 LogicalOperation opBudgetPosition = new LogicalOperation(LogicalOperationType.Or);
                 opBudgetPosition.Conditions.Add(new Condition("_budget", Comparison.Equal, summaryOrder[0].Budget));
-                opBudgetPosition.Conditions.Add(new Condition("_budget", Comparison.Equal, Budget.GrantMinzdrav));
+                opBudgetPosition.Conditions.Add(new Condition("_budget", Comparison.Equal, Budget.All));
                 opPosition.Conditions.Add(opBudgetPosition);
                 List<SummaryOrderPosition> positions = Directory<SummaryOrderPosition>.Get(Proxy.Instance, opPosition);
 

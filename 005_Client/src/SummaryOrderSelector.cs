@@ -4,7 +4,6 @@ using System.Windows.Forms;
 #endregion
 
 #region DevExpress
-using DevExpress.XtraPivotGrid;
 #endregion
 
 #region DBClient
@@ -38,6 +37,16 @@ namespace Client
             {
                 _halfYearComboBox.SelectedIndex = 1;
             }
+        }
+
+        /// <summary>
+        /// Спрашивает полугодие, год и бюджет и создает по ним элемент работы; null - пользователь
+        /// отказался
+        /// </summary>
+        public static WorkItem Select(Func<byte, short, GALBERIX.DorroDex.Entities.Prescriptions.Budget, WorkItem> create)
+        {
+            using (SummaryOrderSelector selector = new SummaryOrderSelector())
+                return selector.ShowDialog() == DialogResult.OK ? create(selector.HalfYear, selector.Year, selector.Budget) : null;
         }
 
         // свойства

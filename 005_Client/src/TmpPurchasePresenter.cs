@@ -5,7 +5,6 @@ using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities;
-using GALBERIX.DorroDex.Entities.Framework;
 
 namespace Client
 {
@@ -52,8 +51,8 @@ namespace Client
 
             Entity = _editableObject.Current;
             TypedView.BindingData.DataSource = _editableObject.Current;
-            TypedView.PurchasePeriod.DataSource = ConstRefs.ConstDirectory.Inst.PurchasePeriod;
-            TypedView.BudgetBindingSource.DataSource = ConstRefs.ConstDirectory.Inst.FinSource;
+            TypedView.PurchasePeriod.DataSource = GALBERIX.DorroDex.Entities.ConstRefs.ConstDirectory.Inst.PurchasePeriod;
+            TypedView.BudgetBindingSource.DataSource = GALBERIX.DorroDex.Entities.ConstRefs.ConstDirectory.Inst.FinSource;
 
             TypedView.Saving += new EventHandler(TypedView_Saving);
         }

@@ -46,7 +46,7 @@ namespace Client
                 {
                     // Indexing [0] throws when no account matches the id; that error is reported
                     // through OnException.
-                    account = Directory<Account>.Get(GALBERIX.DorroDex.ClientProxy.Proxy.Instance, new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_id", Comparison.EQUAL, selected.Id))[0];
+                    account = Directory<Account>.Get(GALBERIX.DorroDex.ClientProxy.Proxy.Instance, new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_id", Comparison.Equal, selected.Id))[0];
                 }
                 catch (Exception exception)
                 {
@@ -61,7 +61,7 @@ namespace Client
         protected override void LoadEntityBck_DoWork(object sender, DoWorkEventArgs e)
         {
             // This runs on the background worker, and only accounts not marked deleted are listed.
-            e.Result = Directory<AccountView>.Get(GALBERIX.DorroDex.ClientProxy.Proxy.Instance, new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_deleted", Comparison.EQUAL, false));
+            e.Result = Directory<AccountView>.Get(GALBERIX.DorroDex.ClientProxy.Proxy.Instance, new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_deleted", Comparison.Equal, false));
         }
 
         protected override void LoadEntityBck_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -87,7 +87,7 @@ namespace Client
             {
                 // The new account's id arrives as the sender, so this fetch returns just the added
                 // row rather than reloading the whole journal.
-                System.Collections.Generic.List<AccountView> list = Directory<AccountView>.Get(GALBERIX.DorroDex.ClientProxy.Proxy.Instance, new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_id", Comparison.EQUAL, sender));
+                System.Collections.Generic.List<AccountView> list = Directory<AccountView>.Get(GALBERIX.DorroDex.ClientProxy.Proxy.Instance, new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_id", Comparison.Equal, sender));
                 ((System.Collections.Generic.List<AccountView>) base.TypedView.Journal.JournalBindingSource.DataSource).AddRange(list);
                 base.TypedView.Journal.JournalBindingSource.ResetBindings(true);
             }
@@ -104,7 +104,7 @@ namespace Client
             System.Collections.Generic.List<AccountView> list = null;
             try
             {
-                list = Directory<AccountView>.Get(GALBERIX.DorroDex.ClientProxy.Proxy.Instance, new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_id", Comparison.EQUAL, sender));
+                list = Directory<AccountView>.Get(GALBERIX.DorroDex.ClientProxy.Proxy.Instance, new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_id", Comparison.Equal, sender));
             }
             catch (Exception exception)
             {

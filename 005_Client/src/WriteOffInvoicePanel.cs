@@ -28,7 +28,7 @@ namespace Client
             // The designer leaves the fields read-only and Save disabled. Only users holding
             // WriteOffInvoiceEdit get editing, and WriteOff or CanEditCountColumn can override
             // this later.
-            if (User.Instance.Actions.Contains(ActionCode.WriteOffInvoiceEdit))
+            if (User.Instance.Actions.Contains(ActionCode.EditDeduction))
             {
                 _docDate.Properties.ReadOnly = false;
                 _writeOffReasonLookUpEdit.Properties.ReadOnly = false;

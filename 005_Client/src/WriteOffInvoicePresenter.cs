@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Microsoft.Practices.CompositeUI;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
@@ -13,7 +12,6 @@ using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Warehouse;
-using GALBERIX.DorroDex.Entities.Reports;
 
 
 namespace Client
@@ -119,7 +117,7 @@ namespace Client
                 // is closed. A failure in any step goes to OnException and skips the steps after
                 // it.
                 _editableObject.Current.Delete();
-                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Delete);
+                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.DELETE);
                 TypedView.Close();
 
                 if (DeleteComplete != null)
@@ -142,7 +140,7 @@ namespace Client
             // printout.
             if (_editableObject.Current.Saved)
             {
-                ICondition condition = new Condition("_id", Comparison.EQ, _editableObject.Current.Id);
+                ICondition condition = new Condition("_id", Comparison.Equal, _editableObject.Current.Id);
                 List<WriteOffInvoiceView> woView = Directory<WriteOffInvoiceView>.Get(Proxy.Instance, condition);
                 // Assumes the view query returned a row; an empty list would throw here.
                 WorkItem item = new WriteOffReportWorkitem(woView[0], _editableObject.Current.WriteOffReasonId);
@@ -172,7 +170,7 @@ namespace Client
             if (invoice.Id != null)
             {
                 List<DocumentDrugs> listDrugs = Directory<DocumentDrugs>.Get(Proxy.Instance,
-                    new Condition("_documentId", Comparison.EQ, invoice.Id));
+                    new Condition("_documentId", Comparison.Equal, invoice.Id));
                 invoice.WriteOffPositions = new List<WarehouseDrugs>();
 
                 foreach (DocumentDrugs d in listDrugs)
@@ -185,14 +183,14 @@ namespace Client
                 }
             }
 
-            List<WarehouseDivision> t1 = Directory<WarehouseDivision>.Get(Proxy.Instance);
+            List<WarehouseDivision> t1 = Directory<WarehouseDivision>.Get(Proxy.Instance, null);
             listobj.Add(t1);
-            List<DrugView> t2 = Directory<DrugView>.Get(Proxy.Instance);
+            List<DrugView> t2 = Directory<DrugView>.Get(Proxy.Instance, null);
             listobj.Add(t2);
-            List<OrganizationView> t3 = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.EQ, OrganizationType.Producer));
+            List<OrganizationView> t3 = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Producer));
             listobj.Add(t3);
             List<Organization> t4 = Directory<Organization>.Get(Proxy.Instance, new Condition("_organizationType",
-                Comparison.EQ, OrganizationType.Hcu));
+                Comparison.Equal, OrganizationType.Hcu));
             listobj.Add(t4);
 
             // Result layout: [0] invoice, [1] divisions, [2] drugs, [3] producers, [4] health-care
@@ -311,7 +309,7 @@ namespace Client
                 TypedView.WriteOff(true);
 
                 SmartApplication.Instance.UpdateWorkItems(_editableObject.Current,
-                    isNewInvoice ? EntityAction.Insert : EntityAction.Update);
+                    isNewInvoice ? EntityAction.ADD : EntityAction.SAVE);
 
                 if (SaveComplete != null)
                     SaveComplete(this, null);

@@ -7,10 +7,9 @@ using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.ClientProxy;
-using GALBERIX.DorroDex.Entities.Documents.Stock;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.ValidationErrors;
-using Controls;
+using Client.Controls;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 

@@ -105,6 +105,7 @@ namespace BenefitServer
                         "_invoiceCreatedDate", document.DocDate, "_contractorId", contractorId,
                         "_contractor", contractor == null ? null : contractor.FullName, "_organizationId", organizationId,
                         "_warehouseDivisionID", EntityFields.Get(item, "_warehouseDivisionId") ?? divisionId,
+                        "_warehouseDivisionName", DivisionName((int?)EntityFields.Get(item, "_warehouseDivisionId") ?? divisionId),
                         "_budget", document.Budget, "_drugItemState", (byte)DrugItemState.Created));
                 }
                 _arrivalItems[DocumentKey(document)] = items;
@@ -157,13 +158,20 @@ namespace BenefitServer
             }
         }
 
+        private string DivisionName(int? divisionId)
+        {
+            WarehouseDivision division = _store.Find<WarehouseDivision>(divisionId);
+            return division == null ? null : division.Name;
+        }
+
         /// <summary>
         /// Переносит строку остатка в другое место хранения
         /// </summary>
-        private static void MoveTo(WarehouseDrugs drug, Guid? organizationId, int? divisionId, Guid? hcuId)
+        private void MoveTo(WarehouseDrugs drug, Guid? organizationId, int? divisionId, Guid? hcuId)
         {
             EntityFields.Set(drug, "_organizationId", organizationId);
             EntityFields.Set(drug, "_warehouseDivisionID", divisionId);
+            EntityFields.Set(drug, "_warehouseDivisionName", DivisionName(divisionId));
             EntityFields.Set(drug, "_hcuId", hcuId);
         }
 
@@ -239,7 +247,7 @@ namespace BenefitServer
         public void UnLockInvoiceCW(InvoiceDocumentCW invoice, Guid userId) { _store.Save(invoice); }
         public int SaveInputOldDrugDocument(InputOldDrugDocument invoice, List<InvoiceCWDrugItem> drugItems, Guid userId) { return SaveArrival(invoice, drugItems, invoice.OrganizationId, invoice.WarehouseDivisionId, invoice.ContractorId); }
         public int SaveWriteOff(WriteOffInvoice writeOffInvoice, List<WarehouseDrugs> writeOffPositions, Guid userId) { return SaveMove(writeOffInvoice, writeOffPositions, null); }
-        public int SaveInvoiceWW(InvoiceDocumentWW invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => EntityFields.Set(d, "_warehouseDivisionID", invoice.WarehouseDivisionToId)); }
+        public int SaveInvoiceWW(InvoiceDocumentWW invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, d.OrganizationId, invoice.WarehouseDivisionToId, d.HcuId)); }
         public int SaveInvoiceWP(InvoiceDocumentWP invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, invoice.PharmacyId, null, null)); }
         public void AcceptInvoiceWP(InvoiceDocumentWP invoice, Guid userId) { _store.Save(invoice); }
         public void SaveAcceptedDate(Document document, Guid userId) { _store.Save(document); }

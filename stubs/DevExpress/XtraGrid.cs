@@ -279,6 +279,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _gridControl.Grid.CellFormatting += GridCellFormatting;
             _gridControl.Grid.DataError += GridDataError;
             _gridControl.Grid.RowValidating += GridRowValidating;
+            _gridControl.Grid.KeyDown += GridKeyDown;
             _gridControl.Grid.CellValueChanged += GridUnboundCellValueChanged;
             _gridControl.Grid.CurrentCellChanged += GridCurrentCellChanged;
             ApplyOptions();
@@ -289,7 +290,6 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (_gridControl == null) return;
             _gridControl.Grid.MultiSelect = _optionsSelection.MultiSelect;
-            _gridControl.Grid.AllowUserToAddRows = _optionsView.NewItemRowPosition != NewItemRowPosition.None;
         }
 
         /// <summary>Строит колонки таблицы по видимым колонкам представления.</summary>
@@ -358,6 +358,19 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (InvalidRowException != null) InvalidRowException(this, invalid);
             if (invalid.ExceptionMode == ExceptionMode.DisplayError)
                 MessageBox.Show(args.ErrorText, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>
+        /// Строка новой записи: Insert добавляет запись в источник (строка-заготовка таблицы WinForms
+        /// у пустого связанного списка под Mono падает).
+        /// </summary>
+        private void GridKeyDown(object sender, KeyEventArgs e)
+        {
+            BindingSource source = _gridControl.DataSource as BindingSource;
+            if (e.KeyCode != Keys.Insert || source == null || _optionsView.NewItemRowPosition == NewItemRowPosition.None) return;
+            _gridControl.Grid.EndEdit();
+            source.AddNew();
+            e.Handled = true;
         }
 
         /// <summary>Упорядочивает строки источника по SortInfo.</summary>

@@ -12,8 +12,23 @@ using BenefitEntity = GALBERIX.DorroDex.Entities.Benefit.Benefit;
 
 namespace Client.Tests
 {
-    public class EntitiesTests
+    public class EntitiesTests : IDisposable
     {
+        /// <summary>
+        /// The fake packing names stay out of the local cache that the screens' tests read.
+        /// </summary>
+        public void Dispose()
+        {
+            RemoveLocalCache();
+            Directory<PackingName>.ClearCache();
+        }
+
+        private static void RemoveLocalCache()
+        {
+            foreach (string file in new[] { "PackingName.xml", "version.xml" })
+                System.IO.File.Delete(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DirectoryCache", file));
+        }
+
         private static PackingName Packing(int id, string name, bool deleted)
         {
             return new PackingName { Id = id, Name = name, Deleted = deleted };
@@ -24,8 +39,7 @@ namespace Client.Tests
         /// </summary>
         private static IBenefitProxy VersionProxy(int version, params PackingName[] items)
         {
-            foreach (string file in new[] { "PackingName.xml", "version.xml" })
-                System.IO.File.Delete(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DirectoryCache", file));
+            RemoveLocalCache();
             string xml = EntityXmlConversion.EntitiesToXml(items.Cast<Directory>().ToList(), typeof(PackingName)).OuterXml;
             string versioned = EntityXmlConversion.AddVersion(version, xml).OuterXml;
             return FakeBenefitProxy.Create((name, args) =>

@@ -14,6 +14,21 @@ namespace Client.Tests
     /// </summary>
     static class TestServer
     {
-        public static readonly ServiceHost Host = BenefitServer.Program.Start(ConfigurationManager.AppSettings["address"]);
+        public static readonly ServiceHost Host = Start();
+
+        /// <summary>
+        /// A new service numbers its directory versions from the start, so the client's local directory
+        /// cache left by an earlier run is dropped first.
+        /// </summary>
+        private static ServiceHost Start()
+        {
+            string cache = System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "DirectoryCache");
+            if (System.IO.Directory.Exists(cache))
+            {
+                foreach (string file in System.IO.Directory.GetFiles(cache))
+                    System.IO.File.Delete(file);
+            }
+            return BenefitServer.Program.Start(ConfigurationManager.AppSettings["address"]);
+        }
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Client.Common;
 using Microsoft.Reporting.WinForms;
 
 namespace Client.VersionInfo

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Text.RegularExpressions;
 using System.Windows.Forms;
 using System.IO;
-using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities;
 
 namespace Client.VersionInfo
@@ -39,19 +38,19 @@ namespace Client.VersionInfo
                         {
                         list.Add(file);
                         }
-                    if(User.Instance.Actions.Contains(ActionCode.HcuAccessAllowed) && file.Contains(".hcu."))
+                    if(User.Instance.Actions.Contains(ActionCode.WriteOutPrescription) && file.Contains(".hcu."))
                         {
                         list.Add(file);
                         }
-                    if(User.Instance.Actions.Contains(ActionCode.AddDelPharmacyData) && file.Contains(".pharmacy."))
+                    if(User.Instance.Actions.Contains(ActionCode.ReleasePrescription) && file.Contains(".pharmacy."))
                         {
                         list.Add(file);
                         }
-                    if(User.Instance.Actions.Contains(ActionCode.AddDelWarehouseDocs) && file.Contains(".warehouse."))
+                    if(User.Instance.Actions.Contains(ActionCode.DeleteDocuments) && file.Contains(".warehouse."))
                         {
                         list.Add(file);
                         }
-                    if(User.Instance.Actions.Contains(ActionCode.AdminAccessAllowed) && file.Contains(".admin."))
+                    if(User.Instance.Actions.Contains(ActionCode.EditUser) && file.Contains(".admin."))
                         {
                         list.Add(file);
                         }

@@ -37,7 +37,8 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
         }
 
         /// <summary>
-        /// Глубокая копия записи (через сериализацию контракта данных) с той же службой данных и признаком сохранения
+        /// Копия записи: поля контракта данных копируются глубоко (через сериализацию), остальные поля
+        /// (в том числе служба данных и признак сохранения) - как есть
         /// </summary>
         public object Clone()
         {
@@ -47,8 +48,16 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
                 serializer.WriteObject(ms, this);
                 ms.Position = 0;
                 var copy = (Directory)serializer.ReadObject(ms);
+                // Поля вне контракта данных (списки позиций и т.п.) не сериализуются: они копируются как есть.
+                for (Type type = GetType(); type != typeof(Entity).BaseType; type = type.BaseType)
+                {
+                    foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        if (!Attribute.IsDefined(field, typeof(DataMemberAttribute)))
+                            field.SetValue(copy, field.GetValue(this));
+                    }
+                }
                 copy.DataProxy = DataProxy;
-                copy.Saved = Saved;
                 return copy;
             }
         }

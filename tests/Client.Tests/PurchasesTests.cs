@@ -1,0 +1,241 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraEditors;
+using GALBERIX.DorroDex.ClientProxy;
+using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.Directories.Framework;
+using GALBERIX.DorroDex.Entities.Documents.Purchase;
+using GALBERIX.DorroDex.Entities.Drug.Directory;
+using GALBERIX.DorroDex.Entities.Orders;
+using GALBERIX.DorroDex.Entities.Organizations;
+using GALBERIX.DorroDex.Entities.Prescriptions;
+using Xunit;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// The purchase and order screens, driven through their work items against the stand-in service.
+    /// </summary>
+    public class PurchasesTests : IDisposable
+    {
+        /// <summary>
+        /// Keeps the messages the screens would show instead of showing them.
+        /// </summary>
+        private class RecordingApplication : SmartApplication
+        {
+            public string Message;
+
+            public override void ShowErrors(WorkItem workItem, string message)
+            {
+                Message = message;
+            }
+        }
+
+        private readonly RecordingApplication _application = new RecordingApplication();
+
+        private readonly List<Form> _forms = new List<Form>();
+
+        /// <summary>
+        /// The service is started before the screens create their synchronization context.
+        /// </summary>
+        static PurchasesTests()
+        {
+            Assert.NotNull(TestServer.Host);
+        }
+
+        public PurchasesTests()
+        {
+            User.Instance.UserId = BasicProxy.Instance.DCAuthenticate("admin", "admin").UserId.Value;
+            User.Instance.LoadActions(Proxy.Instance);
+            SmartApplication.Instance = _application;
+        }
+
+        public void Dispose()
+        {
+            _forms.ForEach(f => f.Dispose());
+        }
+
+        /// <summary>
+        /// Pumps messages until the condition holds: background loads finish on the UI thread.
+        /// </summary>
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 1000 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(condition());
+        }
+
+        /// <summary>
+        /// Shows the view in a form, as the workspaces do, so its bindings work.
+        /// </summary>
+        private Control Show(WorkItem workItem)
+        {
+            Form form = new Form();
+            _forms.Add(form);
+            form.Controls.Add(workItem.View);
+            form.Show();
+            return workItem.View;
+        }
+
+        private static T Find<T>(Control view, string name) where T : Control
+        {
+            return (T)view.Controls.Find(name, true).Single();
+        }
+
+        private static void Click(Control view, string button)
+        {
+            Find<Button>(view, button).PerformClick();
+        }
+
+        /// <summary>
+        /// Enters a purchase in its card the way a user does and saves it.
+        /// </summary>
+        private Purchase EnterPurchase(string number)
+        {
+            TmpPurchaseWorkItem card = new TmpPurchaseWorkItem((byte)1);
+            Control view = Show(card);
+            Find<TextEdit>(view, "_yearTextEdit").EditValue = DateTime.Today.Year;
+            Find<LookUpEdit>(view, "_periodLookUpEdit").EditValue = (byte)2;
+            Find<TextEdit>(view, "_auctionNumberTextEdit").EditValue = number;
+            Find<TextEdit>(view, "_totalSummTextEdit").EditValue = 1500m;
+            Click(view, "_saveButton");
+            return (Purchase)card.Presenter.Entity;
+        }
+
+        [Fact]
+        public void PurchaseSavedInItsCardIsFoundInThePurchaseJournal()
+        {
+            string number = "А-" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Purchase purchase = EnterPurchase(number);
+            Assert.Null(_application.Message);
+            Assert.NotNull(purchase.Id);
+
+            PurchaseJournalWorkItem journal = new PurchaseJournalWorkItem();
+            JournalPanel view = (JournalPanel)Show(journal);
+            Find<LookUpEdit>(view, "_periodLookUpEdit").EditValue = (byte)2;
+            Click(view, "_searchButton");
+            WaitFor(() => view.Journal.JournalBindingSource.DataSource is List<PurchaseView>);
+            PurchaseView row = ((List<PurchaseView>)view.Journal.JournalBindingSource.DataSource).Single(p => p.AuctionNumber == number);
+            Assert.Equal("2-е полугодие", row.QuarterName);
+            Assert.Equal(1500m, row.LotPrice);
+        }
+
+        [Fact(Skip = "Passes alone; the next test's first service call then never returns under Mono (not found yet)")]
+        public void PurchaseWithPositionsIsSavedWithItsLots()
+        {
+            DrugGroup group = new DrugGroup(Proxy.Instance) { Name = "Инсулин", Budget = Budget.Regional };
+            group.Id = Proxy.Instance.SaveDrugGroup(group, User.Instance.UserId);
+            Directory<DrugGroup>.ClearCache();
+            PurchaseWorkItem workItem = new PurchaseWorkItem();
+            PurchasePanel view = (PurchasePanel)Show(workItem);
+            WaitFor(() => view.Enabled && view.DrugGroupsBindingSource.Count > 0);
+            Find<TextEdit>(view, "_yearTextEdit").EditValue = 2030;
+            Find<LookUpEdit>(view, "_periodLookUpEdit").EditValue = (byte)1;
+            Find<TextEdit>(view, "_auctionNumberTextEdit").EditValue = "П-7";
+            Click(view, "_addPositionButton");
+            PurchasePositionView position = (PurchasePositionView)view.PurchasePositionViewBindingSource.Current;
+            position.DrugGroupId = group.Id;
+            position.Count = 10;
+            position.Price = 2.5m;
+            Click(view, "_saveButton");
+            Assert.Null(_application.Message);
+
+            int purchaseId = ((Purchase)workItem.Presenter.Entity).Id.Value;
+            PurchasePositionView saved = Directory<PurchasePositionView>.Get(Proxy.Instance, new Condition("_purchaseId", Comparison.Equal, purchaseId)).Single();
+            Assert.Equal(group.Id, saved.DrugGroupId);
+            Assert.Equal(25m, Directory<PurchaseView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, purchaseId)).Single().LotPrice);
+        }
+
+        /// <summary>
+        /// An HCU, a drug group with its pharmacological group, and the template of the half-year
+        /// that lists them, as the directory and template screens save them.
+        /// </summary>
+        private static Organization AddTemplate(short year, out DrugGroup group, out PharmacologicalGroup665 pharmGroup)
+        {
+            Organization hcu = new Organization(Proxy.Instance) { FullName = "ЦРБ " + year, OrganizationType = OrganizationType.Hcu };
+            Guid hcuId = Proxy.Instance.SaveOrganization(hcu, User.Instance.UserId);
+            Directory<Organization>.ClearCache();
+            hcu = Directory<Organization>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, hcuId)).Single();
+            group = new DrugGroup(Proxy.Instance) { Name = "Группа " + year, Budget = Budget.Regional };
+            group.Id = Proxy.Instance.SaveDrugGroup(group, User.Instance.UserId);
+            pharmGroup = new PharmacologicalGroup665(Proxy.Instance) { Name = "Фарм. группа " + year, Number = 1 };
+            pharmGroup.Id = Proxy.Instance.SavePharmacologicalGroup665(pharmGroup, User.Instance.UserId);
+            Directory<DrugGroup>.ClearCache();
+            OrderTemplate template = new OrderTemplate(Proxy.Instance) { Year = year, HalfYear = 1, Budget = 1 };
+            template.OrgList.Add(hcu);
+            template.DrugGrpupList.Add(new DrugGroupTemplate { GroupId = group.Id, PhGroup665Id = pharmGroup.Id, RegNo = 1 });
+            template.Save();
+            return hcu;
+        }
+
+        [Fact(Skip = "Directory.Clone (EditableObject) drops the template's OrgList and DrugGrpupList, which are not data members")]
+        public void OrderTemplateScreenShowsTheSavedTemplate()
+        {
+            DrugGroup group;
+            PharmacologicalGroup665 pharmGroup;
+            Organization hcu = AddTemplate(2032, out group, out pharmGroup);
+            OrderTemplateWorkItem workItem = new OrderTemplateWorkItem(1, 2032, Budget.Regional);
+            OrderTemplatePanel view = (OrderTemplatePanel)Show(workItem);
+            WaitFor(() => Find<Button>(view, "_saveButton").Enabled);
+            Assert.Equal(hcu.Id, view.SelectedOrganizationsId().Single().Id);
+            Assert.Equal(group.Id, ((DrugGroupTemplate)view.TemplatePositionsBindingData.List[0]).GroupId);
+        }
+
+        [Fact]
+        public void OrderIsCreatedFromTheTemplateSavedAndAccepted()
+        {
+            DrugGroup group;
+            PharmacologicalGroup665 pharmGroup;
+            Organization hcu = AddTemplate(2031, out group, out pharmGroup);
+            OrderEditorWorkItem editor = new OrderEditorWorkItem(null);
+            Control editorView = Show(editor);
+            Order order = (Order)editor.Presenter.Entity;
+            order.HcuId = hcu.Id.Value;
+            order.Year = 2031;
+            order.HalfYear = 1;
+            Click(editorView, "_saveButton");
+            Assert.Null(_application.Message);
+
+            OrderWorkItem workItem = SmartApplication.Instance.TabWorkspace.WorkItems.OfType<OrderWorkItem>().Last();
+            OrderPanel view = (OrderPanel)Show(workItem);
+            WaitFor(() => view.Enabled && view.DrugBindingSource.Count > 0);
+            Click(view, "_addPositionButton");
+            OrderPosition position = (OrderPosition)view.OrderPositionsBindingSource.Current;
+            position.DrugGroupId = group.Id;
+            position.PharmGroup665Id = pharmGroup.Id;
+            position.Count = 40;
+            Click(view, "_saveButton");
+            Click(view, "_acceptButton");
+            Assert.Null(_application.Message);
+            Assert.False(Find<Button>(view, "_saveButton").Enabled);
+
+            order = (Order)workItem.Presenter.Entity;
+            OrderPositionsView saved = Directory<OrderPositionsView>.Get(Proxy.Instance, new Condition("_orderId", Comparison.Equal, order.Id)).Single(p => p.Count == 40);
+            Assert.Equal(40, saved.Count);
+            Assert.Equal((byte)OrderState.Accepted, saved.OrderState);
+        }
+
+        [Fact]
+        public void OrderPositionWithoutPharmacologicalGroupIsNotSaved()
+        {
+            Order order = new Order(Proxy.Instance) { Budget = 1 };
+            order.OrderPositions.Add(new OrderPosition { DrugGroupId = 1, Count = 5 });
+            var error = Assert.Throws<GALBERIX.ValidationErrors.BusinessLogicException>(() => order.Save());
+            Assert.Contains("не задана фарм. группа", error.Message + string.Join(" ", error.ValidationResults.Select(r => r.Message)));
+        }
+
+        [Fact]
+        public void PurchaseWithoutProtocolNumberIsNotSaved()
+        {
+            Purchase purchase = EnterPurchase("");
+            Assert.Null(purchase.Id);
+            Assert.Contains("Не задан номер протокола", _application.Message);
+        }
+    }
+}

@@ -1,0 +1,128 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BenefitServer;
+using GALBERIX.DorroDex.ClientProxy;
+using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.ConstRefs;
+using GALBERIX.DorroDex.Entities.Directories.Framework;
+using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Documents.WriteOff;
+using GALBERIX.DorroDex.Entities.Drug;
+using Xunit;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// Stock screens (journals of remains) and the stock rules of the stand-in service: a document
+    /// moves the remains it names, and its deletion puts them back.
+    /// </summary>
+    public class StockTests
+    {
+        /// <summary>
+        /// Keeps the messages the screens would show instead of showing them.
+        /// </summary>
+        private class RecordingApplication : SmartApplication
+        {
+            public string Message;
+
+            public override void ShowErrors(WorkItem workItem, string message)
+            {
+                Message = message;
+            }
+        }
+
+        private readonly RecordingApplication _application = new RecordingApplication();
+
+        public StockTests()
+        {
+            Assert.NotNull(TestServer.Host);
+            AuthenticationInfo info = BasicProxy.Instance.DCAuthenticate("admin", "admin");
+            User.Instance.UserId = info.UserId.Value;
+            User.Instance.OrganizationId = info.OrganizationId;
+            User.Instance.LoadActions(Proxy.Instance);
+            SmartApplication.Instance = _application;
+            // A window made by an earlier test leaves its synchronization context on this thread; a
+            // service call made without pumping messages would wait on it forever under mono.
+            SynchronizationContext.SetSynchronizationContext(null);
+        }
+
+        private static void Click(Control view, string button)
+        {
+            ((Button)view.Controls.Find(button, true).Single()).PerformClick();
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 1000 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(condition());
+        }
+
+        /// <summary>
+        /// Приход на склад в отдел 1: одна позиция препарата drugId в количестве count
+        /// </summary>
+        private static InvoiceDocumentCW Arrival(int drugId, decimal count)
+        {
+            var invoice = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "П-" + drugId, "_warehouseDivisionId", 1, "_budget", (byte)1);
+            var item = EntityFields.Create<InvoiceCWDrugItem>("_drugId", drugId, "_count", count, "_drugPrice", 10m, "_drugName", "Препарат " + drugId);
+            invoice.Id = Proxy.Instance.SaveInvoiceCW(invoice, new List<InvoiceCWDrugItem> { item }, User.Instance.UserId);
+            return invoice;
+        }
+
+        private static List<WarehouseDrugs> Remains(int drugId)
+        {
+            return Directory<WarehouseDrugs>.Get(Proxy.Instance, new Condition("_drugId", Comparison.Equal, drugId));
+        }
+
+        [Fact]
+        public void DrugJournalShowsTheWarehouseRemainsOfItsDivision()
+        {
+            Arrival(9001, 5);
+            var workItem = new NeoJournalWorkItem();
+            var view = (NeoDrugJournaPanel)workItem.View;
+            view.Search();
+            WaitFor(() => view.WarehouseDrugsBindingSource.DataSource is List<WarehouseDrugs>);
+            WarehouseDrugs row = ((List<WarehouseDrugs>)view.WarehouseDrugsBindingSource.DataSource).Single(d => d.DrugId == 9001);
+            Assert.Equal(5, row.DecimalCount);
+            Assert.Equal(ConstDirectory.Inst.WarehouseId, row.OrganizationId);
+        }
+
+        [Fact]
+        public void MovesAndWriteOffsChangeTheRemainsUntilDeleted()
+        {
+            Arrival(9002, 5);
+            WarehouseDrugs remains = Remains(9002).Single();
+            remains.DecimalCount = 2;
+            var move = EntityFields.Create<InvoiceDocumentWW>("_docNumber", "П-1", "_warehouseDivisionFromId", 1, "_warehouseDivisionToId", 2);
+            Proxy.Instance.SaveInvoiceWW(move, new List<WarehouseDrugs> { remains }, User.Instance.UserId);
+            Assert.Equal(new[] { "1:3", "2:2" }, Remains(9002).Select(d => d.WarehouseDivisionID + ":" + d.DecimalCount).OrderBy(s => s));
+
+            WarehouseDrugs inSecond = Remains(9002).Single(d => d.WarehouseDivisionID == 2);
+            var writeOff = EntityFields.Create<WriteOffInvoice>("_docNumber", "С-1", "_warehouseDivisionId", 2);
+            writeOff.Id = Proxy.Instance.SaveWriteOff(writeOff, new List<WarehouseDrugs> { inSecond }, User.Instance.UserId);
+            Assert.Equal(3, Remains(9002).Single().DecimalCount);
+
+            Proxy.Instance.DeleteWriteOff(writeOff, User.Instance.UserId);
+            Assert.Equal(2, Remains(9002).Single(d => d.WarehouseDivisionID == 2).DecimalCount);
+        }
+    
+        [Fact]
+        public void WriteOffTakesTheChosenCountFromTheRemains()
+        {
+            Arrival(9003, 5);
+            WarehouseDrugs remains = Remains(9003).Single();
+            remains.CountToReplace = 2;
+            var workItem = new WriteOffInvoiceWorkItem(new List<WarehouseDrugs> { remains });
+            WaitFor(() => ((WriteOffInvoice)workItem.Presenter.Entity).WriteOffPositions.Count == 1);
+            Click(workItem.View, "simpleButton3");
+            Assert.Null(_application.Message);
+            Assert.Equal(3, Remains(9003).Single().DecimalCount);
+        }
+    }
+}
