@@ -73,6 +73,8 @@ public enum ActionCode{
     EditDirectory = 60,
     EditInvoicePLPU = 61,
     ViewMKB = 62,
-    PatientFastJournalView = 63
+    PatientFastJournalView = 63,
+    PrescriptionInputFilter = 64,
+    CanReportForHCU = 65
 }
 }

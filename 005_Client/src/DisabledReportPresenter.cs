@@ -10,8 +10,6 @@ namespace Client
     using GALBERIX.DorroDex.Entities;
     using GALBERIX.DorroDex.Entities.ReportEntities.PensionerReport;
     using GALBERIX.DorroDex.Entities.ReportEntities.DisabledReport;
-    using GALBERIX.Microsoft.Practices.EnterpriseLibrary.Validation;
-    using GALBERIX.Microsoft.Practices.EnterpriseLibrary.Validation.Validators;
     using GALBERIX.ValidationErrors;
 
     using Microsoft.Reporting.WinForms;

@@ -135,15 +135,17 @@ namespace Client
                 // A null Id before saving marks a new record and decides Add versus Update.
                 bool isNew = (_editableObject.Current.Id == null);
                 _editableObject.Current.Save(Proxy.Instance);
+                // Кэш наименований сбрасывается, чтобы новое МНН сразу появилось в других карточках.
+                Directory<DrugName>.ClearCache();
                 _editableObject.Current.Saved = true;
                 TypedView.Close();
                 if (SaveComplete != null)
                 {
-                    EntityAction action = (isNew) ? EntityAction.Add : EntityAction.Update;
+                    EntityAction action = (isNew) ? EntityAction.ADD : EntityAction.SAVE;
                     // A deleted existing record is reported as Delete and not as Update; a new
                     // record is always Add.
                     if (!isNew && _editableObject.Current.Deleted)
-                        action = EntityAction.Delete;
+                        action = EntityAction.DELETE;
                     SaveComplete(this, new DrugNameEventArgs(_editableObject.Current, action));
                 }
 

@@ -1,7 +1,6 @@
 using System;
 using System.Windows.Forms;
 using GALBERIX.DorroDex.Entities.Organizations;
-using Benefit.Common;
 
 namespace Client
 {

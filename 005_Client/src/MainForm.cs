@@ -35,6 +35,9 @@ namespace Client
             AddItem(_directoriesMenu, "Фармакологические группы по МНН ВЗН", ActionCode.EditDirectory, () => new PharmacologicalGroup665JournalWorkItem());
             AddItem(_directoriesMenu, "Виды закупки", ActionCode.EditDirectory, () => new PurchaseTypeJournalWorkItem());
             AddItem(_directoriesMenu, "Льготные категории", ActionCode.EditDirectory, () => new BenefitCategoryJournalWorkItem());
+            AddItem(_directoriesMenu, "Справочник организаций", ActionCode.ShowOrganizationDictionary, () => new OrganizationJournalWorkItem());
+            AddItem(_directoriesMenu, "Новое МНН", ActionCode.EditDrugsDictionary, () => new DrugNameWorkItem(true));
+            AddItem(_directoriesMenu, "Новое торговое наименование ЛС", ActionCode.EditDrugsDictionary, () => new DrugNameWorkItem(false));
             AddItem(_journalsMenu, "Журнал закупок ЛС", ActionCode.ShowPurchaseJournal, () => new PurchaseJournalWorkItem());
             AddItem(_documentsMenu, "Закупка ЛС", ActionCode.EditPurchase, () => new PurchaseWorkItem());
             AddItem(_documentsMenu, "Заявка на закупку ЛС", ActionCode.CreateAndEditOrder, () => new OrderEditorWorkItem(null));
@@ -54,6 +57,15 @@ namespace Client
             AddItem(_adminMenu, "Роли сотрудников", ActionCode.AddUserRoles, () => new EmployeeToRoleWorkItem());
             AddItem(_adminMenu, "Загрузка файлов на сервер", ActionCode.AddFilesToServer, () => new FileUpdateWorkItem());
             AddItem(_adminMenu, "Журнал ошибок", ActionCode.EditUser, () => new ErrorJournalWorkItem());
+            AddItem(_reportsMenu, "Пенсионеры, имеющие право на ЛЛО", ActionCode.ShowUzoReports, () => new PensionersReportWorkItem());
+            AddItem(_reportsMenu, "Пенсионеры, имеющие право на ЛЛО (сокращенная форма)", ActionCode.ShowUzoReports, () => new ShortPensionersReportWorkItem());
+            AddItem(_reportsMenu, "Инвалиды, имеющие право на ЛЛО", ActionCode.ShowUzoReports, () => new DisabledReportWorkItem());
+            AddItem(_reportsMenu, "Инвалиды, имеющие право на ЛЛО (сокращенная форма)", ActionCode.ShowUzoReports, () => new ShortDisabledReportWorkItem());
+            AddItem(_reportsMenu, "Отчет по ПП 890", ActionCode.ShowUzoReports, () => new PP890ReportWorkItem());
+            AddItem(_reportsMenu, "Обеспечение граждан ЛС по категориям", ActionCode.ShowUzoReports, () => new PrReportByCatWorkItem());
+            AddItem(_reportsMenu, "Перечень ЛПУ", ActionCode.ShowLPUReport, () => new HcuDloReportWorkItem());
+            AddItem(_reportsMenu, "Рецепты по льготным категориям", ActionCode.ShowUzoReports, () => new PrReportByBenefitWorkItem());
+            AddItem(_reportsMenu, "Рецепты по нозологиям", ActionCode.ShowUzoReports, () => new PrReportByNosologyWorkItem());
         }
 
         /// <summary>

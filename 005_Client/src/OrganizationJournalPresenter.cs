@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Controls;
+using Client.Controls;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
-using GALBERIX.DorroDex.Printing;
 using GALBERIX.ValidationErrors;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Organizations;
@@ -49,7 +48,7 @@ namespace Client
 
             // The add flag was just set to true; it is turned back off for users without the
             // AddOrganization action.
-            if (!User.Instance.Actions.Contains(ActionCode.AddOrganization))
+            if (!User.Instance.Actions.Contains(ActionCode.EditOrganizationDictionary))
                 TypedView.Journal.CanAddJournalElement = false;
 
             TypedView.JornalFromCaption.Text = "Справочник организаций";
@@ -128,6 +127,8 @@ namespace Client
 
             List<OrganizationView> list =
              Directory<OrganizationView>.Get(Proxy.Instance, kc);
+            // Название вида организации берется из справочника видов.
+            Directory.JoinWith(Proxy.Instance, list);
 
             e.Result = list;
         }
@@ -172,16 +173,16 @@ namespace Client
             Entity newEntity;
             switch (action)
             {
-                case (EntityAction.Insert):
+                case (EntityAction.ADD):
                     newEntity = GetEntityView(entity);
                     if (newEntity != null)
                         bindingSource.Add(newEntity);
                     break;
-                case (EntityAction.Delete):
+                case (EntityAction.DELETE):
                     if (indexOff != -1)
                         bindingSource.RemoveAt(indexOff);
                     break;
-                case (EntityAction.Update):
+                case (EntityAction.SAVE):
                     newEntity = GetEntityView(entity);
                     // An update can move an entity into or out of the current filter: it is
                     // removed if it no longer matches, added if it now matches, and replaced in

@@ -1,8 +1,5 @@
 using System.Windows.Forms;
-using GALBERIX.DorroDex.Entities.Validators;
-using Client.Common;
 using GALBERIX.DorroDex.Entities;
-using GALBERIX.DorroDex.Entities.Drugstore;
 using GALBERIX.DorroDex.ClientProxy;
 
 namespace Client

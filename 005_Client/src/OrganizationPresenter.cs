@@ -98,9 +98,9 @@ namespace Client
                 _editableObject.Current.Save();
                 _editableObject.EndEdit();
                 if (isInsert)
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Add);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.ADD);
                 else
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Update);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.SAVE);
 
                 // Both cached lookup lists hold organizations and would show stale names
                 // otherwise.

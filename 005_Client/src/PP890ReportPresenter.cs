@@ -45,12 +45,12 @@ namespace Client
             // A benefit overlaps the period when it was set up on or before the end date and was
             // either cancelled on or after the start date or never cancelled. Example: set up
             // before the start date, cancelled mid-period, and it is still included.
-            MainCondition.Conditions.Add(new Condition("_setupDate", Comparison.lt_or_e, args["EndDate"]));
+            MainCondition.Conditions.Add(new Condition("_setupDate", Comparison.LessOrEqual, args["EndDate"]));
             LogicalOperation OrCondition = new LogicalOperation(LogicalOperationType.Or);
-            OrCondition.Conditions.Add(new Condition("_cancelDate", Comparison.gt_or_e, args["StartDate"]));
+            OrCondition.Conditions.Add(new Condition("_cancelDate", Comparison.GreaterOrEqual, args["StartDate"]));
             // A null cancel date means the benefit is still active, so it must pass the OR as
             // well.
-            OrCondition.Conditions.Add(new Condition("_cancelDate", Comparison.eq, null));
+            OrCondition.Conditions.Add(new Condition("_cancelDate", Comparison.Equal, null));
             MainCondition.Conditions.Add(OrCondition);
             return MainCondition;
         }
@@ -60,9 +60,9 @@ namespace Client
             return new LogicalOperation(LogicalOperationType.And)
             {
                 Conditions = {
-                    new Condition("_releaseDate", Comparison.gt_or_e, args["StartDate"]),
-                    new Condition("_releaseDate", Comparison.lt_or_e, args["EndDate"]),
-                    new Condition("_budget", Comparison.eq, Budget.Federal) }
+                    new Condition("_releaseDate", Comparison.GreaterOrEqual, args["StartDate"]),
+                    new Condition("_releaseDate", Comparison.LessOrEqual, args["EndDate"]),
+                    new Condition("_budget", Comparison.Equal, Budget.Federal) }
             };
         }
 

@@ -121,7 +121,7 @@ namespace Client
             // This branch keeps benefits that have no cancel date.
             cancelDateCondition.Conditions.Add(
                 new Condition("_cancelDate",
-                                Comparison.IsNull,
+                                Comparison.Equal,
                                 null));
             condition.Conditions.Add(cancelDateCondition);
         }

@@ -2,7 +2,6 @@ using System;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel;
-using GT.APP.Controls;
 using GALBERIX.ValidationErrors;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities.ReportEntities.PensionerReport;

@@ -89,11 +89,11 @@ namespace Client
                 // only their own organisation.
                 if (User.Instance.Actions.Contains(ActionCode.PrescriptionInputFilter))
                 {
-                    hcuList = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.EQ, OrganizationType.Hcu));
+                    hcuList = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Hcu));
                 }
                 else
                 {
-                    hcuList = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.EQ, User.Instance.OrganizationId));
+                    hcuList = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, User.Instance.OrganizationId));
                 }
                 result.Add(hcuList);
                 result.Add(ConstDirectory.Inst.FinSource);

@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
-using GALBERIX.DorroDex.Entities.Report;
 using GALBERIX.DorroDex.ClientProxy;
 
 namespace Client

@@ -2,9 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Client.Journals;
-using Client.ComboBoxes;
-using Controls;
+using Client.Controls;
 using Microsoft.Reporting.WinForms;
 
 namespace Client

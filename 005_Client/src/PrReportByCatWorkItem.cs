@@ -1,4 +1,3 @@
-using Client.Common.WorkItems;
 
 namespace Client
 {

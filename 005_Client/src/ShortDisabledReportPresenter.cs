@@ -6,7 +6,6 @@ using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.ReportEntities.PensionerReport;
 using Microsoft.Reporting.WinForms;
 using System.Windows.Forms;
-using GALBERIX.WorkItemBase.Entities.Presenter;
 using Client.Controls;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.ValidationErrors;

@@ -1,10 +1,6 @@
-using Client.Common;
 using GALBERIX.DorroDex.Entities;
-using GALBERIX.DorroDex.Entities.Report;
-using Microsoft.Practices.CompositeUI;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
-using GALBERIX.DorroDex.Entities.Report.DTO;
 
 namespace Client
 {

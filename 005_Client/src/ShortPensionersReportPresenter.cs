@@ -1,10 +1,9 @@
 using System;
 using System.Collections.Generic;
-using Controls;
+using Client.Controls;
 
 using GALBERIX.DorroDex.Entities.ReportEntities;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
-using GALBERIX.DorroDex.Extentions;
 using System.Windows.Forms;
 using Microsoft.Reporting.WinForms;
 using GALBERIX.ValidationErrors;

@@ -4,6 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
 using GALBERIX.DorroDex.Entities.Benefit;
+using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Directories.Framework.Compress;
@@ -52,6 +53,38 @@ namespace BenefitServer
             if (changed.Count == 0)
                 return new List<string>();
             return new List<string> { EntityXmlConversion.AddVersion(revision, EntityXmlConversion.EntitiesToXml(changed, type).OuterXml).OuterXml };
+        }
+
+        /// <summary>
+        /// Виды организаций: постоянные идентификаторы и названия, которые знает клиент
+        /// </summary>
+        private void AddOrganizationTypes()
+        {
+            foreach (GuidRef type in ConstDirectory.Inst.OrganizationType)
+                _store.Save(EntityFields.Create<OrganizationTypeName>("_id", type.Id, "_name", type.Value));
+        }
+
+        /// <summary>
+        /// Организации (справочник, поставщики закупок, ЛПУ заявок): поля организации и адреса одной
+        /// строкой; название вида клиент берет из справочника видов организаций
+        /// </summary>
+        private IEnumerable<OrganizationView> BuildOrganizationView()
+        {
+            foreach (Organization organization in _store.All<Organization>())
+            {
+                yield return EntityFields.Create<OrganizationView>("_id", organization.Id.Value, "_code", EntityFields.Get(organization, "_code"),
+                    "_fullName", EntityFields.Get(organization, "_fullName"), "_ogrn", EntityFields.Get(organization, "_ogrn"),
+                    "_phone", EntityFields.Get(organization, "_phone"), "_legalAddress", AddressText((Address)EntityFields.Get(organization, "_legalAddress")),
+                    "_postalAddress", AddressText((Address)EntityFields.Get(organization, "_postalAddress")), "_organizationTypeId", organization.OrganizationType, "_deleted", organization.Deleted);
+            }
+        }
+
+        private static string AddressText(Address address)
+        {
+            if (address == null)
+                return null;
+            return string.Join(", ", new[] { address.Index, address.Region, address.District, address.City, address.PopulationAggregate,
+                address.Street, address.House, address.Building, address.Flat }.Where(p => !string.IsNullOrEmpty(p)));
         }
 
         public List<int> SaveDrugNameList(List<DrugName> drugNames, Guid userId) { return drugNames.Select(SaveInt).ToList(); }

@@ -2,7 +2,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Reflection;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
@@ -135,24 +134,6 @@ namespace BenefitServer
                    group position by new { SummaryOrderId = purchase.SummaryOrderId.Value, DrugGroupId = position.DrugGroupId.Value } into g
                    select EntityFields.Create<FactCountInPurchase>("_summaryOrderId", g.Key.SummaryOrderId, "_drugGroupID", g.Key.DrugGroupId,
                        "_count", g.Sum(p => p.Count ?? 0));
-        }
-
-        /// <summary>
-        /// Организации для выбора (поставщики закупок, ЛПУ заявок): поля организации и название ее типа
-        /// </summary>
-        private IEnumerable<OrganizationView> BuildOrganizationView()
-        {
-            foreach (Organization organization in _store.All<Organization>())
-            {
-                FieldInfo type = typeof(OrganizationType).GetFields().FirstOrDefault(f => organization.OrganizationType.Equals(f.GetValue(null)));
-                object legalAddress = EntityFields.Get(organization, "_legalAddress");
-                object postalAddress = EntityFields.Get(organization, "_postalAddress");
-                yield return EntityFields.Create<OrganizationView>("_id", organization.Id.Value, "_code", EntityFields.Get(organization, "_code"),
-                    "_fullName", EntityFields.Get(organization, "_fullName"), "_ogrn", EntityFields.Get(organization, "_ogrn"),
-                    "_phone", EntityFields.Get(organization, "_phone"), "_legalAddress", legalAddress == null ? null : legalAddress.ToString(),
-                    "_postalAddress", postalAddress == null ? null : postalAddress.ToString(), "_organizationType", type == null ? null : type.Name,
-                    "_organizationTypeId", organization.OrganizationType, "_deleted", organization.Deleted);
-            }
         }
 
         private IEnumerable<PurchasePosition> PurchasePositions(int purchaseId)

@@ -29,6 +29,7 @@ namespace BenefitServer
             AddActions();
             AddAccounts();
             AddBenefitReferences();
+            AddOrganizationTypes();
         }
 
         /// <summary>

@@ -1,0 +1,123 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using GALBERIX.DorroDex.ClientProxy;
+using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.Drug.Directory;
+using GALBERIX.DorroDex.Entities.Organizations;
+using Xunit;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// The drug, organization and certificate screens, driven through their work items against the
+    /// stand-in service.
+    /// </summary>
+    public class DrugsTests
+    {
+        /// <summary>
+        /// Keeps the messages the screens would show instead of showing them.
+        /// </summary>
+        private class RecordingApplication : SmartApplication
+        {
+            public string Message;
+
+            public override void ShowErrors(WorkItem workItem, string message)
+            {
+                Message = message;
+            }
+        }
+
+        private readonly RecordingApplication _application = new RecordingApplication();
+
+        private static readonly string Tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        public DrugsTests()
+        {
+            Assert.NotNull(TestServer.Host);
+            SynchronizationContext.SetSynchronizationContext(null);
+            User.Instance.UserId = BasicProxy.Instance.DCAuthenticate("admin", "admin").UserId.Value;
+            User.Instance.LoadActions(Proxy.Instance);
+            SmartApplication.Instance = _application;
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 1000 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(condition());
+        }
+
+        private static void Click(Control view, string button)
+        {
+            ((Button)view.Controls.Find(button, true).Single()).PerformClick();
+        }
+
+        /// <summary>
+        /// A card saved without a name is refused; with a name it is saved and the journal finds it
+        /// by part of the name, with the name of its kind.
+        /// </summary>
+        [Fact]
+        public void OrganizationCard_SavedOrganizationIsFoundInJournal()
+        {
+            OrganizationPanel card = (OrganizationPanel)new OrganizationWorkItem().View;
+            WaitFor(() => card.BindingData.DataSource is Organization);
+            Organization organization = (Organization)card.BindingData.DataSource;
+            organization.OrganizationType = OrganizationType.Vendor;
+            Click(card, "_saveButton");
+            Assert.Contains("Необходимо название организации.", _application.Message);
+            Assert.Null(organization.Id);
+
+            _application.Message = null;
+            organization.FullName = "Фармпоставка " + Tag;
+            organization.Code = Tag.Substring(0, 5);
+            Click(card, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.NotNull(organization.Id);
+
+            JournalPanel journal = (JournalPanel)new OrganizationJournalWorkItem().View;
+            journal.Controls.Find("_nameTextEdit", true).Single().Text = "поставка " + Tag;
+            Click(journal, "_searchButton");
+            WaitFor(() => journal.DataSource is List<OrganizationView>);
+            OrganizationView row = ((List<OrganizationView>)journal.DataSource).Single();
+            Assert.Equal(organization.Id, row.Id);
+            Assert.Equal("Поставщик", row.OrganizationType);
+        }
+
+        /// <summary>
+        /// An MNN without a name is refused; a saved MNN is offered to a new trade name, which is
+        /// saved pointing at it.
+        /// </summary>
+        [Fact]
+        public void DrugNameCard_TradeNamePointsAtSavedMnn()
+        {
+            DrugNamePanel mnnCard = (DrugNamePanel)new DrugNameWorkItem(true).View;
+            WaitFor(() => mnnCard.BindingData.DataSource is DrugName);
+            DrugName mnn = (DrugName)mnnCard.BindingData.DataSource;
+            mnn.LatinName = "Paracetamolum";
+            Click(mnnCard, "_saveButton");
+            Assert.Contains("Необходимо указать наименование", _application.Message);
+
+            _application.Message = null;
+            mnn.Name = "Парацетамол " + Tag;
+            Click(mnnCard, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+
+            DrugNamePanel card = (DrugNamePanel)new DrugNameWorkItem(false).View;
+            WaitFor(() => card.BindingData.DataSource is DrugName);
+            Assert.Contains(mnn.Id, ((List<DrugName>)card.DrugNameBindingSource.DataSource).Select(n => n.Id));
+            DrugName name = (DrugName)card.BindingData.DataSource;
+            name.Name = "Панадол " + Tag;
+            name.LatinName = "Panadol";
+            name.MnnId = mnn.Id;
+            Click(card, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.NotNull(name.Id);
+        }
+    }
+}

@@ -1,0 +1,240 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BenefitServer;
+using Client.Controls;
+using GALBERIX.DorroDex.ClientProxy;
+using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.Benefit;
+using GALBERIX.DorroDex.Entities.ConstRefs;
+using GALBERIX.DorroDex.Entities.Directories;
+using GALBERIX.DorroDex.Entities.Person;
+using GALBERIX.DorroDex.Entities.Prescriptions;
+using GALBERIX.DorroDex.Entities.Person.Patients;
+using GALBERIX.DorroDex.Entities.ReportEntities;
+using GALBERIX.DorroDex.Entities.ReportEntities.PensionerReport;
+using GALBERIX.DorroDex.Entities.ReportEntities.PP890;
+using Microsoft.Reporting.WinForms;
+using Xunit;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// Report screens (pensioners, disabled persons) and the rules the stand-in service counts them by:
+    /// a benefit counts when it is in force in the period, a woman is a pensioner from 55, a man from 60.
+    /// </summary>
+    public class ReportsTests
+    {
+        private class RecordingApplication : SmartApplication
+        {
+            public string Message;
+
+            public override void ShowErrors(WorkItem workItem, string message)
+            {
+                Message = message;
+            }
+        }
+
+        private static readonly DateTime Start = new DateTime(2000, 1, 1);
+        private static readonly DateTime End = new DateTime(2100, 1, 1);
+        private static readonly Dictionary<string, Guid> Categories = new Dictionary<string, Guid>();
+        private readonly RecordingApplication _application = new RecordingApplication();
+
+        public ReportsTests()
+        {
+            Assert.NotNull(TestServer.Host);
+            AuthenticationInfo info = BasicProxy.Instance.DCAuthenticate("admin", "admin");
+            User.Instance.UserId = info.UserId.Value;
+            User.Instance.OrganizationId = info.OrganizationId;
+            User.Instance.LoadActions(Proxy.Instance);
+            SmartApplication.Instance = _application;
+            SynchronizationContext.SetSynchronizationContext(null);
+        }
+
+        /// <summary>
+        /// Льгота категории categoryName пациенту пола sex с датой рождения birthDate, установленная setupDate
+        /// </summary>
+        private static Guid AddBenefit(string sex, DateTime birthDate, string categoryName, string categoryType, DateTime setupDate, DateTime? cancelDate = null)
+        {
+            Guid categoryId;
+            if (!Categories.TryGetValue(categoryName, out categoryId))
+                Categories.Add(categoryName, categoryId = Proxy.Instance.SaveBenefitCategory(
+                    new BenefitCategory { Code = "К" + Categories.Count, Name = categoryName, CategoryType = categoryType }, User.Instance.UserId));
+            var patient = new Patient(Proxy.Instance) { LastName = "Отчетов", FirstName = "Иван", Sex = sex, PolicyNumber = "7701", PersonBirthDate = birthDate };
+            patient.Save();
+            var benefit = new Benefit(patient, Proxy.Instance) { SetupDate = setupDate, CancelDate = cancelDate };
+            benefit.BenefitCategoryId = categoryId;
+            benefit.DiseaseId = Proxy.Instance.SaveDisease(new Disease { Code = "I10", Name = "Диагноз: " + categoryName }, User.Instance.UserId);
+            benefit.DocumentTypeId = ConstDirectory.Inst.BenefitDocumentTypeNotSet;
+            return Proxy.Instance.AddBenefit(benefit, User.Instance.UserId);
+        }
+
+        /// <summary>
+        /// Строит отчет на экране work item за период со Start по End; наборы данных отчета
+        /// </summary>
+        private static ReportDataSourceCollection Build(WorkItem workItem)
+        {
+            var view = (ReportViewPanel)workItem.View;
+            var interval = FindAll(view).OfType<IntervalDateTime>().Single();
+            interval.Date = Start;
+            interval.EndDate = End;
+            ((Button)view.Controls.Find("_searchButton", true).Single()).PerformClick();
+            return Wait(view);
+        }
+
+        private static ReportDataSourceCollection Wait(ReportViewPanel view)
+        {
+            for (int i = 0; i < 1000 && view.EntityReportViewer.DataSources.Count == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            return view.EntityReportViewer.DataSources;
+        }
+
+        private static IEnumerable<Control> FindAll(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(FindAll(c)));
+        }
+
+        private static IList Rows(ReportDataSource source)
+        {
+            return (IList)((BindingSource)source.Value).DataSource;
+        }
+
+        private static PensionerReport Row(ReportDataSource source)
+        {
+            return Rows(source).Cast<PensionerReport>().Single();
+        }
+
+        [Fact]
+        public void PensionersReport_CountsNewPensioner_EmptyPeriodRefused()
+        {
+            int before = Proxy.Instance.GetPensionerBenefits(Start, End, User.Instance.UserId).Single().FederalPatientCount;
+            AddBenefit("Ж", DateTime.Today.AddYears(-56), "Ветераны войны", "Федеральная", DateTime.Today);
+            var workItem = new PensionersReportWorkItem();
+            ((Button)workItem.View.Controls.Find("_searchButton", true).Single()).PerformClick();
+            Assert.Contains("интервал", _application.Message);
+
+            ReportDataSourceCollection sources = Build(workItem);
+            Assert.Equal(2, sources.Count);
+            Assert.Equal(before + 1, Row(sources[0]).FederalPatientCount);
+        }
+
+        [Fact]
+        public void ShortPensionersReport_ShowsCounts()
+        {
+            AddBenefit("М", DateTime.Today.AddYears(-61), "Ветераны труда", "Региональная", DateTime.Today);
+            ReportDataSourceCollection sources = Build(new ShortPensionersReportWorkItem());
+            Assert.True(Row(sources.Single()).RegionalPatientCount >= 1);
+        }
+
+        [Fact]
+        public void DisabledReport_CountsDisabledOfAnyAge()
+        {
+            int before = Proxy.Instance.GetDisabledBenefits(Start, End, User.Instance.UserId).Single().PatientCount;
+            AddBenefit("М", DateTime.Today.AddYears(-30), "Инвалиды II группы", "Федеральная", DateTime.Today);
+            ReportDataSourceCollection sources = Build(new DisabledReportWorkItem());
+            Assert.Equal(2, sources.Count);
+            Assert.Equal(before + 1, Row(sources[0]).PatientCount);
+        }
+
+        [Fact]
+        public void ShortDisabledReport_ShowsCounts()
+        {
+            AddBenefit("Ж", DateTime.Today.AddYears(-40), "Инвалиды I группы", "Региональная", DateTime.Today);
+            ReportDataSourceCollection sources = Build(new ShortDisabledReportWorkItem());
+            Assert.True(Row(sources.Single()).PatientCount >= 1);
+        }
+
+        [Fact]
+        public void PensionerCount_ByAgeSexAndBenefitPeriod()
+        {
+            DateTime start = new DateTime(2001, 1, 1), end = new DateTime(2002, 1, 1);
+            Func<int> count = () => Proxy.Instance.GetPensionerBenefits(start, end, User.Instance.UserId).Single().PatientCount;
+            int before = count();
+            AddBenefit("Ж", new DateTime(1946, 6, 1), "Ветераны войны", "Федеральная", new DateTime(2001, 3, 1), new DateTime(2001, 5, 1));
+            AddBenefit("М", new DateTime(1946, 6, 1), "Ветераны войны", "Федеральная", new DateTime(2001, 3, 1), new DateTime(2001, 5, 1));
+            AddBenefit("М", new DateTime(1930, 6, 1), "Ветераны войны", "Федеральная", new DateTime(2000, 3, 1), new DateTime(2000, 5, 1));
+            AddBenefit("М", new DateTime(1930, 6, 1), "Ветераны войны", "Федеральная", new DateTime(2002, 3, 1));
+            Assert.Equal(before + 1, count());
+        }
+
+        [Fact]
+        public void PP890Report_ShowsFederalPatientAndBenefits()
+        {
+            AddBenefit("М", DateTime.Today.AddYears(-45), "Инвалиды III группы", "Федеральная", DateTime.Today);
+            ReportDataSourceCollection sources = Build(new PP890ReportWorkItem());
+            Assert.Equal(3, sources.Count);
+            Assert.Contains(Rows(sources[0]).Cast<PP890Report>(), r => r.PersonAge == 45 && r.FederalBenefitsCount == 1);
+            Assert.NotEmpty(Rows(sources[2]));
+        }
+
+        [Fact]
+        public void PrReportByCat_ShowsBenefitCategory()
+        {
+            AddBenefit("Ж", DateTime.Today.AddYears(-33), "Дети-сироты", "Региональная", DateTime.Today);
+            ReportDataSourceCollection sources = Build(new PrReportByCatWorkItem());
+            Assert.Contains(Rows(sources.Single()).Cast<DrugReportByCat>(), r => r.Age == 33 && r.Sex == "Ж");
+        }
+
+        [Fact]
+        public void HcuDloReport_ListsPrescribingDoctors()
+        {
+            ReportDataSourceCollection sources = Wait((ReportViewPanel)new HcuDloReportWorkItem().View);
+            Assert.NotEmpty(Rows(sources.Single()));
+            Assert.All(Rows(sources.Single()).Cast<DoctorPermission>(), d => Assert.Equal(EmployeePermissionCodes.WriteOutPrescription, d.EmployeePermissionCodeId));
+        }
+
+        /// <summary>
+        /// Льгота категории categoryName и выписанный по ней сегодня рецепт регионального бюджета
+        /// </summary>
+        private static void Prescribe(string categoryName)
+        {
+            Guid benefitId = AddBenefit("М", DateTime.Today.AddYears(-50), categoryName, "Региональная", DateTime.Today);
+            Proxy.Instance.WriteOutPrescription(EntityFields.Create<Prescription>("_benefitId", (Guid?)benefitId, "_financeSource", (byte)Budget.Regional, "_writeOutDate", DateTime.Today), User.Instance.UserId);
+        }
+
+        /// <summary>
+        /// Строит отчет с параметрами рецептов за источник финансирования budget (null — не выбран)
+        /// </summary>
+        private static ReportDataSourceCollection BuildForBudget(WorkItem workItem, Budget? budget)
+        {
+            var view = (ReportViewPanel)workItem.View;
+            for (int i = 0; i < 1000 && ((PrReportByBenefitParameters)view.JournalSearch).BudgetSource.Count == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            ((DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("_budgetLookUpEdit", true).Single()).EditValue = budget.HasValue ? (object)(byte)budget.Value : null;
+            ((Button)view.Controls.Find("_searchButton", true).Single()).PerformClick();
+            return budget.HasValue ? Wait(view) : null;
+        }
+
+        [Fact]
+        public void PrReportByBenefit_CountsPrescriptions_BudgetRequired()
+        {
+            Prescribe("Доноры");
+            var workItem = new PrReportByBenefitWorkItem();
+            BuildForBudget(workItem, null);
+            Assert.Contains("Источник финансирования", _application.Message);
+
+            PrReportByBenefit row = Rows(BuildForBudget(workItem, Budget.All).Single()).Cast<PrReportByBenefit>().Single(r => r.BenefitCategoryId == Categories["Доноры"]);
+            Assert.Equal(1, row.PatientCount);
+            Assert.Equal(1, row.WriteOutPrCount);
+        }
+
+        [Fact]
+        public void PrReportByNosology_CountsPrescriptionsOfBudget()
+        {
+            Prescribe("Чернобыльцы");
+            Func<Budget, IEnumerable<PrReportByNosology>> rows = budget => Rows(BuildForBudget(new PrReportByNosologyWorkItem(), budget).Single())
+                .Cast<PrReportByNosology>().Where(r => r.DeseaseName == "Диагноз: Чернобыльцы");
+            Assert.Equal(1, rows(Budget.Regional).Single().WriteOutPrCount);
+            Assert.Empty(rows(Budget.Federal));
+        }
+    }
+}
