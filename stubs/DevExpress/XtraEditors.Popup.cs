@@ -265,8 +265,13 @@ namespace DevExpress.XtraEditors
             return EditValue is DateTime ? ((DateTime)EditValue).ToShortDateString() : "";
         }
 
+        /// <summary>Набранная полностью дата становится значением сразу: под Mono уход с поля
+        /// (OnLeave) до нажатой кнопки может не дойти.</summary>
         protected override void OnTextEdited(string text)
         {
+            DateTime date;
+            if (text.Trim().Length >= 8 && DateTime.TryParse(text, out date))
+                SetEditValueKeepText(date.Date);
         }
 
         /// <summary>Пустой текст даёт null (если можно), неразборчивый — прежнее значение.</summary>
