@@ -11,6 +11,8 @@ using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using Xunit;
 
+using static Client.Tests.Ui;
+
 namespace Client.Tests
 {
     /// <summary>
@@ -48,19 +50,6 @@ namespace Client.Tests
             User.Instance.UserId = BasicProxy.Instance.DCAuthenticate("admin", "admin").UserId.Value;
             User.Instance.LoadActions(Proxy.Instance);
             SmartApplication.Instance = _application;
-        }
-
-        /// <summary>
-        /// Pumps messages until the condition holds: background loads finish on the UI thread.
-        /// </summary>
-        private static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 1000 && !condition(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(condition());
         }
 
         private static void Click(Control view, string button)

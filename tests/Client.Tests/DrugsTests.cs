@@ -9,6 +9,8 @@ using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Organizations;
 using Xunit;
 
+using static Client.Tests.Ui;
+
 namespace Client.Tests
 {
     /// <summary>
@@ -41,16 +43,6 @@ namespace Client.Tests
             User.Instance.UserId = BasicProxy.Instance.DCAuthenticate("admin", "admin").UserId.Value;
             User.Instance.LoadActions(Proxy.Instance);
             SmartApplication.Instance = _application;
-        }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 1000 && !condition(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(condition());
         }
 
         private static void Click(Control view, string button)
