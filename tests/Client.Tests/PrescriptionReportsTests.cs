@@ -1,0 +1,77 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BenefitServer;
+using Client.Controls;
+using GALBERIX.DorroDex.ClientProxy;
+using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.Prescriptions;
+using Xunit;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// Prescription reports: the printed prescription, the pharmacy's 039 report, write-out
+    /// monitoring and the doctors' directory report.
+    /// </summary>
+    public class PrescriptionReportsTests
+    {
+        private class RecordingApplication : SmartApplication
+        {
+            public string Message;
+
+            public override void ShowErrors(WorkItem workItem, string message)
+            {
+                Message = message;
+            }
+        }
+
+        private readonly RecordingApplication _application = new RecordingApplication();
+
+        public PrescriptionReportsTests()
+        {
+            Assert.NotNull(TestServer.Host);
+            AuthenticationInfo info = BasicProxy.Instance.DCAuthenticate("admin", "admin");
+            User.Instance.UserId = info.UserId.Value;
+            User.Instance.OrganizationId = info.OrganizationId;
+            User.Instance.LoadActions(Proxy.Instance);
+            SmartApplication.Instance = _application;
+            SynchronizationContext.SetSynchronizationContext(null);
+        }
+
+        private static IEnumerable<Control> FindAll(Control parent)
+        {
+            return parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(FindAll(c)));
+        }
+
+        /// <summary>
+        /// Values of all report tables the viewer of the screen shows
+        /// </summary>
+        private static List<string> Cells(WorkItem workItem)
+        {
+            return FindAll(workItem.View as Control).OfType<DataGridView>().SelectMany(g => g.Rows.Cast<DataGridViewRow>())
+                .SelectMany(r => r.Cells.Cast<DataGridViewCell>()).Select(c => Convert.ToString(c.Value)).ToList();
+        }
+
+        [Fact]
+        public void PrescriptionReport_ShowsGivenPrescription()
+        {
+            string fio = "Печатнов " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            var prescription = EntityFields.Create<PrescriptionView>("_personFio", fio, "_prescriptionSeries", "77-01", "_prescriptionNumber", "000123");
+            var workItem = new PrescriptionReportWorkItem(prescription);
+            Ui.WaitFor(() => Cells(workItem).Contains(fio));
+            Assert.Contains("000123", Cells(workItem));
+            Assert.Null(_application.Message);
+        }
+
+        [Fact]
+        public void PrescriptionReport_UnknownPrescriptionRefused()
+        {
+            new PrescriptionReportWorkItem(Guid.NewGuid());
+            Ui.WaitFor(() => _application.Message != null);
+            Assert.Contains("Не удалось загрузить рецепт", _application.Message);
+        }
+    }
+}
