@@ -50,7 +50,7 @@ namespace Client
             ValidationResults dr = new ValidationResults();
             // State and pharmacy filters are added even when the interval is invalid.
             condition.Conditions.Add(new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_state",
-                GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal, GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionState.Registred));
+                GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal, GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionState.Released));
             condition.Conditions.Add(new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_pharmacyId",
                 GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal, GALBERIX.DorroDex.Entities.User.Instance.OrganizationId));
 
@@ -66,7 +66,7 @@ namespace Client
                 if (_intervalDate.Date < _intervalDate.EndDate)
                 {
                     condition.Conditions.Add(new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_releaseDate", GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.GreaterOrEqual, _intervalDate.Date));
-                    condition.Conditions.Add(new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_releaseDate", GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.LesserOrEqual, _intervalDate.EndDate));
+                    condition.Conditions.Add(new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_releaseDate", GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.LessOrEqual, _intervalDate.EndDate));
                 }
                 else if (_intervalDate.Date == _intervalDate.EndDate)
                     condition.Conditions.Add(new GALBERIX.DorroDex.Entities.Directories.Framework.Condition("_releaseDate", GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal, _intervalDate.Date));

@@ -157,6 +157,12 @@ namespace DevExpress.XtraEditors.Controls
             _caption = caption;
         }
 
+        public LookUpColumnInfo(string fieldName, string caption, int width)
+            : this(fieldName, caption)
+        {
+            _width = width;
+        }
+
         public LookUpColumnInfo(string fieldName, string caption, int width, FormatType formatType, string formatString,
             bool visible, HorzAlignment alignment, ColumnSortOrder sortOrder)
             : this(fieldName, caption)

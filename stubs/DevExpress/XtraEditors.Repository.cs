@@ -100,6 +100,14 @@ namespace DevExpress.XtraEditors.Repository
 
         public EditorButtonCollection Buttons { get { return _buttons; } }
 
+        /// <summary>Нажата кнопка редактора с этими настройками.</summary>
+        public event ButtonPressedEventHandler ButtonClick;
+
+        internal void RaiseButtonClick(object editor, ButtonPressedEventArgs e)
+        {
+            if (ButtonClick != null) ButtonClick(editor, e);
+        }
+
         public TextEditStyles TextEditStyle
         {
             get { return _textEditStyle; }
@@ -230,6 +238,8 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public bool ShowFooter { get; set; }
+
+        public bool ShowLines { get; set; }
 
         /// <summary>Сколько строк видно в выпадающем списке.</summary>
         public int DropDownRows

@@ -8,6 +8,7 @@ using Client.Controls;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Prescriptions;
+using Microsoft.Reporting.WinForms;
 using Xunit;
 
 namespace Client.Tests
@@ -72,6 +73,35 @@ namespace Client.Tests
             new PrescriptionReportWorkItem(Guid.NewGuid());
             Ui.WaitFor(() => _application.Message != null);
             Assert.Contains("Не удалось загрузить рецепт", _application.Message);
+        }
+
+        /// <summary>
+        /// Задает период и строит отчет экрана; источник данных отчета
+        /// </summary>
+        private static ReportDataSource Build(WorkItem workItem, DateTime start, DateTime end)
+        {
+            var view = (ReportViewPanel)workItem.View;
+            var interval = FindAll(view).OfType<IntervalDateTime>().First();
+            interval.Date = start;
+            interval.EndDate = end;
+            ((Button)view.Controls.Find("_searchButton", true).Single()).PerformClick();
+            Ui.WaitFor(() => view.EntityReportViewer.DataSources.Count > 0);
+            return view.EntityReportViewer.DataSources.Single();
+        }
+
+        [Fact]
+        public void RuReport_WrongIntervalRefused_ThenBuilds()
+        {
+            var workItem = new RuReportWorkItem();
+            var view = (ReportViewPanel)workItem.View;
+            ((Button)view.Controls.Find("_searchButton", true).Single()).PerformClick();
+            Assert.Contains("Интервал задан не правильно", _application.Message);
+
+            ReportDataSource source = Build(workItem, DateTime.Today.AddDays(-7), DateTime.Today.AddDays(1));
+            Assert.Equal("GT_DorroDex_Entities_PrescriptionView", source.Name);
+            Assert.Contains(DateTime.Today.AddDays(-7).ToShortDateString(), Cells(workItem));
+            Assert.All(((IEnumerable<PrescriptionView>)((BindingSource)source.Value).DataSource),
+                p => Assert.True(p.State == PrescriptionState.Released && p.PharmacyId == User.Instance.OrganizationId));
         }
     }
 }
