@@ -11,18 +11,12 @@ using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.ClientProxy;
-using GALBERIX.DorroDex.Entities.Barcodes;
-using GALBERIX.DorroDex.Entities.Exceptions;
 
 using System.Windows.Forms;
-using GT.ClientSideLogging;
-using GALBERIX.DorroDex.Entities.Collections;
 using Client.Controls;
 
 using System.ComponentModel;
-using GALBERIX.DorroDex.Entities.Persons;
 
-using GALBERIX.DorroDex.Entities.PrescriptionJourn;
 using GALBERIX.DorroDex.Entities.Drug;
 
 
@@ -90,7 +84,7 @@ namespace Client
                 List<OrganizationView> HCUOrgs = null;
                 // Users with the view-all right get every health-care unit; others get only their
                 // own organization.
-                if(User.Instance.Actions.Contains(ActionCode.ViewAccessAllHcu))
+                if(User.Instance.Actions.Contains(ActionCode.CanReportForHCU))
                 {
                     //Получаем все ЛПУ и долноправные филиалы
                     HCUOrgs = OrganizationView.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Hcu));

@@ -1,10 +1,8 @@
-using Microsoft.Practices.CompositeUI;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Organizations;
-using GALBERIX.DorroDex.Entities.Reports;
 using GALBERIX.DorroDex.Entities.Warehouse;
 
 namespace Client

@@ -8,6 +8,10 @@ using Client.Controls;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Prescriptions;
+using GALBERIX.DorroDex.Entities.Benefit;
+using GALBERIX.DorroDex.Entities.Organizations;
+using GALBERIX.DorroDex.Entities.Person.Patients;
+using DevExpress.XtraEditors;
 using Microsoft.Reporting.WinForms;
 using Xunit;
 
@@ -102,6 +106,47 @@ namespace Client.Tests
             Assert.Contains(DateTime.Today.AddDays(-7).ToShortDateString(), Cells(workItem));
             Assert.All(((IEnumerable<PrescriptionView>)((BindingSource)source.Value).DataSource),
                 p => Assert.True(p.State == PrescriptionState.Released && p.PharmacyId == User.Instance.OrganizationId));
+        }
+
+        private static Store Store
+        {
+            get { return ((BenefitService)TestServer.Host.SingletonInstance).Store; }
+        }
+
+        /// <summary>
+        /// Рецепты пациенту lastName, выписанные ЛПУ hcuId сегодня по бюджетам budgets (один рецепт
+        /// на каждый элемент)
+        /// </summary>
+        private static void Prescribe(string lastName, Guid hcuId, params Budget[] budgets)
+        {
+            object patientId = Store.Save(EntityFields.Create<Patient>("_lastName", lastName, "_firstName", "Иван", "_snils", "123-456-789 00"));
+            object benefitId = Store.Save(EntityFields.Create<Benefit>("_patientId", (Guid)patientId));
+            foreach (Budget budget in budgets)
+                Store.Save(EntityFields.Create<Prescription>("_benefitId", (Guid?)(Guid)benefitId, "_writeOutInstitutionId", hcuId,
+                    "_financeSource", (byte)budget, "_writeOutDate", DateTime.Now));
+        }
+
+        [Fact]
+        public void WriteOutMonitoring_CountsPatientPrescriptionsOfHcuAndBudget_NoHcuRefused()
+        {
+            string tag = Guid.NewGuid().ToString("N").Substring(0, 6);
+            Guid hcuId = Proxy.Instance.SaveOrganization(new Organization(Proxy.Instance) { FullName = "ЦРБ " + tag, OrganizationType = OrganizationType.Hcu }, User.Instance.UserId);
+            Prescribe("Контролев" + tag, hcuId, Budget.Regional, Budget.Regional, Budget.Federal);
+            Prescribe("Другой" + tag, Guid.NewGuid(), Budget.Regional);
+
+            var workItem = new WriteOutPrMonitoringWorkItem();
+            var view = (ReportViewPanel)workItem.View;
+            Ui.WaitFor(() => ((WriteOutPrescriptionParameters)view.JournalSearch).HCUSource.Count > 0);
+            ((Button)view.Controls.Find("_searchButton", true).Single()).PerformClick();
+            Assert.Contains("ЛПУ", _application.Message);
+
+            ((LookUpEdit)view.Controls.Find("_hcuLookUpEdit", true).Single()).EditValue = hcuId;
+            ((LookUpEdit)view.Controls.Find("_budgetLookUpEdit", true).Single()).EditValue = (byte)Budget.Regional;
+            ReportDataSource source = Build(workItem, DateTime.Today, DateTime.Today);
+            var row = ((IEnumerable<PrescriptionsMonitorng>)((BindingSource)source.Value).DataSource).Single();
+            Assert.Equal("Контролев" + tag + " Иван ", row.Fio);
+            Assert.Equal(2, row.PrescriptionsCount);
+            Assert.Contains("ЦРБ " + tag, Cells(workItem));
         }
     }
 }
