@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using GALBERIX.DorroDex.Common.ViewInterfaces.Presenters;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.ClientProxy;
@@ -33,8 +32,8 @@ namespace Client
             LogicalOperation logicalOperation = new LogicalOperation(LogicalOperationType.And);
             // Both conditions sit under one And, so a row must carry the prescription-writing
             // permission and not be discharged.
-            logicalOperation.Conditions.Add(new Condition("_employeePermissionCodeId", Comparison.Equals, GALBERIX.DorroDex.Entities.Person.EmployeePermissionCodes.WriteOutPrescription));
-            logicalOperation.Conditions.Add(new Condition("_discharged", Comparison.Equals, false));
+            logicalOperation.Conditions.Add(new Condition("_employeePermissionCodeId", Comparison.Equal, GALBERIX.DorroDex.Entities.Person.EmployeePermissionCodes.WriteOutPrescription));
+            logicalOperation.Conditions.Add(new Condition("_discharged", Comparison.Equal, false));
             List<DoctorPermission> doctors = Directory<DoctorPermission>.Get(Proxy.Instance, logicalOperation);
             e.Result = doctors;
         }

@@ -68,6 +68,7 @@ namespace Client
             AddItem(_reportsMenu, "Рецепты по нозологиям", ActionCode.ShowUzoReports, () => new PrReportByNosologyWorkItem());
             AddItem(_reportsMenu, "Отчет 039-1/у аптеки", ActionCode.ShowPharmacyReports, () => new RuReportWorkItem());
             AddItem(_reportsMenu, "Контроль выписки рецептов", ActionCode.ShowLPUReport, () => new WriteOutPrMonitoringWorkItem());
+            AddItem(_reportsMenu, "Справочник врачей и фельдшеров", ActionCode.ShowLPUReport, () => new DoctorDloReportWorkItem());
         }
 
         /// <summary>

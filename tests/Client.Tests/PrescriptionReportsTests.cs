@@ -10,6 +10,7 @@ using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.Benefit;
 using GALBERIX.DorroDex.Entities.Organizations;
+using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Person.Patients;
 using DevExpress.XtraEditors;
 using Microsoft.Reporting.WinForms;
@@ -147,6 +148,20 @@ namespace Client.Tests
             Assert.Equal("Контролев" + tag + " Иван ", row.Fio);
             Assert.Equal(2, row.PrescriptionsCount);
             Assert.Contains("ЦРБ " + tag, Cells(workItem));
+        }
+
+        [Fact]
+        public void DoctorDloReport_ListsPrescribingDoctors()
+        {
+            string fio = "Врачев " + Guid.NewGuid().ToString("N").Substring(0, 6);
+            Store.Save(EntityFields.Create<Employee>("_fio", fio, "_jobName", "Терапевт"));
+            var workItem = new DoctorDloReportWorkItem();
+            var view = (ReportViewPanel)workItem.View;
+            Ui.WaitFor(() => view.EntityReportViewer.DataSources.Count > 0);
+            var doctors = ((IEnumerable<DoctorPermission>)((BindingSource)view.EntityReportViewer.DataSources.Single().Value).DataSource).ToList();
+            Assert.Single(doctors, d => d.PersonFio == fio);
+            Assert.All(doctors, d => Assert.Equal(EmployeePermissionCodes.WriteOutPrescription, d.EmployeePermissionCodeId));
+            Assert.Contains(fio, Cells(workItem));
         }
     }
 }
