@@ -42,10 +42,13 @@ namespace Client
             // 
             this._budgetLookUpEdit.Location = new System.Drawing.Point(160, 6);
             this._budgetLookUpEdit.Name = "_budgetLookUpEdit";
+            this._budgetLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._budgetLookUpEdit.Properties.DataSource = this._budgetSource;
             this._budgetLookUpEdit.Properties.DisplayMember = "Value";
             this._budgetLookUpEdit.Properties.ValueMember = "Id";
             this._budgetLookUpEdit.Properties.NullText = "";
+            this._budgetLookUpEdit.Properties.ShowHeader = false;
             this._budgetLookUpEdit.Size = new System.Drawing.Size(200, 20);
             this._budgetLookUpEdit.TabIndex = 0;
             // 
@@ -64,10 +67,13 @@ namespace Client
             // 
             this._hcuLookUpEdit.Location = new System.Drawing.Point(160, 32);
             this._hcuLookUpEdit.Name = "_hcuLookUpEdit";
+            this._hcuLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._hcuLookUpEdit.Properties.DataSource = this._hcuSource;
             this._hcuLookUpEdit.Properties.DisplayMember = "FullName";
             this._hcuLookUpEdit.Properties.ValueMember = "Id";
             this._hcuLookUpEdit.Properties.NullText = "";
+            this._hcuLookUpEdit.Properties.ShowHeader = false;
             this._hcuLookUpEdit.Size = new System.Drawing.Size(300, 20);
             this._hcuLookUpEdit.TabIndex = 1;
             // 
