@@ -2,19 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Client.Common;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.ClientProxy;
-using GALBERIX.DorroDex.Entities.Filter;
-using GALBERIX.DorroDex.Entities.Directories.Framework.Operations;
-using GALBERIX.DorroDex.Entities.Drugstore;
 using System.Windows.Forms;
-using Client.Common.Controls;
-using GALBERIX.DorroDex.Entities.Resources;
-using GALBERIX.DorroDex.Entities.People;
-using GALBERIX.DorroDex.Entities.GPM;
 
 namespace Client
 {
@@ -37,7 +29,7 @@ namespace Client
 
             // The add button is shown only to users whose actions include CreateCertificate.
             TypedView.Journal.CanAddJournalElement =
-                    User.Instance.Actions.Contains(ActionCode.CreateCertificate);
+                    User.Instance.Actions.Contains(ActionCode.EditCertificate);
         }
 
         void Journal_JournalDoubleClick(object sender, EventArgs e)
@@ -91,7 +83,7 @@ namespace Client
             Entity view = null;
             // The cache is cleared so the refreshed row reflects the just-saved certificate.
             Directory<CertificateView>.ClearCache();
-            condition.Conditions.Add(new Condition("_id", Comparison.Eq, ((Certificate)entity).Id));
+            condition.Conditions.Add(new Condition("_id", Comparison.Equal, ((Certificate)entity).Id));
             List<CertificateView> certificateViews = Directory<CertificateView>.Get(Proxy.Instance, condition);
 
             // Anything other than exactly one match returns null.

@@ -92,8 +92,8 @@ namespace Client
                 // returning the copy from before the edit.
                 Directory<OrganizationView>.ClearCache();
                 LogicalOperation logicalOperation = new LogicalOperation(LogicalOperationType.And);
-                logicalOperation.Conditions.Add(new Condition("_organizationTypeId", Comparison.Equals, organizationType));
-                logicalOperation.Conditions.Add(new Condition("_id", Comparison.Equals, organizationView.Id));
+                logicalOperation.Conditions.Add(new Condition("_organizationTypeId", Comparison.Equal, organizationType));
+                logicalOperation.Conditions.Add(new Condition("_id", Comparison.Equal, organizationView.Id));
                 try
                 {
                     List<OrganizationView> list = Directory<OrganizationView>.Get(Proxy.Instance, logicalOperation);
@@ -130,8 +130,8 @@ namespace Client
                 if (((Organization)item.Presenter.Entity).Id.HasValue)
                 {
                     LogicalOperation logicalOperation = new LogicalOperation(LogicalOperationType.And);
-                    logicalOperation.Conditions.Add(new Condition("_organizationTypeId", Comparison.Equals, organizationType));
-                    logicalOperation.Conditions.Add(new Condition("_id", Comparison.Equals, ((Organization)item.Presenter.Entity).Id));
+                    logicalOperation.Conditions.Add(new Condition("_organizationTypeId", Comparison.Equal, organizationType));
+                    logicalOperation.Conditions.Add(new Condition("_id", Comparison.Equal, ((Organization)item.Presenter.Entity).Id));
                     try
                     {
                         List<OrganizationView> list = Directory<OrganizationView>.Get(Proxy.Instance, logicalOperation);
@@ -152,7 +152,7 @@ namespace Client
         {
             // Adding an organisation needs the RedactProduct right. Without it the request is
             // dropped without any message.
-            if (User.Instance.Actions.Contains(ActionCode.RedactProduct))
+            if (User.Instance.Actions.Contains(ActionCode.EditDrugsDictionary))
             {
                 AddOrganization(base.TypedView.DeclaratorBindingSource, OrganizationType.Declarator);
             }
@@ -160,7 +160,7 @@ namespace Client
 
         void TypedView_AddNewCertOrgan(object sender, EventArgs e)
         {
-            if (User.Instance.Actions.Contains(ActionCode.RedactProduct))
+            if (User.Instance.Actions.Contains(ActionCode.EditDrugsDictionary))
             {
                 AddOrganization(base.TypedView.OrganizationViewBindingSource, OrganizationType.RegisterOrganization);
             }
@@ -194,7 +194,7 @@ namespace Client
             // The argument must be an int because RunWorkerAsync is always passed
             // Current.Id.Value.
             int certificateId = (int)e.Argument;
-            e.Result = Directory<InvoiceCWDrugItem>.Get(Proxy.Instance, new Condition("_certificateId", Comparison.Equals, certificateId));
+            e.Result = Directory<InvoiceCWDrugItem>.Get(Proxy.Instance, new Condition("_certificateId", Comparison.Equal, certificateId));
         }
 
         BackgroundWorker _bw = new BackgroundWorker();
@@ -214,9 +214,9 @@ namespace Client
             else if (e.Argument is CertificateView)
                 cert = (Certificate) ((CertificateView)e.Argument).GetExtendEntity();
             result.Add(cert);
-            List<OrganizationView> declarators = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.Equals, OrganizationType.Declarator));
+            List<OrganizationView> declarators = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Declarator));
             result.Add(declarators);
-            List<OrganizationView> certOrganizations = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.Equals, OrganizationType.RegisterOrganization));
+            List<OrganizationView> certOrganizations = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.RegisterOrganization));
             result.Add(certOrganizations);
             e.Result = result;
         }
@@ -259,11 +259,11 @@ namespace Client
                 _editableObject.Current.Save();
                 if (isNewEntity)
                 {
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.CreateEntity);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.ADD);
                 }
                 else
                 {
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.EditEntity);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.SAVE);
                 }
                 _editableObject.EndEdit();
                 // The cached declaration list is dropped so that other views reload it with the

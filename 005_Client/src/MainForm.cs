@@ -43,6 +43,7 @@ namespace Client
             AddItem(_documentsMenu, "Заявка на закупку ЛС", ActionCode.CreateAndEditOrder, () => new OrderEditorWorkItem(null));
             AddItem(_allotmentMenu, "Шаблон заявки на ЛС", ActionCode.AffirmationAndDecliningOrder, () => SummaryOrderSelector.Select((h, y, b) => new OrderTemplateWorkItem(h, y, b)));
             AddItem(_journalsMenu, "Журнал ЛС склада", ActionCode.ShowWarehouseDrugJournal, () => new NeoJournalWorkItem());
+            AddItem(_journalsMenu, "Журнал деклараций", ActionCode.ShowCertificateJournal, () => new CertificateJournalWorkItem());
             AddItem(_documentsMenu, "Постановка на льготу", ActionCode.AddBenefit, () => new BenefitWorkItem());
             AddItem(_documentsMenu, "Снятие льготы", ActionCode.RemoveBenefit, () => new BenefitWorkItem(true));
             AddItem(_journalsMenu, "Журнал пациентов", ActionCode.ShowPatientJournal, () => new PatientJournalWorkItem());

@@ -87,6 +87,27 @@ namespace BenefitServer
                 address.Street, address.House, address.Building, address.Flat }.Where(p => !string.IsNullOrEmpty(p)));
         }
 
+        /// <summary>
+        /// Декларации (журнал, позиции накладных): поля декларации с названиями декларанта и органа
+        /// регистрации из хранимых организаций
+        /// </summary>
+        private IEnumerable<CertificateView> BuildCertificateView()
+        {
+            foreach (Certificate certificate in _store.All<Certificate>())
+            {
+                yield return EntityFields.Create<CertificateView>("_id", certificate.Id.Value, "_number", certificate.Number,
+                    "_startDate", certificate.StartDate, "_finishDate", certificate.FinishDate,
+                    "_declaratorName", OrganizationName(certificate.DeclaratorId), "_registerOrganizationName", OrganizationName(certificate.RegisterOrganizationId),
+                    "_registrationCertificate", certificate.RegistrationCertificate);
+            }
+        }
+
+        private string OrganizationName(Guid? id)
+        {
+            Organization organization = id.HasValue ? _store.All<Organization>().FirstOrDefault(o => o.Id == id) : null;
+            return organization == null ? null : (string)EntityFields.Get(organization, "_fullName");
+        }
+
         public List<int> SaveDrugNameList(List<DrugName> drugNames, Guid userId) { return drugNames.Select(SaveInt).ToList(); }
         public int SaveDrugName(DrugName drugName, Guid userId) { return SaveInt(drugName); }
         public int SaveDrug(DrugDirectory drug, Guid userId) { return SaveInt(drug); }

@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Organizations;
 using Xunit;
@@ -110,6 +111,40 @@ namespace Client.Tests
             Click(card, "_saveButton");
             Assert.True(_application.Message == null, _application.Message);
             Assert.NotNull(name.Id);
+        }
+
+        /// <summary>
+        /// A declaration without its registering body is refused; with the body picked from the
+        /// card's list it is saved, and the journal finds it by part of its number with the body's name.
+        /// </summary>
+        [Fact]
+        public void CertificateCard_SavedCertificateIsFoundInJournal()
+        {
+            Organization body = new Organization(Proxy.Instance) { FullName = "Росздравнадзор " + Tag, Code = Tag.Substring(3, 5), OrganizationType = OrganizationType.RegisterOrganization };
+            body.Save();
+
+            CertificatePanel card = (CertificatePanel)new CertificateWorkItem().View;
+            WaitFor(() => card.BindingData.DataSource is Certificate);
+            Assert.Contains(body.Id, ((List<OrganizationView>)card.OrganizationViewBindingSource.DataSource).Select(o => (Guid?)o.Id));
+            Certificate certificate = (Certificate)card.BindingData.DataSource;
+            certificate.Number = "РОСС " + Tag;
+            Click(card, "_saveButton");
+            Assert.Contains("Необходимо указать орган регистрации", _application.Message);
+            Assert.Null(certificate.Id);
+
+            _application.Message = null;
+            certificate.RegisterOrganizationId = body.Id;
+            Click(card, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.NotNull(certificate.Id);
+
+            JournalPanel journal = (JournalPanel)new CertificateJournalWorkItem().View;
+            journal.Controls.Find("_numberTextEdit", true).Single().Text = Tag;
+            Click(journal, "_searchButton");
+            WaitFor(() => journal.DataSource is List<CertificateView>);
+            CertificateView row = ((List<CertificateView>)journal.DataSource).Single();
+            Assert.Equal(certificate.Id, row.Id);
+            Assert.Equal(body.FullName, row.RegisterOrganizationName);
         }
     }
 }
