@@ -49,7 +49,7 @@ namespace Client
             // filters on "_deleted" = false, so the entry drops out of later loads.
             drugName.Deleted = true;
             drugName.Save(Proxy.Instance);
-            RefreshDrugName(drugName, EntityAction.Delete);
+            RefreshDrugName(drugName, EntityAction.DELETE);
         }
 
         void TypedView_EditDrug(object sender, EventArgs e)
@@ -93,7 +93,7 @@ namespace Client
             List<DrugName> drugNameGlobal = Directory<DrugName>.Get(Proxy.Instance, lO1);
             returnCollection.Add(drugNameGlobal);
 
-            List<PharmTerGroup> pharmGroups = Directory<PharmTerGroup>.Get(Proxy.Instance);
+            List<PharmTerGroup> pharmGroups = Directory<PharmTerGroup>.Get(Proxy.Instance, null);
             returnCollection.Add(pharmGroups);            
             e.Result = returnCollection;
         }
@@ -144,19 +144,19 @@ namespace Client
             }
             switch (action)
             {
-                case EntityAction.Add:
+                case EntityAction.ADD:
                     if (entity != null)
                     {
                         bs.Add(entity);
                     }
                     break;
-                case EntityAction.Delete:
+                case EntityAction.DELETE:
                     if (index != -1)
                     {
                         bs.RemoveAt(index);
                     }
                     break;
-                case EntityAction.Update:
+                case EntityAction.SAVE:
                     // An update expects the entity to be in the list already; if none matched,
                     // index stays -1.
                     bs.List[index] = entity;

@@ -1,6 +1,4 @@
 using System.Windows.Forms;
-using GALBERIX.DorroDex.Entities.Validators;
-using Client.Common;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.ClientProxy;

@@ -79,25 +79,25 @@ namespace Client
 
       // Drug names exclude deleted entries and entries flagged _isMnn.
       var condition = new LogicalOperation(LogicalOperationType.And);
-      condition.Conditions.Add(new Condition("_deleted", Comparison.Equals, false));
-      condition.Conditions.Add(new Condition("_isMnn", Comparison.Equals, false));
+      condition.Conditions.Add(new Condition("_deleted", Comparison.Equal, false));
+      condition.Conditions.Add(new Condition("_isMnn", Comparison.Equal, false));
 
       List<DrugName> drugNames = Directory<DrugName>.Get(Proxy.Instance, condition);
 
       dataList.Add(drugNames);
 
       List<PackingName> packingNames = Directory<PackingName>.Get(Proxy.Instance,
-        new Condition("_deleted", Comparison.Equals, false));
+        new Condition("_deleted", Comparison.Equal, false));
       dataList.Add(packingNames);
 
       List<PharmacologicalGroup> pharmacologicalGroups = Directory<PharmacologicalGroup>.Get(Proxy.Instance,
-        new Condition("_deleted", Comparison.Equals, false));
+        new Condition("_deleted", Comparison.Equal, false));
       dataList.Add(pharmacologicalGroups);
 
-      List<DosageForm> dosageForms = Directory<DosageForm>.Get(Proxy.Instance, new Condition("_deleted", Comparison.Equals, false));
+      List<DosageForm> dosageForms = Directory<DosageForm>.Get(Proxy.Instance, new Condition("_deleted", Comparison.Equal, false));
       dataList.Add(dosageForms);
 
-      List<MeasureUnit> measureUnits = Directory<MeasureUnit>.Get(Proxy.Instance, new Condition("_deleted", Comparison.Equals, false));
+      List<MeasureUnit> measureUnits = Directory<MeasureUnit>.Get(Proxy.Instance, new Condition("_deleted", Comparison.Equal, false));
       dataList.Add(measureUnits);
 
       // Countries are loaded with no filter, so deleted ones are included.
@@ -105,12 +105,12 @@ namespace Client
       dataList.Add(countries);
 
       List<OrganizationView> organizationViews = Directory<OrganizationView>.Get(Proxy.Instance,
-        new Condition("_organizationTypeId", Comparison.Equals, OrganizationType.Producer));
+        new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Producer));
 
       dataList.Add(organizationViews);
 
       List<PharmacologicalGroup665> pharmGroup665s = Directory<PharmacologicalGroup665>.Get(Proxy.Instance,
-        new Condition("_deleted", Comparison.Equals, false));
+        new Condition("_deleted", Comparison.Equal, false));
 
       dataList.Add(pharmGroup665s);
 

@@ -38,7 +38,7 @@ namespace Client
 		private void CreateConditions(LogicalOperation condition)
 		{
 			//Удалённые записи не отображаем
-			Condition conDelete = new Condition("_deleted", Comparison.Eq, true);
+			Condition conDelete = new Condition("_deleted", Comparison.Equal, false);
 			condition.Conditions.Add(conDelete);
 		}
 

@@ -36,8 +36,8 @@ namespace Client
             AddItem(_directoriesMenu, "Виды закупки", ActionCode.EditDirectory, () => new PurchaseTypeJournalWorkItem());
             AddItem(_directoriesMenu, "Льготные категории", ActionCode.EditDirectory, () => new BenefitCategoryJournalWorkItem());
             AddItem(_directoriesMenu, "Справочник организаций", ActionCode.ShowOrganizationDictionary, () => new OrganizationJournalWorkItem());
-            AddItem(_directoriesMenu, "Новое МНН", ActionCode.EditDrugsDictionary, () => new DrugNameWorkItem(true));
-            AddItem(_directoriesMenu, "Новое торговое наименование ЛС", ActionCode.EditDrugsDictionary, () => new DrugNameWorkItem(false));
+            AddItem(_directoriesMenu, "Справочник международных наименований ЛС", ActionCode.ShowDrugsDictionary, () => new DrugDirectoryWorkItem(true));
+            AddItem(_directoriesMenu, "Справочник торговых наименований ЛС", ActionCode.ShowDrugsDictionary, () => new DrugDirectoryWorkItem(false));
             AddItem(_journalsMenu, "Журнал закупок ЛС", ActionCode.ShowPurchaseJournal, () => new PurchaseJournalWorkItem());
             AddItem(_documentsMenu, "Закупка ЛС", ActionCode.EditPurchase, () => new PurchaseWorkItem());
             AddItem(_documentsMenu, "Заявка на закупку ЛС", ActionCode.CreateAndEditOrder, () => new OrderEditorWorkItem(null));

@@ -108,6 +108,30 @@ namespace BenefitServer
             return organization == null ? null : (string)EntityFields.Get(organization, "_fullName");
         }
 
+        /// <summary>
+        /// ЛС (справочник, документы, отчеты): поля хранимых ЛС с наименованием упаковки;
+        /// латинское наименование и производителя клиент берет из своих справочников
+        /// </summary>
+        private IEnumerable<DrugView> BuildDrugView()
+        {
+            foreach (DrugDirectory drug in _store.All<DrugDirectory>())
+            {
+                PackingName packing = _store.Find<PackingName>(drug.PackingNameId);
+                yield return EntityFields.Create<DrugView>("_id", drug.Id.Value, "_groupId", drug.GroupId, "_code", drug.Code, "_name", drug.Name,
+                    "_drugNameId", drug.NameId, "_dosageOnly", drug.Dosage, "_packing", (int?)drug.Packing, "_type", drug.Type,
+                    "_producerId", drug.ProducerId, "_measureUnit", packing == null ? null : packing.Name, "_partCount", drug.PartCount,
+                    "_isEssential", drug.IsEssential, "_deleted", drug.Deleted);
+            }
+        }
+
+        /// <summary>
+        /// Представление ЛС по идентификатору; null, если такого ЛС нет
+        /// </summary>
+        private DrugView FindDrugView(int id)
+        {
+            return BuildDrugView().FirstOrDefault(d => d.Id == id);
+        }
+
         public List<int> SaveDrugNameList(List<DrugName> drugNames, Guid userId) { return drugNames.Select(SaveInt).ToList(); }
         public int SaveDrugName(DrugName drugName, Guid userId) { return SaveInt(drugName); }
         public int SaveDrug(DrugDirectory drug, Guid userId) { return SaveInt(drug); }

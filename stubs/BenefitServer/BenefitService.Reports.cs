@@ -170,7 +170,7 @@ namespace BenefitServer
             List<T> result = new List<T>();
             foreach (int? drugId in written.Select(p => p.WriteOutDrugId).Union(released.Select(p => p.ReleaseDrugId ?? p.WriteOutDrugId)).Distinct())
             {
-                DrugView drug = drugId.HasValue ? _store.Find<DrugView>(drugId.Value) : null;
+                DrugView drug = drugId.HasValue ? FindDrugView(drugId.Value) : null;
                 List<Prescription> drugReleased = released.Where(p => (p.ReleaseDrugId ?? p.WriteOutDrugId) == drugId).ToList();
                 List<Prescription> fed = drugReleased.Where(p => p.FinanceSource == (byte)Budget.Federal).ToList();
                 List<Prescription> reg = drugReleased.Except(fed).ToList();

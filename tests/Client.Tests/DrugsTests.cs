@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Organizations;
@@ -145,6 +146,67 @@ namespace Client.Tests
             CertificateView row = ((List<CertificateView>)journal.DataSource).Single();
             Assert.Equal(certificate.Id, row.Id);
             Assert.Equal(body.FullName, row.RegisterOrganizationName);
+        }
+
+        /// <summary>
+        /// The trade-name directory lists a saved trade name and offers the saved MNN for its
+        /// MNN column.
+        /// </summary>
+        [Fact]
+        public void DrugDirectory_ListsSavedTradeNameAndMnn()
+        {
+            DrugName mnn = new DrugName(Proxy.Instance) { Name = "Ибупрофен " + Tag, LatinName = "Ibuprofenum", IsMnn = true };
+            mnn.Save(Proxy.Instance);
+            DrugName name = new DrugName(Proxy.Instance) { Name = "Нурофен " + Tag, LatinName = "Nurofen", MnnId = mnn.Id };
+            name.Save(Proxy.Instance);
+            Directory<DrugName>.ClearCache();
+
+            DrugDirectoryPanel directory = (DrugDirectoryPanel)new DrugDirectoryWorkItem(false).View;
+            WaitFor(() => directory.BindingData.DataSource is List<DrugName>);
+            Assert.Contains(name.Id, ((List<DrugName>)directory.BindingData.DataSource).Select(n => n.Id));
+            Assert.DoesNotContain(mnn.Id, ((List<DrugName>)directory.BindingData.DataSource).Select(n => n.Id));
+            Assert.Contains(mnn.Id, ((List<DrugName>)directory.DrugGlobalBindingSource.DataSource).Select(n => n.Id));
+        }
+
+        /// <summary>
+        /// A drug with packing 0 is refused; with its name composed from the card's fields it is
+        /// saved, and the drug view shows it with its packing name.
+        /// </summary>
+        [Fact]
+        public void DrugCard_SavedDrugIsShownInDrugView()
+        {
+            DrugName mnn = new DrugName(Proxy.Instance) { Name = "Ацетилсалициловая кислота " + Tag, LatinName = "Acidum acetylsalicylicum", IsMnn = true };
+            mnn.Save(Proxy.Instance);
+            DrugName name = new DrugName(Proxy.Instance) { Name = "Аспирин " + Tag, LatinName = "Aspirin", MnnId = mnn.Id };
+            name.Save(Proxy.Instance);
+            Directory<DrugName>.ClearCache();
+            PackingName packing = new PackingName(Proxy.Instance) { Name = "блистер " + Tag };
+            packing.Save();
+            Directory<PackingName>.ClearCache();
+
+            DrugPanel card = (DrugPanel)new DrugWorkItem().View;
+            WaitFor(() => card.BindingData.DataSource is DrugDirectory);
+            DrugDirectory drug = (DrugDirectory)card.BindingData.DataSource;
+            drug.NameId = name.Id.Value;
+            drug.Dosage = "500 мг";
+            drug.PackingNameId = packing.Id;
+            drug.Packing = 0;
+            Click(card, "_composeButton");
+            Click(card, "_saveButton");
+            Assert.Contains("Фасовка должна быть больше 0", _application.Message);
+            Assert.Null(drug.Id);
+
+            _application.Message = null;
+            drug.Packing = 10;
+            Click(card, "_composeButton");
+            Assert.Equal("Аспирин " + Tag + " 500 мг №10", drug.Name);
+            Click(card, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.NotNull(drug.Id);
+
+            DrugView view = Directory<DrugView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, drug.Id)).Single();
+            Assert.Equal(drug.Name, view.Name);
+            Assert.Equal(packing.Name, view.MeasureUnit);
         }
     }
 }
