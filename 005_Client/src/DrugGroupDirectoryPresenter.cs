@@ -124,7 +124,7 @@ namespace Client
             //загружаем данные
             var res = e.Argument == null
                             ? Directory<DrugGroup>.Get(GALBERIX.DorroDex.ClientProxy.Proxy.Instance,
-                                                       new Condition("_deleted", Comparison.EQ, false))
+                                                       new Condition("_deleted", Comparison.Equal, false))
                             : Directory<DrugGroup>.Get(GALBERIX.DorroDex.ClientProxy.Proxy.Instance,
                                                        ((Controls.SearchEventArgs) e.Argument).Condition);
             //отмечаем все как сохраненные

@@ -1,5 +1,3 @@
-using Microsoft.Practices.CompositeUI;
-using Client.Common;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Orders;

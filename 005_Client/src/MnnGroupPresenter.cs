@@ -6,7 +6,6 @@ using GALBERIX.DorroDex;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Orders;
-using GALBERIX.Interfaces.ViewInterface;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.ValidationErrors;

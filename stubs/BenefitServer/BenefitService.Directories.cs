@@ -10,6 +10,7 @@ using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Directories.Framework.Compress;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
+using GALBERIX.DorroDex.Entities.Orders;
 using GALBERIX.DorroDex.Entities.Organizations;
 
 namespace BenefitServer
@@ -130,6 +131,21 @@ namespace BenefitServer
         private DrugView FindDrugView(int id)
         {
             return BuildDrugView().FirstOrDefault(d => d.Id == id);
+        }
+
+        /// <summary>
+        /// Группа МНН (наименование ЛС для закупок) хранится с названиями МНН, лекарственной формы
+        /// и упаковки, которые показывает справочник
+        /// </summary>
+        public int SaveDrugGroup(DrugGroup drugGroup, Guid userId)
+        {
+            DrugName mnn = _store.Find<DrugName>(drugGroup.MnnId);
+            DosageForm form = _store.Find<DosageForm>(drugGroup.DosageFormID);
+            PackingName packing = _store.Find<PackingName>(drugGroup.MeasureUnitId);
+            EntityFields.Set(drugGroup, "_mnn", mnn == null ? null : mnn.Name);
+            EntityFields.Set(drugGroup, "_dosageFormName", form == null ? null : form.Name);
+            EntityFields.Set(drugGroup, "_measureUnit", packing == null ? null : packing.Name);
+            return SaveInt(drugGroup);
         }
 
         public List<int> SaveDrugNameList(List<DrugName> drugNames, Guid userId) { return drugNames.Select(SaveInt).ToList(); }

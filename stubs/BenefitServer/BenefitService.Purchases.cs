@@ -72,7 +72,6 @@ namespace BenefitServer
             }
         }
         public int SaveSummaryOrder(SummaryOrder order, List<SummaryOrderPosition> orderPositions, Guid userId) { return SaveDocument(order, orderPositions); }
-        public int SaveDrugGroup(DrugGroup drugGroup, Guid userId) { return SaveInt(drugGroup); }
         public int? SavePurchaseType(PurchaseType purchaseType, Guid guid) { return SaveInt(purchaseType); }
 
         /// <summary>

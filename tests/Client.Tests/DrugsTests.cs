@@ -8,6 +8,7 @@ using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
+using GALBERIX.DorroDex.Entities.Orders;
 using GALBERIX.DorroDex.Entities.Organizations;
 using Xunit;
 
@@ -207,6 +208,88 @@ namespace Client.Tests
             DrugView view = Directory<DrugView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, drug.Id)).Single();
             Assert.Equal(drug.Name, view.Name);
             Assert.Equal(packing.Name, view.MeasureUnit);
+        }
+
+        /// <summary>
+        /// Saves an MNN, a dosage form and a packing name the group cards can offer.
+        /// </summary>
+        private static Tuple<DrugName, DosageForm, PackingName> SaveGroupParts()
+        {
+            DrugName mnn = new DrugName(Proxy.Instance) { Name = "Метформин " + Guid.NewGuid().ToString("N").Substring(0, 8), LatinName = "Metforminum", IsMnn = true };
+            mnn.Save(Proxy.Instance);
+            Directory<DrugName>.ClearCache();
+            DosageForm form = new DosageForm(Proxy.Instance) { Name = "таблетки" };
+            form.Save();
+            Directory<DosageForm>.ClearCache();
+            PackingName packing = new PackingName(Proxy.Instance) { Name = "упаковка" };
+            packing.Save();
+            Directory<PackingName>.ClearCache();
+            return Tuple.Create(mnn, form, packing);
+        }
+
+        /// <summary>
+        /// A new MNN group without a dosage is refused; with its name composed from the card it is
+        /// saved, and the stored group shows the names of its MNN, form and packing.
+        /// </summary>
+        [Fact]
+        public void MnnGroupCard_SavedGroupCarriesNamesOfItsParts()
+        {
+            var parts = SaveGroupParts();
+            MnnGroupPanel card = (MnnGroupPanel)new MnnGroupWorkItem().View;
+            WaitFor(() => card.BindingData.DataSource is DrugGroup);
+            DrugGroup group = (DrugGroup)card.BindingData.DataSource;
+            group.MnnId = parts.Item1.Id;
+            group.DosageFormID = parts.Item2.Id;
+            group.MeasureUnitId = parts.Item3.Id;
+            group.Packing = 60;
+            Click(card, "_composeButton");
+            Click(card, "_saveButton");
+            Assert.Contains("Не задана дозировка", _application.Message);
+            Assert.Null(group.Id);
+
+            _application.Message = null;
+            group.Dosage = "850 мг";
+            Click(card, "_composeButton");
+            Assert.Equal(parts.Item1.Name + " таблетки 850 мг №60", group.Name);
+            Click(card, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+
+            DrugGroup stored = Directory<DrugGroup>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, group.Id)).Single();
+            Assert.Equal(parts.Item1.Name, stored.MNN);
+            Assert.Equal("таблетки", stored.DosageFormName);
+            Assert.Equal("упаковка", stored.MeasureUnit);
+        }
+
+        /// <summary>
+        /// The purchase drug-name directory finds a saved group by part of its name; a group
+        /// marked deleted there and saved is no longer found.
+        /// </summary>
+        [Fact]
+        public void DrugGroupDirectory_DeletedGroupIsNoLongerFound()
+        {
+            var parts = SaveGroupParts();
+            DrugGroup group = new DrugGroup(Proxy.Instance) { Name = "Группа " + Tag, MnnId = parts.Item1.Id, DosageFormID = parts.Item2.Id,
+                Dosage = "1 г", Packing = 10, MeasureUnitId = parts.Item3.Id };
+            group.Save();
+            Directory<DrugGroup>.ClearCache();
+
+            DrugGroupDirectoryPanel directory = (DrugGroupDirectoryPanel)new DrugGroupDirectoryWorkItem().View;
+            using (Form form = new Form())
+            {
+                form.Controls.Add(directory);
+                form.Show();
+                WaitFor(() => directory.Enabled);
+                directory.Controls.Find("_nameTextEdit", true).Single().Text = "Группа " + Tag;
+                Click(directory, "_searchButton");
+                WaitFor(() => directory.Enabled && ((List<DrugGroup>)directory.BindingData.DataSource).Count == 1);
+                DataGridView grid = (DataGridView)directory.Controls.Find("_grid", true).Single();
+                grid.Rows[0].Cells["_deletedColumn"].Value = true;
+                Click(directory, "_saveButton");
+                Assert.True(_application.Message == null, _application.Message);
+
+                Click(directory, "_searchButton");
+                WaitFor(() => directory.Enabled && ((List<DrugGroup>)directory.BindingData.DataSource).Count == 0);
+            }
         }
     }
 }
