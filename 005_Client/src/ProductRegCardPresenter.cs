@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 using DevExpress.XtraEditors;
-using DevExpress.XtraPrinting.Preview;
 using DevExpress.XtraPrinting;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
@@ -13,9 +12,6 @@ using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Warehouse;
 using System.Windows.Forms;
 using GALBERIX.DorroDex.Entities.Organizations;
-using DevExpress.XtraPivotGrid;
-using TypedViewPack;
-using DevExpress.XtraPivotGrid.ViewInfo;
 using DevExpress.XtraGrid;
 
 namespace Client
@@ -145,9 +141,9 @@ namespace Client
                 // RunWorkerCompleted.
                 drugIds.Add((int)(((LookUpEdit)controls[3]).EditValue));
                 List<CustomReportGrouping> gr = new List<CustomReportGrouping>();
-                gr.Add(CustomReportGrouping.Nomenclature);
-                gr.Add(CustomReportGrouping.Date);
-                // The report is grouped by nomenclature, then by date, and is run with the view's
+                gr.Add(CustomReportGrouping.DocumentText);
+                gr.Add(CustomReportGrouping.DocumentDate);
+                // The report is grouped by document, then by document date, and is run with the view's
                 // filters.
                 List<GroupingResult> list = GALBERIX.DorroDex.ClientProxy.Proxy.Instance.GetRemainsCustomReport(gr, TypedView.Filters, User.Instance.UserId);
 
@@ -191,7 +187,7 @@ namespace Client
                 }
                 // This changes the shared view filters: the start date is moved back so the second
                 // query's finish totals cover everything up to the period end.
-                TypedView.Filters[CustomReportFilters.DateStart] = new DateTime(2009, 1, 1);
+                TypedView.Filters[CustomReportFilters.StartDate] = new DateTime(2009, 1, 1);
 
                 List<GroupingResult> list_fin = GALBERIX.DorroDex.ClientProxy.Proxy.Instance.GetRemainsCustomReport(gr, TypedView.Filters, User.Instance.UserId);
 

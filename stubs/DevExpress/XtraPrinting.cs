@@ -143,6 +143,30 @@ namespace DevExpress.XtraPrinting
         }
     }
 
+    /// <summary>Элемент, который печатается ссылкой PrintableComponentLink (таблица).</summary>
+    public interface IPrintable : IComponent
+    {
+    }
+
+    /// <summary>Какие настройки принтера по умолчанию переносятся в настройки страницы.</summary>
+    public class PrinterSettingsUsing
+    {
+        private readonly bool _useMargins;
+        private readonly bool _usePaperKind;
+        private readonly bool _useLandscape;
+
+        public PrinterSettingsUsing(bool useMargins, bool usePaperKind, bool useLandscape)
+        {
+            _useMargins = useMargins;
+            _usePaperKind = usePaperKind;
+            _useLandscape = useLandscape;
+        }
+
+        public bool UseMargins { get { return _useMargins; } }
+        public bool UsePaperKind { get { return _usePaperKind; } }
+        public bool UseLandscape { get { return _useLandscape; } }
+    }
+
     /// <summary>Поля, размер и ориентация страницы.</summary>
     public class XtraPageSettings
     {
@@ -151,6 +175,31 @@ namespace DevExpress.XtraPrinting
         internal XtraPageSettings(PrintDocument document)
         {
             _document = document;
+        }
+
+        /// <summary>Размер бумаги; без принтера берётся размер A4.</summary>
+        public PaperKind PaperKind
+        {
+            get { return _document.DefaultPageSettings.PaperSize.Kind; }
+            set { Assign(_document.DefaultPageSettings.Margins, value, Landscape); }
+        }
+
+        public bool Landscape
+        {
+            get { return _document.DefaultPageSettings.Landscape; }
+            set { _document.DefaultPageSettings.Landscape = value; }
+        }
+
+        /// <summary>Переносит выбранные настройки принтера по умолчанию (если он есть).</summary>
+        public void AssignDefaultPrinterSettings(PrinterSettingsUsing settingsUsing)
+        {
+            if (!_document.PrinterSettings.IsValid)
+                return;
+            PageSettings printer = _document.PrinterSettings.DefaultPageSettings;
+            PageSettings settings = _document.DefaultPageSettings;
+            if (settingsUsing.UseMargins) settings.Margins = printer.Margins;
+            if (settingsUsing.UsePaperKind) settings.PaperSize = printer.PaperSize;
+            if (settingsUsing.UseLandscape) settings.Landscape = printer.Landscape;
         }
 
         /// <summary>

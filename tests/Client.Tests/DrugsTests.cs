@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
@@ -10,6 +11,8 @@ using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Orders;
 using GALBERIX.DorroDex.Entities.Organizations;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
 using Xunit;
 
 using static Client.Tests.Ui;
@@ -290,6 +293,36 @@ namespace Client.Tests
                 Click(directory, "_searchButton");
                 WaitFor(() => directory.Enabled && ((List<DrugGroup>)directory.BindingData.DataSource).Count == 0);
             }
+        }
+
+        /// <summary>
+        /// The product card offers saved drugs and warehouses; a refresh without a drug is
+        /// refused, with the drug it fills the incoming and outgoing document lists.
+        /// </summary>
+        [Fact]
+        public void ProductRegCard_RefreshesForChosenDrug()
+        {
+            DrugDirectory drug = new DrugDirectory(Proxy.Instance) { Name = "Карточка " + Tag, Dosage = "1 мг", PackingNameId = 1, GroupId = 700 };
+            drug.Save();
+            Directory<DrugView>.ClearCache();
+            Organization warehouse = new Organization(Proxy.Instance) { FullName = "Склад " + Tag, Code = Tag.Substring(2, 5), OrganizationType = OrganizationType.Warehouse };
+            warehouse.Save();
+            Directory<OrganizationView>.ClearCache();
+
+            ProductRegCardPanel card = (ProductRegCardPanel)new ProductRegCardWorkItem().View;
+            WaitFor(() => card.Enabled && card.DrugBindingSource.DataSource is List<DrugView>);
+            Assert.Contains(drug.Id.Value, ((List<DrugView>)card.DrugBindingSource.DataSource).Select(d => d.Id));
+            Assert.Contains(warehouse.Id.Value, ((List<OrganizationView>)card.OrganizationsBindingSource.DataSource).Select(o => o.Id));
+            Click(card, "_refreshButton");
+            WaitFor(() => card.Enabled);
+            Assert.NotNull(_application.Message);
+
+            _application.Message = null;
+            ((LookUpEdit)card.GetControls()[3]).EditValue = 700;
+            Click(card, "_refreshButton");
+            WaitFor(() => card.Enabled && card.PharmacyInputOutputViewBindingSource1.DataSource is List<InputOutputView>);
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(new List<object> { 700 }, card.Filters[CustomReportFilters.DrugGroupList]);
         }
     }
 }
