@@ -75,37 +75,37 @@ namespace Client
             // label0
             // 
             label0.Location = new System.Drawing.Point(10, 13);
-            label0.Size = new System.Drawing.Size(150, 13);
+            label0.Size = new System.Drawing.Size(150, 15);
             label0.Text = "Номер:";
             // 
             // label1
             // 
             label1.Location = new System.Drawing.Point(10, 39);
-            label1.Size = new System.Drawing.Size(150, 13);
+            label1.Size = new System.Drawing.Size(150, 15);
             label1.Text = "Дата начала действия:";
             // 
             // label2
             // 
             label2.Location = new System.Drawing.Point(10, 65);
-            label2.Size = new System.Drawing.Size(150, 13);
+            label2.Size = new System.Drawing.Size(150, 15);
             label2.Text = "Дата окончания действия:";
             // 
             // label3
             // 
             label3.Location = new System.Drawing.Point(10, 91);
-            label3.Size = new System.Drawing.Size(150, 13);
+            label3.Size = new System.Drawing.Size(150, 15);
             label3.Text = "Декларант:";
             // 
             // label4
             // 
             label4.Location = new System.Drawing.Point(10, 117);
-            label4.Size = new System.Drawing.Size(150, 13);
+            label4.Size = new System.Drawing.Size(150, 15);
             label4.Text = "Орган регистрации:";
             // 
             // label5
             // 
             label5.Location = new System.Drawing.Point(10, 143);
-            label5.Size = new System.Drawing.Size(150, 13);
+            label5.Size = new System.Drawing.Size(150, 15);
             label5.Text = "Рег. удостоверение:";
             // 
             // _numberTextEdit

@@ -25,7 +25,7 @@ namespace Client
             // numberLabel
             // 
             numberLabel.Location = new System.Drawing.Point(4, 7);
-            numberLabel.Size = new System.Drawing.Size(90, 13);
+            numberLabel.Size = new System.Drawing.Size(90, 15);
             numberLabel.Text = "Номер";
             // 
             // _numberTextEdit

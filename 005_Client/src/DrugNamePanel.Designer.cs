@@ -50,7 +50,7 @@ namespace Client
             // label0
             // 
             label0.Location = new System.Drawing.Point(10, 13);
-            label0.Size = new System.Drawing.Size(180, 13);
+            label0.Size = new System.Drawing.Size(180, 15);
             label0.Text = "Наименование:";
             // 
             // _nameTextEdit
@@ -64,7 +64,7 @@ namespace Client
             // label1
             // 
             label1.Location = new System.Drawing.Point(10, 39);
-            label1.Size = new System.Drawing.Size(180, 13);
+            label1.Size = new System.Drawing.Size(180, 15);
             label1.Text = "Латинское наименование:";
             // 
             // _latinNameTextEdit
@@ -78,7 +78,7 @@ namespace Client
             // label2
             // 
             label2.Location = new System.Drawing.Point(10, 65);
-            label2.Size = new System.Drawing.Size(180, 13);
+            label2.Size = new System.Drawing.Size(180, 15);
             label2.Text = "МНН:";
             // 
             // _mnnLookUpEdit
@@ -100,7 +100,7 @@ namespace Client
             // label3
             // 
             label3.Location = new System.Drawing.Point(10, 91);
-            label3.Size = new System.Drawing.Size(180, 13);
+            label3.Size = new System.Drawing.Size(180, 15);
             label3.Text = "Фармакотерапевтическая группа:";
             // 
             // _pharmTerGroupLookUpEdit

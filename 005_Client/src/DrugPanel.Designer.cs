@@ -113,85 +113,85 @@ namespace Client
             // label0
             // 
             label0.Location = new System.Drawing.Point(10, 13);
-            label0.Size = new System.Drawing.Size(150, 13);
+            label0.Size = new System.Drawing.Size(150, 15);
             label0.Text = "Торговое наименование:";
             // 
             // label1
             // 
             label1.Location = new System.Drawing.Point(10, 39);
-            label1.Size = new System.Drawing.Size(150, 13);
+            label1.Size = new System.Drawing.Size(150, 15);
             label1.Text = "Лекарственная форма:";
             // 
             // label2
             // 
             label2.Location = new System.Drawing.Point(10, 65);
-            label2.Size = new System.Drawing.Size(150, 13);
+            label2.Size = new System.Drawing.Size(150, 15);
             label2.Text = "Дозировка:";
             // 
             // label3
             // 
             label3.Location = new System.Drawing.Point(10, 91);
-            label3.Size = new System.Drawing.Size(150, 13);
+            label3.Size = new System.Drawing.Size(150, 15);
             label3.Text = "Фасовка:";
             // 
             // label4
             // 
             label4.Location = new System.Drawing.Point(10, 117);
-            label4.Size = new System.Drawing.Size(150, 13);
+            label4.Size = new System.Drawing.Size(150, 15);
             label4.Text = "Наименование упаковки:";
             // 
             // label5
             // 
             label5.Location = new System.Drawing.Point(10, 143);
-            label5.Size = new System.Drawing.Size(150, 13);
+            label5.Size = new System.Drawing.Size(150, 15);
             label5.Text = "Количество частей:";
             // 
             // label6
             // 
             label6.Location = new System.Drawing.Point(10, 169);
-            label6.Size = new System.Drawing.Size(150, 13);
+            label6.Size = new System.Drawing.Size(150, 15);
             label6.Text = "Наименование ЛС:";
             // 
             // label7
             // 
             label7.Location = new System.Drawing.Point(10, 195);
-            label7.Size = new System.Drawing.Size(150, 13);
+            label7.Size = new System.Drawing.Size(150, 15);
             label7.Text = "Код:";
             // 
             // label8
             // 
             label8.Location = new System.Drawing.Point(10, 221);
-            label8.Size = new System.Drawing.Size(150, 13);
+            label8.Size = new System.Drawing.Size(150, 15);
             label8.Text = "Фармакологическая группа:";
             // 
             // label9
             // 
             label9.Location = new System.Drawing.Point(10, 247);
-            label9.Size = new System.Drawing.Size(150, 13);
+            label9.Size = new System.Drawing.Size(150, 15);
             label9.Text = "Группа по МНН ВЗН:";
             // 
             // label10
             // 
             label10.Location = new System.Drawing.Point(10, 273);
-            label10.Size = new System.Drawing.Size(150, 13);
+            label10.Size = new System.Drawing.Size(150, 15);
             label10.Text = "Производитель:";
             // 
             // label11
             // 
             label11.Location = new System.Drawing.Point(10, 299);
-            label11.Size = new System.Drawing.Size(150, 13);
+            label11.Size = new System.Drawing.Size(150, 15);
             label11.Text = "Страна:";
             // 
             // label12
             // 
             label12.Location = new System.Drawing.Point(10, 325);
-            label12.Size = new System.Drawing.Size(150, 13);
+            label12.Size = new System.Drawing.Size(150, 15);
             label12.Text = "Список:";
             // 
             // label13
             // 
             label13.Location = new System.Drawing.Point(10, 351);
-            label13.Size = new System.Drawing.Size(150, 13);
+            label13.Size = new System.Drawing.Size(150, 15);
             label13.Text = "ЖНВЛС:";
             // 
             // _drugNameLookUpEdit

@@ -71,49 +71,49 @@ namespace Client
             // label0
             // 
             label0.Location = new System.Drawing.Point(10, 13);
-            label0.Size = new System.Drawing.Size(150, 13);
+            label0.Size = new System.Drawing.Size(150, 15);
             label0.Text = "МНН:";
             // 
             // label1
             // 
             label1.Location = new System.Drawing.Point(10, 39);
-            label1.Size = new System.Drawing.Size(150, 13);
+            label1.Size = new System.Drawing.Size(150, 15);
             label1.Text = "Лекарственная форма:";
             // 
             // label2
             // 
             label2.Location = new System.Drawing.Point(10, 65);
-            label2.Size = new System.Drawing.Size(150, 13);
+            label2.Size = new System.Drawing.Size(150, 15);
             label2.Text = "Дозировка:";
             // 
             // label3
             // 
             label3.Location = new System.Drawing.Point(10, 91);
-            label3.Size = new System.Drawing.Size(150, 13);
+            label3.Size = new System.Drawing.Size(150, 15);
             label3.Text = "Фасовка:";
             // 
             // label4
             // 
             label4.Location = new System.Drawing.Point(10, 117);
-            label4.Size = new System.Drawing.Size(150, 13);
+            label4.Size = new System.Drawing.Size(150, 15);
             label4.Text = "Наименование упаковки:";
             // 
             // label5
             // 
             label5.Location = new System.Drawing.Point(10, 143);
-            label5.Size = new System.Drawing.Size(150, 13);
+            label5.Size = new System.Drawing.Size(150, 15);
             label5.Text = "Наименование группы:";
             // 
             // label6
             // 
             label6.Location = new System.Drawing.Point(10, 169);
-            label6.Size = new System.Drawing.Size(150, 13);
+            label6.Size = new System.Drawing.Size(150, 15);
             label6.Text = "Список:";
             // 
             // label7
             // 
             label7.Location = new System.Drawing.Point(10, 195);
-            label7.Size = new System.Drawing.Size(150, 13);
+            label7.Size = new System.Drawing.Size(150, 15);
             label7.Text = "ЖНВЛС:";
             // 
             // _mnnLookUpEdit

@@ -52,7 +52,7 @@ namespace Client
             // label0
             // 
             label0.Location = new System.Drawing.Point(10, 13);
-            label0.Size = new System.Drawing.Size(110, 13);
+            label0.Size = new System.Drawing.Size(110, 15);
             label0.Text = "Наименование:";
             // 
             // _fullNameTextEdit
@@ -66,7 +66,7 @@ namespace Client
             // label1
             // 
             label1.Location = new System.Drawing.Point(10, 39);
-            label1.Size = new System.Drawing.Size(110, 13);
+            label1.Size = new System.Drawing.Size(110, 15);
             label1.Text = "Код:";
             // 
             // _codeTextEdit
@@ -80,7 +80,7 @@ namespace Client
             // label2
             // 
             label2.Location = new System.Drawing.Point(10, 65);
-            label2.Size = new System.Drawing.Size(110, 13);
+            label2.Size = new System.Drawing.Size(110, 15);
             label2.Text = "Вид организации:";
             // 
             // _organizationTypeLookUpEdit
@@ -102,7 +102,7 @@ namespace Client
             // label3
             // 
             label3.Location = new System.Drawing.Point(10, 91);
-            label3.Size = new System.Drawing.Size(110, 13);
+            label3.Size = new System.Drawing.Size(110, 15);
             label3.Text = "ИНН:";
             // 
             // _innTextEdit
@@ -116,7 +116,7 @@ namespace Client
             // label4
             // 
             label4.Location = new System.Drawing.Point(10, 117);
-            label4.Size = new System.Drawing.Size(110, 13);
+            label4.Size = new System.Drawing.Size(110, 15);
             label4.Text = "КПП:";
             // 
             // _kppTextEdit
@@ -130,7 +130,7 @@ namespace Client
             // label5
             // 
             label5.Location = new System.Drawing.Point(10, 143);
-            label5.Size = new System.Drawing.Size(110, 13);
+            label5.Size = new System.Drawing.Size(110, 15);
             label5.Text = "ОГРН:";
             // 
             // _ogrnTextEdit
@@ -144,7 +144,7 @@ namespace Client
             // label6
             // 
             label6.Location = new System.Drawing.Point(10, 169);
-            label6.Size = new System.Drawing.Size(110, 13);
+            label6.Size = new System.Drawing.Size(110, 15);
             label6.Text = "Телефон:";
             // 
             // _phoneTextEdit
@@ -158,7 +158,7 @@ namespace Client
             // label7
             // 
             label7.Location = new System.Drawing.Point(10, 195);
-            label7.Size = new System.Drawing.Size(110, 13);
+            label7.Size = new System.Drawing.Size(110, 15);
             label7.Text = "Комментарий:";
             // 
             // _commentTextEdit

@@ -25,7 +25,7 @@ namespace Client
             // nameLabel
             // 
             nameLabel.Location = new System.Drawing.Point(4, 7);
-            nameLabel.Size = new System.Drawing.Size(90, 13);
+            nameLabel.Size = new System.Drawing.Size(90, 15);
             nameLabel.Text = "Наименование";
             // 
             // _nameTextEdit

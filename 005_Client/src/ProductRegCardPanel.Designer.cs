@@ -99,7 +99,7 @@ namespace Client
             // label0
             // 
             label0.Location = new System.Drawing.Point(10, 13);
-            label0.Size = new System.Drawing.Size(150, 13);
+            label0.Size = new System.Drawing.Size(150, 15);
             label0.Text = "Период:";
             // 
             // _periodIntervalDateTime
@@ -110,7 +110,7 @@ namespace Client
             // label1
             // 
             label1.Location = new System.Drawing.Point(10, 39);
-            label1.Size = new System.Drawing.Size(150, 13);
+            label1.Size = new System.Drawing.Size(150, 15);
             label1.Text = "Организация:";
             // 
             // _organizationLookUpEdit
@@ -130,7 +130,7 @@ namespace Client
             // label2
             // 
             label2.Location = new System.Drawing.Point(10, 65);
-            label2.Size = new System.Drawing.Size(150, 13);
+            label2.Size = new System.Drawing.Size(150, 15);
             label2.Text = "Отдел склада:";
             // 
             // _warehouseDivisionLookUpEdit
@@ -150,7 +150,7 @@ namespace Client
             // label3
             // 
             label3.Location = new System.Drawing.Point(10, 91);
-            label3.Size = new System.Drawing.Size(150, 13);
+            label3.Size = new System.Drawing.Size(150, 15);
             label3.Text = "Товар:";
             // 
             // _drugLookUpEdit
@@ -170,7 +170,7 @@ namespace Client
             // label4
             // 
             label4.Location = new System.Drawing.Point(10, 117);
-            label4.Size = new System.Drawing.Size(150, 13);
+            label4.Size = new System.Drawing.Size(150, 15);
             label4.Text = "Бюджет:";
             // 
             // _budgetLookUpEdit
@@ -206,7 +206,7 @@ namespace Client
             // label5
             // 
             label5.Location = new System.Drawing.Point(10, 170);
-            label5.Size = new System.Drawing.Size(150, 13);
+            label5.Size = new System.Drawing.Size(150, 15);
             label5.Text = "Приход:";
             // 
             // _inputGridControl
@@ -249,7 +249,7 @@ namespace Client
             // label6
             // 
             label6.Location = new System.Drawing.Point(10, 310);
-            label6.Size = new System.Drawing.Size(150, 13);
+            label6.Size = new System.Drawing.Size(150, 15);
             label6.Text = "Расход:";
             // 
             // _outputGridControl
@@ -292,7 +292,7 @@ namespace Client
             // label7
             // 
             label7.Location = new System.Drawing.Point(10, 450);
-            label7.Size = new System.Drawing.Size(150, 13);
+            label7.Size = new System.Drawing.Size(150, 15);
             label7.Text = "Остаток:";
             // 
             // _remainsGridControl
