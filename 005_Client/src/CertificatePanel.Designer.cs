@@ -88,7 +88,7 @@ namespace Client
             // 
             label2.Location = new System.Drawing.Point(10, 65);
             label2.Size = new System.Drawing.Size(150, 15);
-            label2.Text = "Дата окончания действия:";
+            label2.Text = "Дата окончания:";
             // 
             // label3
             // 

@@ -40,12 +40,16 @@ namespace DevExpress.XtraEditors
         /// <summary>Настройки редактора.</summary>
         public RepositoryItem Properties { get { return _properties; } }
 
-        /// <summary>Значение редактора; при смене обновляется текст и поднимается EditValueChanged.</summary>
+        /// <summary>
+        /// Значение редактора; при смене обновляется текст и поднимается EditValueChanged.
+        /// DBNull (так привязка под Mono передает пустое значение) хранится как null.
+        /// </summary>
         public virtual object EditValue
         {
             get { return _editValue; }
             set
             {
+                if (value is DBNull) value = null;
                 if (Equals(_editValue, value)) return;
                 _editValue = value;
                 UpdateDisplayText();
