@@ -153,8 +153,9 @@ namespace Client
 
         public override void RefreshEntity(Entity entity, EntityAction action)
         {
-            // Until a search has run the journal holds no rows, so there is nothing to refresh.
-            if (this._searchCondition == null)
+            // Until a search has run the journal holds no rows, so there is nothing to refresh;
+            // entities other than organizations (a saved certificate, say) are not its rows.
+            if (this._searchCondition == null || !(entity is Organization))
                 return;
 
             var bindingSource = TypedView.Journal.JournalBindingSource;
