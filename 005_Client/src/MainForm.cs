@@ -36,13 +36,15 @@ namespace Client
             AddItem(_directoriesMenu, "Виды закупки", ActionCode.EditDirectory, () => new PurchaseTypeJournalWorkItem());
             AddItem(_directoriesMenu, "Льготные категории", ActionCode.EditDirectory, () => new BenefitCategoryJournalWorkItem());
             AddItem(_directoriesMenu, "Справочник организаций", ActionCode.ShowOrganizationDictionary, () => new OrganizationJournalWorkItem());
-            AddItem(_directoriesMenu, "Новое МНН", ActionCode.EditDrugsDictionary, () => new DrugNameWorkItem(true));
-            AddItem(_directoriesMenu, "Новое торговое наименование ЛС", ActionCode.EditDrugsDictionary, () => new DrugNameWorkItem(false));
+            AddItem(_directoriesMenu, "Справочник международных наименований ЛС", ActionCode.ShowDrugsDictionary, () => new DrugDirectoryWorkItem(true));
+            AddItem(_directoriesMenu, "Справочник торговых наименований ЛС", ActionCode.ShowDrugsDictionary, () => new DrugDirectoryWorkItem(false));
+            AddItem(_directoriesMenu, "Справочник наименований ЛС для закупок", ActionCode.ShowDrugsDictionary, () => new DrugGroupDirectoryWorkItem());
             AddItem(_journalsMenu, "Журнал закупок ЛС", ActionCode.ShowPurchaseJournal, () => new PurchaseJournalWorkItem());
             AddItem(_documentsMenu, "Закупка ЛС", ActionCode.EditPurchase, () => new PurchaseWorkItem());
             AddItem(_documentsMenu, "Заявка на закупку ЛС", ActionCode.CreateAndEditOrder, () => new OrderEditorWorkItem(null));
             AddItem(_allotmentMenu, "Шаблон заявки на ЛС", ActionCode.AffirmationAndDecliningOrder, () => SummaryOrderSelector.Select((h, y, b) => new OrderTemplateWorkItem(h, y, b)));
             AddItem(_journalsMenu, "Журнал ЛС склада", ActionCode.ShowWarehouseDrugJournal, () => new NeoJournalWorkItem());
+            AddItem(_journalsMenu, "Журнал деклараций", ActionCode.ShowCertificateJournal, () => new CertificateJournalWorkItem());
             AddItem(_documentsMenu, "Постановка на льготу", ActionCode.AddBenefit, () => new BenefitWorkItem());
             AddItem(_documentsMenu, "Снятие льготы", ActionCode.RemoveBenefit, () => new BenefitWorkItem(true));
             AddItem(_journalsMenu, "Журнал пациентов", ActionCode.ShowPatientJournal, () => new PatientJournalWorkItem());
@@ -69,6 +71,7 @@ namespace Client
             AddItem(_reportsMenu, "Отчет 039-1/у аптеки", ActionCode.ShowPharmacyReports, () => new RuReportWorkItem());
             AddItem(_reportsMenu, "Контроль выписки рецептов", ActionCode.ShowLPUReport, () => new WriteOutPrMonitoringWorkItem());
             AddItem(_reportsMenu, "Справочник врачей и фельдшеров", ActionCode.ShowLPUReport, () => new DoctorDloReportWorkItem());
+            AddItem(_reportsMenu, "Карточка товара", ActionCode.ShowWarehouseReports, () => new ProductRegCardWorkItem());
         }
 
         /// <summary>

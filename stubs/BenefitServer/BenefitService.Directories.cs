@@ -10,6 +10,7 @@ using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Directories.Framework.Compress;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
+using GALBERIX.DorroDex.Entities.Orders;
 using GALBERIX.DorroDex.Entities.Organizations;
 
 namespace BenefitServer
@@ -85,6 +86,66 @@ namespace BenefitServer
                 return null;
             return string.Join(", ", new[] { address.Index, address.Region, address.District, address.City, address.PopulationAggregate,
                 address.Street, address.House, address.Building, address.Flat }.Where(p => !string.IsNullOrEmpty(p)));
+        }
+
+        /// <summary>
+        /// Декларации (журнал, позиции накладных): поля декларации с названиями декларанта и органа
+        /// регистрации из хранимых организаций
+        /// </summary>
+        private IEnumerable<CertificateView> BuildCertificateView()
+        {
+            foreach (Certificate certificate in _store.All<Certificate>())
+            {
+                yield return EntityFields.Create<CertificateView>("_id", certificate.Id.Value, "_number", certificate.Number,
+                    "_startDate", certificate.StartDate, "_finishDate", certificate.FinishDate,
+                    "_declaratorName", OrganizationName(certificate.DeclaratorId), "_registerOrganizationName", OrganizationName(certificate.RegisterOrganizationId),
+                    "_registrationCertificate", certificate.RegistrationCertificate);
+            }
+        }
+
+        private string OrganizationName(Guid? id)
+        {
+            Organization organization = id.HasValue ? _store.All<Organization>().FirstOrDefault(o => o.Id == id) : null;
+            return organization == null ? null : (string)EntityFields.Get(organization, "_fullName");
+        }
+
+        /// <summary>
+        /// ЛС (справочник, документы, отчеты): поля хранимых ЛС с наименованием упаковки;
+        /// латинское наименование и производителя клиент берет из своих справочников
+        /// </summary>
+        private IEnumerable<DrugView> BuildDrugView()
+        {
+            foreach (DrugDirectory drug in _store.All<DrugDirectory>())
+            {
+                PackingName packing = _store.Find<PackingName>(drug.PackingNameId);
+                yield return EntityFields.Create<DrugView>("_id", drug.Id.Value, "_groupId", drug.GroupId, "_code", drug.Code, "_name", drug.Name,
+                    "_drugNameId", drug.NameId, "_dosageOnly", drug.Dosage, "_packing", (int?)drug.Packing, "_type", drug.Type,
+                    "_producerId", drug.ProducerId, "_measureUnit", packing == null ? null : packing.Name, "_partCount", drug.PartCount,
+                    "_isEssential", drug.IsEssential, "_deleted", drug.Deleted);
+            }
+        }
+
+        /// <summary>
+        /// Представление ЛС по идентификатору; null, если такого ЛС нет
+        /// </summary>
+        private DrugView FindDrugView(int id)
+        {
+            return BuildDrugView().FirstOrDefault(d => d.Id == id);
+        }
+
+        /// <summary>
+        /// Группа МНН (наименование ЛС для закупок) хранится с названиями МНН, лекарственной формы
+        /// и упаковки, которые показывает справочник
+        /// </summary>
+        public int SaveDrugGroup(DrugGroup drugGroup, Guid userId)
+        {
+            DrugName mnn = _store.Find<DrugName>(drugGroup.MnnId);
+            DosageForm form = _store.Find<DosageForm>(drugGroup.DosageFormID);
+            PackingName packing = _store.Find<PackingName>(drugGroup.MeasureUnitId);
+            EntityFields.Set(drugGroup, "_mnn", mnn == null ? null : mnn.Name);
+            EntityFields.Set(drugGroup, "_dosageFormName", form == null ? null : form.Name);
+            EntityFields.Set(drugGroup, "_measureUnit", packing == null ? null : packing.Name);
+            return SaveInt(drugGroup);
         }
 
         public List<int> SaveDrugNameList(List<DrugName> drugNames, Guid userId) { return drugNames.Select(SaveInt).ToList(); }

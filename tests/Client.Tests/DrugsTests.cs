@@ -3,10 +3,16 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using DevExpress.XtraEditors;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.Directories.Framework;
+using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
+using GALBERIX.DorroDex.Entities.Orders;
 using GALBERIX.DorroDex.Entities.Organizations;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
 using Xunit;
 
 using static Client.Tests.Ui;
@@ -110,6 +116,213 @@ namespace Client.Tests
             Click(card, "_saveButton");
             Assert.True(_application.Message == null, _application.Message);
             Assert.NotNull(name.Id);
+        }
+
+        /// <summary>
+        /// A declaration without its registering body is refused; with the body picked from the
+        /// card's list it is saved, and the journal finds it by part of its number with the body's name.
+        /// </summary>
+        [Fact]
+        public void CertificateCard_SavedCertificateIsFoundInJournal()
+        {
+            Organization body = new Organization(Proxy.Instance) { FullName = "Росздравнадзор " + Tag, Code = Tag.Substring(3, 5), OrganizationType = OrganizationType.RegisterOrganization };
+            body.Save();
+
+            CertificatePanel card = (CertificatePanel)new CertificateWorkItem().View;
+            WaitFor(() => card.BindingData.DataSource is Certificate);
+            Assert.Contains(body.Id, ((List<OrganizationView>)card.OrganizationViewBindingSource.DataSource).Select(o => (Guid?)o.Id));
+            Certificate certificate = (Certificate)card.BindingData.DataSource;
+            certificate.Number = "РОСС " + Tag;
+            Click(card, "_saveButton");
+            Assert.Contains("Необходимо указать орган регистрации", _application.Message);
+            Assert.Null(certificate.Id);
+
+            _application.Message = null;
+            certificate.RegisterOrganizationId = body.Id;
+            Click(card, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.NotNull(certificate.Id);
+
+            JournalPanel journal = (JournalPanel)new CertificateJournalWorkItem().View;
+            journal.Controls.Find("_numberTextEdit", true).Single().Text = Tag;
+            Click(journal, "_searchButton");
+            WaitFor(() => journal.DataSource is List<CertificateView>);
+            CertificateView row = ((List<CertificateView>)journal.DataSource).Single();
+            Assert.Equal(certificate.Id, row.Id);
+            Assert.Equal(body.FullName, row.RegisterOrganizationName);
+        }
+
+        /// <summary>
+        /// The trade-name directory lists a saved trade name and offers the saved MNN for its
+        /// MNN column.
+        /// </summary>
+        [Fact]
+        public void DrugDirectory_ListsSavedTradeNameAndMnn()
+        {
+            DrugName mnn = new DrugName(Proxy.Instance) { Name = "Ибупрофен " + Tag, LatinName = "Ibuprofenum", IsMnn = true };
+            mnn.Save(Proxy.Instance);
+            DrugName name = new DrugName(Proxy.Instance) { Name = "Нурофен " + Tag, LatinName = "Nurofen", MnnId = mnn.Id };
+            name.Save(Proxy.Instance);
+            Directory<DrugName>.ClearCache();
+
+            DrugDirectoryPanel directory = (DrugDirectoryPanel)new DrugDirectoryWorkItem(false).View;
+            WaitFor(() => directory.BindingData.DataSource is List<DrugName>);
+            Assert.Contains(name.Id, ((List<DrugName>)directory.BindingData.DataSource).Select(n => n.Id));
+            Assert.DoesNotContain(mnn.Id, ((List<DrugName>)directory.BindingData.DataSource).Select(n => n.Id));
+            Assert.Contains(mnn.Id, ((List<DrugName>)directory.DrugGlobalBindingSource.DataSource).Select(n => n.Id));
+        }
+
+        /// <summary>
+        /// A drug with packing 0 is refused; with its name composed from the card's fields it is
+        /// saved, and the drug view shows it with its packing name.
+        /// </summary>
+        [Fact]
+        public void DrugCard_SavedDrugIsShownInDrugView()
+        {
+            DrugName mnn = new DrugName(Proxy.Instance) { Name = "Ацетилсалициловая кислота " + Tag, LatinName = "Acidum acetylsalicylicum", IsMnn = true };
+            mnn.Save(Proxy.Instance);
+            DrugName name = new DrugName(Proxy.Instance) { Name = "Аспирин " + Tag, LatinName = "Aspirin", MnnId = mnn.Id };
+            name.Save(Proxy.Instance);
+            Directory<DrugName>.ClearCache();
+            PackingName packing = new PackingName(Proxy.Instance) { Name = "блистер " + Tag };
+            packing.Save();
+            Directory<PackingName>.ClearCache();
+
+            DrugPanel card = (DrugPanel)new DrugWorkItem().View;
+            WaitFor(() => card.BindingData.DataSource is DrugDirectory);
+            DrugDirectory drug = (DrugDirectory)card.BindingData.DataSource;
+            drug.NameId = name.Id.Value;
+            drug.Dosage = "500 мг";
+            drug.PackingNameId = packing.Id;
+            drug.Packing = 0;
+            Click(card, "_composeButton");
+            Click(card, "_saveButton");
+            Assert.Contains("Фасовка должна быть больше 0", _application.Message);
+            Assert.Null(drug.Id);
+
+            _application.Message = null;
+            drug.Packing = 10;
+            Click(card, "_composeButton");
+            Assert.Equal("Аспирин " + Tag + " 500 мг №10", drug.Name);
+            Click(card, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.NotNull(drug.Id);
+
+            DrugView view = Directory<DrugView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, drug.Id)).Single();
+            Assert.Equal(drug.Name, view.Name);
+            Assert.Equal(packing.Name, view.MeasureUnit);
+        }
+
+        /// <summary>
+        /// Saves an MNN, a dosage form and a packing name the group cards can offer.
+        /// </summary>
+        private static Tuple<DrugName, DosageForm, PackingName> SaveGroupParts()
+        {
+            DrugName mnn = new DrugName(Proxy.Instance) { Name = "Метформин " + Guid.NewGuid().ToString("N").Substring(0, 8), LatinName = "Metforminum", IsMnn = true };
+            mnn.Save(Proxy.Instance);
+            Directory<DrugName>.ClearCache();
+            DosageForm form = new DosageForm(Proxy.Instance) { Name = "таблетки" };
+            form.Save();
+            Directory<DosageForm>.ClearCache();
+            PackingName packing = new PackingName(Proxy.Instance) { Name = "упаковка" };
+            packing.Save();
+            Directory<PackingName>.ClearCache();
+            return Tuple.Create(mnn, form, packing);
+        }
+
+        /// <summary>
+        /// A new MNN group without a dosage is refused; with its name composed from the card it is
+        /// saved, and the stored group shows the names of its MNN, form and packing.
+        /// </summary>
+        [Fact]
+        public void MnnGroupCard_SavedGroupCarriesNamesOfItsParts()
+        {
+            var parts = SaveGroupParts();
+            MnnGroupPanel card = (MnnGroupPanel)new MnnGroupWorkItem().View;
+            WaitFor(() => card.BindingData.DataSource is DrugGroup);
+            DrugGroup group = (DrugGroup)card.BindingData.DataSource;
+            group.MnnId = parts.Item1.Id;
+            group.DosageFormID = parts.Item2.Id;
+            group.MeasureUnitId = parts.Item3.Id;
+            group.Packing = 60;
+            Click(card, "_composeButton");
+            Click(card, "_saveButton");
+            Assert.Contains("Не задана дозировка", _application.Message);
+            Assert.Null(group.Id);
+
+            _application.Message = null;
+            group.Dosage = "850 мг";
+            Click(card, "_composeButton");
+            Assert.Equal(parts.Item1.Name + " таблетки 850 мг №60", group.Name);
+            Click(card, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+
+            DrugGroup stored = Directory<DrugGroup>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, group.Id)).Single();
+            Assert.Equal(parts.Item1.Name, stored.MNN);
+            Assert.Equal("таблетки", stored.DosageFormName);
+            Assert.Equal("упаковка", stored.MeasureUnit);
+        }
+
+        /// <summary>
+        /// The purchase drug-name directory finds a saved group by part of its name; a group
+        /// marked deleted there and saved is no longer found.
+        /// </summary>
+        [Fact]
+        public void DrugGroupDirectory_DeletedGroupIsNoLongerFound()
+        {
+            var parts = SaveGroupParts();
+            DrugGroup group = new DrugGroup(Proxy.Instance) { Name = "Группа " + Tag, MnnId = parts.Item1.Id, DosageFormID = parts.Item2.Id,
+                Dosage = "1 г", Packing = 10, MeasureUnitId = parts.Item3.Id };
+            group.Save();
+            Directory<DrugGroup>.ClearCache();
+
+            DrugGroupDirectoryPanel directory = (DrugGroupDirectoryPanel)new DrugGroupDirectoryWorkItem().View;
+            using (Form form = new Form())
+            {
+                form.Controls.Add(directory);
+                form.Show();
+                WaitFor(() => directory.Enabled);
+                directory.Controls.Find("_nameTextEdit", true).Single().Text = "Группа " + Tag;
+                Click(directory, "_searchButton");
+                WaitFor(() => directory.Enabled && ((List<DrugGroup>)directory.BindingData.DataSource).Count == 1);
+                DataGridView grid = (DataGridView)directory.Controls.Find("_grid", true).Single();
+                grid.Rows[0].Cells["_deletedColumn"].Value = true;
+                Click(directory, "_saveButton");
+                Assert.True(_application.Message == null, _application.Message);
+
+                Click(directory, "_searchButton");
+                WaitFor(() => directory.Enabled && ((List<DrugGroup>)directory.BindingData.DataSource).Count == 0);
+            }
+        }
+
+        /// <summary>
+        /// The product card offers saved drugs and warehouses; a refresh without a drug is
+        /// refused, with the drug it fills the incoming and outgoing document lists.
+        /// </summary>
+        [Fact]
+        public void ProductRegCard_RefreshesForChosenDrug()
+        {
+            DrugDirectory drug = new DrugDirectory(Proxy.Instance) { Name = "Карточка " + Tag, Dosage = "1 мг", PackingNameId = 1, GroupId = 700 };
+            drug.Save();
+            Directory<DrugView>.ClearCache();
+            Organization warehouse = new Organization(Proxy.Instance) { FullName = "Склад " + Tag, Code = Tag.Substring(2, 5), OrganizationType = OrganizationType.Warehouse };
+            warehouse.Save();
+            Directory<OrganizationView>.ClearCache();
+
+            ProductRegCardPanel card = (ProductRegCardPanel)new ProductRegCardWorkItem().View;
+            WaitFor(() => card.Enabled && card.DrugBindingSource.DataSource is List<DrugView>);
+            Assert.Contains(drug.Id.Value, ((List<DrugView>)card.DrugBindingSource.DataSource).Select(d => d.Id));
+            Assert.Contains(warehouse.Id.Value, ((List<OrganizationView>)card.OrganizationsBindingSource.DataSource).Select(o => o.Id));
+            Click(card, "_refreshButton");
+            WaitFor(() => card.Enabled);
+            Assert.NotNull(_application.Message);
+
+            _application.Message = null;
+            ((LookUpEdit)card.GetControls()[3]).EditValue = 700;
+            Click(card, "_refreshButton");
+            WaitFor(() => card.Enabled && card.PharmacyInputOutputViewBindingSource1.DataSource is List<InputOutputView>);
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(new List<object> { 700 }, card.Filters[CustomReportFilters.DrugGroupList]);
         }
     }
 }
