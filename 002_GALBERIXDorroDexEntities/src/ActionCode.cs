@@ -75,6 +75,14 @@ public enum ActionCode{
     ViewMKB = 62,
     PatientFastJournalView = 63,
     PrescriptionInputFilter = 64,
-    CanReportForHCU = 65
+    CanReportForHCU = 65,
+    /// <summary>
+    /// Документы всех ЛПУ (накладные аптека - ЛПУ)
+    /// </summary>
+    DocumentsVieW_WithAllHcu = 66,
+    /// <summary>
+    /// Менять подписи акта приема-передачи в ЛПУ
+    /// </summary>
+    AllowSettingHCUActSignature = 67
 }
 }

@@ -169,7 +169,7 @@ namespace Client
                 {
                     _editableObject.Current.Delete();
                     // Other open windows are told about the deletion before this one closes.
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, GALBERIX.DorroDex.Entities.EntityAction.Delete);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, GALBERIX.DorroDex.Entities.EntityAction.DELETE);
                     TypedView.Close();
                 }
                 catch (Exception ex)
@@ -184,7 +184,7 @@ namespace Client
         {
             // The view stays disabled until saving ends; each path, including the cancelled date
             // prompt, enables it again.
-            TypedView.Enabled = false;
+            ((System.Windows.Forms.Control)TypedView).Enabled = false;
             TryToSaveEntity();
         }
 
@@ -197,7 +197,7 @@ namespace Client
                     DialogResult dr = MessageBox.Show("Указанная дата создания документа меньше текущей даты. Продолжить?", "Внимание!", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                     if (dr == DialogResult.No)
                     {
-                        TypedView.Enabled = true;
+                        ((System.Windows.Forms.Control)TypedView).Enabled = true;
                         return;
                     }
                 }
@@ -211,9 +211,9 @@ namespace Client
             _editableObject.EndEdit();
             TypedView.BindingData.ResetBindings(false);
             if (is_new_entity)
-                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Insert);
+                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.ADD);
             else
-                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Update);
+                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.SAVE);
 
             if (SaveComplete != null)
                 SaveComplete(this, null);
@@ -222,7 +222,7 @@ namespace Client
             {
                 OnException(ex);
             }
-            TypedView.Enabled = true;
+            ((System.Windows.Forms.Control)TypedView).Enabled = true;
         }
         /// <summary>
         /// Clones each input line so the source list is not changed; the quantity moved becomes the

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities.Documents;
-using GALBERIX.DorroDex.Entities.Documents.Views.Generic;
-using Client.Common.WorkItems;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities;
 

@@ -88,7 +88,7 @@ namespace Client
                     // The tab is closed only after the delete succeeds; on failure the form stays
                     // open.
                     _editableObject.Current.Delete();
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Delete);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.DELETE);
                     TypedView.Close();
                 }
                 catch (Exception ex)
@@ -124,7 +124,7 @@ namespace Client
         private void TypedView_Accept(object sender, EventArgs e)
         {
             // The view is disabled for the whole accept, and every exit path below re-enables it.
-            TypedView.Enabled = false;
+            ((System.Windows.Forms.Control)TypedView).Enabled = false;
             // Only a pharmacy user who is the document's destination can accept it; both other
             // cases show the same warning.
             if (User.Instance.OrganizationTypeId == OrganizationType.Pharmacy)
@@ -137,7 +137,7 @@ namespace Client
                         DialogResult result = MessageBox.Show("Указанная дата принятия документа меньше текущей даты. Продолжить?", "Внимание!", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (result == DialogResult.No)
                         {
-                            TypedView.Enabled = true;
+                            ((System.Windows.Forms.Control)TypedView).Enabled = true;
                             return;
                         }
                     }
@@ -146,7 +146,7 @@ namespace Client
                         DialogResult result = MessageBox.Show("Указанная дата принятия меньше даты создания документа. Продолжить?", "Внимание!", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                         if (result == DialogResult.No)
                         {
-                            TypedView.Enabled = true;
+                            ((System.Windows.Forms.Control)TypedView).Enabled = true;
                             return;
                         }
                     }
@@ -175,7 +175,7 @@ namespace Client
             {
                 MessageBox.Show("Нельзя проводить операции с ЛС из другой организации", "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
-            TypedView.Enabled = true;
+            ((System.Windows.Forms.Control)TypedView).Enabled = true;
         }
 
         /// <summary>
@@ -359,7 +359,7 @@ namespace Client
 		/// <param name="e"></param>
 		private void TypedView_Saving(object sender, EventArgs e)
 		{
-			TypedView.Enabled = false;
+			((System.Windows.Forms.Control)TypedView).Enabled = false;
 			TryToSaveEntity();
 		}
 
@@ -375,7 +375,7 @@ namespace Client
 					DialogResult result = MessageBox.Show("Указанная дата создания документа меньше текущей даты. Продолжить?", "Внимание!", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
 					if (result == DialogResult.No)
 					{
-						TypedView.Enabled = true;
+						((System.Windows.Forms.Control)TypedView).Enabled = true;
 						return;
 					}
 				}
@@ -390,9 +390,9 @@ namespace Client
 				if (User.Instance.OrganizationId == _editableObject.Current.SourcePharmacyId)
 				{
 					if (isNew)
-						SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Create);
+						SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.ADD);
 					else
-						SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Update);
+						SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.SAVE);
                     if (_saveComplete != null)
                         _saveComplete(this, null);
 				}
@@ -401,7 +401,7 @@ namespace Client
 			{
 				OnException(ex);
 			}
-			TypedView.Enabled = true;
+			((System.Windows.Forms.Control)TypedView).Enabled = true;
 		}
 
 		public List<WarehouseDrugs> InputDrugs

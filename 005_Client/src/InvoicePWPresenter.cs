@@ -58,7 +58,7 @@ namespace Client
                 {
                     _editableObject.Current.Delete();
                     // Other open work items are told about the deletion before this view closes.
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Delete);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.DELETE);
                     this.TypedView.Close();
                 }
                 catch (Exception exc)
@@ -345,9 +345,9 @@ namespace Client
                 TypedView.BindingData.ResetBindings(true);
 
                 if (isNew)
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Insert);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.ADD);
                 else
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Update);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.SAVE);
 
                 if (SaveComplete != null) SaveComplete(this, null);
             }

@@ -10,18 +10,13 @@ using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Documents;
-using GALBERIX.DorroDex.Entities.Embedded;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.ConstRefs;
-using GALBERIX.DorroDex.Entities.Drug.SupplyContract;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Warehouse;
-using GT.DataValidation.Rules;
-using GT.DataValidation.Validators;
 
 
-using Client.UI.MedicinesDirectory;
 using System.IO;
 
 namespace Client
@@ -227,7 +222,7 @@ namespace Client
 
 
                 // Other open windows are told about the change so their lists can refresh.
-                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, isNew ? EntityAction.Create : EntityAction.Modify);
+                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, isNew ? EntityAction.ADD : EntityAction.SAVE);
 
                 if (_saveComplete != null)
                     _saveComplete(this, null);

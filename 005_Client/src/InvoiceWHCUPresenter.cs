@@ -8,12 +8,10 @@ using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
-using GALBERIX.DorroDex.Entities.Movements;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Warehouse;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.ValidationErrors;
-using GALBERIX.DorroDex.Entities.Validators;
 using Microsoft.Practices.EnterpriseLibrary.Validation;
 
 namespace Client
@@ -70,7 +68,7 @@ namespace Client
                 _editableObject.Current.Delete();
                 // Other open work items are told about the deletion only after the server delete
                 // succeeds; a failure skips this and keeps the form open.
-                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Delete);
+                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.DELETE);
                 TypedView.Close();
             }
             catch(Exception ex)
@@ -225,7 +223,7 @@ namespace Client
         public event EventHandler SaveComplete;
         private void TypedView_Saving(object sender, EventArgs e)
         {
-            (((IView)TypedView)).Enabled = false;
+            ((System.Windows.Forms.Control)TypedView).Enabled = false;
             TryToSaveEntity();
         }
 
@@ -239,7 +237,7 @@ namespace Client
 
                 if (dr == DialogResult.No)
                 {
-                    ((IView)TypedView).Enabled = true;
+                    ((System.Windows.Forms.Control)TypedView).Enabled = true;
                     return;
                 }
             }
@@ -252,7 +250,7 @@ namespace Client
                 TypedView.BindingData.ResetBindings(true);
                 // Other work items receive Insert or Update depending on whether the document
                 // existed before this save.
-                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, isNew ? EntityAction.Insert : EntityAction.Update);
+                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, isNew ? EntityAction.ADD : EntityAction.SAVE);
                 if (SaveComplete != null)
                     SaveComplete(this, null);
             }
@@ -260,7 +258,7 @@ namespace Client
             {
                 OnException(ex);
             }
-            ((IView)TypedView).Enabled = true;
+            ((System.Windows.Forms.Control)TypedView).Enabled = true;
         }
         #endregion
 

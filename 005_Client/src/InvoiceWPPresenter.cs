@@ -14,12 +14,9 @@ using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Documents.Purchase;
-using GALBERIX.DorroDex.Entities.Documents.Validators;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Warehouse;
-using GALBERIX.DorroDex.Entities.Properties;
 
-using Client.Prescription;
 
 namespace Client
 {
@@ -105,7 +102,7 @@ namespace Client
             try
             {
                 _editableObject.Current.Delete();
-                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Deleted);
+                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.DELETE);
                 TypedView.Close();
             }
             catch (Exception ex)
@@ -146,7 +143,7 @@ namespace Client
         {
             // The form stays disabled while accepting so the action cannot be triggered twice;
             // every exit path re-enables it.
-            TypedView.Enabled = false;
+            ((System.Windows.Forms.Control)TypedView).Enabled = false;
 
             // Only a user of the receiving pharmacy itself may accept the document.
             if (User.Instance.OrganizationTypeId == OrganizationType.Pharmacy && User.Instance.OrganizationId == _editableObject.Current.PharmacyId)
@@ -158,7 +155,7 @@ namespace Client
 
                     if (result == DialogResult.No)
                     {
-                        TypedView.Enabled = true;
+                        ((System.Windows.Forms.Control)TypedView).Enabled = true;
                         return;
                     }
                 }
@@ -171,7 +168,7 @@ namespace Client
 
                     if (result == DialogResult.No)
                     {
-                        TypedView.Enabled = true;
+                        ((System.Windows.Forms.Control)TypedView).Enabled = true;
                         return;
                     }
                 }
@@ -196,7 +193,7 @@ namespace Client
                 MessageBox.Show("Нельзя проводить операции с ЛС из другой организации",
                     "Ошибка", MessageBoxButtons.OK, MessageBoxIcon.Warning);
 
-            TypedView.Enabled = true;
+            ((System.Windows.Forms.Control)TypedView).Enabled = true;
         }
 
         /// <summary>
@@ -339,7 +336,7 @@ namespace Client
         {
             // Disabled here and re-enabled in TryToSaveEntity on every path, including cancel and
             // failure.
-            TypedView.Enabled = false;
+            ((System.Windows.Forms.Control)TypedView).Enabled = false;
 
             TryToSaveEntity();
         }
@@ -352,7 +349,7 @@ namespace Client
                 "Внимание!", MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if (result == DialogResult.No)
                 {
-                    TypedView.Enabled = true;
+                    ((System.Windows.Forms.Control)TypedView).Enabled = true;
                     return;
                 }
             }
@@ -373,7 +370,7 @@ namespace Client
                 // Other open work items are told whether a new document appeared or an existing
                 // one changed.
                 SmartApplication.Instance.UpdateWorkItems(_editableObject.Current,
-                    exists ? EntityAction.New : EntityAction.Changed);
+                    exists ? EntityAction.ADD : EntityAction.SAVE);
 
                 if (SaveComplete != null)
                     SaveComplete(this, null);
@@ -383,7 +380,7 @@ namespace Client
                 OnException(ex);
             }
 
-            TypedView.Enabled = true;
+            ((System.Windows.Forms.Control)TypedView).Enabled = true;
         }
 
         public List<WarehouseDrugs> InputDrugs

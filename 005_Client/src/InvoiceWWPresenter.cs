@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.ComponentModel;
 
-using Microsoft.Practices.CompositeUI.SmartParts;
 
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
@@ -52,7 +51,7 @@ namespace Client
                     // Fetches the list view of the saved document by Id, because the report is
                     // built from the view.
                     InvoiceDocumentWWView invoice = Directory<InvoiceDocumentWWView>.Get(Proxy.Instance,
-                        new Condition(InvoiceDocumentRefs.Table.Id, Comparison.EQ, _editableObject.Current.Id))[0];
+                        new Condition("_id", Comparison.Equal, _editableObject.Current.Id))[0];
 
                     WorkItem workItem = new Client.Torg12ReportWorkItem(invoice);
                     ((Workspace)SmartApplication.Instance.TabWorkspace).ShowWorkItem(workItem);
@@ -95,7 +94,7 @@ namespace Client
             if (invoice.Id != null)
             {
                 List<DocumentDrugs> drugs = Directory<DocumentDrugs>.Get(Proxy.Instance,
-                    new Condition(DocumentDrugsRefs.Table.DocumentId, Comparison.EQ, invoice.Id));
+                    new Condition("_documentId", Comparison.Equal, invoice.Id));
 
                 foreach (DocumentDrugs drug in drugs)
                 {
@@ -111,7 +110,7 @@ namespace Client
 			list.Add(drg);
 
             List<OrganizationView> pr = Directory<OrganizationView>.Get(Proxy.Instance,
-                new Condition(OrganizationRefs.Table.OrganizationTypeId, Comparison.EQ, OrganizationType.Producer));
+                new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Producer));
             list.Add(pr);
 
             List<Employee> employee = new List<Employee>();
@@ -121,21 +120,21 @@ namespace Client
             {
                 LogicalOperation cond = new LogicalOperation(LogicalOperationType.And);
 
-                cond.Conditions.Add(new Condition(SubdivisionRefs.Table.OrganizationId, Comparison.EQ,
-                    ConstRefs.ConstDirectory.Inst.WarehouseId));
+                cond.Conditions.Add(new Condition("_organizationId", Comparison.Equal,
+                    GALBERIX.DorroDex.Entities.ConstRefs.ConstDirectory.Inst.WarehouseId));
 
                 // A new document by a warehouse user offers employees of the user's own
                 // subdivisions. A stored one offers employees of the source division's
                 // subdivision. Otherwise only the warehouse organisation filter applies.
-                if (invoice.Id == null && User.Instance.OrganizationId == ConstRefs.ConstDirectory.Inst.WarehouseId)
-                    cond.Conditions.Add(new Condition(EmployeeRefs.Table.SubdivisionId, Comparison.In,
+                if (invoice.Id == null && User.Instance.OrganizationId == GALBERIX.DorroDex.Entities.ConstRefs.ConstDirectory.Inst.WarehouseId)
+                    cond.Conditions.Add(new Condition("_subdivisionId", Comparison.In,
                         User.Instance.SubdivisionList));
                 else
                     if (invoice.Id != null)
                     {
                         List<WarehouseDivision> warehouseDivisions = Directory<WarehouseDivision>.Get(Proxy.Instance,
-                            new Condition(WarehouseDivisionRefs.Table.Id, Comparison.EQ, invoice.WarehouseDivisionFromId));
-                        cond.Conditions.Add(new Condition(EmployeeRefs.Table.SubdivisionId, Comparison.EQ,
+                            new Condition("_id", Comparison.Equal, invoice.WarehouseDivisionFromId));
+                        cond.Conditions.Add(new Condition("_subdivisionId", Comparison.Equal,
                             warehouseDivisions[0].SubdivisionId));
                     }
 
@@ -166,7 +165,7 @@ namespace Client
             TypedView.WarehouseDivisionsBindingSource.DataSource = (e.Result as List<object>)[1];
             TypedView.DrugsBindingSource.DataSource = (e.Result as List<object>)[2];
             TypedView.ProducersBindingSource.DataSource = (e.Result as List<object>)[3];
-            TypedView.BudgetBindingSource.DataSource = ConstRefs.ConstDirectory.Inst.FinSource;
+            TypedView.BudgetBindingSource.DataSource = GALBERIX.DorroDex.Entities.ConstRefs.ConstDirectory.Inst.FinSource;
             List<Employee> employee = (e.Result as List<object>)[4] as List<Employee>;
             TypedView.ReleaseEmployeeBindingSource.DataSource = employee;
 
@@ -241,9 +240,9 @@ namespace Client
                 TypedView.CanEdit = false;
 
                 if (add)
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Add);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.ADD);
                 else
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Edit);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.SAVE);
 
                 // Subscribers get null event arguments.
                 if (SaveComplete != null)

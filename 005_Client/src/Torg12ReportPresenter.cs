@@ -10,11 +10,10 @@ using GALBERIX.DorroDex.Entities.MoneyConversion;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.ReportEntities;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
-using GALBERIX.DorroDex.Entities.InvoicePp;
 using GALBERIX.ValidationErrors;
 using Microsoft.Reporting.WinForms;
 using GALBERIX.DorroDex.ClientProxy;
-using Controls;
+using Client.Controls;
 
 namespace Client
 {

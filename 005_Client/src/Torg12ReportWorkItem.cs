@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Client.Common;
 using GALBERIX.DorroDex.Entities.Drug;
 
 namespace Client {

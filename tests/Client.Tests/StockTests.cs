@@ -42,6 +42,10 @@ namespace Client.Tests
             AuthenticationInfo info = BasicProxy.Instance.DCAuthenticate("admin", "admin");
             User.Instance.UserId = info.UserId.Value;
             User.Instance.OrganizationId = info.OrganizationId;
+            User.Instance.EmployeeId = info.EmployeeId;
+            User.Instance.SubdivisionList = info.SubdivisionList;
+            User.Instance.OrganizationTypeId = info.OrganizationTypeId;
+            User.Instance.WarehouseDivisionList = info.WarehouseDivisionList;
             User.Instance.LoadActions(Proxy.Instance);
             SmartApplication.Instance = _application;
             // A window made by an earlier test leaves its synchronization context on this thread; a
@@ -65,12 +69,13 @@ namespace Client.Tests
         }
 
         /// <summary>
-        /// Приход на склад в отдел 1: одна позиция препарата drugId в количестве count
+        /// Приход на склад в отдел 1: одна сертифицированная позиция препарата drugId в количестве count
         /// </summary>
         private static InvoiceDocumentCW Arrival(int drugId, decimal count)
         {
             var invoice = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "П-" + drugId, "_warehouseDivisionId", 1, "_budget", (byte)1);
-            var item = EntityFields.Create<InvoiceCWDrugItem>("_drugId", drugId, "_count", count, "_drugPrice", 10m, "_drugName", "Препарат " + drugId);
+            var item = EntityFields.Create<InvoiceCWDrugItem>("_drugId", drugId, "_count", count, "_drugPrice", 10m, "_drugName", "Препарат " + drugId,
+                "_invoicePositionState", (byte)InvoicePositionState.Certified);
             invoice.Id = Proxy.Instance.SaveInvoiceCW(invoice, new List<InvoiceCWDrugItem> { item }, User.Instance.UserId);
             return invoice;
         }
@@ -123,6 +128,36 @@ namespace Client.Tests
             Click(workItem.View, "simpleButton3");
             Assert.Null(_application.Message);
             Assert.Equal(3, Remains(9003).Single().DecimalCount);
+        }
+
+        /// <summary>
+        /// Открывает документ движения на count единиц остатка препарата drugId (как журнал
+        /// остатков) и ждет, пока presenter загрузит документ в представление
+        /// </summary>
+        private static T OpenMove<T>(Func<List<WarehouseDrugs>, WorkItem> create, int drugId, decimal count, out WorkItem workItem) where T : Document
+        {
+            Arrival(drugId, 5);
+            WarehouseDrugs remains = Remains(drugId).Single();
+            remains.CountToReplace = count;
+            workItem = create(new List<WarehouseDrugs> { remains });
+            IView view = (IView)workItem.View;
+            WaitFor(() => view.BindingData.DataSource is T);
+            return (T)view.BindingData.DataSource;
+        }
+
+        [Fact]
+        public void InvoiceWWMovesTheRemainsToTheOtherDivision()
+        {
+            WorkItem workItem;
+            var invoice = OpenMove<InvoiceDocumentWW>(d => new InvoiceWWWorkItem(d), 9101, 2, out workItem);
+            Click(workItem.View, "_saveButton");
+            Assert.Contains("Не указан склад - получатель", _application.Message);
+
+            _application.Message = null;
+            invoice.WarehouseDivisionToId = 2;
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(new[] { "1:3", "2:2" }, Remains(9101).Select(d => d.WarehouseDivisionID + ":" + d.DecimalCount).OrderBy(s => s));
         }
     }
 }
