@@ -16,6 +16,11 @@ namespace Client
         {
             AddLookUp("Отдел", WarehouseDivisionsBindingSource, "WarehouseDivisionId", "Name");
             AddLookUp("Аптека", _organizationViewBindingSource, "PharmacyId", "FullName").EditValueChanged += PharmacyChanged;
+            _drugsGrid.Columns.Add(new DataGridViewComboBoxColumn
+            {
+                Name = "_hcuColumn", HeaderText = "ЛПУ", DataPropertyName = "HcuId", DataSource = _toHcuBindingSource,
+                ValueMember = "Id", DisplayMember = "FullName", Width = 160
+            });
             CanDelete = true;
             _acceptDate.DataBindings.Add(new Binding("EditValue", _invoiceBindingSource, "AcceptDate", true));
             ShowAcceptDate = true;

@@ -9,6 +9,7 @@ using GALBERIX.DorroDex.Entities.Benefit;
 using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.ONLSReport;
+using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Person.Patients;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.ReportEntities;
@@ -89,7 +90,22 @@ namespace BenefitServer
         }
         public List<PP890Report> GetPP890Report(DateTime startDate, DateTime endDate, Guid userId) { return FederalPatients<PP890Report>(startDate, endDate, "_releaseCount", released => released.Count); }
         public List<PP890MoneyReport> GetPP890MoneyReport(DateTime startDate, DateTime endDate, Guid userId) { return FederalPatients<PP890MoneyReport>(startDate, endDate, "_releasePriceSum", released => released.Sum(r => r.ReleasePrice * r.ReleaseСount)); }
-        public DataSet GetHcuPharmacyReference(Guid userId) { return new DataSet(); }
+        /// <summary>
+        /// Связи аптек с обслуживаемыми ЛПУ (Pharmacy_ID, HCU_ID). Отдельно связи не хранятся:
+        /// каждая хранимая аптека обслуживает каждое хранимое ЛПУ
+        /// </summary>
+        public DataSet GetHcuPharmacyReference(Guid userId)
+        {
+            var result = new DataSet();
+            DataTable links = result.Tables.Add("HcuPharmacy");
+            links.Columns.Add("Pharmacy_ID", typeof(Guid));
+            links.Columns.Add("HCU_ID", typeof(Guid));
+            List<Organization> organizations = _store.All<Organization>().ToList();
+            foreach (Organization pharmacy in organizations.Where(o => o.OrganizationType == OrganizationType.Pharmacy))
+                foreach (Organization hcu in organizations.Where(o => o.OrganizationType == OrganizationType.Hcu))
+                    links.Rows.Add(pharmacy.Id, hcu.Id);
+            return result;
+        }
 
         /// <summary>
         /// Пенсионер: к концу периода мужчине исполнилось 60 лет, женщине — 55

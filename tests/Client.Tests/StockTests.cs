@@ -11,6 +11,7 @@ using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.Organizations;
 using Xunit;
 
 namespace Client.Tests
@@ -69,13 +70,13 @@ namespace Client.Tests
         }
 
         /// <summary>
-        /// Приход на склад в отдел 1: одна сертифицированная позиция препарата drugId в количестве count
+        /// Приход на склад в отдел 1: одна позиция препарата drugId в количестве count
         /// </summary>
-        private static InvoiceDocumentCW Arrival(int drugId, decimal count)
+        private static InvoiceDocumentCW Arrival(int drugId, decimal count, InvoicePositionState state = InvoicePositionState.Certified)
         {
             var invoice = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "П-" + drugId, "_warehouseDivisionId", 1, "_budget", (byte)1);
             var item = EntityFields.Create<InvoiceCWDrugItem>("_drugId", drugId, "_count", count, "_drugPrice", 10m, "_drugName", "Препарат " + drugId,
-                "_invoicePositionState", (byte)InvoicePositionState.Certified);
+                "_invoicePositionState", (byte)state);
             invoice.Id = Proxy.Instance.SaveInvoiceCW(invoice, new List<InvoiceCWDrugItem> { item }, User.Instance.UserId);
             return invoice;
         }
@@ -134,9 +135,10 @@ namespace Client.Tests
         /// Открывает документ движения на count единиц остатка препарата drugId (как журнал
         /// остатков) и ждет, пока presenter загрузит документ в представление
         /// </summary>
-        private static T OpenMove<T>(Func<List<WarehouseDrugs>, WorkItem> create, int drugId, decimal count, out WorkItem workItem) where T : Document
+        private static T OpenMove<T>(Func<List<WarehouseDrugs>, WorkItem> create, int drugId, decimal count, out WorkItem workItem,
+            InvoicePositionState state = InvoicePositionState.Certified) where T : Document
         {
-            Arrival(drugId, 5);
+            Arrival(drugId, 5, state);
             WarehouseDrugs remains = Remains(drugId).Single();
             remains.CountToReplace = count;
             workItem = create(new List<WarehouseDrugs> { remains });
@@ -158,6 +160,50 @@ namespace Client.Tests
             Click(workItem.View, "_saveButton");
             Assert.True(_application.Message == null, _application.Message);
             Assert.Equal(new[] { "1:3", "2:2" }, Remains(9101).Select(d => d.WarehouseDivisionID + ":" + d.DecimalCount).OrderBy(s => s));
+        }
+
+        private static Guid NewHcu(string name)
+        {
+            return Proxy.Instance.SaveOrganization(new Organization(Proxy.Instance) { FullName = name, OrganizationType = OrganizationType.Hcu }, User.Instance.UserId);
+        }
+
+        private static Guid OrganizationOf(Guid type)
+        {
+            return Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.Equal, type)).First().Id;
+        }
+
+        [Fact]
+        public void InvoiceWPMovesTheRemainsToThePharmacy()
+        {
+            WorkItem workItem;
+            var invoice = OpenMove<InvoiceDocumentWP>(d => new InvoiceWPWorkItem(d), 9102, 2, out workItem);
+            invoice.PharmacyId = OrganizationOf(OrganizationType.Pharmacy);
+            invoice.WarehouseDrugs[0].HcuId = NewHcu("ЛПУ 9102");
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(2, Remains(9102).Single(d => d.OrganizationId == invoice.PharmacyId).DecimalCount);
+        }
+
+        [Fact]
+        public void InvoiceWHCUMovesTheRemainsToTheHealthCareUnit()
+        {
+            WorkItem workItem;
+            var invoice = OpenMove<InvoiceDocumentWHCU>(d => new InvoiceWHCUWorkItem(d), 9103, 2, out workItem, InvoicePositionState.Active);
+            invoice.HcuId = NewHcu("ЛПУ 9103");
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(2, Remains(9103).Single(d => d.HcuId == invoice.HcuId).DecimalCount);
+        }
+
+        [Fact]
+        public void InvoiceWCReturnsTheRemainsToTheSupplier()
+        {
+            WorkItem workItem;
+            var invoice = OpenMove<InvoiceDocumentWC>(d => new InvoiceWCWorkItem(d), 9104, 2, out workItem);
+            invoice.ContractorId = OrganizationOf(OrganizationType.Pharmacy);
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(3, Remains(9104).Single().DecimalCount);
         }
     }
 }
