@@ -76,14 +76,16 @@ namespace Client
         }
 
         /// <summary>
-        /// Выбрана другая аптека-получатель: presenter отбирает ее ЛПУ
+        /// Выбрана другая аптека-получатель: presenter отбирает ее ЛПУ; источник события -
+        /// идентификатор выбранной аптеки
         /// </summary>
         public event EventHandler DestPharmacyChanged;
 
         private void DestinationPharmacyChanged(object sender, EventArgs e)
         {
-            if (DestPharmacyChanged != null)
-                DestPharmacyChanged(this, EventArgs.Empty);
+            object pharmacyId = ((DevExpress.XtraEditors.LookUpEdit)sender).EditValue;
+            if (DestPharmacyChanged != null && pharmacyId is Guid)
+                DestPharmacyChanged(pharmacyId, EventArgs.Empty);
         }
 
         public bool CanEditDestinationHCU

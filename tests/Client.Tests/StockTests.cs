@@ -205,5 +205,68 @@ namespace Client.Tests
             Assert.True(_application.Message == null, _application.Message);
             Assert.Equal(3, Remains(9104).Single().DecimalCount);
         }
+
+        /// <summary>
+        /// Остаток препарата drugId в аптеке pharmacyId: приход на склад и накладная склад-аптека на
+        /// 2 единицы; из них count выбраны для следующего документа
+        /// </summary>
+        private static List<WarehouseDrugs> PharmacyRemains(int drugId, Guid pharmacyId, decimal count)
+        {
+            Arrival(drugId, 5);
+            WarehouseDrugs remains = Remains(drugId).Single();
+            remains.DecimalCount = 2;
+            var move = EntityFields.Create<InvoiceDocumentWP>("_docNumber", "А-" + drugId, "_warehouseDivisionId", 1, "_pharmacyId", pharmacyId);
+            Proxy.Instance.SaveInvoiceWP(move, new List<WarehouseDrugs> { remains }, User.Instance.UserId);
+            WarehouseDrugs inPharmacy = Remains(drugId).Single(d => d.OrganizationId == pharmacyId);
+            inPharmacy.CountToReplace = count;
+            return new List<WarehouseDrugs> { inPharmacy };
+        }
+
+        private static T Open<T>(WorkItem workItem)
+        {
+            IView view = (IView)workItem.View;
+            WaitFor(() => view.BindingData.DataSource is T);
+            return (T)view.BindingData.DataSource;
+        }
+
+        [Fact]
+        public void InvoicePWReturnsThePharmacyRemainsToTheWarehouse()
+        {
+            Guid pharmacyId = OrganizationOf(OrganizationType.Pharmacy);
+            var workItem = new InvoicePWWorkItem(PharmacyRemains(9105, pharmacyId, 1));
+            var invoice = Open<InvoiceDocumentPW>(workItem);
+            invoice.PharmacyId = pharmacyId;
+            invoice.WarehouseDivisionId = 1;
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(4, Remains(9105).Single(d => d.OrganizationId == ConstDirectory.Inst.WarehouseId).DecimalCount);
+        }
+
+        [Fact]
+        public void InvoicePPMovesTheRemainsToAnotherPharmacy()
+        {
+            Guid pharmacyId = OrganizationOf(OrganizationType.Pharmacy);
+            Guid otherId = Proxy.Instance.SaveOrganization(new Organization(Proxy.Instance) { FullName = "Аптека 9106", OrganizationType = OrganizationType.Pharmacy }, User.Instance.UserId);
+            var workItem = new InvoicePPWorkItem(PharmacyRemains(9106, pharmacyId, 1), null);
+            var invoice = Open<InvoiceDocumentPP>(workItem);
+            invoice.SourcePharmacyId = pharmacyId;
+            invoice.DestinationPharmacyId = otherId;
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(1, Remains(9106).Single(d => d.OrganizationId == otherId).DecimalCount);
+        }
+
+        [Fact]
+        public void InvoicePHCUMovesThePharmacyRemainsToAHealthCareUnit()
+        {
+            Guid pharmacyId = OrganizationOf(OrganizationType.Pharmacy);
+            var workItem = new InvoicePHCUWorkItem(PharmacyRemains(9107, pharmacyId, 1), null);
+            var invoice = Open<InvoiceDocumentPHCU>(workItem);
+            invoice.PharmacyId = pharmacyId;
+            invoice.DestinationHcuId = NewHcu("ЛПУ 9107");
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(1, Remains(9107).Single(d => d.HcuId == invoice.DestinationHcuId).DecimalCount);
+        }
     }
 }
