@@ -227,6 +227,20 @@ namespace BenefitServer
             }
         }
 
+        /// <summary>
+        /// Подписи акта приема-передачи в ЛПУ: одна запись, последняя сохраненная
+        /// </summary>
+        private HCUActParameters _hcuActParameters;
+
+        /// <summary>
+        /// Подписи акта: сохраненные, а пока их не сохраняли - пустые
+        /// </summary>
+        private IEnumerable<HCUActParameters> BuildHCUActParameters()
+        {
+            lock (_stockRows)
+                return new List<HCUActParameters> { _hcuActParameters ?? new HCUActParameters() };
+        }
+
         private static WarehouseDrugs Copy(WarehouseDrugs drug)
         {
             return (WarehouseDrugs)typeof(object).GetMethod("MemberwiseClone", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(drug, null);
@@ -257,7 +271,7 @@ namespace BenefitServer
         public void AcceptInvoicePP(InvoiceDocumentPP invoice, Guid userId) { _store.Save(invoice); }
         public int SaveInvoiceWC(InvoiceDocumentWC invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, null); }
         public InventoryDocument SaveInventory(InventoryDocument inventory, List<InventoryPosition> positions, Guid userId) { SaveDocument(inventory, positions); return inventory; }
-        public void SaveHCUActParameters(HCUActParameters actParams) { _store.Save(actParams); }
+        public void SaveHCUActParameters(HCUActParameters actParams) { lock (_stockRows) _hcuActParameters = actParams; }
         public void DeleteInventory(InventoryDocument document, Guid userId) { _store.Remove(document.GetType(), document.Identifier); }
         public int SaveInvoiceSurplus(InvoiceDocumentSurplus invoice, List<InvoiceCWDrugItem> drugItems, Guid userId) { return SaveArrival(invoice, drugItems, invoice.DocumentOrgId, invoice.WarehouseDivisionId, null); }
         public void DeleteDocument(Document document, Guid userId) { RemoveDocument(document); }

@@ -268,5 +268,17 @@ namespace Client.Tests
             Assert.True(_application.Message == null, _application.Message);
             Assert.Equal(1, Remains(9107).Single(d => d.HcuId == invoice.DestinationHcuId).DecimalCount);
         }
+
+        [Fact]
+        public void Torg12PrintsTheStillageCardOfTheChosenRemains()
+        {
+            Arrival(9108, 5);
+            var workItem = new Torg12ReportWorkItem(Remains(9108), false);
+            var view = (ReportViewPanel)workItem.View;
+            WaitFor(() => view.EntityReportViewer.DataSources.Count > 0);
+            var rows = (List<InvoiceCWDrugItem>)((BindingSource)view.EntityReportViewer.DataSources.Single().Value).DataSource;
+            Assert.Equal(5, rows.Single().Count);
+            Assert.Null(_application.Message);
+        }
     }
 }
