@@ -95,23 +95,12 @@ namespace Client
             this._decimalCountColumn.Name = "_decimalCountColumn";
             this._decimalCountColumn.ReadOnly = false;
             this._decimalCountColumn.Width = 80;
-            this._sumPriceColumn = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this._sumPriceColumn.DataPropertyName = "SumPrice";
-            this._sumPriceColumn.HeaderText = "Сумма";
-            this._sumPriceColumn.Name = "_sumPriceColumn";
-            this._sumPriceColumn.ReadOnly = true;
-            this._sumPriceColumn.Width = 80;
             ((System.ComponentModel.ISupportInitialize)(this._invoiceBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._warehouseDrugsBindingSource)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(this._drugsGrid)).BeginInit();
             this._headerPanel.SuspendLayout();
             this._buttonsPanel.SuspendLayout();
             this.SuspendLayout();
-            // 
-            // _warehouseDrugsBindingSource
-            // 
-            this._warehouseDrugsBindingSource.DataMember = "WarehouseDrugs";
-            this._warehouseDrugsBindingSource.DataSource = this._invoiceBindingSource;
             // 
             // _headerPanel
             // 
@@ -201,8 +190,7 @@ namespace Client
             this._expirationDateColumn,
             this._warehouseDivisionNameColumn,
             this._priceColumn,
-            this._decimalCountColumn,
-            this._sumPriceColumn});
+            this._decimalCountColumn});
             this._drugsGrid.DataSource = this._warehouseDrugsBindingSource;
             this._drugsGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this._drugsGrid.Name = "_drugsGrid";
@@ -314,6 +302,5 @@ namespace Client
         private System.Windows.Forms.DataGridViewTextBoxColumn _warehouseDivisionNameColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn _priceColumn;
         private System.Windows.Forms.DataGridViewTextBoxColumn _decimalCountColumn;
-        private System.Windows.Forms.DataGridViewTextBoxColumn _sumPriceColumn;
     }
 }

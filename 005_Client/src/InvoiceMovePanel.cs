@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GALBERIX.DorroDex.Entities.Drug;
@@ -15,6 +16,26 @@ namespace Client
         public InvoiceMovePanel()
         {
             InitializeComponent();
+            _invoiceBindingSource.ListChanged += InvoiceBindingSource_ListChanged;
+        }
+
+        /// <summary>
+        /// Документ в BindingData сменился или обновлен: таблица показывает его строки
+        /// (WarehouseDrugs), в том числе добавленные presenter-ом после загрузки
+        /// </summary>
+        private void InvoiceBindingSource_ListChanged(object sender, ListChangedEventArgs e)
+        {
+            if (e.ListChangedType != ListChangedType.Reset)
+                return;
+            object document = _invoiceBindingSource.DataSource;
+            PropertyDescriptor drugs = document == null || document is Type ? null : TypeDescriptor.GetProperties(document)["WarehouseDrugs"];
+            if (drugs == null)
+                return;
+            object rows = drugs.GetValue(document);
+            // Таблица связывается заново: под Mono она не берет колонки списка, сменившего тип.
+            _warehouseDrugsBindingSource.DataSource = rows;
+            _drugsGrid.DataSource = null;
+            _drugsGrid.DataSource = _warehouseDrugsBindingSource;
         }
 
         #region События
