@@ -160,6 +160,13 @@ namespace Client.Tests
             Click(workItem.View, "_saveButton");
             Assert.True(_application.Message == null, _application.Message);
             Assert.Equal(new[] { "1:3", "2:2" }, Remains(9101).Select(d => d.WarehouseDivisionID + ":" + d.DecimalCount).OrderBy(s => s));
+
+            // Сохраненная накладная открывается (как из журнала документов) со своей строкой, только для чтения.
+            var saved = new InvoiceWWWorkItem(Directory<InvoiceDocumentWW>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, invoice.Id)).Single());
+            WaitFor(() => ((IView)saved.View).BindingData.DataSource is InvoiceDocumentWW);
+            var grid = (DataGridView)saved.View.Controls.Find("_drugsGrid", true).Single();
+            Assert.Equal(2m, ((WarehouseDrugs)((BindingSource)grid.DataSource).List.Cast<object>().Single()).DecimalCount);
+            Assert.False(saved.View.Controls.Find("_saveButton", true).Single().Enabled);
         }
 
         private static Guid NewHcu(string name)
