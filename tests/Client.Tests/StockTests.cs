@@ -11,6 +11,7 @@ using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.Organizations;
 using Xunit;
 
 namespace Client.Tests
@@ -42,6 +43,10 @@ namespace Client.Tests
             AuthenticationInfo info = BasicProxy.Instance.DCAuthenticate("admin", "admin");
             User.Instance.UserId = info.UserId.Value;
             User.Instance.OrganizationId = info.OrganizationId;
+            User.Instance.EmployeeId = info.EmployeeId;
+            User.Instance.SubdivisionList = info.SubdivisionList;
+            User.Instance.OrganizationTypeId = info.OrganizationTypeId;
+            User.Instance.WarehouseDivisionList = info.WarehouseDivisionList;
             User.Instance.LoadActions(Proxy.Instance);
             SmartApplication.Instance = _application;
             // A window made by an earlier test leaves its synchronization context on this thread; a
@@ -67,10 +72,11 @@ namespace Client.Tests
         /// <summary>
         /// Приход на склад в отдел 1: одна позиция препарата drugId в количестве count
         /// </summary>
-        private static InvoiceDocumentCW Arrival(int drugId, decimal count)
+        private static InvoiceDocumentCW Arrival(int drugId, decimal count, InvoicePositionState state = InvoicePositionState.Certified)
         {
             var invoice = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "П-" + drugId, "_warehouseDivisionId", 1, "_budget", (byte)1);
-            var item = EntityFields.Create<InvoiceCWDrugItem>("_drugId", drugId, "_count", count, "_drugPrice", 10m, "_drugName", "Препарат " + drugId);
+            var item = EntityFields.Create<InvoiceCWDrugItem>("_drugId", drugId, "_count", count, "_drugPrice", 10m, "_drugName", "Препарат " + drugId,
+                "_invoicePositionState", (byte)state);
             invoice.Id = Proxy.Instance.SaveInvoiceCW(invoice, new List<InvoiceCWDrugItem> { item }, User.Instance.UserId);
             return invoice;
         }
@@ -123,6 +129,163 @@ namespace Client.Tests
             Click(workItem.View, "simpleButton3");
             Assert.Null(_application.Message);
             Assert.Equal(3, Remains(9003).Single().DecimalCount);
+        }
+
+        /// <summary>
+        /// Открывает документ движения на count единиц остатка препарата drugId (как журнал
+        /// остатков) и ждет, пока presenter загрузит документ в представление
+        /// </summary>
+        private static T OpenMove<T>(Func<List<WarehouseDrugs>, WorkItem> create, int drugId, decimal count, out WorkItem workItem,
+            InvoicePositionState state = InvoicePositionState.Certified) where T : Document
+        {
+            Arrival(drugId, 5, state);
+            WarehouseDrugs remains = Remains(drugId).Single();
+            remains.CountToReplace = count;
+            workItem = create(new List<WarehouseDrugs> { remains });
+            IView view = (IView)workItem.View;
+            WaitFor(() => view.BindingData.DataSource is T);
+            return (T)view.BindingData.DataSource;
+        }
+
+        [Fact]
+        public void InvoiceWWMovesTheRemainsToTheOtherDivision()
+        {
+            WorkItem workItem;
+            var invoice = OpenMove<InvoiceDocumentWW>(d => new InvoiceWWWorkItem(d), 9101, 2, out workItem);
+            Click(workItem.View, "_saveButton");
+            Assert.Contains("Не указан склад - получатель", _application.Message);
+
+            _application.Message = null;
+            invoice.WarehouseDivisionToId = 2;
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(new[] { "1:3", "2:2" }, Remains(9101).Select(d => d.WarehouseDivisionID + ":" + d.DecimalCount).OrderBy(s => s));
+
+            // Сохраненная накладная открывается (как из журнала документов) со своей строкой, только для чтения.
+            var saved = new InvoiceWWWorkItem(Directory<InvoiceDocumentWW>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, invoice.Id)).Single());
+            WaitFor(() => ((IView)saved.View).BindingData.DataSource is InvoiceDocumentWW);
+            var grid = (DataGridView)saved.View.Controls.Find("_drugsGrid", true).Single();
+            Assert.Equal(2m, ((WarehouseDrugs)((BindingSource)grid.DataSource).List.Cast<object>().Single()).DecimalCount);
+            Assert.False(saved.View.Controls.Find("_saveButton", true).Single().Enabled);
+        }
+
+        private static Guid NewHcu(string name)
+        {
+            return Proxy.Instance.SaveOrganization(new Organization(Proxy.Instance) { FullName = name, OrganizationType = OrganizationType.Hcu }, User.Instance.UserId);
+        }
+
+        private static Guid OrganizationOf(Guid type)
+        {
+            return Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.Equal, type)).First().Id;
+        }
+
+        [Fact]
+        public void InvoiceWPMovesTheRemainsToThePharmacy()
+        {
+            WorkItem workItem;
+            var invoice = OpenMove<InvoiceDocumentWP>(d => new InvoiceWPWorkItem(d), 9102, 2, out workItem);
+            invoice.PharmacyId = OrganizationOf(OrganizationType.Pharmacy);
+            invoice.WarehouseDrugs[0].HcuId = NewHcu("ЛПУ 9102");
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(2, Remains(9102).Single(d => d.OrganizationId == invoice.PharmacyId).DecimalCount);
+        }
+
+        [Fact]
+        public void InvoiceWHCUMovesTheRemainsToTheHealthCareUnit()
+        {
+            WorkItem workItem;
+            var invoice = OpenMove<InvoiceDocumentWHCU>(d => new InvoiceWHCUWorkItem(d), 9103, 2, out workItem, InvoicePositionState.Active);
+            invoice.HcuId = NewHcu("ЛПУ 9103");
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(2, Remains(9103).Single(d => d.HcuId == invoice.HcuId).DecimalCount);
+        }
+
+        [Fact]
+        public void InvoiceWCReturnsTheRemainsToTheSupplier()
+        {
+            WorkItem workItem;
+            var invoice = OpenMove<InvoiceDocumentWC>(d => new InvoiceWCWorkItem(d), 9104, 2, out workItem);
+            invoice.ContractorId = OrganizationOf(OrganizationType.Pharmacy);
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(3, Remains(9104).Single().DecimalCount);
+        }
+
+        /// <summary>
+        /// Остаток препарата drugId в аптеке pharmacyId: приход на склад и накладная склад-аптека на
+        /// 2 единицы; из них count выбраны для следующего документа
+        /// </summary>
+        private static List<WarehouseDrugs> PharmacyRemains(int drugId, Guid pharmacyId, decimal count)
+        {
+            Arrival(drugId, 5);
+            WarehouseDrugs remains = Remains(drugId).Single();
+            remains.DecimalCount = 2;
+            var move = EntityFields.Create<InvoiceDocumentWP>("_docNumber", "А-" + drugId, "_warehouseDivisionId", 1, "_pharmacyId", pharmacyId);
+            Proxy.Instance.SaveInvoiceWP(move, new List<WarehouseDrugs> { remains }, User.Instance.UserId);
+            WarehouseDrugs inPharmacy = Remains(drugId).Single(d => d.OrganizationId == pharmacyId);
+            inPharmacy.CountToReplace = count;
+            return new List<WarehouseDrugs> { inPharmacy };
+        }
+
+        private static T Open<T>(WorkItem workItem)
+        {
+            IView view = (IView)workItem.View;
+            WaitFor(() => view.BindingData.DataSource is T);
+            return (T)view.BindingData.DataSource;
+        }
+
+        [Fact]
+        public void InvoicePWReturnsThePharmacyRemainsToTheWarehouse()
+        {
+            Guid pharmacyId = OrganizationOf(OrganizationType.Pharmacy);
+            var workItem = new InvoicePWWorkItem(PharmacyRemains(9105, pharmacyId, 1));
+            var invoice = Open<InvoiceDocumentPW>(workItem);
+            invoice.PharmacyId = pharmacyId;
+            invoice.WarehouseDivisionId = 1;
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(4, Remains(9105).Single(d => d.OrganizationId == ConstDirectory.Inst.WarehouseId).DecimalCount);
+        }
+
+        [Fact]
+        public void InvoicePPMovesTheRemainsToAnotherPharmacy()
+        {
+            Guid pharmacyId = OrganizationOf(OrganizationType.Pharmacy);
+            Guid otherId = Proxy.Instance.SaveOrganization(new Organization(Proxy.Instance) { FullName = "Аптека 9106", OrganizationType = OrganizationType.Pharmacy }, User.Instance.UserId);
+            var workItem = new InvoicePPWorkItem(PharmacyRemains(9106, pharmacyId, 1), null);
+            var invoice = Open<InvoiceDocumentPP>(workItem);
+            invoice.SourcePharmacyId = pharmacyId;
+            invoice.DestinationPharmacyId = otherId;
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(1, Remains(9106).Single(d => d.OrganizationId == otherId).DecimalCount);
+        }
+
+        [Fact]
+        public void InvoicePHCUMovesThePharmacyRemainsToAHealthCareUnit()
+        {
+            Guid pharmacyId = OrganizationOf(OrganizationType.Pharmacy);
+            var workItem = new InvoicePHCUWorkItem(PharmacyRemains(9107, pharmacyId, 1), null);
+            var invoice = Open<InvoiceDocumentPHCU>(workItem);
+            invoice.PharmacyId = pharmacyId;
+            invoice.DestinationHcuId = NewHcu("ЛПУ 9107");
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(1, Remains(9107).Single(d => d.HcuId == invoice.DestinationHcuId).DecimalCount);
+        }
+
+        [Fact]
+        public void Torg12PrintsTheStillageCardOfTheChosenRemains()
+        {
+            Arrival(9108, 5);
+            var workItem = new Torg12ReportWorkItem(Remains(9108), false);
+            var view = (ReportViewPanel)workItem.View;
+            WaitFor(() => view.EntityReportViewer.DataSources.Count > 0);
+            var rows = (List<InvoiceCWDrugItem>)((BindingSource)view.EntityReportViewer.DataSources.Single().Value).DataSource;
+            Assert.Equal(5, rows.Single().Count);
+            Assert.Null(_application.Message);
         }
     }
 }
