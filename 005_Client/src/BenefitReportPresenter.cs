@@ -52,7 +52,7 @@ namespace Client {
             if (e.Argument == null) {
                 // Users with the all-clinics action get every health-care unit as a list; others
                 // get only their own organisation as a single object.
-                if (User.Instance.Actions.Contains(ActionCode.BenefitReportAllHcu)) {
+                if (User.Instance.Actions.Contains(ActionCode.CanReportForHCU)) {
                     List<OrganizationView> hcuList = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Hcu));
                     e.Result = hcuList;
                 } else {
@@ -75,7 +75,7 @@ namespace Client {
                 // today, so one cancelled today is excluded.
                 LogicalOperation opCancelDate = new LogicalOperation(LogicalOperationType.Or);
                 opCancelDate.Conditions.Add(new Condition("_cancelDate", Comparison.Equal, null));
-                opCancelDate.Conditions.Add(new Condition("_cancelDate", Comparison.More, DateTime.Now.Date));
+                opCancelDate.Conditions.Add(new Condition("_cancelDate", Comparison.Greater, DateTime.Now.Date));
                 condition.Conditions.Add(opCancelDate);
 
                 List<BenefitShortView> repointBenefit = Directory<BenefitShortView>.Get(Proxy.Instance, condition);

@@ -9,6 +9,7 @@ using GALBERIX.DorroDex.Entities.Benefit;
 using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.ONLSReport;
+using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Person.Patients;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.ReportEntities;
@@ -207,6 +208,27 @@ namespace BenefitServer
         {
             DateTime? birthDate = (DateTime?)EntityFields.Get(patient, "_birthDate");
             return birthDate.HasValue ? DateTime.Today.Year - birthDate.Value.Year - (DateTime.Today.DayOfYear < birthDate.Value.DayOfYear ? 1 : 0) : 0;
+        }
+
+        /// <summary>
+        /// Список льготников: льгота с данными пациента, категории, документа, бюджетом по типу
+        /// категории и ЛПУ поставившего ее врача
+        /// </summary>
+        private IEnumerable<BenefitShortView> BuildBenefitShortView()
+        {
+            foreach (Benefit b in _store.All<Benefit>())
+            {
+                Patient p = _store.Find<Patient>(b.PatientId);
+                BenefitCategory c = _store.Find<BenefitCategory>(b.BenefitCategoryId);
+                if (p == null || c == null)
+                    continue;
+                Employee doctor = _store.Find<Employee>(b.SetupDoctorId) ?? new Employee();
+                yield return EntityFields.Create<BenefitShortView>("_patientFio", p.PersonFio, "_patientBirth", p.PersonBirthDate ?? DateTime.MinValue,
+                    "_patientSnils", p.PersonSnils, "_patientPolicyNumber", p.PolicyNumber, "_patientId", b.PatientId,
+                    "_benefitBudget", (byte)(IsFederal(b) ? Budget.Federal : Budget.Regional), "_cancelDate", b.CancelDate, "_setupDate", b.SetupDate,
+                    "_benefitCategoryCode", c.Code, "_documentSeries", b.DocumentSeries, "_documentNumber", b.DocumentNumber,
+                    "_setupHcuId", doctor.OrganizationId, "_registrationAddress", p.RegistrationAddress, "_active", b.Active);
+            }
         }
 
         /// <summary>

@@ -57,13 +57,13 @@ namespace Client.Tests
         /// <summary>
         /// Льгота категории categoryName пациенту пола sex с датой рождения birthDate, установленная setupDate
         /// </summary>
-        private static Guid AddBenefit(string sex, DateTime birthDate, string categoryName, string categoryType, DateTime setupDate, DateTime? cancelDate = null)
+        private static Guid AddBenefit(string sex, DateTime birthDate, string categoryName, string categoryType, DateTime setupDate, DateTime? cancelDate = null, string lastName = "Отчетов")
         {
             Guid categoryId;
             if (!Categories.TryGetValue(categoryName, out categoryId))
                 Categories.Add(categoryName, categoryId = Proxy.Instance.SaveBenefitCategory(
                     new BenefitCategory { Code = "К" + Categories.Count, Name = categoryName, CategoryType = categoryType }, User.Instance.UserId));
-            var patient = new Patient(Proxy.Instance) { LastName = "Отчетов", FirstName = "Иван", Sex = sex, PolicyNumber = "7701", PersonBirthDate = birthDate };
+            var patient = new Patient(Proxy.Instance) { LastName = lastName, FirstName = "Иван", Sex = sex, PolicyNumber = "7701", PersonBirthDate = birthDate };
             patient.Save();
             var benefit = new Benefit(patient, Proxy.Instance) { SetupDate = setupDate, CancelDate = cancelDate };
             benefit.BenefitCategoryId = categoryId;
@@ -235,6 +235,26 @@ namespace Client.Tests
                 .Cast<PrReportByNosology>().Where(r => r.DeseaseName == "Диагноз: Чернобыльцы");
             Assert.Equal(1, rows(Budget.Regional).Single().WriteOutPrCount);
             Assert.Empty(rows(Budget.Federal));
+        }
+
+        [Fact]
+        public void BenefitReport_ListsActiveBenefitsOfBudget()
+        {
+            string name = "Льготник" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            AddBenefit("М", DateTime.Today.AddYears(-50), "Ветераны труда", "Региональная", DateTime.Today, null, name);
+            AddBenefit("М", DateTime.Today.AddYears(-50), "Ветераны войны", "Федеральная", DateTime.Today, null, name);
+            AddBenefit("М", DateTime.Today.AddYears(-50), "Ветераны труда", "Региональная", DateTime.Today.AddYears(-2), DateTime.Today.AddYears(-1), name);
+            var view = (ReportViewPanel)new BenefitReportWorkItem().View;
+            for (int i = 0; i < 1000 && ((BenefitReportParameters)view.JournalSearch).BudgetSource.Count == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            ((DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("_budgetLookUpEdit", true).Single()).EditValue = (byte)Budget.Regional;
+            ((Button)view.Controls.Find("_searchButton", true).Single()).PerformClick();
+            BenefitShortView row = Rows(Wait(view).Single()).Cast<BenefitShortView>().Single(b => b.PatientFIO.StartsWith(name));
+            Assert.Equal((byte)Budget.Regional, row.BenefitBudget);
+            Assert.Null(row.CancelDate);
         }
     }
 }

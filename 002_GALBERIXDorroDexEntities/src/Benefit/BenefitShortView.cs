@@ -73,6 +73,12 @@ namespace GALBERIX.DorroDex.Entities.Benefit
         [FieldMap("RegistrationAddress"), DataMember] 
         private string _registrationAddress;
 
+        /// <summary>
+        /// Льгота действует (не снята)
+        /// </summary>
+        [FieldMap("Active"), DataMember]
+        private bool _active;
+
         public BenefitShortView() : base(null)
         {
         }
