@@ -145,7 +145,7 @@ namespace Client
                 // The range is added to the caller's condition: strictly after midnight of the
                 // 1st, up to and including midnight of the last day.
                 condition.Conditions.Add(new Condition("_releaseDate", Comparison.Greater, begin));
-                condition.Conditions.Add(new Condition("_releaseDate", Comparison.LessEqual, end));
+                condition.Conditions.Add(new Condition("_releaseDate", Comparison.LessOrEqual, end));
                 
             }
             else
@@ -166,6 +166,10 @@ namespace Client
         #region IEntitySearch Members
 
         public event SearchEventHandler SearchBegin;
+
+        public void PrintHeader(DevExpress.XtraPrintingLinks.CompositeLink CompositeLink)
+        {
+        }
 
         #endregion
 

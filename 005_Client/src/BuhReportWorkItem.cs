@@ -1,6 +1,4 @@
-using Client.Common;
 using GALBERIX.DorroDex.Entities;
-using Microsoft.Practices.CompositeUI;
 
 namespace Client
 {

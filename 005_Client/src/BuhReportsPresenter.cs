@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using GALBERIX.WorkItemBase.Entities.Presenter;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using System.ComponentModel;
 using GALBERIX.DorroDex.ClientProxy;

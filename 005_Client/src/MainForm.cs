@@ -67,6 +67,9 @@ namespace Client
             AddItem(_reportsMenu, "Рецепты по льготным категориям", ActionCode.ShowUzoReports, () => new PrReportByBenefitWorkItem());
             AddItem(_reportsMenu, "Рецепты по нозологиям", ActionCode.ShowUzoReports, () => new PrReportByNosologyWorkItem());
             AddItem(_reportsMenu, "Список льготников", ActionCode.ShowLPUReport, () => new BenefitReportWorkItem());
+            AddItem(_reportsMenu, "Приложение 2 к закону ФОМС №92", ActionCode.ShowPharmacyReports, () => new BuhReportWorkItem(1));
+            AddItem(_reportsMenu, "Приложение 4 к закону ФОМС №92", ActionCode.ShowPharmacyReports, () => new BuhReportWorkItem(2));
+            AddItem(_reportsMenu, "Отчет ОНЛС (для Росздравнадзора)", ActionCode.ShowUzoReports, () => new ONLSWorkItem());
         }
 
         /// <summary>

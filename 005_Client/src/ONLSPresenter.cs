@@ -79,8 +79,8 @@ namespace Client
                 // The precalculated row must match the start and end dates exactly; nearby periods
                 // do not match.
                 LogicalOperation condition = new LogicalOperation(LogicalOperationType.And);
-                condition.Conditions.Add(new Condition("_startDate", Comparison.EQ, ((ONLSReportParameters)TypedView.JournalSearch).StartDate));
-                condition.Conditions.Add(new Condition("_finishDate", Comparison.EQ, ((ONLSReportParameters)TypedView.JournalSearch).EndDate));
+                condition.Conditions.Add(new Condition("_startDate", Comparison.Equal, ((ONLSReportParameters)TypedView.JournalSearch).StartDate));
+                condition.Conditions.Add(new Condition("_finishDate", Comparison.Equal, ((ONLSReportParameters)TypedView.JournalSearch).EndDate));
                 List<PrecalculatedONLS> records = Directory<PrecalculatedONLS>.Get(Proxy.Instance, condition);
                 // No stored data for this period is reported as a business error instead of an
                 // empty report.

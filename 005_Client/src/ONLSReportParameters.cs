@@ -1,15 +1,12 @@
 using System;
 using System.Windows.Forms;
-using Controls;
+using Client.Controls;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrintingLinks;
 
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 
 using DevExpress.XtraEditors;
-using Benefit.ClientProxy;
-using Benefit.ClientProxy.DirectoriesService;
-using Benefit.ClientProxy.DirectoriesService.Enums;
 using GALBERIX.DorroDex.Entities.Organizations;
 
 using GALBERIX.DorroDex.Entities;
@@ -182,7 +179,7 @@ namespace Client
             cancelDateOperation.Conditions.Add(
                 new Condition("_cancelDate", Comparison.GreaterOrEqual, _writeOutInterval.Interval[0].Date));
             cancelDateOperation.Conditions.Add(
-                new Condition("_cancelDate", Comparison.IsNull, null));
+                new Condition("_cancelDate", Comparison.Equal, null));
 
             condition.Conditions.Add(cancelDateOperation);
         }

@@ -1,5 +1,4 @@
 using Client.Properties;
-using GT.APP.Controls;
 
 namespace Client
 {

@@ -211,6 +211,29 @@ namespace BenefitServer
         }
 
         /// <summary>
+        /// Рецепты по льготам для отчета ОНЛС: бюджет, даты, состояние, данные пациента, сумма отпуска
+        /// и число федеральных льгот пациента
+        /// </summary>
+        private IEnumerable<ONLSReportView> BuildONLSReportView()
+        {
+            foreach (Prescription prescription in _store.All<Prescription>())
+            {
+                Benefit benefit = _store.Find<Benefit>(prescription.BenefitId);
+                Patient patient = benefit == null ? null : _store.Find<Patient>(benefit.PatientId);
+                BenefitCategory category = patient == null ? null : _store.Find<BenefitCategory>(benefit.BenefitCategoryId);
+                if (category == null)
+                    continue;
+                yield return EntityFields.Create<ONLSReportView>("_id", prescription.Id.Value, "_budget", prescription.FinanceSource,
+                    "_releaseDate", prescription.ReleaseDate ?? DateTime.MinValue, "_writeOutDate", prescription.WriteOutDate,
+                    "_state", (byte)prescription.State, "_personId", patient.Id.Value, "_personAge", Age(patient), "_sex", patient.Sex,
+                    "_isSevenNosology", patient.SevenNosology, "_benefitCategoryCode", category.Code,
+                    "_benefitBudget", (byte)(IsFederal(benefit) ? Budget.Federal : Budget.Regional),
+                    "_releasePriceSum", prescription.ReleasePrice * prescription.ReleaseСount,
+                    "_federalBenefitsCount", _store.All<Benefit>().Count(b => b.PatientId == patient.Id && b.Active && !b.CancelDate.HasValue && IsFederal(b)));
+            }
+        }
+
+        /// <summary>
         /// Список льготников: льгота с данными пациента, категории, документа, бюджетом по типу
         /// категории и ЛПУ поставившего ее врача
         /// </summary>

@@ -281,6 +281,9 @@ namespace DevExpress.XtraEditors.Mask
         /// <summary>Звуковой сигнал при неверном вводе.</summary>
         public bool BeepOnError { get; set; }
 
+        /// <summary>Показывать заполнители незаполненных позиций маски.</summary>
+        public bool ShowPlaceHolders { get; set; }
+
         private void OnChanged()
         {
             if (Changed != null) Changed(this, EventArgs.Empty);

@@ -11,6 +11,7 @@ using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Benefit;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories;
+using GALBERIX.DorroDex.Entities.ONLSReport;
 using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.Person.Patients;
@@ -190,12 +191,12 @@ namespace Client.Tests
         }
 
         /// <summary>
-        /// Льгота категории categoryName и выписанный по ней сегодня рецепт регионального бюджета
+        /// Льгота категории categoryName и выписанный по ней сегодня рецепт регионального бюджета; его идентификатор
         /// </summary>
-        private static void Prescribe(string categoryName)
+        private static Guid Prescribe(string categoryName)
         {
             Guid benefitId = AddBenefit("М", DateTime.Today.AddYears(-50), categoryName, "Региональная", DateTime.Today);
-            Proxy.Instance.WriteOutPrescription(EntityFields.Create<Prescription>("_benefitId", (Guid?)benefitId, "_financeSource", (byte)Budget.Regional, "_writeOutDate", DateTime.Today), User.Instance.UserId);
+            return (Guid)Proxy.Instance.WriteOutPrescription(EntityFields.Create<Prescription>("_benefitId", (Guid?)benefitId, "_financeSource", (byte)Budget.Regional, "_writeOutDate", DateTime.Today), User.Instance.UserId)[0];
         }
 
         /// <summary>
@@ -255,6 +256,37 @@ namespace Client.Tests
             BenefitShortView row = Rows(Wait(view).Single()).Cast<BenefitShortView>().Single(b => b.PatientFIO.StartsWith(name));
             Assert.Equal((byte)Budget.Regional, row.BenefitBudget);
             Assert.Null(row.CancelDate);
+        }
+
+        [Fact]
+        public void BuhReport_Appendix4_BuildsForUsersOrganization()
+        {
+            var view = (ReportViewPanel)new BuhReportWorkItem(2).View;
+            ((Button)view.Controls.Find("_searchButton", true).Single()).PerformClick();
+            Assert.Equal("GT_DorroDex_Entities_PrescriptionView", Wait(view).Single().Name);
+            Assert.Null(_application.Message);
+        }
+
+        [Fact]
+        public void ONLSReport_ListsPrescriptionsOfPeriod_NoPrecalculatedDataRefused()
+        {
+            Guid prescriptionId = Prescribe("Блокадники");
+            var workItem = new ONLSWorkItem();
+            ReportDataSourceCollection sources = Build(workItem);
+            Assert.Equal(2, sources.Count);
+            Assert.Equal((byte)Budget.Regional, Rows(sources[1]).Cast<ONLSReportView>().Single(r => r.Id == prescriptionId).BenefitBudget);
+
+            var view = (ReportViewPanel)workItem.View;
+            var interval = FindAll(view).OfType<IntervalDateTime>().Single();
+            interval.Date = new DateTime(2013, 5, 1);
+            interval.EndDate = new DateTime(2013, 5, 29);
+            ((Button)view.Controls.Find("_searchButton", true).Single()).PerformClick();
+            for (int i = 0; i < 1000 && _application.Message == null; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.Contains("отсутствуют данные", _application.Message);
         }
     }
 }
