@@ -11,6 +11,8 @@ using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Benefit;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories;
+using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.ONLSReport;
 using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Prescriptions;
@@ -287,6 +289,17 @@ namespace Client.Tests
                 Thread.Sleep(10);
             }
             Assert.Contains("отсутствуют данные", _application.Message);
+        }
+
+        [Fact]
+        public void InputOldDrugsReport_ShowsItemsOfItsDocument()
+        {
+            var document = EntityFields.Create<InputOldDrugDocument>("_warehouseDivisionId", 1, "_budget", (byte)1);
+            var items = new List<InvoiceCWDrugItem> { EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9101, "_count", 3m, "_drugPrice", 10m),
+                EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9102, "_count", 4m, "_drugPrice", 20m) };
+            int id = Proxy.Instance.SaveInputOldDrugDocument(document, items, User.Instance.UserId);
+            var view = (ReportViewPanel)new InputOldDrugsReportWorkItem(EntityFields.Create<InputOldDrugDocumentView>("_id", id)).View;
+            Assert.Equal(new[] { 9101, 9102 }, Rows(view.EntityReportViewer.DataSources[1]).Cast<InvoiceCWDrugItem>().Select(i => i.DrugId.Value).OrderBy(d => d));
         }
     }
 }
