@@ -60,7 +60,7 @@ namespace Client
             List<object> returnCollection = new List<object>();
             if ((bool)e.Argument)
             {
-                List<DrugView> drug = Directory<DrugView>.Get(Proxy.Instance);
+                List<DrugView> drug = Directory<DrugView>.Get(Proxy.Instance, null);
                 // The drug list is grouped before binding; DrugToIdConverter reads the resulting
                 // GroupId.
                 drug = DrugHelper.GetDrugViewGroups(drug);
@@ -73,7 +73,7 @@ namespace Client
                 List<OrganizationView> org = Directory<OrganizationView>.Get(Proxy.Instance, lOp);
                 returnCollection.Add(org);
 
-                List<WarehouseDivision> warehouseDivisions = new List<WarehouseDivision>(Directory<WarehouseDivision>.Get(Proxy.Instance));
+                List<WarehouseDivision> warehouseDivisions = new List<WarehouseDivision>(Directory<WarehouseDivision>.Get(Proxy.Instance, null));
                 if (User.Instance.OrganizationTypeId == OrganizationType.Pharmacy)
                 {
                     // A pharmacy user does not see the receiving and not-received divisions.
@@ -84,8 +84,8 @@ namespace Client
             else
             {
                 List<CustomReportGrouping> selectColumns = new List<CustomReportGrouping>();
-                selectColumns.Add(CustomReportGrouping.SelectDrugId);
-                selectColumns.Add(CustomReportGrouping.SelectOrganizationId);
+                selectColumns.Add(CustomReportGrouping.DrugCode);
+                selectColumns.Add(CustomReportGrouping.Organization);
               
                 List<RemainsCustomReport> remainsMoving = RemainsCustomReport.GetRemains(Proxy.Instance, selectColumns, CustomReportGrouping.None, TypedView.Filters, User.Instance.UserId);
                 // Rows with no input and no output in the period are dropped, so only items that

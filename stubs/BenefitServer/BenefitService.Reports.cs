@@ -2,11 +2,14 @@
 // disabled persons, ПП 890, categories and nosologies are computed from the stored patients, benefits
 // and prescriptions; the others answer an empty report until their screens compute them.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using GALBERIX.DorroDex.Entities.Benefit;
 using GALBERIX.DorroDex.Entities.Directories;
+using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.ONLSReport;
 using GALBERIX.DorroDex.Entities.Person;
@@ -17,6 +20,7 @@ using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 using GALBERIX.DorroDex.Entities.ReportEntities.DisabledReport;
 using GALBERIX.DorroDex.Entities.ReportEntities.PensionerReport;
 using GALBERIX.DorroDex.Entities.ReportEntities.PP890;
+using GALBERIX.ValidationErrors;
 
 namespace BenefitServer
 {
@@ -65,7 +69,108 @@ namespace BenefitServer
             written = prescriptions.Where(p => within(p.WriteOutDate, writeOutStartDate, writeOutEndDate)).ToList();
             released = prescriptions.Where(p => within(p.ReleaseDate, releaseStartDate, releaseEndDate)).ToList();
         }
-        public List<GroupingResult> GetRemainsCustomReport(List<CustomReportGrouping> grouping, Dictionary<CustomReportFilters, object> filters, Guid userId) { return new List<GroupingResult>(); }
+        /// <summary>
+        /// Остатки и движение по строкам складских документов (BenefitService.Stock): остаток на
+        /// начало - строки документов до начала периода, приход и расход - положительные и
+        /// отрицательные строки документов периода (границы включительно), остаток на конец - их итог;
+        /// строки отбираются фильтрами и складываются в дерево по группировкам по порядку
+        /// </summary>
+        public List<GroupingResult> GetRemainsCustomReport(List<CustomReportGrouping> grouping, Dictionary<CustomReportFilters, object> filters, Guid userId)
+        {
+            filters = filters ?? new Dictionary<CustomReportFilters, object>();
+            DateTime start = filters.ContainsKey(CustomReportFilters.StartDate) ? ((DateTime)filters[CustomReportFilters.StartDate]).Date : DateTime.MinValue;
+            DateTime end = filters.ContainsKey(CustomReportFilters.EndDate) ? ((DateTime)filters[CustomReportFilters.EndDate]).Date : DateTime.MaxValue.Date;
+            var rows = new List<KeyValuePair<Document, WarehouseDrugs>>();
+            lock (_stockRows)
+                foreach (var document in _stockRows)
+                {
+                    string[] key = document.Key.Split(':');
+                    Type type = typeof(Document).Assembly.GetTypes().First(t => t.Name == key[0]);
+                    Document stored = (Document)_store.All(type).FirstOrDefault(d => Equals(((Document)d).Id, int.Parse(key[1])));
+                    if (stored != null && stored.DocDate.Date <= end)
+                        rows.AddRange(document.Value.Where(r => Fits(r, filters)).Select(r => new KeyValuePair<Document, WarehouseDrugs>(stored, r)));
+                }
+            return Group(rows, grouping ?? new List<CustomReportGrouping>(), 0, start);
+        }
+
+        /// <summary>
+        /// Строка остатка подходит фильтрам организаций, отделов, поставщиков, производителей и бюджета
+        /// </summary>
+        private static bool Fits(WarehouseDrugs row, Dictionary<CustomReportFilters, object> filters)
+        {
+            Func<CustomReportFilters, object, bool> inList = (filter, value) => !filters.ContainsKey(filter) || !(filters[filter] is IEnumerable)
+                || ((IEnumerable)filters[filter]).Cast<object>().Any(v => Equals(v, value));
+            object budget;
+            return inList(CustomReportFilters.OrganizationList, row.OrganizationId) && inList(CustomReportFilters.WarehouseDivisionList, row.WarehouseDivisionID)
+                && inList(CustomReportFilters.ContractorList, row.ContractorId) && inList(CustomReportFilters.ProducerList, row.ProducerId)
+                && (!filters.TryGetValue(CustomReportFilters.Budget, out budget) || budget == null || Convert.ToByte(budget) == (byte)Budget.All || Equals(row.Budget, Convert.ToByte(budget)));
+        }
+
+        /// <summary>
+        /// Группы уровня level: ключ и текст группировки, итоги строк группы и следующий уровень
+        /// </summary>
+        private List<GroupingResult> Group(List<KeyValuePair<Document, WarehouseDrugs>> rows, List<CustomReportGrouping> grouping, int level, DateTime start)
+        {
+            if (level >= grouping.Count)
+                return null;
+            var result = new List<GroupingResult>();
+            foreach (var group in rows.GroupBy(r => GroupKey(grouping[level], r.Key, r.Value)))
+            {
+                var list = group.ToList();
+                var item = new GroupingResult(group.Key.Key, group.Key.Value, Group(list, grouping, level + 1, start));
+                Func<KeyValuePair<Document, WarehouseDrugs>, bool> before = r => r.Key.DocDate.Date < start;
+                item.StartCount = list.Where(before).Sum(r => r.Value.DecimalCount);
+                item.StartSumPrice = list.Where(before).Sum(r => r.Value.DecimalCount * r.Value.Price);
+                item.InputCount = list.Where(r => !before(r) && r.Value.DecimalCount > 0).Sum(r => r.Value.DecimalCount);
+                item.InputSumPrice = list.Where(r => !before(r) && r.Value.DecimalCount > 0).Sum(r => r.Value.DecimalCount * r.Value.Price);
+                item.OutputCount = -list.Where(r => !before(r) && r.Value.DecimalCount < 0).Sum(r => r.Value.DecimalCount);
+                item.OutputSumPrice = -list.Where(r => !before(r) && r.Value.DecimalCount < 0).Sum(r => r.Value.DecimalCount * r.Value.Price);
+                item.FinishCount = item.StartCount + item.InputCount - item.OutputCount;
+                item.FinishSumPrice = item.StartSumPrice + item.InputSumPrice - item.OutputSumPrice;
+                result.Add(item);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Ключ (того типа, что ждет RemainsCustomReport.SetField) и текст группы строки
+        /// </summary>
+        private KeyValuePair<object, string> GroupKey(CustomReportGrouping grouping, Document document, WarehouseDrugs row)
+        {
+            switch (grouping)
+            {
+                case CustomReportGrouping.Drug:
+                    return new KeyValuePair<object, string>(row.DrugId, row.DrugName);
+                case CustomReportGrouping.DrugCode:
+                    DrugView drug = row.DrugId.HasValue ? _store.Find<DrugView>(row.DrugId.Value) : null;
+                    int code = drug == null ? row.DrugId ?? 0 : drug.GroupId;
+                    return new KeyValuePair<object, string>(code, code.ToString());
+                case CustomReportGrouping.Organization:
+                    return new KeyValuePair<object, string>(row.OrganizationId ?? Guid.Empty, row.OrganizationName);
+                case CustomReportGrouping.WarehouseDivision:
+                    return new KeyValuePair<object, string>(row.WarehouseDivisionID ?? 0, row.WarehouseDivisionName);
+                case CustomReportGrouping.Contractor:
+                    return new KeyValuePair<object, string>(row.ContractorId ?? Guid.Empty, row.Contractor);
+                case CustomReportGrouping.Producer:
+                    return new KeyValuePair<object, string>(row.ProducerId ?? Guid.Empty, row.Producer);
+                case CustomReportGrouping.DrugSeries:
+                    return new KeyValuePair<object, string>(row.Series, row.Series);
+                case CustomReportGrouping.Price:
+                    return new KeyValuePair<object, string>(row.Price, row.Price.ToString());
+                case CustomReportGrouping.ExpDate:
+                    return new KeyValuePair<object, string>(row.ExpirationDate ?? DateTime.MinValue, Convert.ToString(row.ExpirationDate));
+                case CustomReportGrouping.DocumentDate:
+                    return new KeyValuePair<object, string>((DateTime?)document.DocDate.Date, document.DocDate.ToShortDateString());
+                case CustomReportGrouping.DocumentText:
+                    return new KeyValuePair<object, string>(document.Id, document.DocNumber + " от " + document.DocDate.ToShortDateString());
+                case CustomReportGrouping.DocumentType:
+                    return new KeyValuePair<object, string>(document.GetType().Name, document.GetType().Name);
+                case CustomReportGrouping.InputDocNum:
+                    return new KeyValuePair<object, string>(row.DocumentNumber, row.DocumentNumber);
+                default:
+                    throw new BusinessLogicException("Указанная группировка не предусмотрена: " + grouping);
+            }
+        }
         public List<GroupingResult> GetPrescriptionCustomReport(List<CustomReportGrouping> grouping, Dictionary<CustomReportFilters, object> filters, Guid userId) { return new List<GroupingResult>(); }
         public List<PensionerReport> GetPensionerBenefits(DateTime startDate, DateTime endDate, Guid userId) { return PatientCounts<PensionerReport>(PeriodBenefits(startDate, endDate, IsPensioner), startDate, endDate); }
         public List<PensionerReportByMNN> GetPensionerPrescriptions(DateTime startDate, DateTime endDate, Guid userId) { return PrescriptionsByDrug<PensionerReportByMNN>(PeriodBenefits(startDate, endDate, IsPensioner), startDate, endDate); }

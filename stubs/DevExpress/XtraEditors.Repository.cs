@@ -257,6 +257,13 @@ namespace DevExpress.XtraEditors.Repository
             if (rowIndex < 0 || rowIndex >= list.Count) return null;
             return GetFieldValue(list[rowIndex], column == null ? DisplayMember : column.FieldName);
         }
+
+        /// <summary>Текст строки источника со значением editValue; нет такой строки — NullText.</summary>
+        public string GetDisplayText(object editValue)
+        {
+            int index = FindValueIndex(editValue);
+            return index < 0 ? NullText : GetRowText(index);
+        }
     }
 
     /// <summary>Настройки поля выбора нескольких значений флажками.</summary>

@@ -24,7 +24,9 @@ namespace DevExpress.XtraPrinting
     public enum PrintingSystemCommand
     {
         Print, PrintDirect, PageSetup, ZoomIn, ZoomOut, FirstPage, PrevPage, NextPage, LastPage, ClosePreview,
-        Scale, ScalePageWidth, Open, PageMargins, Save, File, Page, Zoom, PrintFile, ZoomTrackBar, ShowHelp, History
+        Scale, ScalePageWidth, Open, PageMargins, Save, File, Page, Zoom, PrintFile, ZoomTrackBar, ShowHelp, History,
+        PageLayout, Watermark, EditPageHF, FillBackground, First, PrevFile, NextFile, ExportFile, SendFile, SendCsv,
+        SendGraphic, SendMht, SendPdf, SendRtf
     }
 
     /// <summary>
@@ -92,6 +94,15 @@ namespace DevExpress.XtraPrinting
     /// <summary>Печать элемента: таблица печатается заголовками и строками своих колонок.</summary>
     public class PrintableComponentLink : LinkBase
     {
+        public PrintableComponentLink()
+        {
+        }
+
+        public PrintableComponentLink(PrintingSystem printingSystem)
+        {
+            PrintingSystem = printingSystem;
+        }
+
         public IComponent Component { get; set; }
 
         internal override void AddLines(List<PrintLine> lines)
@@ -167,6 +178,52 @@ namespace DevExpress.XtraPrinting
                 : null;
             settings.PaperSize = paper ?? new PaperSize(paperKind.ToString(), 827, 1169);
         }
+
+        /// <summary>Размер бумаги.</summary>
+        public PaperKind PaperKind
+        {
+            get { return _document.DefaultPageSettings.PaperSize.Kind; }
+            set { Assign(_document.DefaultPageSettings.Margins, value, Landscape); }
+        }
+
+        /// <summary>Альбомная ориентация.</summary>
+        public bool Landscape
+        {
+            get { return _document.DefaultPageSettings.Landscape; }
+            set { _document.DefaultPageSettings.Landscape = value; }
+        }
+
+        /// <summary>
+        /// Берёт настройки принтера по умолчанию; то, что using велит оставить (поля, бумагу,
+        /// ориентацию), остаётся прежним.
+        /// </summary>
+        public void AssignDefaultPrinterSettings(PrinterSettingsUsing settingsUsing)
+        {
+            PageSettings current = _document.DefaultPageSettings;
+            Margins margins = current.Margins;
+            PaperSize paper = current.PaperSize;
+            bool landscape = current.Landscape;
+            _document.PrinterSettings = new PrinterSettings();
+            PageSettings settings = _document.DefaultPageSettings;
+            if (!settingsUsing.UseMargins) settings.Margins = margins;
+            if (!settingsUsing.UsePaperKind) settings.PaperSize = paper;
+            if (!settingsUsing.UseLandscape) settings.Landscape = landscape;
+        }
+    }
+
+    /// <summary>Какие настройки брать у принтера: поля, бумагу, ориентацию.</summary>
+    public class PrinterSettingsUsing
+    {
+        public PrinterSettingsUsing(bool useMargins, bool usePaperKind, bool useLandscape)
+        {
+            UseMargins = useMargins;
+            UsePaperKind = usePaperKind;
+            UseLandscape = useLandscape;
+        }
+
+        public bool UseMargins { get; set; }
+        public bool UsePaperKind { get; set; }
+        public bool UseLandscape { get; set; }
     }
 
     /// <summary>

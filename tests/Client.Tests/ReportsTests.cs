@@ -12,6 +12,9 @@ using GALBERIX.DorroDex.Entities.Benefit;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Documents.WriteOff;
+using GALBERIX.DorroDex.Entities.Directories.Framework;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.ONLSReport;
 using GALBERIX.DorroDex.Entities.Person;
@@ -300,6 +303,35 @@ namespace Client.Tests
             int id = Proxy.Instance.SaveInputOldDrugDocument(document, items, User.Instance.UserId);
             var view = (ReportViewPanel)new InputOldDrugsReportWorkItem(EntityFields.Create<InputOldDrugDocumentView>("_id", id)).View;
             Assert.Equal(new[] { 9101, 9102 }, Rows(view.EntityReportViewer.DataSources[1]).Cast<InvoiceCWDrugItem>().Select(i => i.DrugId.Value).OrderBy(d => d));
+        }
+
+        [Fact]
+        public void ProductsMovingReport_ShowsInputAndOutputOfPeriod()
+        {
+            var invoice = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "Д-9201", "_docDate", DateTime.Today, "_warehouseDivisionId", 1, "_budget", (byte)1);
+            Proxy.Instance.SaveInvoiceCW(invoice, new List<InvoiceCWDrugItem> { EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9201, "_count", 5m, "_drugPrice", 10m) }, User.Instance.UserId);
+            WarehouseDrugs remains = Directory<WarehouseDrugs>.Get(Proxy.Instance, new Condition("_drugId", Comparison.Equal, 9201)).Single();
+            remains.DecimalCount = 2;
+            Proxy.Instance.SaveWriteOff(EntityFields.Create<WriteOffInvoice>("_docNumber", "Д-9201", "_docDate", DateTime.Today, "_warehouseDivisionId", 1),
+                new List<WarehouseDrugs> { remains }, User.Instance.UserId);
+
+            var view = (ProductsMovingReportPanel)new ProductsMovingReportWorkItem().View;
+            for (int i = 0; i < 1000 && view.BudgetBindingSource.Count == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            var interval = FindAll(view).OfType<IntervalDateTime>().Single();
+            interval.Date = DateTime.Today;
+            interval.EndDate = DateTime.Today;
+            ((Button)view.Controls.Find("_refreshButton", true).Single()).PerformClick();
+            for (int i = 0; i < 1000 && !(view.RemainsBindingSource.DataSource is List<RemainsCustomReport>); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            RemainsCustomReport row = ((List<RemainsCustomReport>)view.RemainsBindingSource.DataSource).Single(r => r.DrugCode == 9201);
+            Assert.Equal(new[] { 5m, 50m, 2m, 20m }, new[] { row.InputCount, row.InputSumPrice, row.OutputCount, row.OutputSumPrice });
         }
     }
 }
