@@ -71,6 +71,7 @@ namespace Client
             AddItem(_reportsMenu, "Приложение 4 к закону ФОМС №92", ActionCode.ShowPharmacyReports, () => new BuhReportWorkItem(2));
             AddItem(_reportsMenu, "Отчет ОНЛС (для Росздравнадзора)", ActionCode.ShowUzoReports, () => new ONLSWorkItem());
             AddItem(_reportsMenu, "Движение товаров", ActionCode.ShowWarehouseReports, () => new ProductsMovingReportWorkItem());
+            AddItem(_reportsMenu, "Ведомость движения товаров", ActionCode.ShowWarehouseReports, () => new ProductsMovingAndRemainsWorkItem());
         }
 
         /// <summary>

@@ -1,20 +1,16 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Controls;
-using Controls.PrintingLinks;
+using Client.Controls;
+using Client.Controls.PrintingLinks;
 using System.Collections.Generic;
-using DevExpress.XtraReports.UI;
 using GALBERIX.DorroDex.Entities;
-using GALBERIX.DorroDex.Entities.Budget;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Organizations;
-using GALBERIX.DorroDex.Entities.Reports;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
 using GALBERIX.DorroDex.Entities.Warehouse;
-using GALBERIX.UserException;
 using GALBERIX.DorroDex.ClientProxy;
 using DevExpress.XtraGrid;
 using DevExpress.XtraEditors;
@@ -146,23 +142,23 @@ namespace Client
                 // Prepare is always the first grouping level; both named visual groupings then add
                 // series and measure beneath it, and any other grouping keeps Prepare alone.
                 List<CustomReportGrouping> groupings =
-                    new List<CustomReportGrouping> { CustomReportGrouping.Prepare };
+                    new List<CustomReportGrouping> { CustomReportGrouping.Drug };
                 switch (TypedView.VisualGrouping)
                 {
-                    case CustomReportGrouping.Prepare: 
-                        groupings.Add(CustomReportGrouping.PrepareSeries);
-                        groupings.Add(CustomReportGrouping.PrepareMeasure);
+                    case CustomReportGrouping.Drug: 
+                        groupings.Add(CustomReportGrouping.DrugSeries);
+                        groupings.Add(CustomReportGrouping.Price);
                         break;
-                    case CustomReportGrouping.DiffGroups: 
-                        groupings.Add(CustomReportGrouping.PrepareSeries);
-                        groupings.Add(CustomReportGrouping.PrepareMeasure);
+                    case CustomReportGrouping.DrugSeries: 
+                        groupings.Add(CustomReportGrouping.DrugSeries);
+                        groupings.Add(CustomReportGrouping.Price);
                         break;
                 }
                 List<RemainsCustomReport> remains = new List<RemainsCustomReport>();
 
                 // The DiffGroups request passes its own grouping pair (DiffGroups, then Prepare)
                 // as the third argument, while other groupings pass the chosen grouping itself.
-                if (TypedView.VisualGrouping != CustomReportGrouping.DiffGroups)
+                if (TypedView.VisualGrouping != CustomReportGrouping.DrugSeries)
                 {
                     remains = RemainsCustomReport.GetRemains(Proxy.Instance, groupings, TypedView.VisualGrouping, 
                         TypedView.Filters, User.Instance.UserId);
@@ -170,7 +166,7 @@ namespace Client
                 else
                 {
                     List<CustomReportGrouping> dcGroupings =
-                        new List<CustomReportGrouping> { CustomReportGrouping.DiffGroups, CustomReportGrouping.Prepare };
+                        new List<CustomReportGrouping> { CustomReportGrouping.DrugSeries, CustomReportGrouping.Drug };
                     remains = 
                         RemainsCustomReport.GetRemains(Proxy.Instance, groupings, dcGroupings, TypedView.Filters,
                         User.Instance.UserId);
@@ -178,7 +174,7 @@ namespace Client
 
                 // In DiffGroups mode each row is labelled with its drug and series, so rows that
                 // share a drug but differ in series stay apart in the grid.
-                if (TypedView.VisualGrouping == CustomReportGrouping.DiffGroups)
+                if (TypedView.VisualGrouping == CustomReportGrouping.DrugSeries)
                 {
                     foreach (RemainsCustomReport item in remains)
                     {

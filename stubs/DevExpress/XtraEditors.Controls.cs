@@ -182,6 +182,37 @@ namespace DevExpress.XtraEditors.Controls
         }
     }
 
+    /// <summary>Вариант группы переключателей: значение и подпись.</summary>
+    public class RadioGroupItem
+    {
+        public RadioGroupItem(object value, string description)
+        {
+            Value = value;
+            Description = description;
+        }
+
+        public object Value { get; set; }
+
+        public string Description { get; set; }
+    }
+
+    /// <summary>Варианты группы переключателей; изменение списка поднимает Changed.</summary>
+    public class RadioGroupItemCollection : Collection<RadioGroupItem>
+    {
+        internal event EventHandler Changed;
+
+        public void AddRange(RadioGroupItem[] items)
+        {
+            foreach (RadioGroupItem item in items) Add(item);
+        }
+
+        protected override void InsertItem(int index, RadioGroupItem item)
+        {
+            base.InsertItem(index, item);
+            if (Changed != null) Changed(this, EventArgs.Empty);
+        }
+    }
+
     /// <summary>Элемент списка с флажками: значение, подпись и состояние флажка.</summary>
     public class CheckedListBoxItem
     {

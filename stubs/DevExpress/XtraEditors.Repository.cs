@@ -307,6 +307,19 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     /// <summary>Настройки флажка.</summary>
+    /// <summary>Настройки группы переключателей: варианты.</summary>
+    public class RepositoryItemRadioGroup : RepositoryItem
+    {
+        private readonly RadioGroupItemCollection _items = new RadioGroupItemCollection();
+
+        public RepositoryItemRadioGroup()
+        {
+            _items.Changed += delegate { OnChanged(); };
+        }
+
+        public RadioGroupItemCollection Items { get { return _items; } }
+    }
+
     public class RepositoryItemCheckEdit : RepositoryItem
     {
         private string _caption = "";

@@ -359,6 +359,68 @@ namespace DevExpress.XtraEditors
         }
     }
 
+    /// <summary>
+    /// Группа переключателей: по переключателю на вариант; EditValue — значение выбранного варианта,
+    /// SelectedIndex — его номер (-1 — ни один).
+    /// </summary>
+    public class RadioGroup : BaseEdit
+    {
+        private readonly FlowLayoutPanel _panel = new FlowLayoutPanel();
+        private int _selectedIndex = -1;
+
+        /// <summary>Выбран другой вариант.</summary>
+        public event EventHandler SelectedIndexChanged;
+
+        public RadioGroup()
+        {
+            _panel.Dock = DockStyle.Fill;
+            _panel.FlowDirection = FlowDirection.TopDown;
+            Controls.Add(_panel);
+        }
+
+        public new RepositoryItemRadioGroup Properties { get { return (RepositoryItemRadioGroup)base.Properties; } }
+
+        public int SelectedIndex
+        {
+            get { return _selectedIndex; }
+            set
+            {
+                if (_selectedIndex == value) return;
+                _selectedIndex = value;
+                EditValue = value >= 0 && value < Properties.Items.Count ? Properties.Items[value].Value : null;
+                UpdateDisplayText();
+                if (SelectedIndexChanged != null) SelectedIndexChanged(this, EventArgs.Empty);
+            }
+        }
+
+        protected override RepositoryItem CreateProperties()
+        {
+            return new RepositoryItemRadioGroup();
+        }
+
+        protected override void UpdateDisplayText()
+        {
+            for (int i = 0; i < _panel.Controls.Count; i++)
+                ((RadioButton)_panel.Controls[i]).Checked = i == _selectedIndex;
+        }
+
+        protected override void OnPropertiesChanged()
+        {
+            if (_panel.Controls.Count != Properties.Items.Count)
+            {
+                _panel.Controls.Clear();
+                for (int i = 0; i < Properties.Items.Count; i++)
+                {
+                    int index = i;
+                    var button = new RadioButton { Text = Properties.Items[i].Description, AutoSize = true };
+                    button.CheckedChanged += delegate { if (button.Checked) SelectedIndex = index; };
+                    _panel.Controls.Add(button);
+                }
+            }
+            base.OnPropertiesChanged();
+        }
+    }
+
     /// <summary>Кнопка.</summary>
     public class SimpleButton : Button
     {

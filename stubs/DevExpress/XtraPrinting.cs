@@ -91,6 +91,11 @@ namespace DevExpress.XtraPrinting
         internal abstract void AddLines(List<PrintLine> lines);
     }
 
+    /// <summary>Элемент, который можно напечатать (таблица).</summary>
+    public interface IPrintable : IComponent
+    {
+    }
+
     /// <summary>Печать элемента: таблица печатается заголовками и строками своих колонок.</summary>
     public class PrintableComponentLink : LinkBase
     {

@@ -333,5 +333,33 @@ namespace Client.Tests
             RemainsCustomReport row = ((List<RemainsCustomReport>)view.RemainsBindingSource.DataSource).Single(r => r.DrugCode == 9201);
             Assert.Equal(new[] { 5m, 50m, 2m, 20m }, new[] { row.InputCount, row.InputSumPrice, row.OutputCount, row.OutputSumPrice });
         }
+
+        [Fact]
+        public void ProductsMovingAndRemains_GroupsByDrugAndSeries()
+        {
+            var invoice = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "Д-9301", "_docDate", DateTime.Today.AddDays(-1), "_warehouseDivisionId", 1, "_budget", (byte)1);
+            Proxy.Instance.SaveInvoiceCW(invoice, new List<InvoiceCWDrugItem> {
+                EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9301, "_count", 3m, "_drugPrice", 10m, "_drugName", "Ведомостин", "_series", "А1"),
+                EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9301, "_count", 4m, "_drugPrice", 10m, "_drugName", "Ведомостин", "_series", "Б2") }, User.Instance.UserId);
+
+            var view = (ProductsMovingAndRemainsPanel)new ProductsMovingAndRemainsWorkItem().View;
+            for (int i = 0; i < 1000 && view.BudgetBindingSource.Count == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            var interval = FindAll(view).OfType<IntervalDateTime>().Single();
+            interval.Date = DateTime.Today;
+            interval.EndDate = DateTime.Today;
+            FindAll(view).OfType<DevExpress.XtraEditors.RadioGroup>().Single().SelectedIndex = 2;
+            ((Button)view.Controls.Find("_refreshButton", true).Single()).PerformClick();
+            for (int i = 0; i < 1000 && !(view.RemainsBindingSource.DataSource is List<RemainsCustomReport>); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            var rows = ((List<RemainsCustomReport>)view.RemainsBindingSource.DataSource).Where(r => r.Drug == "Ведомостин").ToList();
+            Assert.Equal(new[] { "Ведомостин серия А1:3", "Ведомостин серия Б2:4" }, rows.Select(r => r.GroupText + ":" + r.StartCount).OrderBy(t => t));
+        }
     }
 }
