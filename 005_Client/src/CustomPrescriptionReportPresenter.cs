@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using System.ComponentModel;
 using DevExpress.XtraEditors;
-using DevExpress.XtraVerticalGrid;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Directories;
 using DevExpress.XtraPrinting;
@@ -149,12 +148,12 @@ namespace Client
 
 	            // A pharmacy filter without a clinic filter is widened into a clinic filter. It
 	            // covers every clinic associated with the chosen pharmacies.
-	            if (filters.ContainsKey(CustomReportFilters.Pharmacy) && !filters.ContainsKey(CustomReportFilters.Hcu))
+	            if (filters.ContainsKey(CustomReportFilters.PharmacyList) && !filters.ContainsKey(CustomReportFilters.HcuList))
 	            {
 					List<object> hcuIds = new List<object>();
 					// The pharmacy filter value must be a List<object> of boxed Guids, or this
 					// cast and the unboxing throw.
-					foreach (Guid pharmacyId in (List<object>)filters[CustomReportFilters.Pharmacy])
+					foreach (Guid pharmacyId in (List<object>)filters[CustomReportFilters.PharmacyList])
 					{
 						List<HcuPharmacyAssociation> associations = Directory<HcuPharmacyAssociation>.Get(Proxy.Instance,
 																							 new Condition(
@@ -176,8 +175,8 @@ namespace Client
 					// If no pharmacy has associations, the clinic filter is still added, but as an
 					// empty list. Guid.Empty is appended to the same pharmacy list object that is
 					// stored in the filters.
-					filters.Add(CustomReportFilters.Hcu, hcuIds);
-					((List<object>)filters[CustomReportFilters.Pharmacy]).Add(Guid.Empty);
+					filters.Add(CustomReportFilters.HcuList, hcuIds);
+					((List<object>)filters[CustomReportFilters.PharmacyList]).Add(Guid.Empty);
 	            }
 
 				//заполнение данных

@@ -1,6 +1,4 @@
 using Client;
-using Common;
-using Client.Common;
 
 namespace Client
 {

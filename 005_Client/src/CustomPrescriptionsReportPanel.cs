@@ -47,6 +47,27 @@ namespace Client
 
         public event EventHandler Closing;
 
+        public BindingSource BindingData
+        {
+            get { return RemainsBindingSource; }
+        }
+
+        /// <summary>
+        /// Начало периода выписки (null — не задано)
+        /// </summary>
+        public DateTime? StartDate
+        {
+            get { return _parametersPanel.Filters.ContainsKey(CustomReportFilters.WriteOutStartDate) ? (DateTime?)_parametersPanel.Filters[CustomReportFilters.WriteOutStartDate] : null; }
+        }
+
+        /// <summary>
+        /// Конец периода выписки
+        /// </summary>
+        public DateTime EndDate
+        {
+            get { return (DateTime)_parametersPanel.Filters[CustomReportFilters.WriteOutEndDate]; }
+        }
+
         public bool ShowProgress
         {
             set
@@ -153,13 +174,13 @@ namespace Client
                 case CustomReportGrouping.Drug:
                     colGroupText.Caption = "Наименование ЛС";
                     break;
-                case CustomReportGrouping.DrugSeria:
+                case CustomReportGrouping.DrugSeries:
                     colGroupText.Caption = "Серия ЛС";
                     break;
-                case CustomReportGrouping.DrugProducer:
+                case CustomReportGrouping.Producer:
                     colGroupText.Caption = "Производитель";
                     break;
-                case CustomReportGrouping.Document:
+                case CustomReportGrouping.DocumentText:
                     colGroupText.Caption = "Документ";
                     break;
             }
@@ -178,7 +199,7 @@ namespace Client
                                 this.colHCUName1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.Pharmacy:
+                        case CustomReportGrouping.Pharmasy:
                             {
                                 this.colPharmasyName1.VisibleIndex = _detailVisibleIndex++;
                                 break;
@@ -188,12 +209,12 @@ namespace Client
                                 this.colWriteOutFio1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.EmployeeNumber:
+                        case CustomReportGrouping.EmployeeNo:
                             {
                                 this.colEmployeeNo1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.PatientFio:
+                        case CustomReportGrouping.Patient:
                             {
                                 this.colPatientFio1.VisibleIndex = _detailVisibleIndex++;
                                 break;
@@ -203,52 +224,52 @@ namespace Client
                                 this.colSnils1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.PatientPolicy:
+                        case CustomReportGrouping.InsurancePolicy:
                             {
                                 this.colInsurancePolicyNumber1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.BCCode:
+                        case CustomReportGrouping.BenefitCategoryCode:
                             {
                                 this.colBenefitCategoryCode1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.BCName:
+                        case CustomReportGrouping.BenefitCategory:
                             {
                                 this.colBenefitCategory1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DCCode:
+                        case CustomReportGrouping.DiseaseCode:
                             {
                                 this.colDiseaseCode1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DCName:
+                        case CustomReportGrouping.DiseaseName:
                             {
                                 this.colDiseaseName1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.PatientBirthday:
+                        case CustomReportGrouping.BirthDate:
                             {
                                 this.colBirthDate1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DocumentNumber:
+                        case CustomReportGrouping.Prescription:
                             {
                                 this.colPrescriptionNumber1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DataWriteOut:
+                        case CustomReportGrouping.WriteOutDate:
                             {
                                 this.colWriteOutDate1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DataCheckOut:
+                        case CustomReportGrouping.ReleaseDate:
                             {
                                 this.colReleaseDate1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DocumentState:
+                        case CustomReportGrouping.State:
                             {
                                 this.colState1.VisibleIndex = _detailVisibleIndex++;
                                 break;
@@ -263,17 +284,17 @@ namespace Client
                                 this.colContractor1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DrugProducer:
+                        case CustomReportGrouping.Producer:
                             {
                                 this.colDrugProducer1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DrugTRN:
+                        case CustomReportGrouping.DrugTrn:
                             {
                                 this.colTRN1.VisibleIndex = _detailVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DrugMNN:
+                        case CustomReportGrouping.DrugMnn:
                             {
                                 this.colMNN1.VisibleIndex = _detailVisibleIndex++;
                                 break;
@@ -302,13 +323,13 @@ namespace Client
                             colDrugCount1.VisibleIndex = _detailVisibleIndex++;
                             break;
                         }
-                    case CustomReportTotals.DrugPrice:
+                    case CustomReportTotals.DrugSumPrice:
                         {
                             colDrugSumPrice.VisibleIndex = _masterVisibleIndex++;
                             colDrugSumPrice1.VisibleIndex = _detailVisibleIndex++;
                             break;
                         }
-                    case CustomReportTotals.PrescritionCount:
+                    case CustomReportTotals.PrescriptionCount:
                         {
                             colPrescritionsCount.VisibleIndex = _masterVisibleIndex++;
                             colPrescritionsCount1.VisibleIndex = _detailVisibleIndex++;
@@ -336,7 +357,7 @@ namespace Client
                                 colHCUName.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.Pharmacy:
+                        case CustomReportGrouping.Pharmasy:
                             {
                                 this.colPharmasyName.VisibleIndex = _masterVisibleIndex++;
                                 break;
@@ -346,12 +367,12 @@ namespace Client
                                 this.colWriteOutFio.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.EmployeeNumber:
+                        case CustomReportGrouping.EmployeeNo:
                             {
                                 this.colEmployeeNo.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.PatientFio:
+                        case CustomReportGrouping.Patient:
                             {
                                 this.colPatientFio.VisibleIndex = _masterVisibleIndex++;
                                 break;
@@ -361,52 +382,52 @@ namespace Client
                                 this.colSnils.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.PatientPolicy:
+                        case CustomReportGrouping.InsurancePolicy:
                             {
                                 this.colInsurancePolicyNumber.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.BCCode:
+                        case CustomReportGrouping.BenefitCategoryCode:
                             {
                                 this.colBenefitCategoryCode.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.BCName:
+                        case CustomReportGrouping.BenefitCategory:
                             {
                                 this.colBenefitCategory.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DCCode:
+                        case CustomReportGrouping.DiseaseCode:
                             {
                                 this.colDiseaseCode.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DCName:
+                        case CustomReportGrouping.DiseaseName:
                             {
                                 this.colDiseaseName.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.PatientBirthday:
+                        case CustomReportGrouping.BirthDate:
                             {
                                 this.colBirthDate.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DocumentNumber:
+                        case CustomReportGrouping.Prescription:
                             {
                                 this.colPrescriptionNumber.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DataWriteOut:
+                        case CustomReportGrouping.WriteOutDate:
                             {
                                 this.colWriteOutDate.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DataCheckOut:
+                        case CustomReportGrouping.ReleaseDate:
                             {
                                 this.colReleaseDate.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DocumentState:
+                        case CustomReportGrouping.State:
                             {
                                 this.colState.VisibleIndex = _masterVisibleIndex++;
                                 break;
@@ -421,17 +442,17 @@ namespace Client
                                 this.colContractor.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DrugProducer:
+                        case CustomReportGrouping.Producer:
                             {
                                 this.colDrugProducer.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DrugTRN:
+                        case CustomReportGrouping.DrugTrn:
                             {
                                 this.colTRN.VisibleIndex = _masterVisibleIndex++;
                                 break;
                             }
-                        case CustomReportGrouping.DrugMNN:
+                        case CustomReportGrouping.DrugMnn:
                             {
                                 this.colMNN.VisibleIndex = _masterVisibleIndex++;
                                 break;
@@ -456,12 +477,12 @@ namespace Client
                             colDrugCount.VisibleIndex = _masterVisibleIndex++;
                             break;
                         }
-                    case CustomReportTotals.DrugPrice:
+                    case CustomReportTotals.DrugSumPrice:
                         {
                             colDrugSumPrice.VisibleIndex = _masterVisibleIndex++;
                             break;
                         }
-                    case CustomReportTotals.PrescritionCount:
+                    case CustomReportTotals.PrescriptionCount:
                         {
                             colPrescritionsCount.VisibleIndex = _masterVisibleIndex++;
                             break;

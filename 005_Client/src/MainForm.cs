@@ -72,6 +72,7 @@ namespace Client
             AddItem(_reportsMenu, "Отчет ОНЛС (для Росздравнадзора)", ActionCode.ShowUzoReports, () => new ONLSWorkItem());
             AddItem(_reportsMenu, "Движение товаров", ActionCode.ShowWarehouseReports, () => new ProductsMovingReportWorkItem());
             AddItem(_reportsMenu, "Ведомость движения товаров", ActionCode.ShowWarehouseReports, () => new ProductsMovingAndRemainsWorkItem());
+            AddItem(_reportsMenu, "Произвольный отчет по рецептам", ActionCode.ShowUzoReports, () => new CustomPrescriptionReportWorkItem());
         }
 
         /// <summary>

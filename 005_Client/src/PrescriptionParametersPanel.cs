@@ -115,7 +115,7 @@ namespace Client
                 if (answer == 0)
                     return CustomReportGrouping.Drug;
 
-                return CustomReportGrouping.No;
+                return CustomReportGrouping.None;
             }
         }
 
@@ -158,66 +158,66 @@ namespace Client
                 // throw on a repeat.
                 var answer = new Dictionary<CustomReportFilters, object>();
 
-                AddFilterValue(answer, CustomReportFilters.HcuId, ConvertToIdList(_hcuControl.SelectedList));
-                AddFilterValue(answer, CustomReportFilters.PharmasyId, ConvertToIdList(_pharmasyControl.SelectedList));
-                AddFilterValue(answer, CustomReportFilters.BudgetId, _budgetLookUpEdit.EditValue);
-                AddFilterValue(answer, CustomReportFilters.MnnId, ConvertToIdList(_mnnControl.SelectedList));
-                AddFilterValue(answer, CustomReportFilters.TrnId, ConvertToIdList(_trnControl.SelectedList));
-                AddFilterValue(answer, CustomReportFilters.DrugId, ConvertToIdList(_drugControl.SelectedList));
+                AddFilterValue(answer, CustomReportFilters.HcuList, ConvertToIdList(_hcuControl.SelectedList));
+                AddFilterValue(answer, CustomReportFilters.PharmacyList, ConvertToIdList(_pharmasyControl.SelectedList));
+                AddFilterValue(answer, CustomReportFilters.Budget, _budgetLookUpEdit.EditValue);
+                AddFilterValue(answer, CustomReportFilters.MnnList, ConvertToIdList(_mnnControl.SelectedList));
+                AddFilterValue(answer, CustomReportFilters.TrnList, ConvertToIdList(_trnControl.SelectedList));
+                AddFilterValue(answer, CustomReportFilters.DrugGroupList, ConvertToIdList(_drugControl.SelectedList));
                 AddFilterValue(answer, CustomReportFilters.State, _stateLookUpEdit.EditValue);
-                AddFilterValue(answer, CustomReportFilters.BenefitCategoryId, ConvertToIdList(_benefitCategoryControl.SelectedList));
-                AddFilterValue(answer, CustomReportFilters.DoctorId, ConvertToIdList(_doctorControl.SelectedList));
-                AddFilterValue(answer, CustomReportFilters.DiseaseId, ConvertToIdList(_diseaseControl.SelectedList));
-                AddFilterValue(answer, CustomReportFilters.ExpDate, _expDateLookUpEdit.EditValue);
+                AddFilterValue(answer, CustomReportFilters.BenefitCategoryList, ConvertToIdList(_benefitCategoryControl.SelectedList));
+                AddFilterValue(answer, CustomReportFilters.DoctorList, ConvertToIdList(_doctorControl.SelectedList));
+                AddFilterValue(answer, CustomReportFilters.DiseaseList, ConvertToIdList(_diseaseControl.SelectedList));
+                AddFilterValue(answer, CustomReportFilters.ExpirationDate, _expDateLookUpEdit.EditValue);
                 AddFilterValue(answer, CustomReportFilters.Course, _courseLookUpEdit.EditValue);
                 // The patient filter is added only when a patient is picked, and only the Id is
                 // passed.
                 if(_personControl.Patient != null)
                 {
-                    answer.Add(CustomReportFilters.PatientId, _personControl.Patient.Id);
+                    answer.Add(CustomReportFilters.Patient, _personControl.Patient.Id);
                 }
                 if (checkEdit2.Checked)
                 {
                     // These two flags pass the editor's EditValue. The flags further down pass a
                     // literal true.
-                    answer.Add(CustomReportFilters.EpidFlag, checkEdit2.EditValue);
+                    answer.Add(CustomReportFilters.SevenNosology, checkEdit2.EditValue);
                 }
                 if (_addressHelpCheckEdit.Checked)
                 {
-                    answer.Add(CustomReportFilters.AddressHelpFlag, _addressHelpCheckEdit.EditValue);
+                    answer.Add(CustomReportFilters.AddressHelp, _addressHelpCheckEdit.EditValue);
                 }
                 // For a range, both bounds are sent. For a single date, only the Begin key is set
                 // and End stays absent.
                 if (_writeOutInterval.IsInterval)
                 {
-                    answer.Add(CustomReportFilters.WriteOutDateBegin, _writeOutInterval.Interval[0]);
-                    answer.Add(CustomReportFilters.WriteOutDateEnd, _writeOutInterval.Interval[1]);
+                    answer.Add(CustomReportFilters.WriteOutStartDate, _writeOutInterval.Interval[0]);
+                    answer.Add(CustomReportFilters.WriteOutEndDate, _writeOutInterval.Interval[1]);
                 }
                 else if (_writeOutInterval.Date != null)
                 {
-                    AddFilterValue(answer, CustomReportFilters.WriteOutDateBegin, _writeOutInterval.Date);
+                    AddFilterValue(answer, CustomReportFilters.WriteOutStartDate, _writeOutInterval.Date);
                 }
 
                 if (_releasePrDateInterval.IsInterval)
                 {
-                    answer.Add(CustomReportFilters.ReleasePrDateBegin, _releasePrDateInterval.Interval[0]);
-                    answer.Add(CustomReportFilters.ReleasePrDateEnd, _releasePrDateInterval.Interval[1]);
+                    answer.Add(CustomReportFilters.ReleaseStartDate, _releasePrDateInterval.Interval[0]);
+                    answer.Add(CustomReportFilters.ReleaseEndDate, _releasePrDateInterval.Interval[1]);
                 }
                 else if(_releasePrDateInterval.Date!=null)
                 {
-                    AddFilterValue(answer, CustomReportFilters.ReleasePrDateBegin, _releasePrDateInterval.Date);
+                    AddFilterValue(answer, CustomReportFilters.ReleaseStartDate, _releasePrDateInterval.Date);
                 }
                 if (_noGoodsCheckEdit.Checked)
-                    answer.Add(CustomReportFilters.NoGoodsFlag, true);
+                    answer.Add(CustomReportFilters.NoGoods, true);
 
                 if (_isEssentialCheckEdit.Checked)
-                    answer.Add(CustomReportFilters.EssentialFlag, true);
+                    answer.Add(CustomReportFilters.EssentialDrug, true);
 
                 if (_regBenefitsWithFedPrСheckEdit.Checked)
-                    answer.Add(CustomReportFilters.RegBenefitsWithFedPrFlag, true);
+                    answer.Add(CustomReportFilters.RegionalBenefitsWithFedPrescriptions, true);
                 
                 if (_fedBenefitsWithRegPrCheckEdit.Checked)
-                    answer.Add(CustomReportFilters.FedBenefitsWithRegPrFlag, true);
+                    answer.Add(CustomReportFilters.FederalBenefitsWithRegPrescriptions, true);
 
                 return answer;
             }
@@ -724,16 +724,16 @@ namespace Client
             // _totalsListBox
             // 
             prescriptionCountItem.CheckState = CheckState.Unchecked;
-            prescriptionCountItem.CustomReportGrouping = CustomReportGrouping.No;
+            prescriptionCountItem.CustomReportGrouping = CustomReportGrouping.None;
             prescriptionCountItem.ReportTotal = CustomReportTotals.PrescriptionCount;
             prescriptionCountItem.Value = "Кол-во рецептов";
             goodsCountItem.CheckState = CheckState.Unchecked;
-            goodsCountItem.CustomReportGrouping = CustomReportGrouping.No;
-            goodsCountItem.ReportTotal = CustomReportTotals.GoodsCount;
+            goodsCountItem.CustomReportGrouping = CustomReportGrouping.None;
+            goodsCountItem.ReportTotal = CustomReportTotals.DrugCount;
             goodsCountItem.Value = "Кол-во товара";
             sumItem.CheckState = CheckState.Unchecked;
-            sumItem.CustomReportGrouping = CustomReportGrouping.No;
-            sumItem.ReportTotal = CustomReportTotals.Sum;
+            sumItem.CustomReportGrouping = CustomReportGrouping.None;
+            sumItem.ReportTotal = CustomReportTotals.DrugSumPrice;
             sumItem.Value = "Сумма";
             _totalsListBox.Items.Add(prescriptionCountItem);
             _totalsListBox.Items.Add(goodsCountItem);
@@ -750,7 +750,7 @@ namespace Client
             pharmasyItem.ReportTotal = CustomReportTotals.None;
             pharmasyItem.Value = "Аптека";
             hcuItem.CheckState = CheckState.Unchecked;
-            hcuItem.CustomReportGrouping = CustomReportGrouping.Hcu;
+            hcuItem.CustomReportGrouping = CustomReportGrouping.HCU;
             hcuItem.ReportTotal = CustomReportTotals.None;
             hcuItem.Value = "ЛПУ";
             doctorItem.CheckState = CheckState.Unchecked;
@@ -758,7 +758,7 @@ namespace Client
             doctorItem.ReportTotal = CustomReportTotals.None;
             doctorItem.Value = "Врач";
             personnelNumberItem.CheckState = CheckState.Unchecked;
-            personnelNumberItem.CustomReportGrouping = CustomReportGrouping.PersonnelNumber;
+            personnelNumberItem.CustomReportGrouping = CustomReportGrouping.EmployeeNo;
             personnelNumberItem.ReportTotal = CustomReportTotals.None;
             personnelNumberItem.Value = "Табельный номер";
             patientItem.CheckState = CheckState.Unchecked;
@@ -770,7 +770,7 @@ namespace Client
             snilsItem.ReportTotal = CustomReportTotals.None;
             snilsItem.Value = "Снилс";
             policyItem.CheckState = CheckState.Unchecked;
-            policyItem.CustomReportGrouping = CustomReportGrouping.Policy;
+            policyItem.CustomReportGrouping = CustomReportGrouping.InsurancePolicy;
             policyItem.ReportTotal = CustomReportTotals.None;
             policyItem.Value = "Полис";
             categoryCodeItem.CheckState = CheckState.Unchecked;
@@ -786,7 +786,7 @@ namespace Client
             diseaseCodeItem.ReportTotal = CustomReportTotals.None;
             diseaseCodeItem.Value = "Код МКБ";
             diseaseItem.CheckState = CheckState.Unchecked;
-            diseaseItem.CustomReportGrouping = CustomReportGrouping.Disease;
+            diseaseItem.CustomReportGrouping = CustomReportGrouping.DiseaseName;
             diseaseItem.ReportTotal = CustomReportTotals.None;
             diseaseItem.Value = "МКБ";
             birthDateItem.CheckState = CheckState.Unchecked;
@@ -806,11 +806,11 @@ namespace Client
             releaseDateItem.ReportTotal = CustomReportTotals.None;
             releaseDateItem.Value = "Дата отпуска";
             mnnItem.CheckState = CheckState.Unchecked;
-            mnnItem.CustomReportGrouping = CustomReportGrouping.Mnn;
+            mnnItem.CustomReportGrouping = CustomReportGrouping.DrugMnn;
             mnnItem.ReportTotal = CustomReportTotals.None;
             mnnItem.Value = "МНН";
             trnItem.CheckState = CheckState.Unchecked;
-            trnItem.CustomReportGrouping = CustomReportGrouping.Trn;
+            trnItem.CustomReportGrouping = CustomReportGrouping.DrugTrn;
             trnItem.ReportTotal = CustomReportTotals.None;
             trnItem.Value = "ТРН";
             drugItem.CheckState = CheckState.Unchecked;
@@ -818,11 +818,11 @@ namespace Client
             drugItem.ReportTotal = CustomReportTotals.None;
             drugItem.Value = "Товар";
             manufacturerItem.CheckState = CheckState.Unchecked;
-            manufacturerItem.CustomReportGrouping = CustomReportGrouping.Manufacturer;
+            manufacturerItem.CustomReportGrouping = CustomReportGrouping.Producer;
             manufacturerItem.ReportTotal = CustomReportTotals.None;
             manufacturerItem.Value = "Производитель";
             supplierItem.CheckState = CheckState.Unchecked;
-            supplierItem.CustomReportGrouping = CustomReportGrouping.Supplier;
+            supplierItem.CustomReportGrouping = CustomReportGrouping.Contractor;
             supplierItem.ReportTotal = CustomReportTotals.None;
             supplierItem.Value = "Поставщик";
             stateItem.CheckState = CheckState.Unchecked;

@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using GALBERIX.DorroDex.Entities.Benefit;
+using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Drug;
@@ -171,7 +172,114 @@ namespace BenefitServer
                     throw new BusinessLogicException("Указанная группировка не предусмотрена: " + grouping);
             }
         }
-        public List<GroupingResult> GetPrescriptionCustomReport(List<CustomReportGrouping> grouping, Dictionary<CustomReportFilters, object> filters, Guid userId) { return new List<GroupingResult>(); }
+        /// <summary>
+        /// Рецепты по льготам, отобранные фильтрами, в дереве по группировкам по порядку; итоги группы:
+        /// число рецептов (StartCount), отпущенное количество (OutputCount) и его сумма (OutputSumPrice)
+        /// </summary>
+        public List<GroupingResult> GetPrescriptionCustomReport(List<CustomReportGrouping> grouping, Dictionary<CustomReportFilters, object> filters, Guid userId)
+        {
+            filters = filters ?? new Dictionary<CustomReportFilters, object>();
+            List<Prescription> prescriptions = _store.All<Prescription>().Where(p => _store.Find<Benefit>(p.BenefitId) != null
+                && _store.Find<Patient>(PatientOf(p)) != null && Fits(p, filters)).ToList();
+            return GroupPrescriptions(prescriptions, grouping ?? new List<CustomReportGrouping>(), 0);
+        }
+
+        /// <summary>
+        /// Рецепт подходит фильтрам ЛПУ, аптек, бюджета, врачей, категорий, диагнозов, препаратов,
+        /// пациента, состояния, «7 нозологий» и периодов выписки и отпуска (границы включительно)
+        /// </summary>
+        private bool Fits(Prescription p, Dictionary<CustomReportFilters, object> filters)
+        {
+            Benefit benefit = _store.Find<Benefit>(p.BenefitId);
+            Patient patient = _store.Find<Patient>(benefit.PatientId);
+            DrugView drug = DrugOf(p);
+            Func<CustomReportFilters, object, bool> inList = (filter, value) => !filters.ContainsKey(filter) || !(filters[filter] is IEnumerable)
+                || ((IEnumerable)filters[filter]).Cast<object>().Any(v => Equals(v, value));
+            Func<CustomReportFilters, DateTime?, bool> from = (filter, date) => !filters.ContainsKey(filter) || (date.HasValue && date.Value.Date >= ((DateTime)filters[filter]).Date);
+            Func<CustomReportFilters, DateTime?, bool> to = (filter, date) => !filters.ContainsKey(filter) || (date.HasValue && date.Value.Date <= ((DateTime)filters[filter]).Date);
+            object chosen;
+            return inList(CustomReportFilters.HcuList, EntityFields.Get(p, "_writeOutInstitutionId")) && inList(CustomReportFilters.PharmacyList, p.PharmacyId ?? Guid.Empty)
+                && inList(CustomReportFilters.DoctorList, p.WriteOutDoctor) && inList(CustomReportFilters.BenefitCategoryList, benefit.BenefitCategoryId)
+                && inList(CustomReportFilters.DiseaseList, benefit.DiseaseId) && inList(CustomReportFilters.DrugGroupList, drug == null ? (int?)null : drug.GroupId)
+                && (!filters.TryGetValue(CustomReportFilters.Budget, out chosen) || chosen == null || Convert.ToByte(chosen) == (byte)Budget.All || Convert.ToByte(chosen) == p.FinanceSource)
+                && (!filters.TryGetValue(CustomReportFilters.Patient, out chosen) || Equals(chosen, patient.Id))
+                && (!filters.TryGetValue(CustomReportFilters.State, out chosen) || chosen == null || Convert.ToByte(chosen) == (byte)p.State)
+                && (!filters.ContainsKey(CustomReportFilters.SevenNosology) || patient.SevenNosology)
+                && from(CustomReportFilters.WriteOutStartDate, p.WriteOutDate) && to(CustomReportFilters.WriteOutEndDate, p.WriteOutDate)
+                && from(CustomReportFilters.ReleaseStartDate, p.ReleaseDate) && to(CustomReportFilters.ReleaseEndDate, p.ReleaseDate);
+        }
+
+        private DrugView DrugOf(Prescription p)
+        {
+            int? drugId = p.ReleaseDrugId ?? p.WriteOutDrugId;
+            return drugId.HasValue ? _store.Find<DrugView>(drugId.Value) : null;
+        }
+
+        /// <summary>
+        /// Группы рецептов уровня level: ключ и текст группировки, итоги и следующий уровень
+        /// </summary>
+        private List<GroupingResult> GroupPrescriptions(List<Prescription> prescriptions, List<CustomReportGrouping> grouping, int level)
+        {
+            if (level >= grouping.Count)
+                return null;
+            var result = new List<GroupingResult>();
+            foreach (var group in prescriptions.GroupBy(p => PrescriptionKey(grouping[level], p)))
+            {
+                List<Prescription> list = group.ToList();
+                var item = new GroupingResult(group.Key.Key, group.Key.Value, GroupPrescriptions(list, grouping, level + 1));
+                item.StartCount = list.Count;
+                item.OutputCount = list.Where(p => p.ReleaseDate.HasValue).Sum(p => p.ReleaseСount);
+                item.OutputSumPrice = list.Where(p => p.ReleaseDate.HasValue).Sum(p => p.ReleaseСount * p.ReleasePrice);
+                result.Add(item);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Ключ (того типа, что ждет PrescriptionsCustomReport.SetField) и текст группы рецепта
+        /// </summary>
+        private KeyValuePair<object, string> PrescriptionKey(CustomReportGrouping grouping, Prescription p)
+        {
+            Benefit benefit = _store.Find<Benefit>(p.BenefitId);
+            Patient patient = _store.Find<Patient>(benefit.PatientId);
+            switch (grouping)
+            {
+                case CustomReportGrouping.HCU:
+                    return new KeyValuePair<object, string>(EntityFields.Get(p, "_writeOutInstitutionId"), null);
+                case CustomReportGrouping.Pharmasy:
+                    return new KeyValuePair<object, string>(p.PharmacyId ?? Guid.Empty, null);
+                case CustomReportGrouping.Doctor:
+                case CustomReportGrouping.EmployeeNo:
+                    return new KeyValuePair<object, string>(p.WriteOutDoctor, null);
+                case CustomReportGrouping.Patient:
+                    return new KeyValuePair<object, string>(patient.Id, patient.PersonFio);
+                case CustomReportGrouping.Snils:
+                    return new KeyValuePair<object, string>(patient.PersonSnils, patient.PersonSnils);
+                case CustomReportGrouping.BirthDate:
+                    return new KeyValuePair<object, string>(patient.PersonBirthDate ?? DateTime.MinValue, null);
+                case CustomReportGrouping.InsurancePolicy:
+                    return new KeyValuePair<object, string>(patient.PolicyNumber, patient.PolicyNumber);
+                case CustomReportGrouping.BenefitCategory:
+                case CustomReportGrouping.BenefitCategoryCode:
+                    return new KeyValuePair<object, string>(benefit.BenefitCategoryId, null);
+                case CustomReportGrouping.DiseaseCode:
+                case CustomReportGrouping.DiseaseName:
+                    return new KeyValuePair<object, string>(benefit.DiseaseId, null);
+                case CustomReportGrouping.WriteOutDate:
+                    return new KeyValuePair<object, string>(p.WriteOutDate.Date, null);
+                case CustomReportGrouping.ReleaseDate:
+                    return new KeyValuePair<object, string>(p.ReleaseDate, p.ReleaseDate.HasValue ? p.ReleaseDate.Value.ToShortDateString() : "");
+                case CustomReportGrouping.State:
+                    return new KeyValuePair<object, string>((byte)p.State, ConstDirectory.Inst.PrescriptionStateText.Where(s => Equals(s.Id, (byte)p.State)).Select(s => s.Value).FirstOrDefault());
+                case CustomReportGrouping.Drug:
+                    DrugView drug = DrugOf(p);
+                    return new KeyValuePair<object, string>(drug == null ? null : (object)drug.GroupId, drug == null ? null : drug.Name);
+                case CustomReportGrouping.Prescription:
+                    return new KeyValuePair<object, string>(p.Id, p.PrescriptionSeries + " " + p.PrescriptionNumber);
+                default:
+                    throw new BusinessLogicException("Указанная группировка не предусмотрена: " + grouping);
+            }
+        }
         public List<PensionerReport> GetPensionerBenefits(DateTime startDate, DateTime endDate, Guid userId) { return PatientCounts<PensionerReport>(PeriodBenefits(startDate, endDate, IsPensioner), startDate, endDate); }
         public List<PensionerReportByMNN> GetPensionerPrescriptions(DateTime startDate, DateTime endDate, Guid userId) { return PrescriptionsByDrug<PensionerReportByMNN>(PeriodBenefits(startDate, endDate, IsPensioner), startDate, endDate); }
         public List<DisabledReport> GetDisabledBenefits(DateTime startDate, DateTime endDate, Guid userId) { return PatientCounts<DisabledReport>(PeriodBenefits(startDate, endDate, IsDisabled), startDate, endDate); }

@@ -182,6 +182,9 @@ namespace DevExpress.XtraEditors.Controls
         }
     }
 
+    /// <summary>Вид рамки редактора.</summary>
+    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+
     /// <summary>Вариант группы переключателей: значение и подпись.</summary>
     public class RadioGroupItem
     {

@@ -87,6 +87,11 @@ namespace DevExpress.XtraEditors.Repository
         public char PasswordChar { get; set; }
     }
 
+    /// <summary>Многострочное текстовое поле в ячейке таблицы.</summary>
+    public class RepositoryItemMemoEdit : RepositoryItemTextEdit
+    {
+    }
+
     /// <summary>Настройки поля с кнопками.</summary>
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
@@ -318,6 +323,9 @@ namespace DevExpress.XtraEditors.Repository
         }
 
         public RadioGroupItemCollection Items { get { return _items; } }
+
+        /// <summary>Рамка группы.</summary>
+        public BorderStyles BorderStyle { get; set; }
     }
 
     public class RepositoryItemCheckEdit : RepositoryItem

@@ -57,6 +57,8 @@ namespace DevExpress.XtraGrid
         private readonly NavigatorButtons _buttons = new NavigatorButtons();
 
         public NavigatorButtons Buttons { get { return _buttons; } }
+
+        public System.Windows.Forms.Padding Margin { get; set; }
     }
 
     /// <summary>Редакторы, которыми таблица правит ячейки колонок (ColumnEdit).</summary>

@@ -20,7 +20,7 @@ namespace DevExpress.XtraGrid
     /// Таблица: показывает строки DataSource в колонках своего MainView, даёт править ячейки
     /// и поднимает DoubleClick (по строке), KeyDown и KeyUp.
     /// </summary>
-    public class GridControl : UserControl, ISupportInitialize, DevExpress.XtraPrinting.IPrintable
+    public partial class GridControl : UserControl, ISupportInitialize, DevExpress.XtraPrinting.IPrintable
     {
         private readonly GridDataView _grid = new GridDataView();
         private GridView _mainView;
@@ -139,6 +139,10 @@ namespace DevExpress.XtraGrid.Views.Grid
         public bool ShowBands { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
         public bool EnableAppearanceEvenRow { get; set; }
+
+        // Кнопки раскрытия подчинённых строк и панель фильтра (не показываются).
+        public bool ShowDetailButtons { get; set; }
+        public DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode ShowFilterPanelMode { get; set; }
     }
 
     /// <summary>Настройки выделения строк.</summary>

@@ -14,6 +14,8 @@ using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.Prescriptions;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.ONLSReport;
@@ -360,6 +362,38 @@ namespace Client.Tests
             }
             var rows = ((List<RemainsCustomReport>)view.RemainsBindingSource.DataSource).Where(r => r.Drug == "Ведомостин").ToList();
             Assert.Equal(new[] { "Ведомостин серия А1:3", "Ведомостин серия Б2:4" }, rows.Select(r => r.GroupText + ":" + r.StartCount).OrderBy(t => t));
+        }
+
+        [Fact]
+        public void CustomPrescriptionReport_CountsPrescriptionsByBenefitCategory_FieldsRequired()
+        {
+            Prescribe("Почетные доноры");
+            Prescribe("Почетные доноры");
+            var view = (CustomPrescriptionsReportPanel)new CustomPrescriptionReportWorkItem().View;
+            for (int i = 0; i < 1000 && view.BindingList["budget"].Count == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Button apply = (Button)view.Controls.Find("_applySimpleButton", true).Single();
+            apply.PerformClick();
+            for (int i = 0; i < 1000 && _application.Message == null; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.Contains("Не указаны поля отчета", _application.Message);
+
+            Func<string, IEnumerable<MyListBoxItem>> items = name => ((OrderedCheckedListBox)view.Controls.Find(name, true).Single()).Items.Cast<MyListBoxItem>();
+            items("_fieldsListBox").Single(f => f.CustomReportGrouping == CustomReportGrouping.BenefitCategory).CheckState = CheckState.Checked;
+            items("_totalsListBox").Single(t => t.ReportTotal == CustomReportTotals.PrescriptionCount).CheckState = CheckState.Checked;
+            apply.PerformClick();
+            for (int i = 0; i < 1000 && !(view.RemainsBindingSource.DataSource is List<PrescriptionsCustomReport>); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.Equal(2, ((List<PrescriptionsCustomReport>)view.RemainsBindingSource.DataSource).Single(r => r.BenefitCategory_ID == Categories["Почетные доноры"]).PrescritionsCount);
         }
     }
 }

@@ -28,6 +28,15 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports
         [EnumMember]
         FinishCount = 7,
         [EnumMember]
-        FinishSumPrice = 8
+        FinishSumPrice = 8,
+        /// <summary>
+        /// Итоги отчета по рецептам: число рецептов, количество и сумма отпущенного
+        /// </summary>
+        [EnumMember]
+        PrescriptionCount = 9,
+        [EnumMember]
+        DrugCount = 10,
+        [EnumMember]
+        DrugSumPrice = 11
     }
 }
