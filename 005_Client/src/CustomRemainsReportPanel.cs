@@ -179,7 +179,7 @@ namespace Client
                 case CustomReportGrouping.Producer:
                     colGroupText.Caption = "Производитель";
                     break;
-                case CustomReportGrouping.Document:
+                case CustomReportGrouping.DocumentText:
                     colGroupText.Caption = "Документ";
                     break;
                 case CustomReportGrouping.DestinationOrganization:
@@ -201,7 +201,7 @@ namespace Client
                         case CustomReportGrouping.DocumentDate:
                             colDocumentDate.VisibleIndex = didx++;
                             break;
-                        case CustomReportGrouping.Document:
+                        case CustomReportGrouping.DocumentText:
                             colDocumentText.VisibleIndex = didx++;
                             break;
                         case CustomReportGrouping.Organization:
@@ -213,10 +213,10 @@ namespace Client
                         case CustomReportGrouping.Contractor:
                             colContractor.VisibleIndex = didx++;
                             break;
-                        case CustomReportGrouping.Mnn:
+                        case CustomReportGrouping.DrugMnn:
                             colMnn.VisibleIndex = didx++;
                             break;
-                        case CustomReportGrouping.Trn:
+                        case CustomReportGrouping.DrugTrn:
                             colTrn.VisibleIndex = didx++;
                             break;
                         case CustomReportGrouping.Drug:
@@ -255,7 +255,7 @@ namespace Client
                         case CustomReportGrouping.PurchasePeriod:
                             colPurchasePeriod.VisibleIndex = didx++;
                             break;
-                        case CustomReportGrouping.Hospital :
+                        case CustomReportGrouping.HCU:
                             colHCU.VisibleIndex = didx ++;
                             break;
                     }
@@ -273,35 +273,35 @@ namespace Client
             {
                 switch (item)
                 {
-                    case CustomReportTotals.Finish_Count:
+                    case CustomReportTotals.FinishCount:
                         colFinishCount.VisibleIndex = midx++;
                         colFinishCount1.VisibleIndex = didx++; 
                         break;
-                    case CustomReportTotals.Finish_Price:
+                    case CustomReportTotals.FinishSumPrice:
                         colFinishSumPrice.VisibleIndex = midx++;
                         colFinishSumPrice1.VisibleIndex = didx++; 
                         break;
-                    case CustomReportTotals.Input_Count:
+                    case CustomReportTotals.InputCount:
                         colInputCount.VisibleIndex = midx++;
                         colInputCount1.VisibleIndex = didx++; 
                         break;
-                    case CustomReportTotals.Input_Price:
+                    case CustomReportTotals.InputSumPrice:
                         colInputSumPrice.VisibleIndex = midx++;
                         colInputSumPrice1.VisibleIndex = didx++; 
                         break;
-                    case CustomReportTotals.Output_Count:
+                    case CustomReportTotals.OutputCount:
                         colOutputCount.VisibleIndex = midx++;
                         colOutputCount1.VisibleIndex = didx++; 
                         break;
-                    case CustomReportTotals.Output_Price:
+                    case CustomReportTotals.OutputSumPrice:
                         colOutputSumPrice.VisibleIndex = midx++;
                         colOutputSumPrice1.VisibleIndex = didx++; 
                         break;
-                    case CustomReportTotals.Start_Count:
+                    case CustomReportTotals.StartCount:
                         colStartCount.VisibleIndex = midx++;
                         colStartCount1.VisibleIndex = didx++; 
                         break;
-                    case CustomReportTotals.Start_Price:
+                    case CustomReportTotals.StartSumPrice:
                         colStartSumPrice.VisibleIndex = midx++;
                         colStartSumPrice1.VisibleIndex = didx++; 
                         break;
@@ -329,7 +329,7 @@ namespace Client
                         case CustomReportGrouping.DocumentDate:
                             colDocumentDate1.VisibleIndex = idx++;
                             break;
-                        case CustomReportGrouping.Document:
+                        case CustomReportGrouping.DocumentText:
                             colDocumentText1.VisibleIndex = idx++;
                             break;
                         case CustomReportGrouping.Organization:
@@ -341,10 +341,10 @@ namespace Client
                         case CustomReportGrouping.Contractor:
                             colContractor1.VisibleIndex = idx++;
                             break;
-                        case CustomReportGrouping.Mnn:
+                        case CustomReportGrouping.DrugMnn:
                             colMnn1.VisibleIndex = idx++;
                             break;
-                        case CustomReportGrouping.Trn:
+                        case CustomReportGrouping.DrugTrn:
                             colTrn1.VisibleIndex = idx++;
                             break;
                         case CustomReportGrouping.Drug:
@@ -383,7 +383,7 @@ namespace Client
                         case CustomReportGrouping.PurchasePeriod:
                             colPurchasePeriod1.VisibleIndex = idx++;
                             break;
-                        case CustomReportGrouping.Hospital:
+                        case CustomReportGrouping.HCU:
                             colHCU1.VisibleIndex = idx++;
                             break;
                     }
@@ -398,28 +398,28 @@ namespace Client
             {
                 switch (item)
                 {
-                    case CustomReportTotals.Finish_Count:
+                    case CustomReportTotals.FinishCount:
                         colFinishCount.VisibleIndex = idx++;
                         break;
-                    case CustomReportTotals.Finish_Price:
+                    case CustomReportTotals.FinishSumPrice:
                         colFinishSumPrice.VisibleIndex = idx++;
                         break;
-                    case CustomReportTotals.Input_Count:
+                    case CustomReportTotals.InputCount:
                         colInputCount.VisibleIndex = idx++;
                         break;
-                    case CustomReportTotals.Input_Price:
+                    case CustomReportTotals.InputSumPrice:
                         colInputSumPrice.VisibleIndex = idx++;
                         break;
-                    case CustomReportTotals.Output_Count:
+                    case CustomReportTotals.OutputCount:
                         colOutputCount.VisibleIndex = idx++;
                         break;
-                    case CustomReportTotals.Output_Price:
+                    case CustomReportTotals.OutputSumPrice:
                         colOutputSumPrice.VisibleIndex = idx++;
                         break;
-                    case CustomReportTotals.Start_Count:
+                    case CustomReportTotals.StartCount:
                         colStartCount.VisibleIndex = idx++;
                         break;
-                    case CustomReportTotals.Start_Price:
+                    case CustomReportTotals.StartSumPrice:
                         colStartSumPrice.VisibleIndex = idx++;
                         break;
                 }

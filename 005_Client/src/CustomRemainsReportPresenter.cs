@@ -7,39 +7,24 @@ using DevExpress.Utils;
 using DevExpress.Data;
 using DevExpress.XtraGrid;
 using DevExpress.XtraGrid.Columns;
-using DevExpress.XtraGrid.Menu;
-using DevExpress.XtraGrid.Registrator;
-using DevExpress.XtraGrid.Repository;
 using DevExpress.XtraGrid.Views.Grid;
 
-using DevExpress.XtraReports.UI;
 using DevExpress.XtraPrinting;
-using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
-using DevExpress.XtraTreeList.Nodes;
 
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
-using GALBERIX.DorroDex.Entities.Employees;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using GALBERIX.DorroDex.Entities.Orders;
-using GALBERIX.DorroDex.Entities.Directories.Budget;
-using GALBERIX.DorroDex.Entities.Trees;
-using GALBERIX.DorroDex.Entities.SpecifiedDrugs;
 using GALBERIX.DorroDex.Entities.Warehouse;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
-using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.AnalyseSales;
-using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.PivotGridData;
-using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.AnalyseSurplus;
-using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.BenifitAnalyse;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
-using Payment = GALBERIX.DorroDex.Entities.Registries.Workers;
 
 namespace Client
 {

@@ -73,6 +73,7 @@ namespace Client
             AddItem(_reportsMenu, "Движение товаров", ActionCode.ShowWarehouseReports, () => new ProductsMovingReportWorkItem());
             AddItem(_reportsMenu, "Ведомость движения товаров", ActionCode.ShowWarehouseReports, () => new ProductsMovingAndRemainsWorkItem());
             AddItem(_reportsMenu, "Произвольный отчет по рецептам", ActionCode.ShowUzoReports, () => new CustomPrescriptionReportWorkItem());
+            AddItem(_reportsMenu, "Произвольный отчет по остаткам и движению", ActionCode.ShowWarehouseReports, () => new CustomRemainsReportWorkItem());
         }
 
         /// <summary>

@@ -54,13 +54,13 @@ namespace Client
                     case 0:
                         return CustomReportGrouping.Drug;
                     case 1:
-                        return CustomReportGrouping.Doc;
+                        return CustomReportGrouping.DrugSeries;
                     case 2:
                         return CustomReportGrouping.Contractor;
                     case 3:
-                        return CustomReportGrouping.Addressee;
+                        return CustomReportGrouping.DestinationOrganization;
                     case 4:
-                        return CustomReportGrouping.DocType;
+                        return CustomReportGrouping.DocumentText;
                     default:
                         return CustomReportGrouping.None;
                 }
@@ -111,7 +111,7 @@ namespace Client
                 Dictionary<CustomReportFilters, object> result = new Dictionary<CustomReportFilters, object>();
                 if (_periodIntervalDateTime.IsInterval)
                 {
-                    result.Add(CustomReportFilters.BeginDate, _periodIntervalDateTime.Interval[0]);
+                    result.Add(CustomReportFilters.StartDate, _periodIntervalDateTime.Interval[0]);
                     result.Add(CustomReportFilters.EndDate, _periodIntervalDateTime.Interval[1]);
                 }
                 else
@@ -127,19 +127,19 @@ namespace Client
                     result[CustomReportFilters.EndDate] = DateTime.Today;
                 }
 
-                AddFilterValue(result, CustomReportFilters.Organization, ConvertToIdList(_organizationControl.SelectedList));
-                AddFilterValue(result, CustomReportFilters.WarehouseDivision, ConvertToIdList(_warehouseDivisionControl.SelectedList));
-                AddFilterValue(result, CustomReportFilters.Contractor, ConvertToIdList(_contractorControl.SelectedList));
+                AddFilterValue(result, CustomReportFilters.OrganizationList, ConvertToIdList(_organizationControl.SelectedList));
+                AddFilterValue(result, CustomReportFilters.WarehouseDivisionList, ConvertToIdList(_warehouseDivisionControl.SelectedList));
+                AddFilterValue(result, CustomReportFilters.ContractorList, ConvertToIdList(_contractorControl.SelectedList));
                 AddFilterValue(result, CustomReportFilters.Budget, _budgetLookUpEdit.EditValue);
-                AddFilterValue(result, CustomReportFilters.Mnn, ConvertToIdList(_mnnControl.SelectedList));
-                AddFilterValue(result, CustomReportFilters.Trn, ConvertToIdList(_trnControl.SelectedList));
-                AddFilterValue(result, CustomReportFilters.Drug, ConvertToIdList(_drugControl.SelectedList));
+                AddFilterValue(result, CustomReportFilters.MnnList, ConvertToIdList(_mnnControl.SelectedList));
+                AddFilterValue(result, CustomReportFilters.TrnList, ConvertToIdList(_trnControl.SelectedList));
+                AddFilterValue(result, CustomReportFilters.DrugGroupList, ConvertToIdList(_drugControl.SelectedList));
                 
                 // The year box holds a DateTime behind a "yyyy" mask; only its year is sent.
                 if (_purchaseYearTextEdit.EditValue != null)
                     AddFilterValue(result, CustomReportFilters.PurchaseYear, ((DateTime)_purchaseYearTextEdit.EditValue).Year);
-                AddFilterValue(result, CustomReportFilters.PeriodId, _periodLookUpEdit.EditValue);
-                AddFilterValue(result, CustomReportFilters.PharmGroup, ConvertToIdList(_pharmGroupControl.SelectedList));
+                AddFilterValue(result, CustomReportFilters.PurchasePeriod, _periodLookUpEdit.EditValue);
+                AddFilterValue(result, CustomReportFilters.PharmacologicalGroup, ConvertToIdList(_pharmGroupControl.SelectedList));
 
                 // Each selected type id is mapped through ConstDirectory, and the key is added
                 // only when something is selected.
@@ -150,7 +150,7 @@ namespace Client
                     {
                         list.Add(ConstDirectory.GetMovingDocumentType(type.Id));
                     }
-                    result.Add(CustomReportFilters.MovingDocumentType, list);
+                    result.Add(CustomReportFilters.DocumentTypeList, list);
                 }
                 return result;
             }

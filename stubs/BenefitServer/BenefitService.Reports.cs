@@ -95,14 +95,17 @@ namespace BenefitServer
         }
 
         /// <summary>
-        /// Строка остатка подходит фильтрам организаций, отделов, поставщиков, производителей и бюджета
+        /// Строка остатка подходит фильтрам организаций, отделов, препаратов, поставщиков, производителей
+        /// и бюджета
         /// </summary>
-        private static bool Fits(WarehouseDrugs row, Dictionary<CustomReportFilters, object> filters)
+        private bool Fits(WarehouseDrugs row, Dictionary<CustomReportFilters, object> filters)
         {
             Func<CustomReportFilters, object, bool> inList = (filter, value) => !filters.ContainsKey(filter) || !(filters[filter] is IEnumerable)
                 || ((IEnumerable)filters[filter]).Cast<object>().Any(v => Equals(v, value));
             object budget;
+            DrugView drug = row.DrugId.HasValue ? _store.Find<DrugView>(row.DrugId.Value) : null;
             return inList(CustomReportFilters.OrganizationList, row.OrganizationId) && inList(CustomReportFilters.WarehouseDivisionList, row.WarehouseDivisionID)
+                && inList(CustomReportFilters.DrugGroupList, drug == null ? row.DrugId : drug.GroupId)
                 && inList(CustomReportFilters.ContractorList, row.ContractorId) && inList(CustomReportFilters.ProducerList, row.ProducerId)
                 && (!filters.TryGetValue(CustomReportFilters.Budget, out budget) || budget == null || Convert.ToByte(budget) == (byte)Budget.All || Equals(row.Budget, Convert.ToByte(budget)));
         }
@@ -168,6 +171,20 @@ namespace BenefitServer
                     return new KeyValuePair<object, string>(document.GetType().Name, document.GetType().Name);
                 case CustomReportGrouping.InputDocNum:
                     return new KeyValuePair<object, string>(row.DocumentNumber, row.DocumentNumber);
+                case CustomReportGrouping.HCU:
+                    return new KeyValuePair<object, string>(row.HcuId ?? Guid.Empty, row.HcuName);
+                case CustomReportGrouping.Certificate:
+                    return new KeyValuePair<object, string>(row.CertificateId, row.CertificateNumber);
+                case CustomReportGrouping.SourceOrganization:
+                case CustomReportGrouping.DestinationOrganization:
+                    // Отправитель - место, откуда строки документа ушли (для прихода - поставщик),
+                    // получатель - место, куда пришли
+                    List<WarehouseDrugs> documentRows;
+                    lock (_stockRows)
+                        documentRows = _stockRows[DocumentKey(document)];
+                    WarehouseDrugs place = documentRows.FirstOrDefault(r => grouping == CustomReportGrouping.SourceOrganization ? r.DecimalCount < 0 : r.DecimalCount > 0);
+                    Guid? organizationId = place != null ? place.OrganizationId : grouping == CustomReportGrouping.SourceOrganization ? row.ContractorId : null;
+                    return new KeyValuePair<object, string>(organizationId ?? Guid.Empty, null);
                 default:
                     throw new BusinessLogicException("Указанная группировка не предусмотрена: " + grouping);
             }

@@ -70,6 +70,9 @@ namespace DevExpress.XtraEditors.Repository
 
         public MaskProperties Mask { get { return _mask; } }
 
+        /// <summary>Можно ли оставить значение пустым.</summary>
+        public DefaultBoolean AllowNullInput { get; set; }
+
         private readonly FormatInfo _displayFormat = new FormatInfo();
 
         /// <summary>Формат, которым показывается значение.</summary>
@@ -101,6 +104,14 @@ namespace DevExpress.XtraEditors.Repository
         public RepositoryItemButtonEdit()
         {
             _buttons.Changed += delegate { OnChanged(); };
+        }
+
+        /// <summary>Нажата кнопка редактора с этими настройками.</summary>
+        public event ButtonPressedEventHandler ButtonClick;
+
+        internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e)
+        {
+            if (ButtonClick != null) ButtonClick(sender, e);
         }
 
         public EditorButtonCollection Buttons { get { return _buttons; } }
@@ -294,9 +305,6 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemDateEdit : RepositoryItemPopupBase
     {
         private readonly RepositoryItemButtonEdit _vistaTimeProperties = new RepositoryItemButtonEdit();
-
-        /// <summary>Можно ли оставить дату пустой.</summary>
-        public DefaultBoolean AllowNullInput { get; set; }
 
         /// <summary>Настройки поля времени.</summary>
         public RepositoryItemButtonEdit VistaTimeProperties { get { return _vistaTimeProperties; } }

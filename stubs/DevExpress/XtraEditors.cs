@@ -251,6 +251,7 @@ namespace DevExpress.XtraEditors
         protected virtual void OnButtonClick(ButtonPressedEventArgs e)
         {
             if (ButtonClick != null) ButtonClick(this, e);
+            Properties.RaiseButtonClick(this, e);
         }
 
         /// <summary>Кнопки строятся заново, только когда меняется набор видимых кнопок.</summary>

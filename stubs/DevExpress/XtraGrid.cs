@@ -142,6 +142,7 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         // Кнопки раскрытия подчинённых строк и панель фильтра (не показываются).
         public bool ShowDetailButtons { get; set; }
+        public bool ColumnAutoWidth { get; set; }
         public DevExpress.XtraGrid.Views.Base.ShowFilterPanelMode ShowFilterPanelMode { get; set; }
     }
 

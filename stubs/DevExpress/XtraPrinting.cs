@@ -26,7 +26,8 @@ namespace DevExpress.XtraPrinting
         Print, PrintDirect, PageSetup, ZoomIn, ZoomOut, FirstPage, PrevPage, NextPage, LastPage, ClosePreview,
         Scale, ScalePageWidth, Open, PageMargins, Save, File, Page, Zoom, PrintFile, ZoomTrackBar, ShowHelp, History,
         PageLayout, Watermark, EditPageHF, FillBackground, First, PrevFile, NextFile, ExportFile, SendFile, SendCsv,
-        SendGraphic, SendMht, SendPdf, SendRtf
+        SendGraphic, SendMht, SendPdf, SendRtf, ExportCsv, ExportGraphic, ExportHtm, ExportMht, ExportPdf, ExportRtf,
+        ExportTxt, ExportXls, SendXls
     }
 
     /// <summary>

@@ -395,5 +395,43 @@ namespace Client.Tests
             }
             Assert.Equal(2, ((List<PrescriptionsCustomReport>)view.RemainsBindingSource.DataSource).Single(r => r.BenefitCategory_ID == Categories["Почетные доноры"]).PrescritionsCount);
         }
+
+        [Fact]
+        public void CustomRemainsReport_TotalsInputByDrug_PeriodRequired()
+        {
+            var invoice = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "Д-9401", "_docDate", DateTime.Today, "_warehouseDivisionId", 1, "_budget", (byte)1);
+            Proxy.Instance.SaveInvoiceCW(invoice, new List<InvoiceCWDrugItem> {
+                EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9401, "_count", 3m, "_drugPrice", 10m, "_drugName", "Остатин"),
+                EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9401, "_count", 4m, "_drugPrice", 20m, "_drugName", "Остатин") }, User.Instance.UserId);
+            var view = (CustomRemainsReportPanel)new CustomRemainsReportWorkItem().View;
+            for (int i = 0; i < 1000 && view.BindingList["budget"].Count == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Func<string, IEnumerable<MyListBoxItem>> items = name => ((OrderedCheckedListBox)view.Controls.Find(name, true).Single()).Items.Cast<MyListBoxItem>();
+            items("_fieldsListBox").Single(f => f.CustomReportGrouping == CustomReportGrouping.Drug).CheckState = CheckState.Checked;
+            items("_totalsListBox").Single(t => t.ReportTotal == CustomReportTotals.InputCount).CheckState = CheckState.Checked;
+            Button apply = (Button)view.Controls.Find("_applySimpleButton", true).Single();
+            apply.PerformClick();
+            for (int i = 0; i < 1000 && _application.Message == null; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.Contains("интервал", _application.Message);
+
+            var interval = (IntervalDateTime)view.Controls.Find("_periodIntervalDateTime", true).Single();
+            interval.Date = DateTime.Today;
+            interval.EndDate = DateTime.Today;
+            apply.PerformClick();
+            for (int i = 0; i < 1000 && !(view.RemainsBindingSource.DataSource is List<RemainsCustomReport>); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            RemainsCustomReport row = ((List<RemainsCustomReport>)view.RemainsBindingSource.DataSource).Single(r => r.Drug == "Остатин");
+            Assert.Equal(new[] { 7m, 110m }, new[] { row.InputCount, row.InputSumPrice });
+        }
     }
 }
