@@ -72,6 +72,14 @@ namespace Client
             AddItem(_reportsMenu, "Контроль выписки рецептов", ActionCode.ShowLPUReport, () => new WriteOutPrMonitoringWorkItem());
             AddItem(_reportsMenu, "Справочник врачей и фельдшеров", ActionCode.ShowLPUReport, () => new DoctorDloReportWorkItem());
             AddItem(_reportsMenu, "Карточка товара", ActionCode.ShowWarehouseReports, () => new ProductRegCardWorkItem());
+            AddItem(_reportsMenu, "Список льготников", ActionCode.ShowLPUReport, () => new BenefitReportWorkItem());
+            AddItem(_reportsMenu, "Приложение 2 к закону ФОМС №92", ActionCode.ShowPharmacyReports, () => new BuhReportWorkItem(1));
+            AddItem(_reportsMenu, "Приложение 4 к закону ФОМС №92", ActionCode.ShowPharmacyReports, () => new BuhReportWorkItem(2));
+            AddItem(_reportsMenu, "Отчет ОНЛС (для Росздравнадзора)", ActionCode.ShowUzoReports, () => new ONLSWorkItem());
+            AddItem(_reportsMenu, "Движение товаров", ActionCode.ShowWarehouseReports, () => new ProductsMovingReportWorkItem());
+            AddItem(_reportsMenu, "Ведомость движения товаров", ActionCode.ShowWarehouseReports, () => new ProductsMovingAndRemainsWorkItem());
+            AddItem(_reportsMenu, "Произвольный отчет по рецептам", ActionCode.ShowUzoReports, () => new CustomPrescriptionReportWorkItem());
+            AddItem(_reportsMenu, "Произвольный отчет по остаткам и движению", ActionCode.ShowWarehouseReports, () => new CustomRemainsReportWorkItem());
         }
 
         /// <summary>

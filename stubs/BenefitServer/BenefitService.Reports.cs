@@ -2,14 +2,19 @@
 // disabled persons, ПП 890, categories and nosologies are computed from the stored patients, benefits
 // and prescriptions; the others answer an empty report until their screens compute them.
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using GALBERIX.DorroDex.Entities.Benefit;
+using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories;
+using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.ONLSReport;
 using GALBERIX.DorroDex.Entities.Organizations;
+using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Person.Patients;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.ReportEntities;
@@ -17,6 +22,7 @@ using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 using GALBERIX.DorroDex.Entities.ReportEntities.DisabledReport;
 using GALBERIX.DorroDex.Entities.ReportEntities.PensionerReport;
 using GALBERIX.DorroDex.Entities.ReportEntities.PP890;
+using GALBERIX.ValidationErrors;
 
 namespace BenefitServer
 {
@@ -65,8 +71,233 @@ namespace BenefitServer
             written = prescriptions.Where(p => within(p.WriteOutDate, writeOutStartDate, writeOutEndDate)).ToList();
             released = prescriptions.Where(p => within(p.ReleaseDate, releaseStartDate, releaseEndDate)).ToList();
         }
-        public List<GroupingResult> GetRemainsCustomReport(List<CustomReportGrouping> grouping, Dictionary<CustomReportFilters, object> filters, Guid userId) { return new List<GroupingResult>(); }
-        public List<GroupingResult> GetPrescriptionCustomReport(List<CustomReportGrouping> grouping, Dictionary<CustomReportFilters, object> filters, Guid userId) { return new List<GroupingResult>(); }
+        /// <summary>
+        /// Остатки и движение по строкам складских документов (BenefitService.Stock): остаток на
+        /// начало - строки документов до начала периода, приход и расход - положительные и
+        /// отрицательные строки документов периода (границы включительно), остаток на конец - их итог;
+        /// строки отбираются фильтрами и складываются в дерево по группировкам по порядку
+        /// </summary>
+        public List<GroupingResult> GetRemainsCustomReport(List<CustomReportGrouping> grouping, Dictionary<CustomReportFilters, object> filters, Guid userId)
+        {
+            filters = filters ?? new Dictionary<CustomReportFilters, object>();
+            DateTime start = filters.ContainsKey(CustomReportFilters.StartDate) ? ((DateTime)filters[CustomReportFilters.StartDate]).Date : DateTime.MinValue;
+            DateTime end = filters.ContainsKey(CustomReportFilters.EndDate) ? ((DateTime)filters[CustomReportFilters.EndDate]).Date : DateTime.MaxValue.Date;
+            var rows = new List<KeyValuePair<Document, WarehouseDrugs>>();
+            lock (_stockRows)
+                foreach (var document in _stockRows)
+                {
+                    string[] key = document.Key.Split(':');
+                    Type type = typeof(Document).Assembly.GetTypes().First(t => t.Name == key[0]);
+                    Document stored = (Document)_store.All(type).FirstOrDefault(d => Equals(((Document)d).Id, int.Parse(key[1])));
+                    if (stored != null && stored.DocDate.Date <= end)
+                        rows.AddRange(document.Value.Where(r => Fits(r, filters)).Select(r => new KeyValuePair<Document, WarehouseDrugs>(stored, r)));
+                }
+            return Group(rows, grouping ?? new List<CustomReportGrouping>(), 0, start);
+        }
+
+        /// <summary>
+        /// Строка остатка подходит фильтрам организаций, отделов, препаратов, поставщиков, производителей
+        /// и бюджета
+        /// </summary>
+        private bool Fits(WarehouseDrugs row, Dictionary<CustomReportFilters, object> filters)
+        {
+            Func<CustomReportFilters, object, bool> inList = (filter, value) => !filters.ContainsKey(filter) || !(filters[filter] is IEnumerable)
+                || ((IEnumerable)filters[filter]).Cast<object>().Any(v => Equals(v, value));
+            object budget;
+            DrugView drug = row.DrugId.HasValue ? _store.Find<DrugView>(row.DrugId.Value) : null;
+            return inList(CustomReportFilters.OrganizationList, row.OrganizationId) && inList(CustomReportFilters.WarehouseDivisionList, row.WarehouseDivisionID)
+                && inList(CustomReportFilters.DrugGroupList, drug == null ? row.DrugId : drug.GroupId)
+                && inList(CustomReportFilters.ContractorList, row.ContractorId) && inList(CustomReportFilters.ProducerList, row.ProducerId)
+                && (!filters.TryGetValue(CustomReportFilters.Budget, out budget) || budget == null || Convert.ToByte(budget) == (byte)Budget.All || Equals(row.Budget, Convert.ToByte(budget)));
+        }
+
+        /// <summary>
+        /// Группы уровня level: ключ и текст группировки, итоги строк группы и следующий уровень
+        /// </summary>
+        private List<GroupingResult> Group(List<KeyValuePair<Document, WarehouseDrugs>> rows, List<CustomReportGrouping> grouping, int level, DateTime start)
+        {
+            if (level >= grouping.Count)
+                return null;
+            var result = new List<GroupingResult>();
+            foreach (var group in rows.GroupBy(r => GroupKey(grouping[level], r.Key, r.Value)))
+            {
+                var list = group.ToList();
+                var item = new GroupingResult(group.Key.Key, group.Key.Value, Group(list, grouping, level + 1, start));
+                Func<KeyValuePair<Document, WarehouseDrugs>, bool> before = r => r.Key.DocDate.Date < start;
+                item.StartCount = list.Where(before).Sum(r => r.Value.DecimalCount);
+                item.StartSumPrice = list.Where(before).Sum(r => r.Value.DecimalCount * r.Value.Price);
+                item.InputCount = list.Where(r => !before(r) && r.Value.DecimalCount > 0).Sum(r => r.Value.DecimalCount);
+                item.InputSumPrice = list.Where(r => !before(r) && r.Value.DecimalCount > 0).Sum(r => r.Value.DecimalCount * r.Value.Price);
+                item.OutputCount = -list.Where(r => !before(r) && r.Value.DecimalCount < 0).Sum(r => r.Value.DecimalCount);
+                item.OutputSumPrice = -list.Where(r => !before(r) && r.Value.DecimalCount < 0).Sum(r => r.Value.DecimalCount * r.Value.Price);
+                item.FinishCount = item.StartCount + item.InputCount - item.OutputCount;
+                item.FinishSumPrice = item.StartSumPrice + item.InputSumPrice - item.OutputSumPrice;
+                result.Add(item);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Ключ (того типа, что ждет RemainsCustomReport.SetField) и текст группы строки
+        /// </summary>
+        private KeyValuePair<object, string> GroupKey(CustomReportGrouping grouping, Document document, WarehouseDrugs row)
+        {
+            switch (grouping)
+            {
+                case CustomReportGrouping.Drug:
+                    return new KeyValuePair<object, string>(row.DrugId, row.DrugName);
+                case CustomReportGrouping.DrugCode:
+                    DrugView drug = row.DrugId.HasValue ? _store.Find<DrugView>(row.DrugId.Value) : null;
+                    int code = drug == null ? row.DrugId ?? 0 : drug.GroupId;
+                    return new KeyValuePair<object, string>(code, code.ToString());
+                case CustomReportGrouping.Organization:
+                    return new KeyValuePair<object, string>(row.OrganizationId ?? Guid.Empty, row.OrganizationName);
+                case CustomReportGrouping.WarehouseDivision:
+                    return new KeyValuePair<object, string>(row.WarehouseDivisionID ?? 0, row.WarehouseDivisionName);
+                case CustomReportGrouping.Contractor:
+                    return new KeyValuePair<object, string>(row.ContractorId ?? Guid.Empty, row.Contractor);
+                case CustomReportGrouping.Producer:
+                    return new KeyValuePair<object, string>(row.ProducerId ?? Guid.Empty, row.Producer);
+                case CustomReportGrouping.DrugSeries:
+                    return new KeyValuePair<object, string>(row.Series, row.Series);
+                case CustomReportGrouping.Price:
+                    return new KeyValuePair<object, string>(row.Price, row.Price.ToString());
+                case CustomReportGrouping.ExpDate:
+                    return new KeyValuePair<object, string>(row.ExpirationDate ?? DateTime.MinValue, Convert.ToString(row.ExpirationDate));
+                case CustomReportGrouping.DocumentDate:
+                    return new KeyValuePair<object, string>((DateTime?)document.DocDate.Date, document.DocDate.ToShortDateString());
+                case CustomReportGrouping.DocumentText:
+                    return new KeyValuePair<object, string>(document.Id, document.DocNumber + " от " + document.DocDate.ToShortDateString());
+                case CustomReportGrouping.DocumentType:
+                    return new KeyValuePair<object, string>(document.GetType().Name, document.GetType().Name);
+                case CustomReportGrouping.InputDocNum:
+                    return new KeyValuePair<object, string>(row.DocumentNumber, row.DocumentNumber);
+                case CustomReportGrouping.HCU:
+                    return new KeyValuePair<object, string>(row.HcuId ?? Guid.Empty, row.HcuName);
+                case CustomReportGrouping.Certificate:
+                    return new KeyValuePair<object, string>(row.CertificateId, row.CertificateNumber);
+                case CustomReportGrouping.SourceOrganization:
+                case CustomReportGrouping.DestinationOrganization:
+                    // Отправитель - место, откуда строки документа ушли (для прихода - поставщик),
+                    // получатель - место, куда пришли
+                    List<WarehouseDrugs> documentRows;
+                    lock (_stockRows)
+                        documentRows = _stockRows[DocumentKey(document)];
+                    WarehouseDrugs place = documentRows.FirstOrDefault(r => grouping == CustomReportGrouping.SourceOrganization ? r.DecimalCount < 0 : r.DecimalCount > 0);
+                    Guid? organizationId = place != null ? place.OrganizationId : grouping == CustomReportGrouping.SourceOrganization ? row.ContractorId : null;
+                    return new KeyValuePair<object, string>(organizationId ?? Guid.Empty, null);
+                default:
+                    throw new BusinessLogicException("Указанная группировка не предусмотрена: " + grouping);
+            }
+        }
+        /// <summary>
+        /// Рецепты по льготам, отобранные фильтрами, в дереве по группировкам по порядку; итоги группы:
+        /// число рецептов (StartCount), отпущенное количество (OutputCount) и его сумма (OutputSumPrice)
+        /// </summary>
+        public List<GroupingResult> GetPrescriptionCustomReport(List<CustomReportGrouping> grouping, Dictionary<CustomReportFilters, object> filters, Guid userId)
+        {
+            filters = filters ?? new Dictionary<CustomReportFilters, object>();
+            List<Prescription> prescriptions = _store.All<Prescription>().Where(p => _store.Find<Benefit>(p.BenefitId) != null
+                && _store.Find<Patient>(PatientOf(p)) != null && Fits(p, filters)).ToList();
+            return GroupPrescriptions(prescriptions, grouping ?? new List<CustomReportGrouping>(), 0);
+        }
+
+        /// <summary>
+        /// Рецепт подходит фильтрам ЛПУ, аптек, бюджета, врачей, категорий, диагнозов, препаратов,
+        /// пациента, состояния, «7 нозологий» и периодов выписки и отпуска (границы включительно)
+        /// </summary>
+        private bool Fits(Prescription p, Dictionary<CustomReportFilters, object> filters)
+        {
+            Benefit benefit = _store.Find<Benefit>(p.BenefitId);
+            Patient patient = _store.Find<Patient>(benefit.PatientId);
+            DrugView drug = DrugOf(p);
+            Func<CustomReportFilters, object, bool> inList = (filter, value) => !filters.ContainsKey(filter) || !(filters[filter] is IEnumerable)
+                || ((IEnumerable)filters[filter]).Cast<object>().Any(v => Equals(v, value));
+            Func<CustomReportFilters, DateTime?, bool> from = (filter, date) => !filters.ContainsKey(filter) || (date.HasValue && date.Value.Date >= ((DateTime)filters[filter]).Date);
+            Func<CustomReportFilters, DateTime?, bool> to = (filter, date) => !filters.ContainsKey(filter) || (date.HasValue && date.Value.Date <= ((DateTime)filters[filter]).Date);
+            object chosen;
+            return inList(CustomReportFilters.HcuList, EntityFields.Get(p, "_writeOutInstitutionId")) && inList(CustomReportFilters.PharmacyList, p.PharmacyId ?? Guid.Empty)
+                && inList(CustomReportFilters.DoctorList, p.WriteOutDoctor) && inList(CustomReportFilters.BenefitCategoryList, benefit.BenefitCategoryId)
+                && inList(CustomReportFilters.DiseaseList, benefit.DiseaseId) && inList(CustomReportFilters.DrugGroupList, drug == null ? (int?)null : drug.GroupId)
+                && (!filters.TryGetValue(CustomReportFilters.Budget, out chosen) || chosen == null || Convert.ToByte(chosen) == (byte)Budget.All || Convert.ToByte(chosen) == p.FinanceSource)
+                && (!filters.TryGetValue(CustomReportFilters.Patient, out chosen) || Equals(chosen, patient.Id))
+                && (!filters.TryGetValue(CustomReportFilters.State, out chosen) || chosen == null || Convert.ToByte(chosen) == (byte)p.State)
+                && (!filters.ContainsKey(CustomReportFilters.SevenNosology) || patient.SevenNosology)
+                && from(CustomReportFilters.WriteOutStartDate, p.WriteOutDate) && to(CustomReportFilters.WriteOutEndDate, p.WriteOutDate)
+                && from(CustomReportFilters.ReleaseStartDate, p.ReleaseDate) && to(CustomReportFilters.ReleaseEndDate, p.ReleaseDate);
+        }
+
+        private DrugView DrugOf(Prescription p)
+        {
+            int? drugId = p.ReleaseDrugId ?? p.WriteOutDrugId;
+            return drugId.HasValue ? _store.Find<DrugView>(drugId.Value) : null;
+        }
+
+        /// <summary>
+        /// Группы рецептов уровня level: ключ и текст группировки, итоги и следующий уровень
+        /// </summary>
+        private List<GroupingResult> GroupPrescriptions(List<Prescription> prescriptions, List<CustomReportGrouping> grouping, int level)
+        {
+            if (level >= grouping.Count)
+                return null;
+            var result = new List<GroupingResult>();
+            foreach (var group in prescriptions.GroupBy(p => PrescriptionKey(grouping[level], p)))
+            {
+                List<Prescription> list = group.ToList();
+                var item = new GroupingResult(group.Key.Key, group.Key.Value, GroupPrescriptions(list, grouping, level + 1));
+                item.StartCount = list.Count;
+                item.OutputCount = list.Where(p => p.ReleaseDate.HasValue).Sum(p => p.ReleaseСount);
+                item.OutputSumPrice = list.Where(p => p.ReleaseDate.HasValue).Sum(p => p.ReleaseСount * p.ReleasePrice);
+                result.Add(item);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Ключ (того типа, что ждет PrescriptionsCustomReport.SetField) и текст группы рецепта
+        /// </summary>
+        private KeyValuePair<object, string> PrescriptionKey(CustomReportGrouping grouping, Prescription p)
+        {
+            Benefit benefit = _store.Find<Benefit>(p.BenefitId);
+            Patient patient = _store.Find<Patient>(benefit.PatientId);
+            switch (grouping)
+            {
+                case CustomReportGrouping.HCU:
+                    return new KeyValuePair<object, string>(EntityFields.Get(p, "_writeOutInstitutionId"), null);
+                case CustomReportGrouping.Pharmasy:
+                    return new KeyValuePair<object, string>(p.PharmacyId ?? Guid.Empty, null);
+                case CustomReportGrouping.Doctor:
+                case CustomReportGrouping.EmployeeNo:
+                    return new KeyValuePair<object, string>(p.WriteOutDoctor, null);
+                case CustomReportGrouping.Patient:
+                    return new KeyValuePair<object, string>(patient.Id, patient.PersonFio);
+                case CustomReportGrouping.Snils:
+                    return new KeyValuePair<object, string>(patient.PersonSnils, patient.PersonSnils);
+                case CustomReportGrouping.BirthDate:
+                    return new KeyValuePair<object, string>(patient.PersonBirthDate ?? DateTime.MinValue, null);
+                case CustomReportGrouping.InsurancePolicy:
+                    return new KeyValuePair<object, string>(patient.PolicyNumber, patient.PolicyNumber);
+                case CustomReportGrouping.BenefitCategory:
+                case CustomReportGrouping.BenefitCategoryCode:
+                    return new KeyValuePair<object, string>(benefit.BenefitCategoryId, null);
+                case CustomReportGrouping.DiseaseCode:
+                case CustomReportGrouping.DiseaseName:
+                    return new KeyValuePair<object, string>(benefit.DiseaseId, null);
+                case CustomReportGrouping.WriteOutDate:
+                    return new KeyValuePair<object, string>(p.WriteOutDate.Date, null);
+                case CustomReportGrouping.ReleaseDate:
+                    return new KeyValuePair<object, string>(p.ReleaseDate, p.ReleaseDate.HasValue ? p.ReleaseDate.Value.ToShortDateString() : "");
+                case CustomReportGrouping.State:
+                    return new KeyValuePair<object, string>((byte)p.State, ConstDirectory.Inst.PrescriptionStateText.Where(s => Equals(s.Id, (byte)p.State)).Select(s => s.Value).FirstOrDefault());
+                case CustomReportGrouping.Drug:
+                    DrugView drug = DrugOf(p);
+                    return new KeyValuePair<object, string>(drug == null ? null : (object)drug.GroupId, drug == null ? null : drug.Name);
+                case CustomReportGrouping.Prescription:
+                    return new KeyValuePair<object, string>(p.Id, p.PrescriptionSeries + " " + p.PrescriptionNumber);
+                default:
+                    throw new BusinessLogicException("Указанная группировка не предусмотрена: " + grouping);
+            }
+        }
         public List<PensionerReport> GetPensionerBenefits(DateTime startDate, DateTime endDate, Guid userId) { return PatientCounts<PensionerReport>(PeriodBenefits(startDate, endDate, IsPensioner), startDate, endDate); }
         public List<PensionerReportByMNN> GetPensionerPrescriptions(DateTime startDate, DateTime endDate, Guid userId) { return PrescriptionsByDrug<PensionerReportByMNN>(PeriodBenefits(startDate, endDate, IsPensioner), startDate, endDate); }
         public List<DisabledReport> GetDisabledBenefits(DateTime startDate, DateTime endDate, Guid userId) { return PatientCounts<DisabledReport>(PeriodBenefits(startDate, endDate, IsDisabled), startDate, endDate); }
@@ -223,6 +454,50 @@ namespace BenefitServer
         {
             DateTime? birthDate = (DateTime?)EntityFields.Get(patient, "_birthDate");
             return birthDate.HasValue ? DateTime.Today.Year - birthDate.Value.Year - (DateTime.Today.DayOfYear < birthDate.Value.DayOfYear ? 1 : 0) : 0;
+        }
+
+        /// <summary>
+        /// Рецепты по льготам для отчета ОНЛС: бюджет, даты, состояние, данные пациента, сумма отпуска
+        /// и число федеральных льгот пациента
+        /// </summary>
+        private IEnumerable<ONLSReportView> BuildONLSReportView()
+        {
+            foreach (Prescription prescription in _store.All<Prescription>())
+            {
+                Benefit benefit = _store.Find<Benefit>(prescription.BenefitId);
+                Patient patient = benefit == null ? null : _store.Find<Patient>(benefit.PatientId);
+                BenefitCategory category = patient == null ? null : _store.Find<BenefitCategory>(benefit.BenefitCategoryId);
+                if (category == null)
+                    continue;
+                yield return EntityFields.Create<ONLSReportView>("_id", prescription.Id.Value, "_budget", prescription.FinanceSource,
+                    "_releaseDate", prescription.ReleaseDate ?? DateTime.MinValue, "_writeOutDate", prescription.WriteOutDate,
+                    "_state", (byte)prescription.State, "_personId", patient.Id.Value, "_personAge", Age(patient), "_sex", patient.Sex,
+                    "_isSevenNosology", patient.SevenNosology, "_benefitCategoryCode", category.Code,
+                    "_benefitBudget", (byte)(IsFederal(benefit) ? Budget.Federal : Budget.Regional),
+                    "_releasePriceSum", prescription.ReleasePrice * prescription.ReleaseСount,
+                    "_federalBenefitsCount", _store.All<Benefit>().Count(b => b.PatientId == patient.Id && b.Active && !b.CancelDate.HasValue && IsFederal(b)));
+            }
+        }
+
+        /// <summary>
+        /// Список льготников: льгота с данными пациента, категории, документа, бюджетом по типу
+        /// категории и ЛПУ поставившего ее врача
+        /// </summary>
+        private IEnumerable<BenefitShortView> BuildBenefitShortView()
+        {
+            foreach (Benefit b in _store.All<Benefit>())
+            {
+                Patient p = _store.Find<Patient>(b.PatientId);
+                BenefitCategory c = _store.Find<BenefitCategory>(b.BenefitCategoryId);
+                if (p == null || c == null)
+                    continue;
+                Employee doctor = _store.Find<Employee>(b.SetupDoctorId) ?? new Employee();
+                yield return EntityFields.Create<BenefitShortView>("_patientFio", p.PersonFio, "_patientBirth", p.PersonBirthDate ?? DateTime.MinValue,
+                    "_patientSnils", p.PersonSnils, "_patientPolicyNumber", p.PolicyNumber, "_patientId", b.PatientId,
+                    "_benefitBudget", (byte)(IsFederal(b) ? Budget.Federal : Budget.Regional), "_cancelDate", b.CancelDate, "_setupDate", b.SetupDate,
+                    "_benefitCategoryCode", c.Code, "_documentSeries", b.DocumentSeries, "_documentNumber", b.DocumentNumber,
+                    "_setupHcuId", doctor.OrganizationId, "_registrationAddress", p.RegistrationAddress, "_active", b.Active);
+            }
         }
 
         /// <summary>

@@ -188,6 +188,40 @@ namespace DevExpress.XtraEditors.Controls
         }
     }
 
+    /// <summary>Вид рамки редактора.</summary>
+    public enum BorderStyles { Default, NoBorder, Simple, Flat, HotFlat, UltraFlat, Style3D, Office2003 }
+
+    /// <summary>Вариант группы переключателей: значение и подпись.</summary>
+    public class RadioGroupItem
+    {
+        public RadioGroupItem(object value, string description)
+        {
+            Value = value;
+            Description = description;
+        }
+
+        public object Value { get; set; }
+
+        public string Description { get; set; }
+    }
+
+    /// <summary>Варианты группы переключателей; изменение списка поднимает Changed.</summary>
+    public class RadioGroupItemCollection : Collection<RadioGroupItem>
+    {
+        internal event EventHandler Changed;
+
+        public void AddRange(RadioGroupItem[] items)
+        {
+            foreach (RadioGroupItem item in items) Add(item);
+        }
+
+        protected override void InsertItem(int index, RadioGroupItem item)
+        {
+            base.InsertItem(index, item);
+            if (Changed != null) Changed(this, EventArgs.Empty);
+        }
+    }
+
     /// <summary>Элемент списка с флажками: значение, подпись и состояние флажка.</summary>
     public class CheckedListBoxItem
     {
@@ -286,6 +320,9 @@ namespace DevExpress.XtraEditors.Mask
 
         /// <summary>Звуковой сигнал при неверном вводе.</summary>
         public bool BeepOnError { get; set; }
+
+        /// <summary>Показывать заполнители незаполненных позиций маски.</summary>
+        public bool ShowPlaceHolders { get; set; }
 
         private void OnChanged()
         {

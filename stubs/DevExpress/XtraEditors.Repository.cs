@@ -70,6 +70,9 @@ namespace DevExpress.XtraEditors.Repository
 
         public MaskProperties Mask { get { return _mask; } }
 
+        /// <summary>Можно ли оставить значение пустым.</summary>
+        public DefaultBoolean AllowNullInput { get; set; }
+
         private readonly FormatInfo _displayFormat = new FormatInfo();
 
         /// <summary>Формат, которым показывается значение.</summary>
@@ -87,6 +90,11 @@ namespace DevExpress.XtraEditors.Repository
         public char PasswordChar { get; set; }
     }
 
+    /// <summary>Многострочное текстовое поле в ячейке таблицы.</summary>
+    public class RepositoryItemMemoEdit : RepositoryItemTextEdit
+    {
+    }
+
     /// <summary>Настройки поля с кнопками.</summary>
     public class RepositoryItemButtonEdit : RepositoryItemTextEdit
     {
@@ -98,15 +106,15 @@ namespace DevExpress.XtraEditors.Repository
             _buttons.Changed += delegate { OnChanged(); };
         }
 
-        public EditorButtonCollection Buttons { get { return _buttons; } }
-
         /// <summary>Нажата кнопка редактора с этими настройками.</summary>
         public event ButtonPressedEventHandler ButtonClick;
 
-        internal void RaiseButtonClick(object editor, ButtonPressedEventArgs e)
+        internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e)
         {
-            if (ButtonClick != null) ButtonClick(editor, e);
+            if (ButtonClick != null) ButtonClick(sender, e);
         }
+
+        public EditorButtonCollection Buttons { get { return _buttons; } }
 
         public TextEditStyles TextEditStyle
         {
@@ -300,9 +308,6 @@ namespace DevExpress.XtraEditors.Repository
     {
         private readonly RepositoryItemButtonEdit _vistaTimeProperties = new RepositoryItemButtonEdit();
 
-        /// <summary>Можно ли оставить дату пустой.</summary>
-        public DefaultBoolean AllowNullInput { get; set; }
-
         /// <summary>Настройки поля времени.</summary>
         public RepositoryItemButtonEdit VistaTimeProperties { get { return _vistaTimeProperties; } }
     }
@@ -317,6 +322,22 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     /// <summary>Настройки флажка.</summary>
+    /// <summary>Настройки группы переключателей: варианты.</summary>
+    public class RepositoryItemRadioGroup : RepositoryItem
+    {
+        private readonly RadioGroupItemCollection _items = new RadioGroupItemCollection();
+
+        public RepositoryItemRadioGroup()
+        {
+            _items.Changed += delegate { OnChanged(); };
+        }
+
+        public RadioGroupItemCollection Items { get { return _items; } }
+
+        /// <summary>Рамка группы.</summary>
+        public BorderStyles BorderStyle { get; set; }
+    }
+
     public class RepositoryItemCheckEdit : RepositoryItem
     {
         private string _caption = "";

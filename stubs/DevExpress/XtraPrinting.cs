@@ -24,7 +24,10 @@ namespace DevExpress.XtraPrinting
     public enum PrintingSystemCommand
     {
         Print, PrintDirect, PageSetup, ZoomIn, ZoomOut, FirstPage, PrevPage, NextPage, LastPage, ClosePreview,
-        Scale, ScalePageWidth, Open, PageMargins, Save, File, Page, Zoom, PrintFile, ZoomTrackBar, ShowHelp, History
+        Scale, ScalePageWidth, Open, PageMargins, Save, File, Page, Zoom, PrintFile, ZoomTrackBar, ShowHelp, History,
+        PageLayout, Watermark, EditPageHF, FillBackground, First, PrevFile, NextFile, ExportFile, SendFile, SendCsv,
+        SendGraphic, SendMht, SendPdf, SendRtf, ExportCsv, ExportGraphic, ExportHtm, ExportMht, ExportPdf, ExportRtf,
+        ExportTxt, ExportXls, SendXls
     }
 
     /// <summary>
@@ -92,6 +95,15 @@ namespace DevExpress.XtraPrinting
     /// <summary>Печать элемента: таблица печатается заголовками и строками своих колонок.</summary>
     public class PrintableComponentLink : LinkBase
     {
+        public PrintableComponentLink()
+        {
+        }
+
+        public PrintableComponentLink(PrintingSystem printingSystem)
+        {
+            PrintingSystem = printingSystem;
+        }
+
         public IComponent Component { get; set; }
 
         internal override void AddLines(List<PrintLine> lines)

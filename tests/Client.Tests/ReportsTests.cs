@@ -11,6 +11,14 @@ using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Benefit;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories;
+using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Documents.WriteOff;
+using GALBERIX.DorroDex.Entities.Directories.Framework;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.Prescriptions;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
+using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.ONLSReport;
 using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.Person.Patients;
@@ -57,13 +65,13 @@ namespace Client.Tests
         /// <summary>
         /// Льгота категории categoryName пациенту пола sex с датой рождения birthDate, установленная setupDate
         /// </summary>
-        private static Guid AddBenefit(string sex, DateTime birthDate, string categoryName, string categoryType, DateTime setupDate, DateTime? cancelDate = null)
+        private static Guid AddBenefit(string sex, DateTime birthDate, string categoryName, string categoryType, DateTime setupDate, DateTime? cancelDate = null, string lastName = "Отчетов")
         {
             Guid categoryId;
             if (!Categories.TryGetValue(categoryName, out categoryId))
                 Categories.Add(categoryName, categoryId = Proxy.Instance.SaveBenefitCategory(
                     new BenefitCategory { Code = "К" + Categories.Count, Name = categoryName, CategoryType = categoryType }, User.Instance.UserId));
-            var patient = new Patient(Proxy.Instance) { LastName = "Отчетов", FirstName = "Иван", Sex = sex, PolicyNumber = "7701", PersonBirthDate = birthDate };
+            var patient = new Patient(Proxy.Instance) { LastName = lastName, FirstName = "Иван", Sex = sex, PolicyNumber = "7701", PersonBirthDate = birthDate };
             patient.Save();
             var benefit = new Benefit(patient, Proxy.Instance) { SetupDate = setupDate, CancelDate = cancelDate };
             benefit.BenefitCategoryId = categoryId;
@@ -190,12 +198,12 @@ namespace Client.Tests
         }
 
         /// <summary>
-        /// Льгота категории categoryName и выписанный по ней сегодня рецепт регионального бюджета
+        /// Льгота категории categoryName и выписанный по ней сегодня рецепт регионального бюджета; его идентификатор
         /// </summary>
-        private static void Prescribe(string categoryName)
+        private static Guid Prescribe(string categoryName)
         {
             Guid benefitId = AddBenefit("М", DateTime.Today.AddYears(-50), categoryName, "Региональная", DateTime.Today);
-            Proxy.Instance.WriteOutPrescription(EntityFields.Create<Prescription>("_benefitId", (Guid?)benefitId, "_financeSource", (byte)Budget.Regional, "_writeOutDate", DateTime.Today), User.Instance.UserId);
+            return (Guid)Proxy.Instance.WriteOutPrescription(EntityFields.Create<Prescription>("_benefitId", (Guid?)benefitId, "_financeSource", (byte)Budget.Regional, "_writeOutDate", DateTime.Today), User.Instance.UserId)[0];
         }
 
         /// <summary>
@@ -235,6 +243,195 @@ namespace Client.Tests
                 .Cast<PrReportByNosology>().Where(r => r.DeseaseName == "Диагноз: Чернобыльцы");
             Assert.Equal(1, rows(Budget.Regional).Single().WriteOutPrCount);
             Assert.Empty(rows(Budget.Federal));
+        }
+
+        [Fact]
+        public void BenefitReport_ListsActiveBenefitsOfBudget()
+        {
+            string name = "Льготник" + Guid.NewGuid().ToString("N").Substring(0, 6);
+            AddBenefit("М", DateTime.Today.AddYears(-50), "Ветераны труда", "Региональная", DateTime.Today, null, name);
+            AddBenefit("М", DateTime.Today.AddYears(-50), "Ветераны войны", "Федеральная", DateTime.Today, null, name);
+            AddBenefit("М", DateTime.Today.AddYears(-50), "Ветераны труда", "Региональная", DateTime.Today.AddYears(-2), DateTime.Today.AddYears(-1), name);
+            var view = (ReportViewPanel)new BenefitReportWorkItem().View;
+            for (int i = 0; i < 1000 && ((BenefitReportParameters)view.JournalSearch).BudgetSource.Count == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            ((DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("_budgetLookUpEdit", true).Single()).EditValue = (byte)Budget.Regional;
+            ((Button)view.Controls.Find("_searchButton", true).Single()).PerformClick();
+            BenefitShortView row = Rows(Wait(view).Single()).Cast<BenefitShortView>().Single(b => b.PatientFIO.StartsWith(name));
+            Assert.Equal((byte)Budget.Regional, row.BenefitBudget);
+            Assert.Null(row.CancelDate);
+        }
+
+        [Fact]
+        public void BuhReport_Appendix4_BuildsForUsersOrganization()
+        {
+            var view = (ReportViewPanel)new BuhReportWorkItem(2).View;
+            ((Button)view.Controls.Find("_searchButton", true).Single()).PerformClick();
+            Assert.Equal("GT_DorroDex_Entities_PrescriptionView", Wait(view).Single().Name);
+            Assert.Null(_application.Message);
+        }
+
+        [Fact]
+        public void ONLSReport_ListsPrescriptionsOfPeriod_NoPrecalculatedDataRefused()
+        {
+            Guid prescriptionId = Prescribe("Блокадники");
+            var workItem = new ONLSWorkItem();
+            ReportDataSourceCollection sources = Build(workItem);
+            Assert.Equal(2, sources.Count);
+            Assert.Equal((byte)Budget.Regional, Rows(sources[1]).Cast<ONLSReportView>().Single(r => r.Id == prescriptionId).BenefitBudget);
+
+            var view = (ReportViewPanel)workItem.View;
+            var interval = FindAll(view).OfType<IntervalDateTime>().Single();
+            interval.Date = new DateTime(2013, 5, 1);
+            interval.EndDate = new DateTime(2013, 5, 29);
+            ((Button)view.Controls.Find("_searchButton", true).Single()).PerformClick();
+            for (int i = 0; i < 1000 && _application.Message == null; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.Contains("отсутствуют данные", _application.Message);
+        }
+
+        [Fact]
+        public void InputOldDrugsReport_ShowsItemsOfItsDocument()
+        {
+            var document = EntityFields.Create<InputOldDrugDocument>("_warehouseDivisionId", 1, "_budget", (byte)1);
+            var items = new List<InvoiceCWDrugItem> { EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9101, "_count", 3m, "_drugPrice", 10m),
+                EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9102, "_count", 4m, "_drugPrice", 20m) };
+            int id = Proxy.Instance.SaveInputOldDrugDocument(document, items, User.Instance.UserId);
+            var view = (ReportViewPanel)new InputOldDrugsReportWorkItem(EntityFields.Create<InputOldDrugDocumentView>("_id", id)).View;
+            Assert.Equal(new[] { 9101, 9102 }, Rows(view.EntityReportViewer.DataSources[1]).Cast<InvoiceCWDrugItem>().Select(i => i.DrugId.Value).OrderBy(d => d));
+        }
+
+        [Fact]
+        public void ProductsMovingReport_ShowsInputAndOutputOfPeriod()
+        {
+            var invoice = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "Д-9201", "_docDate", DateTime.Today, "_warehouseDivisionId", 1, "_budget", (byte)1);
+            Proxy.Instance.SaveInvoiceCW(invoice, new List<InvoiceCWDrugItem> { EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9201, "_count", 5m, "_drugPrice", 10m) }, User.Instance.UserId);
+            WarehouseDrugs remains = Directory<WarehouseDrugs>.Get(Proxy.Instance, new Condition("_drugId", Comparison.Equal, 9201)).Single();
+            remains.DecimalCount = 2;
+            Proxy.Instance.SaveWriteOff(EntityFields.Create<WriteOffInvoice>("_docNumber", "Д-9201", "_docDate", DateTime.Today, "_warehouseDivisionId", 1),
+                new List<WarehouseDrugs> { remains }, User.Instance.UserId);
+
+            var view = (ProductsMovingReportPanel)new ProductsMovingReportWorkItem().View;
+            for (int i = 0; i < 1000 && view.BudgetBindingSource.Count == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            var interval = FindAll(view).OfType<IntervalDateTime>().Single();
+            interval.Date = DateTime.Today;
+            interval.EndDate = DateTime.Today;
+            ((Button)view.Controls.Find("_refreshButton", true).Single()).PerformClick();
+            for (int i = 0; i < 1000 && !(view.RemainsBindingSource.DataSource is List<RemainsCustomReport>); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            RemainsCustomReport row = ((List<RemainsCustomReport>)view.RemainsBindingSource.DataSource).Single(r => r.DrugCode == 9201);
+            Assert.Equal(new[] { 5m, 50m, 2m, 20m }, new[] { row.InputCount, row.InputSumPrice, row.OutputCount, row.OutputSumPrice });
+        }
+
+        [Fact]
+        public void ProductsMovingAndRemains_GroupsByDrugAndSeries()
+        {
+            var invoice = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "Д-9301", "_docDate", DateTime.Today.AddDays(-1), "_warehouseDivisionId", 1, "_budget", (byte)1);
+            Proxy.Instance.SaveInvoiceCW(invoice, new List<InvoiceCWDrugItem> {
+                EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9301, "_count", 3m, "_drugPrice", 10m, "_drugName", "Ведомостин", "_series", "А1"),
+                EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9301, "_count", 4m, "_drugPrice", 10m, "_drugName", "Ведомостин", "_series", "Б2") }, User.Instance.UserId);
+
+            var view = (ProductsMovingAndRemainsPanel)new ProductsMovingAndRemainsWorkItem().View;
+            for (int i = 0; i < 1000 && view.BudgetBindingSource.Count == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            var interval = FindAll(view).OfType<IntervalDateTime>().Single();
+            interval.Date = DateTime.Today;
+            interval.EndDate = DateTime.Today;
+            FindAll(view).OfType<DevExpress.XtraEditors.RadioGroup>().Single().SelectedIndex = 2;
+            ((Button)view.Controls.Find("_refreshButton", true).Single()).PerformClick();
+            for (int i = 0; i < 1000 && !(view.RemainsBindingSource.DataSource is List<RemainsCustomReport>); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            var rows = ((List<RemainsCustomReport>)view.RemainsBindingSource.DataSource).Where(r => r.Drug == "Ведомостин").ToList();
+            Assert.Equal(new[] { "Ведомостин серия А1:3", "Ведомостин серия Б2:4" }, rows.Select(r => r.GroupText + ":" + r.StartCount).OrderBy(t => t));
+        }
+
+        [Fact]
+        public void CustomPrescriptionReport_CountsPrescriptionsByBenefitCategory_FieldsRequired()
+        {
+            Prescribe("Почетные доноры");
+            Prescribe("Почетные доноры");
+            var view = (CustomPrescriptionsReportPanel)new CustomPrescriptionReportWorkItem().View;
+            for (int i = 0; i < 1000 && view.BindingList["budget"].Count == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Button apply = (Button)view.Controls.Find("_applySimpleButton", true).Single();
+            apply.PerformClick();
+            for (int i = 0; i < 1000 && _application.Message == null; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.Contains("Не указаны поля отчета", _application.Message);
+
+            Func<string, IEnumerable<MyListBoxItem>> items = name => ((OrderedCheckedListBox)view.Controls.Find(name, true).Single()).Items.Cast<MyListBoxItem>();
+            items("_fieldsListBox").Single(f => f.CustomReportGrouping == CustomReportGrouping.BenefitCategory).CheckState = CheckState.Checked;
+            items("_totalsListBox").Single(t => t.ReportTotal == CustomReportTotals.PrescriptionCount).CheckState = CheckState.Checked;
+            apply.PerformClick();
+            for (int i = 0; i < 1000 && !(view.RemainsBindingSource.DataSource is List<PrescriptionsCustomReport>); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.Equal(2, ((List<PrescriptionsCustomReport>)view.RemainsBindingSource.DataSource).Single(r => r.BenefitCategory_ID == Categories["Почетные доноры"]).PrescritionsCount);
+        }
+
+        [Fact]
+        public void CustomRemainsReport_TotalsInputByDrug_PeriodRequired()
+        {
+            var invoice = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "Д-9401", "_docDate", DateTime.Today, "_warehouseDivisionId", 1, "_budget", (byte)1);
+            Proxy.Instance.SaveInvoiceCW(invoice, new List<InvoiceCWDrugItem> {
+                EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9401, "_count", 3m, "_drugPrice", 10m, "_drugName", "Остатин"),
+                EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9401, "_count", 4m, "_drugPrice", 20m, "_drugName", "Остатин") }, User.Instance.UserId);
+            var view = (CustomRemainsReportPanel)new CustomRemainsReportWorkItem().View;
+            for (int i = 0; i < 1000 && view.BindingList["budget"].Count == 0; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Func<string, IEnumerable<MyListBoxItem>> items = name => ((OrderedCheckedListBox)view.Controls.Find(name, true).Single()).Items.Cast<MyListBoxItem>();
+            items("_fieldsListBox").Single(f => f.CustomReportGrouping == CustomReportGrouping.Drug).CheckState = CheckState.Checked;
+            items("_totalsListBox").Single(t => t.ReportTotal == CustomReportTotals.InputCount).CheckState = CheckState.Checked;
+            Button apply = (Button)view.Controls.Find("_applySimpleButton", true).Single();
+            apply.PerformClick();
+            for (int i = 0; i < 1000 && _application.Message == null; i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.Contains("интервал", _application.Message);
+
+            var interval = (IntervalDateTime)view.Controls.Find("_periodIntervalDateTime", true).Single();
+            interval.Date = DateTime.Today;
+            interval.EndDate = DateTime.Today;
+            apply.PerformClick();
+            for (int i = 0; i < 1000 && !(view.RemainsBindingSource.DataSource is List<RemainsCustomReport>); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            RemainsCustomReport row = ((List<RemainsCustomReport>)view.RemainsBindingSource.DataSource).Single(r => r.Drug == "Остатин");
+            Assert.Equal(new[] { 7m, 110m }, new[] { row.InputCount, row.InputSumPrice });
         }
     }
 }
