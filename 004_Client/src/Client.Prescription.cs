@@ -153,14 +153,14 @@ namespace Client
             var p = new Prescription(Proxy.Instance);
             switch (prescriptionType)
             {
-                case PrescriptionType.RosZdrav:
+                case PrescriptionType.SevenNosology:
                     p.IsSevenNosology = true;
                     p.FinanceSource = 2;
                     break;
-                case PrescriptionType.Available:
+                case PrescriptionType.Federal:
                     p.FinanceSource = 2;
                 break;
-                case PrescriptionType.Formulary:
+                case PrescriptionType.Regional:
                     p.FinanceSource = 1;
                 break;
             }

@@ -209,7 +209,7 @@ namespace Client
             if(prescription.WriteOutDrugId == null)
                 prescription.ExtWriteOutDrugId = prescription.WriteOutDrugNameId - DRUG_NAME_ID_OFFSET;
             
-            result.ExpirationDates = Directory<ExpirationDate>.Get(Proxy.Instance);
+            result.ExpirationDates = Directory<ExpirationDate>.Get(Proxy.Instance, null);
 
             e.Result = result;
         }
@@ -294,7 +294,7 @@ namespace Client
         {
             // Seven nosology is checked first and takes precedence over the finance source.
             if (pr.IsSevenNosology)
-                return PrescriptionType.Seven;
+                return PrescriptionType.SevenNosology;
             if (pr.FinanceSource == 2) // Федеральный
                 return PrescriptionType.Federal;
             
@@ -345,7 +345,7 @@ namespace Client
             base.TypedView.BindingData.DataSource = _editableObject.Current;
 
             // Released and expired prescriptions are shown read-only.
-            if (_editableObject.Current.State == PrescriptionState.Release ||
+            if (_editableObject.Current.State == PrescriptionState.Released ||
                 _editableObject.Current.State == PrescriptionState.Expired)
                 base.TypedView.ReadOnly();
 
@@ -525,7 +525,7 @@ namespace Client
                     // Keep benefits with no cancel date or a cancel date after today. Benefits
                     // that start in the future are kept as well.
                     LogicalOperation finalOp = new LogicalOperation(LogicalOperationType.Or);
-                    finalOp.Conditions.Add(new Condition("_cancelDate", Comparison.MoreThen, DateTime.Today));
+                    finalOp.Conditions.Add(new Condition("_cancelDate", Comparison.Greater, DateTime.Today));
                     finalOp.Conditions.Add(new Condition("_cancelDate", Comparison.Equal, null));
                     // FinanceSource 1 needs regional benefits. Otherwise federal benefits are
                     // needed, except for seven-nosology prescriptions, which are not filtered by
@@ -754,7 +754,7 @@ namespace Client
                         _editableObject.Current.ExpirationDateId = ConstDirectory.Inst.DefaultExpirationDate;
                     }
                     _editableObject.Current.Save();
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Update);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.SAVE);
                     operation = "сохранен";
                 }
                 else
@@ -770,7 +770,7 @@ namespace Client
                     if (result == DialogResult.No)
                         return;
                     _editableObject.Current.WriteOut();
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.WriteOut);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.ADD);
 
                     operation = "выписан";
                 }

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
-using Client.Common;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Benefit;
@@ -13,10 +12,8 @@ using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Person.Patients;
 using GALBERIX.DorroDex.Entities.Prescriptions;
-using GALBERIX.DorroDex.Entities.Referencies;
 using GALBERIX.ValidationErrors;
 using System.Windows.Forms;
-using GALBERIX.DorroDex.Entities.Directories.Directions;
 
 
 namespace Client
@@ -80,7 +77,7 @@ namespace Client
                 // The hospital name is not carried on a bare Prescription, so it is looked up by
                 // WriteOutInstitutionId. At least one match is assumed.
                 pr = (Prescription)Entity;
-                OrganizationView hcu = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equals, pr.WriteOutInstitutionId))[0];
+                OrganizationView hcu = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, pr.WriteOutInstitutionId))[0];
                 _hcuName = hcu.FullName;
             }
             else
@@ -103,12 +100,12 @@ namespace Client
                 // Deleted drugs are excluded, but the written-out drug is kept even if it was
                 // deleted, so the prescription can still show it.
                 condition = new LogicalOperation(LogicalOperationType.Or);
-                ((LogicalOperation)condition).Conditions.Add(new Condition("_deleted", Comparison.Equals, false));
-                ((LogicalOperation)condition).Conditions.Add(new Condition("_id", Comparison.Equals, pr.WriteOutDrugId.Value));
+                ((LogicalOperation)condition).Conditions.Add(new Condition("_deleted", Comparison.Equal, false));
+                ((LogicalOperation)condition).Conditions.Add(new Condition("_id", Comparison.Equal, pr.WriteOutDrugId.Value));
             }
             else
             {
-                condition = new Condition("_deleted", Comparison.Equals, false);
+                condition = new Condition("_deleted", Comparison.Equal, false);
             }
             List<DrugView> drugViews = Directory<DrugView>.Get(Proxy.Instance, condition);
 
@@ -116,7 +113,7 @@ namespace Client
 
             if (pr.WriteOutDrugId == null)
             {
-                List<DrugName> drugNames = Directory<DrugName>.Get(Proxy.Instance, new Condition("_id", Comparison.Equals, pr.WriteOutDrugNameId));
+                List<DrugName> drugNames = Directory<DrugName>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, pr.WriteOutDrugNameId));
 
                 if (drugNames.Count == 1)
                 {
@@ -166,7 +163,7 @@ namespace Client
                 {
                     if (drugView.Id == pr.WriteOutDrugId && pr.WriteOutDrugId != null)
                     {
-                        List<DrugName> drugNames = Directory<DrugName>.Get(Proxy.Instance, new Condition("_id", Comparison.Equals, drugView.DrugNameId));
+                        List<DrugName> drugNames = Directory<DrugName>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, drugView.DrugNameId));
                         if (drugNames.Count == 1)
                         {
                             // Stock is searched by the drug's own name when it is itself an MNN or
@@ -186,7 +183,7 @@ namespace Client
             }
             else
             {
-                List<DrugName> drugNames = Directory<DrugName>.Get(Proxy.Instance, new Condition("_id", Comparison.Equals, pr.WriteOutDrugNameId));
+                List<DrugName> drugNames = Directory<DrugName>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, pr.WriteOutDrugNameId));
 
                 if (drugNames.Count == 1)
                 {
@@ -241,14 +238,14 @@ namespace Client
             loadList.Add(drugViewPDsReg);
 
             List<DoctorPermission> employees =
-                Directory<DoctorPermission>.Get(Proxy.Instance, new Condition("_id", Comparison.Equals,pr.WriteOutDoctor));
+                Directory<DoctorPermission>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal,pr.WriteOutDoctor));
             loadList.Add(employees);
 
             LogicalOperation lo = new LogicalOperation(LogicalOperationType.And);
             lo.Conditions.Clear();
-            lo.Conditions.Add(new Condition("_organizationId", Comparison.Equals, _curentOrganizationView.Id));
-            lo.Conditions.Add(new Condition("_employeePermissionCodeId", Comparison.Equals, ActionCode.ReleasePrescription));
-            lo.Conditions.Add(new Condition("_discharged", Comparison.Equals, false));
+            lo.Conditions.Add(new Condition("_organizationId", Comparison.Equal, _curentOrganizationView.Id));
+            lo.Conditions.Add(new Condition("_employeePermissionCodeId", Comparison.Equal, ActionCode.ReleasePrescription));
+            lo.Conditions.Add(new Condition("_discharged", Comparison.Equal, false));
             List<EmployeePermission> phemployees =
                 Directory<EmployeePermission>.Get(Proxy.Instance, lo);
             // If the employee who already released the prescription is discharged or lacks the
@@ -268,7 +265,7 @@ namespace Client
 
                 if (!present)
                 {
-                    ICondition conDrug = new Condition("_id", Comparison.Equals, pr.ReleaseEmployee);
+                    ICondition conDrug = new Condition("_id", Comparison.Equal, pr.ReleaseEmployee);
                     List<EmployeePermission> emDrug = Directory<EmployeePermission>.Get(Proxy.Instance, conDrug);
                     if (emDrug.Count > 0)
                     {
@@ -282,13 +279,13 @@ namespace Client
             }
             loadList.Add(phemployees);
 
-            List<PackingName> drugPackings = Directory<PackingName>.Get(Proxy.Instance, new Condition("_deleted", Comparison.Equals, false));
+            List<PackingName> drugPackings = Directory<PackingName>.Get(Proxy.Instance, new Condition("_deleted", Comparison.Equal, false));
             loadList.Add(drugPackings);
 
             loadList.Add(drugViews);
 
             #region Уже отпущенные лекарственные препараты
-            List<DocumentDrugs> documentDrugsList = Directory<DocumentDrugs>.Get(Proxy.Instance, new Condition("_documentId", Comparison.Equals, pr.DocumentId));
+            List<DocumentDrugs> documentDrugsList = Directory<DocumentDrugs>.Get(Proxy.Instance, new Condition("_documentId", Comparison.Equal, pr.DocumentId));
             List<DrugsToRelease> releasedDrugsToRelease = new List<DrugsToRelease>();
 
             // Quantities already released are rebuilt only for a prescription released with goods.
@@ -298,7 +295,7 @@ namespace Client
             {
                 int drugId = documentDrugsList[0].DrugId.Value;
 
-                int groupId = Directory<DrugDirectory>.Get(Proxy.Instance, new Condition("_id", Comparison.Equals, drugId))[0].GroupId;
+                int groupId = Directory<DrugDirectory>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, drugId))[0].GroupId;
 
                 releasedDrugsToRelease = Prescription.GetDrugsToRelease(Proxy.Instance,
                         pr.Id.Value,
@@ -324,7 +321,7 @@ namespace Client
                         {
                             dtr.ReleaseCount = (int)dd.DecimalCount;
                             
-                            List<DrugView> currentDrugList = Directory<DrugView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equals, dd.DrugId));
+                            List<DrugView> currentDrugList = Directory<DrugView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, dd.DrugId));
                             if (currentDrugList[0].PartCount > 0)
                             {
                                 // The fractional part of the count is turned into parts of a pack.
@@ -376,7 +373,7 @@ namespace Client
         {
             if (pr.IsSevenNosology)
             {
-                return PrescriptionType.Seven;
+                return PrescriptionType.SevenNosology;
             }
             else
             {
@@ -384,11 +381,11 @@ namespace Client
                 // other than 2 is treated as regional.
                 if (pr.FinanceSource == 2)
                 {
-                    return PrescriptionType.FederalBenefit;
+                    return PrescriptionType.Federal;
                 }
                 else
                 {
-                    return PrescriptionType.RegionalBenefit;
+                    return PrescriptionType.Regional;
                 }
             }
         }
@@ -467,7 +464,7 @@ namespace Client
                 priorDrugId = _editableObject.Current.ReleaseDrugId;
 
             List<DrugDirectory> drs = Directory<DrugDirectory>
-                                .Get(Proxy.Instance, new Condition("_id", Comparison.Equals, priorDrugId), 1);
+                                .Get(Proxy.Instance, new Condition("_id", Comparison.Equal, priorDrugId), 1);
             if (drs.Count > 0)
                 if (TypedView.PharmacyDrugViewsBindingSource.DataSource != null &&
                     ((List<DrugNameWithCount>)TypedView.PharmacyDrugViewsBindingSource.DataSource).
@@ -505,7 +502,7 @@ namespace Client
             // A released prescription can be edited only for Prescription.ReleasedEditDays after
             // its input date. For example, with 10 days, input on the 1st stays editable through
             // the 11th. This assumes ReleaseInputDate is set on every released prescription.
-            if (_editableObject.Current.State == PrescriptionState.NotValid
+            if (_editableObject.Current.State == PrescriptionState.Canceled
                 || (_editableObject.Current.State == PrescriptionState.Released
                     && _editableObject.Current.ReleaseInputDate.Value.Date.AddDays(Prescription.ReleasedEditDays).CompareTo(DateTime.Today) < 0))
             {
@@ -555,13 +552,13 @@ namespace Client
                     _currentReleasedDrug = (DrugNameWithCount)sender;
                     List<DrugDirectory> drugViewDirectory = Directory<DrugDirectory>.Get(Proxy.Instance,
                         new Condition("_groupId",
-                        Comparison.Equals, _currentReleasedDrug.GroupId),
+                        Comparison.Equal, _currentReleasedDrug.GroupId),
                         1);
                     if (drugViewDirectory.Count == 1)
                     {
                         List<DrugName> dN = Directory<DrugName>.Get(Proxy.Instance,
                             new Condition("_id",
-                            Comparison.Equals, drugViewDirectory[0].NameId));
+                            Comparison.Equal, drugViewDirectory[0].NameId));
 
                         if (dN.Count == 1)
                         {
@@ -698,7 +695,7 @@ namespace Client
                     List<DrugDirectory> dd = null;
                     try
                     {
-                        dd = Directory<DrugDirectory>.Get(Proxy.Instance, new Condition("_id", Comparison.Equals, _currentDrug.Id.Value));
+                        dd = Directory<DrugDirectory>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, _currentDrug.Id.Value));
                     }
                     catch (Exception)
                     {
@@ -760,7 +757,7 @@ namespace Client
                 Caption = "Рецепт: " + _currentPatient.PersonFio;
 
                 List<BenefitView> benefitViews = Directory<BenefitView>.Get(Proxy.Instance,
-                    new Condition("_patientId", Comparison.Equals, _currentPatient.Id));
+                    new Condition("_patientId", Comparison.Equal, _currentPatient.Id));
 
                 TypedView.BenefitsBindingSource.DataSource = benefitViews;
             }

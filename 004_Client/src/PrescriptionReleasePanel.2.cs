@@ -14,13 +14,11 @@ using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 
-using GALBERIX.Common.ValidationErrorControls;
 using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.Organizations;
-using GALBERIX.DorroDex.Entities.Patients;
 
 namespace Client
 {
@@ -313,6 +311,7 @@ namespace Client
             }
         }
 
+        private string _partCount;
         public string PartCount
         {
             set
@@ -335,6 +334,7 @@ namespace Client
         /// Sets the same split for the grid's release and available part columns. The sum column
         /// divides by this value.
         /// </summary>
+        private string _releasedPartCount;
         public string ReleasedPartCount
         {
             set
@@ -433,8 +433,8 @@ namespace Client
 
         public void ClosePrescription()
         {
-            if (ClosePres != null)
-                ClosePres(this, null);
+            if (Closing != null)
+                Closing(this, null);
         }
 
         #endregion
@@ -609,7 +609,7 @@ namespace Client
                         break;
                     }
                 }
-                DrugChange(nameWithCount, null);
+                DrugChanged(nameWithCount, null);
             }
         }
 

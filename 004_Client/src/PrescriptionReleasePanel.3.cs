@@ -6,27 +6,14 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraGrid.Columns;
 using Microsoft.Reporting.WinForms;
-using DevExpress.Utils.Menu;
-using DevExpress.XtraBars;
 
-using Benefit.Message;
 using GALBERIX.ValidationErrors;
-using Benefit.Service.Contracts166;
-using GALBERIX.DorroDex.Entities.Load;
 using GALBERIX.DorroDex.Entities.Drug;
-using GALBERIX.DorroDex.Entities.Person.Medical;
 using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Person.Patients;
-using GALBERIX.DorroDex.Entities.SystemManage;
 using GALBERIX.DorroDex.Entities.Benefit;
-using GALBERIX.DorroDex.Entities.JK;
-using GALBERIX.DorroDex.Entities.Paying;
-using Benefit.Proxy.BusinessService;
 
-using GALBERIX.DorroDex.Entities.PayingInformation;
 using GALBERIX.DorroDex.Entities;
-using Client.Common;
-using GALBERIX.DorroDex.Entities.Prescription;
 
 namespace Client
 {

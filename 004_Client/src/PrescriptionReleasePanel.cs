@@ -3,14 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
-using Client.Common;
 using DevExpress.XtraEditors;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Person.Patients;
-using GALBERIX.DorroDex.Entities.Request;
-using GALBERIX.GTValidationErrors;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using DevExpress.XtraTreeList.Nodes;
@@ -123,7 +120,7 @@ namespace Client
         public void InitPanelLayout()
         {
             //if в зависимости от прав выбираем набор вкладок два варианта из 4 первый ниже
-            if (User.Instance.Actions.Contains(ActionCode.CreateFederalPrescription)
+            if (User.Instance.Actions.Contains(ActionCode.WriteOutPrescription)
                 && _curentOrganizationView.OrganizationTypeId == OrganizationType.Hcu)
             {
                 _releaseButton.Visible = false;
@@ -135,7 +132,7 @@ namespace Client
                 xtraTabPage3.PageVisible = true;
             }
                 //второй
-            else if (User.Instance.Actions.Contains(ActionCode.DrugRelease)
+            else if (User.Instance.Actions.Contains(ActionCode.ReleasePrescription)
                 && _curentOrganizationView.OrganizationTypeId == OrganizationType.Pharmacy)
             {
                 _saveButton.Enabled = false;
@@ -163,7 +160,7 @@ namespace Client
 
             // The second benefit button opens patient editing, so it is hidden unless the user may
             // add or edit persons.
-            if (!User.Instance.Actions.Contains(ActionCode.AddPerson) && !User.Instance.Actions.Contains(ActionCode.EditPerson))
+            if (!User.Instance.Actions.Contains(ActionCode.AddPerson) && !User.Instance.Actions.Contains(ActionCode.EditPatients))
             {
                 (_benefit.Properties.Buttons[1]).Visible = false;
             }

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using GALBERIX.DorroDex.ClientProxy;
-using GALBERIX.DorroDex.Common.ViewInterfaces.Presenters;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.ValidationErrors;
@@ -76,7 +75,7 @@ namespace Client
             }
             else
             {
-                List<PrescriptionView> prl = Directory<PrescriptionView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equals, e.Argument));
+                List<PrescriptionView> prl = Directory<PrescriptionView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, e.Argument));
                 // Zero or several matches both fail the load instead of printing the wrong or an
                 // empty prescription.
                 if (prl.Count != 1)

@@ -1,7 +1,4 @@
 using System;
-using Client.Controls.PrescriptionControls;
-using Client.Controls.ReportControls;
-using Client.Prescription.PrescriptionReport;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 
 namespace Client

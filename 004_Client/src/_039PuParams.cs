@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
-using Client.Common;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using GALBERIX.DorroDex.Entities;
@@ -9,7 +8,6 @@ using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Prescriptions;
-using BaseControl=Controls.BaseControl;
 
 namespace Client
 {
@@ -60,7 +58,7 @@ namespace Client
             var cond = new LogicalOperation(LogicalOperationType.And);
             #region Формируем условие выборки сотрудников в зависимости от привелегий
             // Without this right, only doctors of the user's organisation are listed.
-            if (!User.Instance.Actions.Contains(ActionCode.SelectDoctorsWithAnotherOrg))
+            if (!User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
             {
                 var conditionTmpOrg = new Condition("_id", Comparison.Equal, User.Instance.OrganizationId);
                 var org = Directory<GALBERIX.DorroDex.Entities.Organizations.Organization>.Get(GALBERIX.DorroDex.ClientProxy.Proxy.Instance, conditionTmpOrg);
@@ -137,7 +135,7 @@ namespace Client
             var validationResult = new Microsoft.Practices.EnterpriseLibrary.Validation.ValidationResults();
 
             //Создаем условие "Статус=Реализован"
-            condition.Conditions.Add(new Condition("_state", Comparison.Equal, PrescriptionState.Performed));
+            condition.Conditions.Add(new Condition("_state", Comparison.Equal, PrescriptionState.Released));
 
             //Фильтруем по ЛПУ
 
@@ -196,7 +194,7 @@ namespace Client
                         break;
                 }
                 // Both bounds are inclusive (MoreOrEqual and LessOrEqual).
-                condition.Conditions.Add(new Condition("_releaseDate", Comparison.MoreOrEqual, startDate));
+                condition.Conditions.Add(new Condition("_releaseDate", Comparison.GreaterOrEqual, startDate));
                 condition.Conditions.Add(new Condition("_releaseDate", Comparison.LessOrEqual, endDate));
             }
             else

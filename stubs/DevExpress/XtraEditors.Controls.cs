@@ -28,6 +28,7 @@ namespace DevExpress.XtraEditors.Controls
         private readonly Image _image;
         private readonly string _toolTip;
         private bool _visible = true;
+        private bool _enabled = true;
         private EditorButtonCollection _collection;
 
         public EditorButton() : this(ButtonPredefines.Ellipsis)
@@ -69,6 +70,17 @@ namespace DevExpress.XtraEditors.Controls
             set
             {
                 _visible = value;
+                if (_collection != null) _collection.OnChanged();
+            }
+        }
+
+        /// <summary>Доступность; редактор сразу перестраивает кнопки.</summary>
+        public bool Enabled
+        {
+            get { return _enabled; }
+            set
+            {
+                _enabled = value;
                 if (_collection != null) _collection.OnChanged();
             }
         }
@@ -148,7 +160,7 @@ namespace DevExpress.XtraEditors.Controls
         private readonly string _fieldName;
         private readonly string _caption;
         private readonly int _width = 20;
-        private readonly bool _visible = true;
+        private bool _visible = true;
         private readonly ColumnSortOrder _sortOrder;
 
         public LookUpColumnInfo(string fieldName, string caption)
@@ -169,13 +181,26 @@ namespace DevExpress.XtraEditors.Controls
         public string FieldName { get { return _fieldName; } }
         public string Caption { get { return _caption; } }
         public int Width { get { return _width; } }
-        public bool Visible { get { return _visible; } }
+        public bool Visible { get { return _visible; } set { _visible = value; } }
         public ColumnSortOrder SortOrder { get { return _sortOrder; } }
     }
 
     /// <summary>Колонки списка выбора.</summary>
     public class LookUpColumnInfoCollection : Collection<LookUpColumnInfo>
     {
+        /// <summary>Колонка по имени поля или null.</summary>
+        public LookUpColumnInfo this[string fieldName]
+        {
+            get
+            {
+                foreach (LookUpColumnInfo column in this)
+                {
+                    if (column.FieldName == fieldName) return column;
+                }
+                return null;
+            }
+        }
+
         public void AddRange(LookUpColumnInfo[] columns)
         {
             foreach (LookUpColumnInfo column in columns) Add(column);
@@ -248,6 +273,79 @@ namespace DevExpress.XtraEditors.Controls
             }
         }
     }
+    public delegate void ConvertEditValueEventHandler(object sender, ConvertEditValueEventArgs e);
+
+    /// <summary>Разбор набранного значения: обработчик может заменить Value.</summary>
+    public class ConvertEditValueEventArgs : EventArgs
+    {
+        public ConvertEditValueEventArgs(object value)
+        {
+            Value = value;
+        }
+
+        public object Value { get; set; }
+        public bool Handled { get; set; }
+    }
+
+    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
+
+    /// <summary>Значение вот-вот сменится; Cancel оставляет прежнее.</summary>
+    public class ChangingEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        private readonly object _oldValue;
+        private readonly object _newValue;
+
+        public ChangingEventArgs(object oldValue, object newValue)
+        {
+            _oldValue = oldValue;
+            _newValue = newValue;
+        }
+
+        public object OldValue { get { return _oldValue; } }
+        public object NewValue { get { return _newValue; } }
+    }
+
+    public delegate void QueryResultValueEventHandler(object sender, QueryResultValueEventArgs e);
+
+    /// <summary>Выпадающее окно закрывается: обработчик даёт значение, которое станет EditValue.</summary>
+    public class QueryResultValueEventArgs : EventArgs
+    {
+        public QueryResultValueEventArgs(object value)
+        {
+            Value = value;
+        }
+
+        public object Value { get; set; }
+    }
+
+    public delegate void BaseContainerValidateEditorEventHandler(object sender, BaseContainerValidateEditorEventArgs e);
+
+    /// <summary>Проверка значения ячейки перед записью в строку.</summary>
+    public class BaseContainerValidateEditorEventArgs : EventArgs
+    {
+        public BaseContainerValidateEditorEventArgs(object value)
+        {
+            Value = value;
+            Valid = true;
+        }
+
+        public object Value { get; set; }
+        public bool Valid { get; set; }
+        public string ErrorText { get; set; }
+    }
+
+    /// <summary>Пункт группы переключателей: значение и подпись.</summary>
+    public class RadioGroupItem
+    {
+        public RadioGroupItem(object value, string description)
+        {
+            Value = value;
+            Description = description;
+        }
+
+        public object Value { get; set; }
+        public string Description { get; set; }
+    }
 }
 
 namespace DevExpress.XtraEditors.Mask
@@ -280,6 +378,7 @@ namespace DevExpress.XtraEditors.Mask
 
         /// <summary>Звуковой сигнал при неверном вводе.</summary>
         public bool BeepOnError { get; set; }
+        public bool ShowPlaceHolders { get; set; }
 
         private void OnChanged()
         {

@@ -27,12 +27,21 @@ namespace DevExpress.XtraEditors
         /// <summary>Выпадающее окно открыто.</summary>
         public event EventHandler Popup;
 
+        /// <summary>Окно вот-вот откроется; отмена не даёт ему открыться.</summary>
+        public event System.ComponentModel.CancelEventHandler QueryPopUp;
+
         public new RepositoryItemPopupBase Properties { get { return (RepositoryItemPopupBase)base.Properties; } }
 
         /// <summary>Открывает выпадающее окно.</summary>
         public void ShowPopup()
         {
             if (Properties.ReadOnly || _popupForm != null) return;
+            if (QueryPopUp != null)
+            {
+                System.ComponentModel.CancelEventArgs args = new System.ComponentModel.CancelEventArgs();
+                QueryPopUp(this, args);
+                if (args.Cancel) return;
+            }
             _popupForm = CreatePopupForm();
             _popupForm.FormClosed += delegate { _popupForm = null; };
             _popupForm.ShowPopupForm();
@@ -205,6 +214,17 @@ namespace DevExpress.XtraEditors
         /// <summary>Запрос текста для значения.</summary>
         public event QueryDisplayTextEventHandler QueryDisplayText;
 
+        /// <summary>Окно закрывается: запрос значения, выбранного в нём.</summary>
+        public event QueryResultValueEventHandler QueryResultValue;
+
+        /// <summary>Значение, выбранное в закрывающемся окне, становится EditValue.</summary>
+        internal void AcceptPopupValue()
+        {
+            QueryResultValueEventArgs args = new QueryResultValueEventArgs(EditValue);
+            if (QueryResultValue != null) QueryResultValue(this, args);
+            EditValue = args.Value;
+        }
+
         public new RepositoryItemPopupContainerEdit Properties { get { return (RepositoryItemPopupContainerEdit)base.Properties; } }
 
         protected override RepositoryItem CreateProperties()
@@ -232,6 +252,9 @@ namespace DevExpress.XtraEditors
         {
             Visible = false;
         }
+
+        /// <summary>Поле, в окне которого элемент показан сейчас.</summary>
+        public PopupContainerEdit OwnerEdit { get; internal set; }
 
         public void BeginInit()
         {
@@ -731,10 +754,14 @@ namespace DevExpress.XtraEditors.Popup
         private readonly PopupContainerControl _control;
         private readonly Control _parent;
 
+        private readonly PopupContainerEdit _edit;
+
         public ContainerPopupForm(PopupContainerEdit edit) : base(edit)
         {
+            _edit = edit;
             _control = edit.Properties.PopupControl;
             if (_control == null) return;
+            _control.OwnerEdit = edit;
             _parent = _control.Parent;
             _control.Dock = DockStyle.Fill;
             Controls.Add(_control);
@@ -748,6 +775,7 @@ namespace DevExpress.XtraEditors.Popup
 
         protected override void OnFormClosed(FormClosedEventArgs e)
         {
+            _edit.AcceptPopupValue();
             if (_control != null)
             {
                 _control.Visible = false;

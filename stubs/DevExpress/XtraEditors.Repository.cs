@@ -100,6 +100,14 @@ namespace DevExpress.XtraEditors.Repository
 
         public EditorButtonCollection Buttons { get { return _buttons; } }
 
+        /// <summary>Нажата кнопка редактора с этими настройками.</summary>
+        public event ButtonPressedEventHandler ButtonClick;
+
+        internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e)
+        {
+            if (ButtonClick != null) ButtonClick(sender, e);
+        }
+
         public TextEditStyles TextEditStyle
         {
             get { return _textEditStyle; }
@@ -211,8 +219,20 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     /// <summary>Настройки поля выбора из списка.</summary>
-    public class RepositoryItemLookUpEdit : RepositoryItemDataSourcePopup
+    public class RepositoryItemLookUpEditBase : RepositoryItemDataSourcePopup
     {
+        /// <summary>Строка источника данных, значение которой равно keyValue, или null.</summary>
+        public object GetDataSourceRowByKeyValue(object keyValue)
+        {
+            int index = FindValueIndex(keyValue);
+            return index >= 0 ? List[index] : null;
+        }
+    }
+
+    /// <summary>Настройки поля выбора из списка.</summary>
+    public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
+    {
+        public bool ShowLines { get; set; }
         private readonly LookUpColumnInfoCollection _columns = new LookUpColumnInfoCollection();
         private bool _showHeader = true;
         private int _dropDownRows = 7;
@@ -309,5 +329,17 @@ namespace DevExpress.XtraEditors.Repository
             get { return _caption; }
             set { _caption = value; OnChanged(); }
         }
+    }
+}
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>Настройки группы переключателей: её пункты.</summary>
+    public class RepositoryItemRadioGroup : RepositoryItem
+    {
+        private readonly System.Collections.Generic.List<DevExpress.XtraEditors.Controls.RadioGroupItem> _items =
+            new System.Collections.Generic.List<DevExpress.XtraEditors.Controls.RadioGroupItem>();
+
+        public System.Collections.Generic.List<DevExpress.XtraEditors.Controls.RadioGroupItem> Items { get { return _items; } }
     }
 }

@@ -30,6 +30,12 @@ namespace DevExpress.XtraEditors
         /// <summary>Значение изменилось.</summary>
         public event EventHandler EditValueChanged;
 
+        /// <summary>Значение вот-вот сменится; отмена оставляет прежнее.</summary>
+        public event ChangingEventHandler EditValueChanging;
+
+        /// <summary>Набранный текст разбирается в значение.</summary>
+        public event ConvertEditValueEventHandler ParseEditValue;
+
         protected BaseEdit()
         {
             _properties = CreateProperties();
@@ -47,6 +53,16 @@ namespace DevExpress.XtraEditors
             set
             {
                 if (Equals(_editValue, value)) return;
+                if (EditValueChanging != null)
+                {
+                    ChangingEventArgs changing = new ChangingEventArgs(_editValue, value);
+                    EditValueChanging(this, changing);
+                    if (changing.Cancel)
+                    {
+                        UpdateDisplayText();
+                        return;
+                    }
+                }
                 _editValue = value;
                 UpdateDisplayText();
                 OnEditValueChanged();
@@ -82,6 +98,15 @@ namespace DevExpress.XtraEditors
         /// <summary>Начальная настройка; вызывается из конструктора после создания Properties.</summary>
         protected virtual void InitializeDefault()
         {
+        }
+
+        /// <summary>Значение из набранного: то, что даст ParseEditValue.</summary>
+        protected object ParseValue(object value)
+        {
+            if (ParseEditValue == null) return value;
+            ConvertEditValueEventArgs args = new ConvertEditValueEventArgs(value);
+            ParseEditValue(this, args);
+            return args.Value;
         }
 
         /// <summary>Показывает значение.</summary>
@@ -137,6 +162,12 @@ namespace DevExpress.XtraEditors
             set { _maskBox.Text = value; }
         }
 
+        /// <summary>Выделяет весь текст.</summary>
+        public void SelectAll()
+        {
+            _maskBox.SelectAll();
+        }
+
         /// <summary>Выделяет часть текста.</summary>
         public void Select(int start, int length)
         {
@@ -165,7 +196,7 @@ namespace DevExpress.XtraEditors
         {
             DateTime date;
             if (Properties.Mask.MaskType != MaskType.DateTime)
-                SetEditValueKeepText(text);
+                SetEditValueKeepText(ParseValue(text));
             else if (DateTime.TryParseExact(text, Properties.Mask.EditMask, null, System.Globalization.DateTimeStyles.None, out date))
                 SetEditValueKeepText(date);
             else
@@ -251,6 +282,7 @@ namespace DevExpress.XtraEditors
         protected virtual void OnButtonClick(ButtonPressedEventArgs e)
         {
             if (ButtonClick != null) ButtonClick(this, e);
+            Properties.RaiseButtonClick(this, e);
         }
 
         /// <summary>Кнопки строятся заново, только когда меняется набор видимых кнопок.</summary>
@@ -265,7 +297,7 @@ namespace DevExpress.XtraEditors
                 buttons.ForEach(b => Controls.Add(b));
                 MaskBox.BringToFront();
             }
-            buttons.ForEach(b => b.Enabled = !Properties.ReadOnly);
+            buttons.ForEach(b => b.Enabled = !Properties.ReadOnly && ((EditorButton)b.Tag).Enabled);
             base.OnPropertiesChanged();
         }
 
@@ -379,6 +411,50 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get { return _appearance; } }
+    }
+    /// <summary>Группа переключателей; EditValue — значение отмеченного пункта.</summary>
+    public class RadioGroup : BaseEdit
+    {
+        private readonly FlowLayoutPanel _panel = new FlowLayoutPanel();
+
+        public RadioGroup()
+        {
+            _panel.Dock = DockStyle.Fill;
+            Controls.Add(_panel);
+        }
+
+        public new RepositoryItemRadioGroup Properties { get { return (RepositoryItemRadioGroup)base.Properties; } }
+
+        protected override RepositoryItem CreateProperties()
+        {
+            return new RepositoryItemRadioGroup();
+        }
+
+        /// <summary>Пункты строятся заново по настройкам.</summary>
+        protected override void OnPropertiesChanged()
+        {
+            _panel.Controls.Clear();
+            foreach (RadioGroupItem item in Properties.Items)
+            {
+                RadioGroupItem current = item;
+                RadioButton button = new RadioButton { Text = item.Description, AutoSize = true, Tag = item };
+                button.CheckedChanged += delegate(object sender, EventArgs e)
+                {
+                    if (((RadioButton)sender).Checked && !Properties.ReadOnly) EditValue = current.Value;
+                };
+                _panel.Controls.Add(button);
+            }
+            base.OnPropertiesChanged();
+        }
+
+        protected override void UpdateDisplayText()
+        {
+            foreach (RadioButton button in _panel.Controls)
+            {
+                button.Checked = Equals(((RadioGroupItem)button.Tag).Value, EditValue);
+                button.Enabled = !Properties.ReadOnly;
+            }
+        }
     }
 }
 

@@ -171,6 +171,26 @@ namespace DevExpress.XtraGrid.Views.Grid
             set { FocusCell(value, FocusedColumn); }
         }
 
+        /// <summary>Строка источника данных в фокусе или null.</summary>
+        public object GetFocusedRow()
+        {
+            return GetRow(FocusedRowHandle);
+        }
+
+        /// <summary>Поведение таблицы: только чтение.</summary>
+        public GridOptionsBehavior OptionsBehavior
+        {
+            get { return _optionsBehavior ?? (_optionsBehavior = new GridOptionsBehavior(this)); }
+        }
+
+        private GridOptionsBehavior _optionsBehavior;
+
+        /// <summary>Таблица только для чтения.</summary>
+        internal void ApplyReadOnly(bool readOnly)
+        {
+            if (_gridControl != null) _gridControl.Grid.ReadOnly = readOnly;
+        }
+
         /// <summary>Текущая колонка.</summary>
         public GridColumn FocusedColumn
         {
@@ -237,6 +257,25 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (_gridControl == null || rowHandle < 0 || rowHandle >= _gridControl.Grid.Rows.Count) return;
             int index = column == null || !_gridControl.Grid.Columns.Contains(column.FieldName) ? 0 : _gridControl.Grid.Columns[column.FieldName].Index;
             if (index < _gridControl.Grid.Columns.Count) _gridControl.Grid.CurrentCell = _gridControl.Grid.Rows[rowHandle].Cells[index];
+        }
+    }
+
+    /// <summary>Поведение таблицы.</summary>
+    public class GridOptionsBehavior
+    {
+        private readonly GridView _view;
+        private bool _readOnly;
+
+        internal GridOptionsBehavior(GridView view)
+        {
+            _view = view;
+        }
+
+        /// <summary>Ячейки нельзя править.</summary>
+        public bool ReadOnly
+        {
+            get { return _readOnly; }
+            set { _readOnly = value; _view.ApplyReadOnly(value); }
         }
     }
 }

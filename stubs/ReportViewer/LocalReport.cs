@@ -8,6 +8,7 @@ using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -151,6 +152,23 @@ namespace Microsoft.Reporting.WinForms
         public void Refresh()
         {
             if (Refreshed != null) Refreshed(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Отчёт в виде текста (формат любой): разделы с заголовком, колонками и строками,
+        /// значения через табуляцию.
+        /// </summary>
+        public byte[] Render(string format)
+        {
+            StringBuilder text = new StringBuilder();
+            foreach (ReportSection section in Process())
+            {
+                text.AppendLine(section.Title);
+                text.AppendLine(string.Join("\t", section.Columns));
+                foreach (object[] row in section.Rows) text.AppendLine(string.Join("\t", row.Select(v => v == null ? "" : v.ToString())));
+                text.AppendLine();
+            }
+            return Encoding.UTF8.GetBytes(text.ToString());
         }
 
         /// <summary>

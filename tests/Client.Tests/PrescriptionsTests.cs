@@ -1,0 +1,176 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BenefitServer;
+using GALBERIX.DorroDex.ClientProxy;
+using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.Benefit;
+using GALBERIX.DorroDex.Entities.ConstRefs;
+using GALBERIX.DorroDex.Entities.Directories.Framework;
+using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.Drug.Directory;
+using GALBERIX.DorroDex.Entities.Organizations;
+using GALBERIX.DorroDex.Entities.Person.Patients;
+using GALBERIX.DorroDex.Entities.Prescriptions;
+using GALBERIX.ValidationErrors;
+using Xunit;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// Prescription screens (writing out in an HCU, releasing in a pharmacy) and the rules of the
+    /// stand-in service they rest on: a release takes the drugs from the pharmacy's remains,
+    /// cancelling gives them back.
+    /// </summary>
+    public class PrescriptionsTests
+    {
+        /// <summary>
+        /// Keeps the messages the screens would show instead of showing them.
+        /// </summary>
+        private class RecordingApplication : SmartApplication
+        {
+            public string Message;
+
+            public override void ShowErrors(WorkItem workItem, string message)
+            {
+                Message = message;
+            }
+        }
+
+        private readonly RecordingApplication _application = new RecordingApplication();
+        private readonly Store _store = ((BenefitService)TestServer.Host.SingletonInstance).Store;
+
+        public PrescriptionsTests()
+        {
+            Assert.NotNull(TestServer.Host);
+            AuthenticationInfo info = BasicProxy.Instance.DCAuthenticate("admin", "admin");
+            User.Instance.UserId = info.UserId.Value;
+            User.Instance.OrganizationId = info.OrganizationId;
+            User.Instance.LoadActions(Proxy.Instance);
+            SmartApplication.Instance = _application;
+            SynchronizationContext.SetSynchronizationContext(null);
+        }
+
+        private static void WaitFor(Func<bool> condition)
+        {
+            for (int i = 0; i < 1000 && !condition(); i++)
+            {
+                Application.DoEvents();
+                Thread.Sleep(10);
+            }
+            Assert.True(condition());
+        }
+
+        private OrganizationView Organization(Guid type, string name)
+        {
+            object id = _store.Save(EntityFields.Create<Organization>("_fullName", name, "_organizationType", type));
+            return Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, id)).Single();
+        }
+
+        /// <summary>
+        /// A written-out regional prescription of drug drugId for a new patient's benefit
+        /// </summary>
+        private Prescription WrittenOut(OrganizationView hcu, int drugId)
+        {
+            _store.Save(EntityFields.Create<DrugDirectory>("_id", drugId, "_groupId", drugId, "_name", "Препарат " + drugId));
+            Directory<DrugDirectory>.ClearCache();
+            object patientId = _store.Save(EntityFields.Create<Patient>("_lastName", "Рецептов", "_firstName", "Петр"));
+            object benefitId = _store.Save(EntityFields.Create<Benefit>("_patientId", patientId, "_active", true, "_setupDate", DateTime.Today));
+            var prescription = new Prescription(Proxy.Instance) { FinanceSource = 1, WriteOutInstitutionId = hcu.Id, WriteOutDoctor = User.Instance.UserId,
+                WriteOutDrugId = drugId, WriteOutDrugCount = 2, CourseOfMedicalTreatment = 30, ExpirationDateId = ConstDirectory.Inst.DefaultExpirationDate,
+                PrescriptionSeries = "77-01", ApplicationMethod = "по 1 таблетке", DiseaseId = Guid.NewGuid() };
+            EntityFields.Set(prescription, "_benefitId", (Guid)benefitId);
+            try { prescription.WriteOut(); } catch (BusinessLogicException e) { throw new Exception(string.Join("; ", e.ValidationResults.Select(r => r.Message))); }
+            return prescription;
+        }
+
+        /// <summary>
+        /// The warehouse receives count of drugId and moves it all to the pharmacy
+        /// </summary>
+        private static void Supply(OrganizationView pharmacy, int drugId, decimal count)
+        {
+            var invoice = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "П-" + drugId, "_warehouseDivisionId", 1, "_budget", (byte)1);
+            var item = EntityFields.Create<InvoiceCWDrugItem>("_drugId", drugId, "_count", count, "_drugPrice", 10m, "_drugName", "Препарат " + drugId, "_series", "С1");
+            Proxy.Instance.SaveInvoiceCW(invoice, new List<InvoiceCWDrugItem> { item }, User.Instance.UserId);
+            WarehouseDrugs remains = Directory<WarehouseDrugs>.Get(Proxy.Instance, new Condition("_drugId", Comparison.Equal, drugId)).Single();
+            var move = EntityFields.Create<InvoiceDocumentWP>("_docNumber", "А-" + drugId, "_pharmacyId", pharmacy.Id);
+            Proxy.Instance.SaveInvoiceWP(move, new List<WarehouseDrugs> { remains }, User.Instance.UserId);
+        }
+
+        private static decimal PharmacyRemains(OrganizationView pharmacy, int drugId)
+        {
+            return Directory<WarehouseDrugs>.Get(Proxy.Instance, new Condition("_drugId", Comparison.Equal, drugId))
+                .Where(w => w.OrganizationId == pharmacy.Id).Sum(w => w.DecimalCount);
+        }
+
+        [Fact]
+        public void PrescriptionCard_InHcu_RefusesAPrescriptionWithoutPatient()
+        {
+            var workItem = new PrescriptionWorkItem(Organization(OrganizationType.Hcu, "Поликлиника № 9"));
+            workItem.CreatePrescription(PrescriptionType.Regional);
+            var view = (PrescriptionReleasePanel)workItem.View;
+            WaitFor(() => view.BindingData.DataSource is Prescription);
+            Assert.Equal(PrescriptionState.Created, ((Prescription)view.BindingData.DataSource).State);
+
+            ((Button)view.Controls.Find("_saveButton", true).Single()).PerformClick();
+            Assert.Contains("Не выбран пациент", _application.Message);
+            Assert.Null(((Prescription)view.BindingData.DataSource).Id);
+        }
+
+        [Fact]
+        public void PrescriptionCard_InPharmacy_OffersTheWrittenOutPrescriptionForRelease()
+        {
+            OrganizationView pharmacy = Organization(OrganizationType.Pharmacy, "Аптека № 9");
+            Prescription prescription = WrittenOut(Organization(OrganizationType.Hcu, "Поликлиника № 10"), 9901);
+            var workItem = new PrescriptionWorkItem(pharmacy);
+            workItem.ReleasePrescription(prescription);
+            var view = (PrescriptionReleasePanel)workItem.View;
+            WaitFor(() => view.BindingData.DataSource is Prescription || _application.Message != null);
+            Assert.Null(_application.Message);
+            Assert.Equal(PrescriptionState.Written, ((Prescription)view.BindingData.DataSource).State);
+            Assert.Equal(DateTime.Today, ((Prescription)view.BindingData.DataSource).ReleaseDate);
+        }
+
+        [Fact]
+        public void WritingOutNumbersThePrescription_AndTheJournalViewShowsIt()
+        {
+            Prescription prescription = WrittenOut(Organization(OrganizationType.Hcu, "Поликлиника № 11"), 9902);
+            Assert.Equal(PrescriptionState.Written, prescription.State);
+            Assert.Equal(13, prescription.PrescriptionNumber.Length);
+            PrescriptionView view = Directory<PrescriptionView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, prescription.Id)).Single();
+            Assert.Equal(prescription.PrescriptionNumber, view.PrescriptionNumber);
+            Assert.Equal("Рецептов Петр", view.PersonFio.Trim());
+        }
+
+        [Fact]
+        public void ReleaseTakesTheDrugsFromThePharmacy_MoreThanItHasIsRefused_CancelGivesThemBack()
+        {
+            OrganizationView pharmacy = Organization(OrganizationType.Pharmacy, "Аптека № 12");
+            OrganizationView hcu = Organization(OrganizationType.Hcu, "Поликлиника № 12");
+            Supply(pharmacy, 9903, 5);
+            Prescription prescription = WrittenOut(hcu, 9903);
+            prescription.PharmacyId = pharmacy.Id;
+            prescription.ReleaseDate = DateTime.Today;
+            prescription.ReleaseEmployee = User.Instance.UserId;
+            prescription.ReleaseApplicationMethod = "по 1 таблетке";
+
+            List<DrugsToRelease> drugs = Prescription.GetDrugsToRelease(Proxy.Instance, prescription.Id.Value, 9903, 1, pharmacy.Id, hcu.Id);
+            Assert.Equal(5, drugs.Single().Count);
+            drugs[0].ReleaseCount = 6;
+            prescription.DrugsToRelease = drugs;
+            Assert.ThrowsAny<Exception>(() => prescription.Release());
+            Assert.Equal(5, PharmacyRemains(pharmacy, 9903));
+
+            drugs[0].ReleaseCount = 2;
+            prescription.Release();
+            Assert.Equal(3, PharmacyRemains(pharmacy, 9903));
+            Assert.Equal(PrescriptionState.Released, Prescription.Load(Proxy.Instance, prescription.Id.Value).State);
+
+            prescription.Cancel();
+            Assert.Equal(5, PharmacyRemains(pharmacy, 9903));
+        }
+    }
+}
