@@ -133,6 +133,17 @@ namespace Client
         }
 
         OrganizationView _orView;
+
+        /// <summary>
+        /// Новый рецепт этого типа в организации пользователя (пункт меню выписки).
+        /// </summary>
+        public static PrescriptionWorkItem NewPrescription(PrescriptionType prescriptionType)
+        {
+            var item = new PrescriptionWorkItem(Directory<OrganizationView>.Get(Proxy.Instance,
+                new Condition("_id", Comparison.Equal, User.Instance.OrganizationId))[0]);
+            item.CreatePrescription(prescriptionType);
+            return item;
+        }
 	    /// <summary>
 	    /// Chooses the pharmacy presenter or the clinic presenter from the organisation type, then
 	    /// opens the new prescription in the editing panel. The finance source depends on the

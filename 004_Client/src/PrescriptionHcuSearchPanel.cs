@@ -97,9 +97,9 @@ namespace Client
                     if ((_writeOutInterval.Interval[0] < _writeOutInterval.Interval[1]))
                     {
                         condition.Conditions.Add(
-                            new Condition("_writeOutDate", Comparison.EqualOrGreater, _writeOutInterval.Interval[0].Date));
+                            new Condition("_writeOutDate", Comparison.GreaterOrEqual, _writeOutInterval.Interval[0].Date));
                         condition.Conditions.Add(
-                            new Condition("_writeOutDate", Comparison.EqualOrLesser, _writeOutInterval.Interval[1].Date));
+                            new Condition("_writeOutDate", Comparison.LessOrEqual, _writeOutInterval.Interval[1].Date));
                     }
                     else
                     {
@@ -128,7 +128,7 @@ namespace Client
             if (_localFinSourceRadioButton.Checked)
             {
                 condition.Conditions.Add(
-                    new Condition("_financeSource", Comparison.Equal, Budget.Local));
+                    new Condition("_financeSource", Comparison.Equal, Budget.Regional));
             }
             else if (_fedFinSourceRadioButton.Checked)
             {
@@ -190,7 +190,7 @@ namespace Client
                     lOp2.Conditions.Add(
                         new Condition("_pharmacyId", Comparison.Equal, null));
                     lOp2.Conditions.Add(
-                        new Condition("_hcuId", Comparison.AnyInList, hcuList));
+                        new Condition("_hcuId", Comparison.In, hcuList));
                 }
                 else
                 {

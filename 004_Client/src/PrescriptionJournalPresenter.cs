@@ -12,7 +12,6 @@ using System.Windows.Forms;
 using Client.Controls;
 using GALBERIX.ValidationErrors;
 using System.IO;
-using GALBERIX.DorroDex.Entities.Users;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Documents;
@@ -60,12 +59,12 @@ namespace Client
                 // Users who create prescriptions, or who release them in the released journal, may
                 // choose among all clinics and pharmacies. Everyone else sees only their own
                 // organization.
-                if (User.Instance.Actions.Contains(ActionCode.CanCreatePrescription) || (_prescriptionState == PrescriptionState.Released && User.Instance.Actions.Contains(ActionCode.CanReleasePrescription)))
+                if (User.Instance.Actions.Contains(ActionCode.WriteOutPrescription) || (_prescriptionState == PrescriptionState.Released && User.Instance.Actions.Contains(ActionCode.ReleasePrescription)))
                 {
                     List<Guid> типОфицииальныйОрганизации = new List<Guid>();
                     типОфицииальныйОрганизации.Add(OrganizationType.Hcu);
                     типОфицииальныйОрганизации.Add(OrganizationType.Pharmacy);
-                    Condition organizationViewCondition = new Condition("_organizationTypeId", Comparison.Contains, типОфицииальныйОрганизации);
+                    Condition organizationViewCondition = new Condition("_organizationTypeId", Comparison.In, типОфицииальныйОрганизации);
                     hcuViews = Directory<OrganizationView>.Get(Proxy.Instance, organizationViewCondition);
                 }
                 else
@@ -80,10 +79,10 @@ namespace Client
                 // Удаление доступно в журнале всех рецептов,
                 // либо при наличии права на удаление рецептов в данном состоянии
                 if (_prescriptionState == null ||
-                    ((_prescriptionState == PrescriptionState.Rejected || _prescriptionState == PrescriptionState.Expired) &&
-                        User.Instance.Actions.Contains(ActionCode.CanDeleteRejectedPrescription)) ||
-                    (_prescriptionState == PrescriptionState.Released && User.Instance.Actions.Contains(ActionCode.CanDeleteReleasedPrescription)) ||
-                    (_prescriptionState == PrescriptionState.Delayed && User.Instance.Actions.Contains(ActionCode.CanDeleteDelayedPrescription)))
+                    ((_prescriptionState == PrescriptionState.Written || _prescriptionState == PrescriptionState.Expired) &&
+                        User.Instance.Actions.Contains(ActionCode.CancelWriteOutPrescription)) ||
+                    (_prescriptionState == PrescriptionState.Released && User.Instance.Actions.Contains(ActionCode.CancelReleasePrescription)) ||
+                    (_prescriptionState == PrescriptionState.Deferred && User.Instance.Actions.Contains(ActionCode.CancelDeferPrescription)))
                 {
                     TypedView.CanDeleteJournalElement = true;
                     TypedView.DeleteSelected += new EventHandler(TypedView_DeleteSelected);
@@ -91,17 +90,17 @@ namespace Client
 
                 // This lists the target states offered by the change-state menu for each journal.
                 // Other journals get an empty menu, but the handler is still attached.
-                if (User.Instance.Actions.Contains(ActionCode.CanCreatePrescription))
+                if (User.Instance.Actions.Contains(ActionCode.WriteOutPrescription))
                 {
                     List<PrescriptionState> states = new List<PrescriptionState>();
 
                     if (_prescriptionState == PrescriptionState.Released)
                     {
-                        states.Add(PrescriptionState.Rejected);
-                        states.Add(PrescriptionState.Delayed);
+                        states.Add(PrescriptionState.Written);
+                        states.Add(PrescriptionState.Deferred);
                     }
-                    else if ((_prescriptionState == PrescriptionState.Deleted) || (_prescriptionState == PrescriptionState.Delayed))
-                        states.Add(PrescriptionState.Rejected);
+                    else if ((_prescriptionState == PrescriptionState.Canceled) || (_prescriptionState == PrescriptionState.Deferred))
+                        states.Add(PrescriptionState.Written);
                     
                     TypedView.InitChangeStateMenu(states);                    
                     TypedView.ChangePrescriptionState += new ChangePrescriptionStateEventHandler(TypedView_ChangePrescriptionState);
@@ -119,15 +118,15 @@ namespace Client
             #region Настройка строки поиска
             // Delayed and rejected journals use the HCU search panel, and all others use the
             // general panel. Both are bound to the same organization list loaded above.
-            if (_prescriptionState == PrescriptionState.Delayed ||
-                _prescriptionState == PrescriptionState.Rejected)
+            if (_prescriptionState == PrescriptionState.Deferred ||
+                _prescriptionState == PrescriptionState.Written)
             {
                 TypedView.Journal.JournalSearch = new PrescriptionHcuSearchPanel();
                 ((PrescriptionHcuSearchPanel)TypedView.Journal.JournalSearch).OrganizationViewBindingSource.DataSource = hcuViews;
 
                 // Without the create right, the organization is fixed to the user's own. Its
                 // second button is hidden so the value cannot be cleared.
-                if (User.Instance.Actions.Contains(ActionCode.CanCreatePrescription))
+                if (User.Instance.Actions.Contains(ActionCode.WriteOutPrescription))
                 {
                     ((PrescriptionHcuSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.Enabled = true;
                 }
@@ -142,8 +141,8 @@ namespace Client
             {
                 TypedView.Journal.JournalSearch = new PrescriptionSearchPanel();
                 ((PrescriptionSearchPanel)TypedView.Journal.JournalSearch).OrganizationViewBindingSource.DataSource = hcuViews;
-                if (User.Instance.Actions.Contains(ActionCode.CanCreatePrescription) ||
-                    (_prescriptionState == PrescriptionState.Released && User.Instance.Actions.Contains(ActionCode.CanReleasePrescription)))
+                if (User.Instance.Actions.Contains(ActionCode.WriteOutPrescription) ||
+                    (_prescriptionState == PrescriptionState.Released && User.Instance.Actions.Contains(ActionCode.ReleasePrescription)))
                 {
                     ((PrescriptionSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.Enabled = true;
                 }
@@ -169,7 +168,7 @@ namespace Client
         void TypedView_PrintPrescription(bool isQuick)
         {
             // Printing is refused for the whole deleted journal, whatever row is selected.
-            if (_prescriptionState == PrescriptionState.Deleted)
+            if (_prescriptionState == PrescriptionState.Canceled)
             {
                 OnException(new BusinessLogicException("Нельзя распечатать удаленный рецепт"));
                 return;
@@ -271,7 +270,7 @@ namespace Client
                 }
                 // A row already in the deleted state is rejected before calling Cancel, so
                 // deletion does not repeat.
-                if (prView.State == PrescriptionState.Deleted)
+                if (prView.State == PrescriptionState.Canceled)
                 {
                     throw new BusinessLogicException("Рецепт уже удален");
                 }
@@ -297,7 +296,7 @@ namespace Client
         {
             // The Country directory is loaded before the search so it is cached for the journal. A
             // null argument only warms the cache and leaves Result null.
-            GALBERIX.DorroDex.Entities.Directories.Framework.Directory.Get<Country>(Proxy.Instance, null, 0);
+            Directory<Country>.Get(Proxy.Instance, null, 0);
            
 
             if (e.Argument != null)
@@ -336,7 +335,7 @@ namespace Client
                 TypedView.Journal.JournalGridView.Columns["PrescriptionNumber"].SortOrder = DevExpress.Data.ColumnSortOrder.Descending;
                 //убрать лишние поля
 
-                if (_prescriptionState == PrescriptionState.Rejected)
+                if (_prescriptionState == PrescriptionState.Written)
                 {
                     TypedView.Journal.JournalGridView.Columns["ReleaseDate"].Visible = false;
                     TypedView.Journal.JournalGridView.Columns["ReleaseFio"].Visible = false;
@@ -349,12 +348,12 @@ namespace Client
                 {
                     TypedView.Journal.JournalGridView.Columns["WriteOutEmployee"].Visible = false;
                 }
-                else if (_prescriptionState == PrescriptionState.Deleted)
+                else if (_prescriptionState == PrescriptionState.Canceled)
                 {
                     TypedView.Journal.JournalGridView.Columns["NoGoods"].Visible = false;
                    
                 }
-                else if (_prescriptionState == PrescriptionState.Delayed)
+                else if (_prescriptionState == PrescriptionState.Deferred)
                 {
                     TypedView.Journal.JournalGridView.Columns["NoGoods"].Visible = false;
                    
@@ -362,9 +361,9 @@ namespace Client
 
                 // Price columns are hidden for journals with no release. The footer with totals is
                 // shown only for the others.
-                if (_prescriptionState == PrescriptionState.Rejected ||
-                    _prescriptionState == PrescriptionState.Deleted ||
-                    _prescriptionState == PrescriptionState.Delayed)
+                if (_prescriptionState == PrescriptionState.Written ||
+                    _prescriptionState == PrescriptionState.Canceled ||
+                    _prescriptionState == PrescriptionState.Deferred)
                 {
                     TypedView.Journal.JournalGridView.Columns["Price"].Visible = false;
                     TypedView.Journal.JournalGridView.Columns["ReleasePriceSum"].Visible = false;
@@ -480,7 +479,7 @@ namespace Client
                 logicalOperation.Conditions.Add(new Condition("_state", Comparison.Equal, _prescriptionState));
             }
             else
-                logicalOperation.Conditions.Add(new Condition("_state", Comparison.NotEqual, PrescriptionState.Deleted));
+                logicalOperation.Conditions.Add(new Condition("_state", Comparison.NotEqual, PrescriptionState.Canceled));
 
             #endregion
 
@@ -496,7 +495,7 @@ namespace Client
         void Journal_JournalDoubleClick(object sender, EventArgs e)
         {
             #region Проверки
-            if (_prescriptionState == PrescriptionState.Deleted)
+            if (_prescriptionState == PrescriptionState.Canceled)
             {                
                 return;
             }
@@ -531,8 +530,8 @@ namespace Client
                     // Released, or Delayed with a pharmacy set. In those cases it comes from the
                     // pharmacy. If the lookup returns anything other than exactly one row, the
                     // organization stays null.
-                    if ((_prescriptionState != PrescriptionState.Released && _prescriptionState != PrescriptionState.Delayed)
-                        || (_prescriptionState == PrescriptionState.Delayed && !pr.PharmacyId.HasValue))
+                    if ((_prescriptionState != PrescriptionState.Released && _prescriptionState != PrescriptionState.Deferred)
+                        || (_prescriptionState == PrescriptionState.Deferred && !pr.PharmacyId.HasValue))
                         organizationViews = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, pr.WriteOutInstitutionId));
                     else
                         organizationViews = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, pr.PharmacyId));
@@ -563,7 +562,7 @@ namespace Client
                 // neither the search panel nor the prescription gives exactly one organization.
                 if (сurrentOrganization.OrganizationTypeId == OrganizationType.Hcu && 
                     (((PrescriptionView)selected).State == PrescriptionState.Created ||
-                    ((PrescriptionView)selected).State == PrescriptionState.Rejected))
+                    ((PrescriptionView)selected).State == PrescriptionState.Written))
                 {
                     WorkItem workItem = new PrescriptionWorkItem(сurrentOrganization);
                     ((PrescriptionWorkItem)workItem).EditPrescription((PrescriptionView)selected);
@@ -578,7 +577,7 @@ namespace Client
                     || ((PrescriptionView)selected).State == PrescriptionState.Released
                     && (((PrescriptionView)selected).ReleaseInputDate.Value.Date.AddDays(Prescription.ReleasedEditDays)).CompareTo(DateTime.Today) > 0
                     || ((PrescriptionView)selected).State == PrescriptionState.Released
-                    && User.Instance.Actions.Contains(ActionCode.CanCreatePrescription)))
+                    && User.Instance.Actions.Contains(ActionCode.WriteOutPrescription)))
                 {
                     WorkItem workItem = new PrescriptionWorkItem(сurrentOrganization);
                     ((PrescriptionWorkItem)workItem).EditPrescription((PrescriptionView)selected);
@@ -639,7 +638,7 @@ namespace Client
             Entity res;
             switch (action)
             {
-                case EntityAction.Created:
+                case EntityAction.ADD:
                     //Добавление записи
                     res = GetEntityView(entity);
                     if (res != null)
@@ -647,7 +646,7 @@ namespace Client
                         table.Add(res);
                     }
                     break;
-                case EntityAction.Deleted:
+                case EntityAction.DELETE:
                     //Удаление записи
                     if (index != -1)
                     {
@@ -656,7 +655,7 @@ namespace Client
                     break;
                 // The entity is fetched again through the current filter. If it no longer matches,
                 // it is removed. If it now matches, it is added. Otherwise the row is replaced.
-                case EntityAction.Edited:
+                case EntityAction.SAVE:
                     //Обновление записи
                     res = GetEntityView(entity);
                     if (res == null && index != -1)
@@ -705,7 +704,7 @@ namespace Client
         {
             StringBuilder sb = new StringBuilder("Журнал ");
 
-            if (_prescriptionState == PrescriptionState.Deleted)
+            if (_prescriptionState == PrescriptionState.Canceled)
             {
                 sb.Append("удаленных рецептов");
             }
@@ -713,7 +712,7 @@ namespace Client
             {
                 sb.Append("созданных рецептов");
             }
-            else if (_prescriptionState == PrescriptionState.Delayed)
+            else if (_prescriptionState == PrescriptionState.Deferred)
             {
                 sb.Append("отсроченных рецептов");
             }
@@ -721,7 +720,7 @@ namespace Client
             {
                 sb.Append("отпущенных рецептов");
             }
-            else if (_prescriptionState == PrescriptionState.Rejected)
+            else if (_prescriptionState == PrescriptionState.Written)
             {
                 sb.Append("выписанных рецептов");
             }

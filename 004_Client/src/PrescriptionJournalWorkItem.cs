@@ -1,5 +1,3 @@
-using Benefit.Client.Common;
-using Benefit.Client.Common.Presentation;
 using Client;
 
 namespace Client

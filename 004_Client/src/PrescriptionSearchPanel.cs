@@ -112,8 +112,8 @@ namespace Client
                     // 10:00 – 31.03 09:00 becomes >= 01.03 and <= 31.03.
                     if (_releasePrDateInterval.Interval[0] < _releasePrDateInterval.Interval[1])
                     {
-                        condition.Conditions.Add(new Condition("_releaseDate", Comparison.GreaterEqual, _releasePrDateInterval.Interval[0].Date));
-                        condition.Conditions.Add(new Condition("_releaseDate", Comparison.LessThanEqual, _releasePrDateInterval.Interval[1].Date));
+                        condition.Conditions.Add(new Condition("_releaseDate", Comparison.GreaterOrEqual, _releasePrDateInterval.Interval[0].Date));
+                        condition.Conditions.Add(new Condition("_releaseDate", Comparison.LessOrEqual, _releasePrDateInterval.Interval[1].Date));
                     }
                     else
                     {
@@ -137,8 +137,8 @@ namespace Client
                 {
                     if (_writeOutInterval.Interval[0] < _writeOutInterval.Interval[1])
                     {
-                        condition.Conditions.Add(new Condition("_writeOutDate", Comparison.GreaterEqual, _writeOutInterval.Interval[0].Date));
-                        condition.Conditions.Add(new Condition("_writeOutDate", Comparison.LessThanEqual, _writeOutInterval.Interval[1].Date));
+                        condition.Conditions.Add(new Condition("_writeOutDate", Comparison.GreaterOrEqual, _writeOutInterval.Interval[0].Date));
+                        condition.Conditions.Add(new Condition("_writeOutDate", Comparison.LessOrEqual, _writeOutInterval.Interval[1].Date));
                     }
                     else
                     {
@@ -162,8 +162,8 @@ namespace Client
                 {
                     if (_sessionInterval.Interval[0] < _sessionInterval.Interval[1])
                     {
-                        condition.Conditions.Add(new Condition("_releaseInputDate", Comparison.GreaterEqual, _sessionInterval.Interval[0].Date));
-                        condition.Conditions.Add(new Condition("_releaseInputDate", Comparison.LessThanEqual, _sessionInterval.Interval[1].Date));
+                        condition.Conditions.Add(new Condition("_releaseInputDate", Comparison.GreaterOrEqual, _sessionInterval.Interval[0].Date));
+                        condition.Conditions.Add(new Condition("_releaseInputDate", Comparison.LessOrEqual, _sessionInterval.Interval[1].Date));
                     }
                     else
                     {
@@ -193,7 +193,7 @@ namespace Client
             // The "оба" button adds no finance-source condition.
             if (_localFinSourceRadioButton.Checked)
             {
-                condition.Conditions.Add(new Condition("_financeSource", Comparison.Equal, Budget.Region));
+                condition.Conditions.Add(new Condition("_financeSource", Comparison.Equal, Budget.Regional));
             }
             else if (_fedFinSourceRadioButton.Checked)
             {

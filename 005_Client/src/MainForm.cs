@@ -66,6 +66,12 @@ namespace Client
             AddItem(_reportsMenu, "Перечень ЛПУ", ActionCode.ShowLPUReport, () => new HcuDloReportWorkItem());
             AddItem(_reportsMenu, "Рецепты по льготным категориям", ActionCode.ShowUzoReports, () => new PrReportByBenefitWorkItem());
             AddItem(_reportsMenu, "Рецепты по нозологиям", ActionCode.ShowUzoReports, () => new PrReportByNosologyWorkItem());
+            AddItem(_documentsMenu, "Рецепт (региональная льгота)", ActionCode.WriteOutPrescription, () => PrescriptionWorkItem.NewPrescription(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionType.Regional));
+            AddItem(_documentsMenu, "Рецепт (федеральная льгота)", ActionCode.WriteOutPrescription, () => PrescriptionWorkItem.NewPrescription(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionType.Federal));
+            AddItem(_journalsMenu, "Журнал рецептов", ActionCode.ShowPrescriptionJournal, () => new PrescriptionJournalWorkItem());
+            AddItem(_journalsMenu, "Журнал выписанных рецептов", ActionCode.ShowWriteOutPrescriptionJournal, () => new PrescriptionJournalWorkItem(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionState.Written));
+            AddItem(_journalsMenu, "Журнал отпущенных рецептов", ActionCode.ShowReleasePrescriptionJournal, () => new PrescriptionJournalWorkItem(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionState.Released));
+            AddItem(_journalsMenu, "Журнал отсроченных рецептов", ActionCode.ShowDeferPrescriptionJournal, () => new PrescriptionJournalWorkItem(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionState.Deferred));
         }
 
         /// <summary>

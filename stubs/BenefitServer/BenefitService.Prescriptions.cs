@@ -213,6 +213,9 @@ namespace BenefitServer
             return _store.All<Prescription>().Select(p => FillPrescriptionView(new PrescriptionByPatientView(), p));
         }
 
+        /// <summary>
+        /// Поля представления рецепта; даты - без времени (так их сравнивают условия поиска)
+        /// </summary>
         private T FillPrescriptionView<T>(T view, Prescription p)
         {
             Benefit benefit = _store.Find<Benefit>(p.BenefitId) ?? new Benefit();
@@ -228,12 +231,12 @@ namespace BenefitServer
                 if (_movedDrugs.ContainsKey(PrescriptionKey(p)))
                     released = _movedDrugs[PrescriptionKey(p)].Sum(w => w.DecimalCount);
             object[] fields = { "_id", p.Id, "_prescriptionSeries", p.PrescriptionSeries, "_prescriptionNumber", p.PrescriptionNumber,
-                "_writeOutDate", p.WriteOutDate, "_releaseDate", p.ReleaseDate, "_personFio", patient.PersonFio,
+                "_writeOutDate", p.WriteOutDate.Date, "_releaseDate", p.ReleaseDate.HasValue ? p.ReleaseDate.Value.Date : (DateTime?)null, "_personFio", patient.PersonFio,
                 "_patientCardNumber", patient.CardNumber, "_patientId", patient.Id ?? Guid.Empty,
                 "_personDateOfBirth", patient.PersonBirthDate ?? DateTime.MinValue, "_personSnils", patient.PersonSnils,
                 "_financeSource", (Budget)p.FinanceSource, "_payPercent", Convert.ToInt32(category.PayPercent), "_writeOutDoctorId", p.WriteOutDoctor,
                 "_insurancePolicy", patient.PolicyNumber, "_writeOutDoctor", doctor.PersonFio, "_writeOutEmployee", doctor.PersonFio,
-                "_releaseInputDate", p.ReleaseInputDate, "_releaseFio", pharmacist.PersonFio, "_address", patient.ActualAddress,
+                "_releaseInputDate", p.ReleaseInputDate.HasValue ? p.ReleaseInputDate.Value.Date : (DateTime?)null, "_releaseFio", pharmacist.PersonFio, "_address", patient.ActualAddress,
                 "_benefitCategoryCode", category.Code, "_diseaseCode", disease.Code, "_diseaseName", disease.Name,
                 "_hcuAddress", hcu.FullName, "_applicationMethod", p.ApplicationMethod, "_hcuId", p.WriteOutInstitutionId,
                 "_pharmacyId", p.PharmacyId, "_state", p.State, "_writeOutDrugId", p.WriteOutDrugId,

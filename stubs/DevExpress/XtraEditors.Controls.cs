@@ -46,6 +46,15 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            ImageLocation imageLocation, Image image)
+            : this(kind, caption)
+        {
+            _visible = visible;
+            _enabled = enabled;
+            _image = image;
+        }
+
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
             ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance,
             string toolTip, object tag, object superTip, bool enableImageTransparency)
             : this(kind, toolTip)

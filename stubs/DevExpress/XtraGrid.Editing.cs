@@ -239,6 +239,7 @@ namespace DevExpress.Utils
     public class TextOptions
     {
         public VertAlignment VAlignment { get; set; }
+        public HorzAlignment HAlignment { get; set; }
     }
 
     /// <summary>Оформление с выравниванием текста (ячейки колонки).</summary>

@@ -14,6 +14,29 @@ namespace DevExpress.XtraGrid
         public string DisplayFormat { get; set; }
         public DevExpress.Data.SummaryItemType SummaryType { get; set; }
     }
+
+    /// <summary>Итог группы строк: поле, вид итога и формат.</summary>
+    public class GridGroupSummaryItem : GridSummaryItem
+    {
+        public GridGroupSummaryItem(DevExpress.Data.SummaryItemType summaryType, string fieldName, DevExpress.XtraGrid.Columns.GridColumn showInGroupColumnFooter, string displayFormat)
+        {
+            SummaryType = summaryType;
+            FieldName = fieldName;
+            ShowInGroupColumnFooter = showInGroupColumnFooter;
+            DisplayFormat = displayFormat;
+        }
+
+        public DevExpress.XtraGrid.Columns.GridColumn ShowInGroupColumnFooter { get; set; }
+    }
+
+    /// <summary>Итоги групп представления.</summary>
+    public class GridGroupSummaryItemCollection : System.Collections.ObjectModel.Collection<GridSummaryItem>
+    {
+        public void AddRange(GridSummaryItem[] items)
+        {
+            foreach (GridSummaryItem item in items) Add(item);
+        }
+    }
 }
 
 namespace DevExpress.Data

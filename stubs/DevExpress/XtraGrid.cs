@@ -191,7 +191,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridView()
         {
             _optionsSelection = new GridOptionsSelection(this);
-            _columns.Changed += delegate { SyncColumns(); };
+            _columns.Changed += delegate { SyncColumns(); SyncSortInfo(); };
             _sortInfo.Changed += delegate { ApplySort(); };
         }
 
@@ -373,6 +373,30 @@ namespace DevExpress.XtraGrid.Views.Grid
             e.Handled = true;
         }
 
+        /// <summary>Колонки с заданным SortOrder становятся сортировкой строк.</summary>
+        private void SyncSortInfo()
+        {
+            foreach (GridColumn column in _columns)
+            {
+                if (column.SortOrder == DevExpress.Data.ColumnSortOrder.None) continue;
+                GridColumnSortInfo info = _sortInfo.FirstOrDefault(i => i.Column == column);
+                if (info != null && info.SortOrder == column.SortOrder) continue;
+                if (info != null) _sortInfo.Remove(info);
+                _sortInfo.Add(new GridColumnSortInfo(column, column.SortOrder));
+            }
+        }
+
+        /// <summary>Перестраивает колонки таблицы по настройкам колонок представления.</summary>
+        public void UpdateColumnsCustomization()
+        {
+            SyncColumns();
+        }
+
+        private readonly GridGroupSummaryItemCollection _groupSummary = new GridGroupSummaryItemCollection();
+
+        /// <summary>Итоги групп (группировки строк в этой таблице нет).</summary>
+        public GridGroupSummaryItemCollection GroupSummary { get { return _groupSummary; } }
+
         /// <summary>Упорядочивает строки источника по SortInfo.</summary>
         private void ApplySort()
         {
@@ -508,6 +532,15 @@ namespace DevExpress.XtraGrid.Columns
         }
 
         public AppearanceObjectEx AppearanceCell { get { return _appearanceCell; } }
+
+        /// <summary>Порядок сортировки строк по колонке; таблица сразу пересортировывается.</summary>
+        public DevExpress.Data.ColumnSortOrder SortOrder
+        {
+            get { return _sortOrder; }
+            set { _sortOrder = value; OnChanged(); }
+        }
+
+        private DevExpress.Data.ColumnSortOrder _sortOrder;
 
         public FormatInfo DisplayFormat { get { return _displayFormat; } }
 

@@ -135,6 +135,20 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void PrescriptionJournal_FindsTheWrittenOutPrescriptionByNumber()
+        {
+            Prescription prescription = WrittenOut(Organization(OrganizationType.Hcu, "Поликлиника № 13"), 9904);
+            var view = (PrescriptionJournalPanel)new PrescriptionJournalWorkItem().View;
+            WaitFor(() => view.Journal.JournalSearch is PrescriptionSearchPanel);
+            var search = (Control)view.Journal.JournalSearch;
+            search.Controls.Find("_numberTextBox", true).Single().Text = prescription.PrescriptionNumber;
+            ((Button)search.Controls.Find("simpleButton1", false).Single()).PerformClick();
+            WaitFor(() => view.Journal.JournalBindingSource.DataSource is List<PrescriptionView> || _application.Message != null);
+            Assert.Null(_application.Message);
+            Assert.Equal(prescription.Id, ((List<PrescriptionView>)view.Journal.JournalBindingSource.DataSource).Single().Id);
+        }
+
+        [Fact]
         public void WritingOutNumbersThePrescription_AndTheJournalViewShowsIt()
         {
             Prescription prescription = WrittenOut(Organization(OrganizationType.Hcu, "Поликлиника № 11"), 9902);
