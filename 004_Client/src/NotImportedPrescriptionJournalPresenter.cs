@@ -35,13 +35,13 @@ namespace Client
                 // Users with CanFilterByOwnHcu, or with CanFilterReturnedByOwnPharmacy in the
                 // Released journal, get every HCU and pharmacy in the lookup. Other users see only
                 // their own organization.
-                if (User.Instance.Actions.Contains(ActionCode.CanFilterByOwnHcu) ||
-                    (_prescriptionState == PrescriptionState.Released && User.Instance.Actions.Contains(ActionCode.CanFilterReturnedByOwnPharmacy)))
+                if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations) ||
+                    (_prescriptionState == PrescriptionState.Released && User.Instance.Actions.Contains(ActionCode.ShowAllOrgsReleasePrescriptionJournal)))
                 {
                     List<Guid> list = new List<Guid>();
                     list.Add(OrganizationType.Hcu);
                     list.Add(OrganizationType.Pharmacy);
-                    Condition condition = new Condition("_organizationTypeId", Comparison.Contain, list);  
+                    Condition condition = new Condition("_organizationTypeId", Comparison.In, list);  
                     listHcu = Directory<OrganizationView>.Get(Proxy.Instance, condition);
                 }
                 else
@@ -53,9 +53,9 @@ namespace Client
                 // The delete handler is attached when no state is set, or when the user holds the
                 // delete right that matches the journal's state.
                 if (_prescriptionState == null ||
-                    ((_prescriptionState == PrescriptionState.Draft || _prescriptionState == PrescriptionState.Returned) && User.Instance.Actions.Contains(ActionCode.CanDeleteHcuDraft)) ||
-                    (_prescriptionState == PrescriptionState.Released && User.Instance.Actions.Contains(ActionCode.CanDeleteHcuReleased)) ||
-                    (_prescriptionState == PrescriptionState.Written && User.Instance.Actions.Contains(ActionCode.CanDeleteHcuWriteOut)))
+                    ((_prescriptionState == PrescriptionState.Created || _prescriptionState == PrescriptionState.Returned) && User.Instance.Actions.Contains(ActionCode.CancelWriteOutPrescription)) ||
+                    (_prescriptionState == PrescriptionState.Released && User.Instance.Actions.Contains(ActionCode.CancelReleasePrescription)) ||
+                    (_prescriptionState == PrescriptionState.Written && User.Instance.Actions.Contains(ActionCode.CancelWriteOutPrescription)))
                 {
                     // CanDeleteJournalElement is set to false here even though the delete handler
                     // is attached.
@@ -65,17 +65,17 @@ namespace Client
 
                 // The change-state menu offers Draft and Written for Released prescriptions and
                 // only Draft for Deleted ones. For other states the list is empty.
-                if (User.Instance.Actions.Contains(ActionCode.CanFilterByOwnHcu))
+                if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                 {
                     List<PrescriptionState> state = new List<PrescriptionState>();
                     if (_prescriptionState == PrescriptionState.Released)
                     {
-                        state.Add(PrescriptionState.Draft);
+                        state.Add(PrescriptionState.Created);
                         state.Add(PrescriptionState.Written);
                     }
-                    else if (_prescriptionState == PrescriptionState.Deleted)
+                    else if (_prescriptionState == PrescriptionState.Canceled)
                     {
-                        state.Add(PrescriptionState.Draft);
+                        state.Add(PrescriptionState.Created);
                     }
                     TypedView.InitChangeStateMenu(state);
                     TypedView.ChangePrescriptionState += new ChangePrescriptionStateEventHandler(TypedView_ChangePrescriptionState);
@@ -89,11 +89,11 @@ namespace Client
                 return;
             }
             //тип журнала с аптечными поисковыми параметрами
-            if (_prescriptionState == PrescriptionState.Draft || _prescriptionState == PrescriptionState.Written)
+            if (_prescriptionState == PrescriptionState.Created || _prescriptionState == PrescriptionState.Written)
             {
                 TypedView.Journal.JournalSearch = new PrescriptionHcuSearchPanel();
                 (TypedView.Journal.JournalSearch as PrescriptionHcuSearchPanel).OrganizationViewBindingSource.DataSource = listHcu;
-                if (User.Instance.Actions.Contains(ActionCode.CanFilterByOwnHcu))
+                if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                 {
                     (TypedView.Journal.JournalSearch as PrescriptionHcuSearchPanel).HcuLookUpEdit.Enabled = true;
                 }
@@ -109,8 +109,8 @@ namespace Client
             {
                 TypedView.Journal.JournalSearch = new PrescriptionSearchPanel();
                 (TypedView.Journal.JournalSearch as PrescriptionSearchPanel).OrganizationViewBindingSource.DataSource = listHcu;
-                if (User.Instance.Actions.Contains(ActionCode.CanFilterByOwnHcu) || (_prescriptionState == PrescriptionState.Released && 
-                    User.Instance.Actions.Contains(ActionCode.CanFilterReturnedByOwnPharmacy)))
+                if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations) || (_prescriptionState == PrescriptionState.Released && 
+                    User.Instance.Actions.Contains(ActionCode.ShowAllOrgsReleasePrescriptionJournal)))
                 {
                     (TypedView.Journal.JournalSearch as PrescriptionSearchPanel).HcuLookUpEdit.Enabled = true;
                 }
@@ -167,7 +167,7 @@ namespace Client
 
                     // A prescription that is already Deleted is rejected before Cancel is called
                     // on it.
-                    if (prescription.State == PrescriptionState.Deleted)
+                    if (prescription.State == PrescriptionState.Canceled)
                     {
                         throw new BusinessLogicException("Рецепт уже удален");
                     }
@@ -218,7 +218,7 @@ namespace Client
                     // match the properties of NotImportedPrescriptionView, or the indexer returns
                     // no column.
                     TypedView.Journal.JournalGridView.Columns["PrescriptionNumber"].SortOrder = DevExpress.Data.ColumnSortOrder.Ascending;
-                    if (_prescriptionState == PrescriptionState.Draft)
+                    if (_prescriptionState == PrescriptionState.Created)
                     {
                         TypedView.Journal.JournalGridView.Columns["ReleaseDate"].Visible = false;
                         TypedView.Journal.JournalGridView.Columns["ReleaseFio"].Visible = false;
@@ -230,7 +230,7 @@ namespace Client
                     {
                         TypedView.Journal.JournalGridView.Columns["WriteOutEmployee"].Visible = false;
                     }
-                    else if (_prescriptionState == PrescriptionState.Deleted)
+                    else if (_prescriptionState == PrescriptionState.Canceled)
                     {
                         TypedView.Journal.JournalGridView.Columns["NoGoods"].Visible = false;
                     }
@@ -348,9 +348,9 @@ namespace Client
             else
             {
                 // With no state set, every state except Deleted is shown.
-                condition.Conditions.Add(new Condition("_state", Comparison.NotEqual, PrescriptionState.Deleted));
+                condition.Conditions.Add(new Condition("_state", Comparison.NotEqual, PrescriptionState.Canceled));
             }
-            List<NotImportedPrescriptionView> views = Directory.Get<NotImportedPrescriptionView>(Proxy.Instance,
+            List<NotImportedPrescriptionView> views = Directory<NotImportedPrescriptionView>.Get(Proxy.Instance,
                 condition, 0);
             return views;
         }
@@ -361,7 +361,7 @@ namespace Client
         void Journal_JournalDoubleClick(object sender, EventArgs e)
         {
             // Deleted prescriptions cannot be opened for editing.
-            if (_prescriptionState == PrescriptionState.Deleted)
+            if (_prescriptionState == PrescriptionState.Canceled)
             {
                 return;
             }
@@ -484,14 +484,14 @@ namespace Client
             Entity view;
             switch (action)
             {
-                case EntityAction.Insert:
+                case EntityAction.ADD:
                     view = GetEntityView(entity);
                     if (view != null)
                     {
                         bindind.Add(view);
                     }
                     break;
-                case EntityAction.Delete:
+                case EntityAction.DELETE:
                     if (position != -1)
                     {
                         bindind.RemoveAt(position);
@@ -500,7 +500,7 @@ namespace Client
                 // The entity is fetched again with the current search condition. A null view means
                 // it no longer matches, so it is removed. A view with no position means it now
                 // matches, so it is added. Otherwise the row is replaced in place.
-                case EntityAction.Update:
+                case EntityAction.SAVE:
                     view = GetEntityView(entity);
                     if (view == null && position != -1)
                     {
@@ -547,7 +547,7 @@ namespace Client
             // NotImportedPrescriptionView.
             Directory<PrescriptionView>.ClearCache();
             condition.Conditions.Add(new Condition("_id", Comparison.Equal, ((NotImportedPrescription)entity).Id));
-            List<NotImportedPrescriptionView> prescriptionViews = Directory.Get<NotImportedPrescriptionView>(Proxy.Instance, condition, 0);
+            List<NotImportedPrescriptionView> prescriptionViews = Directory<NotImportedPrescriptionView>.Get(Proxy.Instance, condition, 0);
             if (prescriptionViews.Count == 1)
             {
                 entityView = prescriptionViews[0];

@@ -4,7 +4,6 @@ using System.ComponentModel;
 using System.Configuration;
 using System.Threading;
 using System.Windows.Forms;
-using Client.Common;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.ConstRefs;
@@ -17,7 +16,6 @@ using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Person.Patients;
 using GALBERIX.DorroDex.Entities.Prescriptions.NotImported;
 using GALBERIX.DorroDex.Entities.Prescriptions;
-using Microsoft.Practices.CompositeUI;
 using Benefit = GALBERIX.DorroDex.Entities.Benefit;
 
 namespace Client
@@ -331,7 +329,7 @@ namespace Client
 
 				// Получение аптечных подразделений
 				if (_curentOrganizationView.OrganizationTypeId ==
-				    OrganizationType.Hcu && !User.Instance.Actions.Contains(ActionCode.AccessToAll))
+				    OrganizationType.Hcu && !User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
 				{
 					List<HcuPharmacyAssociation> hcuPharmacyAssociations =
 						Directory<HcuPharmacyAssociation>.Get(Proxy.Instance,
@@ -356,7 +354,7 @@ namespace Client
 				{
 					if (_curentOrganizationView.OrganizationTypeId == OrganizationType.Pharmacy)
 						result.Add(new List<OrganizationView>());
-					else if (User.Instance.Actions.Contains(ActionCode.AccessToAll))
+					else if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
 					{
 						result.Add(Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Pharmacy)) );
 					}
@@ -496,12 +494,12 @@ namespace Client
 			Entity = _editableObject.Current;
 			// The series follows the finance source: Federal takes the federal series, and any
 			// other source takes the regional one.
-			if (_editableObject.Current.FinanceSource == (byte)FinanceSources.Federal)
+			if (_editableObject.Current.FinanceSource == (byte)Budget.Federal)
 				_editableObject.Current.PrescriptionSeries =
-					PrescriptionSeries.GetSeries(Proxy.Instance, (byte)PrescriptionType.Federal);
+					PrescriptionSeries.GetSeries(Proxy.Instance, (byte)Budget.Federal);
 			else
 				_editableObject.Current.PrescriptionSeries =
-					PrescriptionSeries.GetSeries(Proxy.Instance, (byte)PrescriptionType.Regional);
+					PrescriptionSeries.GetSeries(Proxy.Instance, (byte)Budget.Regional);
 			TypedView.PharmacyDrugViewsBindingSource.DataSource = phDrViews;
 			TypedView.EmployeePermissionBindingSource.DataSource = _employees;
 			TypedView.BindingData.DataSource = _editableObject.Current;
@@ -834,7 +832,7 @@ namespace Client
 				if (_editableObject.Current.Id != null)
 				{
 					_editableObject.Current.Save();
-					SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Edit);
+					SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.SAVE);
 					action = "сохранен";
 				}
 				else
@@ -847,7 +845,7 @@ namespace Client
 						return;
 
 					((NotImportedPrescription)_editableObject.Current).WriteOut();
-					SmartApplication.Instance.UpdateWorkItems(((NotImportedPrescription)_editableObject.Current), EntityAction.Create);
+					SmartApplication.Instance.UpdateWorkItems(((NotImportedPrescription)_editableObject.Current), EntityAction.ADD);
 					action = "выписан";
 				}
 				// EndEdit and SaveLastDoctor run only after a successful save or write-out, so a

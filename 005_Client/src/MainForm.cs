@@ -72,6 +72,7 @@ namespace Client
             AddItem(_journalsMenu, "Журнал выписанных рецептов", ActionCode.ShowWriteOutPrescriptionJournal, () => new PrescriptionJournalWorkItem(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionState.Written));
             AddItem(_journalsMenu, "Журнал отпущенных рецептов", ActionCode.ShowReleasePrescriptionJournal, () => new PrescriptionJournalWorkItem(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionState.Released));
             AddItem(_journalsMenu, "Журнал отсроченных рецептов", ActionCode.ShowDeferPrescriptionJournal, () => new PrescriptionJournalWorkItem(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionState.Deferred));
+            AddItem(_journalsMenu, "Журнал незагруженных рецептов", ActionCode.EfarmaPrescriptionImport, () => new NotImportedPrescriptionJournalWorkItem());
         }
 
         /// <summary>

@@ -195,14 +195,15 @@ namespace BenefitServer
         /// </summary>
         private IEnumerable<PrescriptionView> BuildPrescriptionView()
         {
-            foreach (Prescription p in _store.All<Prescription>())
-            {
-                if (p is NotImportedPrescription)
-                    continue;
-                var view = new PrescriptionView();
-                FillPrescriptionView(view, p);
-                yield return view;
-            }
+            return _store.All<Prescription>().Select(p => FillPrescriptionView(new PrescriptionView(), p));
+        }
+
+        /// <summary>
+        /// Рецепты, не прошедшие загрузку
+        /// </summary>
+        private IEnumerable<NotImportedPrescriptionView> BuildNotImportedPrescriptionView()
+        {
+            return _store.All<NotImportedPrescription>().Select(p => FillPrescriptionView(new NotImportedPrescriptionView(), p));
         }
 
         /// <summary>

@@ -15,6 +15,7 @@ using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Person.Patients;
 using GALBERIX.DorroDex.Entities.Prescriptions;
+using GALBERIX.DorroDex.Entities.Prescriptions.NotImported;
 using GALBERIX.ValidationErrors;
 using Xunit;
 
@@ -146,6 +147,29 @@ namespace Client.Tests
             WaitFor(() => view.Journal.JournalBindingSource.DataSource is List<PrescriptionView> || _application.Message != null);
             Assert.Null(_application.Message);
             Assert.Equal(prescription.Id, ((List<PrescriptionView>)view.Journal.JournalBindingSource.DataSource).Single().Id);
+        }
+
+        [Fact]
+        public void NotImportedJournal_FindsTheFailedPrescription_AndItsCardOpens()
+        {
+            OrganizationView hcu = Organization(OrganizationType.Hcu, "Поликлиника № 14");
+            _store.Save(EntityFields.Create<NotImportedPrescription>("_prescriptionNumber", "9905", "_prescriptionSeries", "77-02",
+                "_writeOutInstitutionId", hcu.Id, "_writeOutDate", DateTime.Today, "_financeSource", (byte)1));
+            var journal = (PrescriptionJournalPanel)new NotImportedPrescriptionJournalWorkItem().View;
+            WaitFor(() => journal.Journal.JournalSearch is PrescriptionSearchPanel);
+            var search = (Control)journal.Journal.JournalSearch;
+            search.Controls.Find("_numberTextBox", true).Single().Text = "9905";
+            ((Button)search.Controls.Find("simpleButton1", false).Single()).PerformClick();
+            WaitFor(() => journal.Journal.JournalBindingSource.DataSource is List<NotImportedPrescriptionView> || _application.Message != null);
+            Assert.Null(_application.Message);
+            NotImportedPrescriptionView found = ((List<NotImportedPrescriptionView>)journal.Journal.JournalBindingSource.DataSource).Single();
+
+            var workItem = new NotImportedPrescriptionWorkItem(hcu);
+            workItem.EditPrescription(found);
+            var card = (PrescriptionReleasePanel)workItem.View;
+            WaitFor(() => card.BindingData.DataSource is NotImportedPrescription || _application.Message != null);
+            Assert.Null(_application.Message);
+            Assert.Equal("9905", ((NotImportedPrescription)card.BindingData.DataSource).PrescriptionNumber);
         }
 
         [Fact]

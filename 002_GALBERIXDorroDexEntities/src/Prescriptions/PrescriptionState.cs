@@ -38,6 +38,11 @@ namespace GALBERIX.DorroDex.Entities.Prescriptions
         /// Просрочен
         /// </summary>
         [EnumMember]
-        Expired = 5
+        Expired = 5,
+        /// <summary>
+        /// Возвращен
+        /// </summary>
+        [EnumMember]
+        Returned = 6
     }
 }
