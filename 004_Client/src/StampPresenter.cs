@@ -63,7 +63,7 @@ namespace Client
 
                 // Taking element zero assumes the user's organisation is found; an empty result
                 // throws and is reported through OnException.
-                var org = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equals, User.Instance.OrganizationId))[0];
+                var org = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, User.Instance.OrganizationId))[0];
                 string adr = string.IsNullOrEmpty(org.LegalAddress) ? org.PostalAddress : org.LegalAddress;
 
                 // The legal address is preferred and the postal address is used only when the

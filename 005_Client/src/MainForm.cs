@@ -73,6 +73,7 @@ namespace Client
             AddItem(_journalsMenu, "Журнал отпущенных рецептов", ActionCode.ShowReleasePrescriptionJournal, () => new PrescriptionJournalWorkItem(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionState.Released));
             AddItem(_journalsMenu, "Журнал отсроченных рецептов", ActionCode.ShowDeferPrescriptionJournal, () => new PrescriptionJournalWorkItem(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionState.Deferred));
             AddItem(_journalsMenu, "Журнал незагруженных рецептов", ActionCode.EfarmaPrescriptionImport, () => new NotImportedPrescriptionJournalWorkItem());
+            AddItem(_documentsMenu, "Штамп на рецептах", ActionCode.WriteOutPrescription, () => new StampWorkItem());
         }
 
         /// <summary>

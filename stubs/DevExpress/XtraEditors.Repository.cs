@@ -343,3 +343,11 @@ namespace DevExpress.XtraEditors.Repository
         public System.Collections.Generic.List<DevExpress.XtraEditors.Controls.RadioGroupItem> Items { get { return _items; } }
     }
 }
+
+namespace DevExpress.XtraEditors.Repository
+{
+    /// <summary>Настройки многострочного поля.</summary>
+    public class RepositoryItemMemoEdit : RepositoryItemTextEdit
+    {
+    }
+}

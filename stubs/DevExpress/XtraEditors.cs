@@ -456,6 +456,47 @@ namespace DevExpress.XtraEditors
             }
         }
     }
+    /// <summary>Многострочное текстовое поле; EditValue — набранный текст.</summary>
+    public class MemoEdit : BaseEdit
+    {
+        private readonly TextBox _textBox = new TextBox();
+        private bool _showingValue;
+
+        public MemoEdit()
+        {
+            _textBox.Multiline = true;
+            _textBox.ScrollBars = ScrollBars.Vertical;
+            _textBox.Dock = DockStyle.Fill;
+            _textBox.TextChanged += delegate { if (!_showingValue) EditValue = _textBox.Text; };
+            Controls.Add(_textBox);
+        }
+
+        public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
+
+        public override string Text
+        {
+            get { return _textBox.Text; }
+            set { EditValue = value; }
+        }
+
+        protected override RepositoryItem CreateProperties()
+        {
+            return new RepositoryItemMemoEdit();
+        }
+
+        protected override void UpdateDisplayText()
+        {
+            _showingValue = true;
+            try { _textBox.Text = EditValue == null ? "" : EditValue.ToString(); }
+            finally { _showingValue = false; }
+        }
+
+        protected override void OnPropertiesChanged()
+        {
+            _textBox.ReadOnly = Properties.ReadOnly;
+            base.OnPropertiesChanged();
+        }
+    }
 }
 
 namespace DevExpress.XtraEditors.ViewInfo

@@ -173,6 +173,19 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void Stamp_SavedOwnText_IsTheStampOfPrintedPrescriptions()
+        {
+            var view = (StampPanel)new StampWorkItem().View;
+            view.Auto = true;
+            view.Auto = false;
+            Assert.Contains("Областной аптечный склад", view.Stamp);
+            view.Stamp = "ГБУЗ Поликлиника № 15, ул. Лесная, 3";
+            ((Button)view.Controls.Find("_applyButton", true).Single()).PerformClick();
+            Assert.Null(_application.Message);
+            Assert.Equal("ГБУЗ Поликлиника № 15, ул. Лесная, 3", new PrescriptionView().Stamp);
+        }
+
+        [Fact]
         public void WritingOutNumbersThePrescription_AndTheJournalViewShowsIt()
         {
             Prescription prescription = WrittenOut(Organization(OrganizationType.Hcu, "Поликлиника № 11"), 9902);
