@@ -74,6 +74,7 @@ namespace Client
             AddItem(_journalsMenu, "Журнал отсроченных рецептов", ActionCode.ShowDeferPrescriptionJournal, () => new PrescriptionJournalWorkItem(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionState.Deferred));
             AddItem(_journalsMenu, "Журнал незагруженных рецептов", ActionCode.EfarmaPrescriptionImport, () => new NotImportedPrescriptionJournalWorkItem());
             AddItem(_documentsMenu, "Штамп на рецептах", ActionCode.WriteOutPrescription, () => new StampWorkItem());
+            AddItem(_reportsMenu, "Отчет 0-39 ПУ", ActionCode.CanReportForHCU, () => new PuReportWorkItem());
         }
 
         /// <summary>

@@ -13,6 +13,7 @@ using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Organizations;
+using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Person.Patients;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.Prescriptions.NotImported;
@@ -183,6 +184,24 @@ namespace Client.Tests
             ((Button)view.Controls.Find("_applyButton", true).Single()).PerformClick();
             Assert.Null(_application.Message);
             Assert.Equal("ГБУЗ Поликлиника № 15, ул. Лесная, 3", new PrescriptionView().Stamp);
+        }
+
+        [Fact]
+        public void PuReport_RefusedWithoutDoctor_BuiltForTheChosenOne()
+        {
+            var view = (ReportViewPanel)new PuReportWorkItem().View;
+            var parameters = (Control)view.JournalSearch;
+            var search = (Button)parameters.Controls.Find("_searchButton", true).Single();
+            search.PerformClick();
+            Assert.Contains("Не задан врач", _application.Message);
+
+            _application.Message = null;
+            var doctor = (DevExpress.XtraEditors.LookUpEdit)parameters.Controls.Find("_employeeLookUpEdit", true).Single();
+            doctor.EditValue = ((List<DoctorPermission>)((BindingSource)doctor.Properties.DataSource).DataSource)[0].Id;
+            ((DevExpress.XtraEditors.TextEdit)parameters.Controls.Find("_yearTextEdit", true).Single()).EditValue = DateTime.Today.Year.ToString();
+            search.PerformClick();
+            WaitFor(() => view.EntityReportViewer.DataSources.Count == 2 || _application.Message != null);
+            Assert.Null(_application.Message);
         }
 
         [Fact]
