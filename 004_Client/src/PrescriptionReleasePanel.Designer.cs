@@ -229,7 +229,6 @@ namespace Client
             this._docCreateDate.Location = new System.Drawing.Point(80, 18);
             this._docCreateDate.Name = "_docCreateDate";
             this._docCreateDate.Size = new System.Drawing.Size(110, 20);
-            this._docCreateDate.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutDate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // _prescriptionSeriesLabel
             // 
@@ -243,7 +242,6 @@ namespace Client
             this._prescriptionSeriesTextBox.Location = new System.Drawing.Point(250, 18);
             this._prescriptionSeriesTextBox.Name = "_prescriptionSeriesTextBox";
             this._prescriptionSeriesTextBox.Size = new System.Drawing.Size(80, 20);
-            this._prescriptionSeriesTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._prescriptionBindingSource, "PrescriptionSeries", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // label1
             // 
@@ -257,7 +255,6 @@ namespace Client
             this._docNumber.Location = new System.Drawing.Point(390, 18);
             this._docNumber.Name = "_docNumber";
             this._docNumber.Size = new System.Drawing.Size(130, 20);
-            this._docNumber.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "PrescriptionNumber", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._docNumber.Properties.ReadOnly = true;
             this._docNumber.EditValueChanging += new DevExpress.XtraEditors.Controls.ChangingEventHandler(this.DocNumber_EditValueChanging);
             // 
@@ -266,7 +263,6 @@ namespace Client
             this._handMadeNumberCheckEdit.Location = new System.Drawing.Point(530, 18);
             this._handMadeNumberCheckEdit.Name = "_handMadeNumberCheckEdit";
             this._handMadeNumberCheckEdit.Size = new System.Drawing.Size(150, 20);
-            this._handMadeNumberCheckEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "ManualNumberInput", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._handMadeNumberCheckEdit.Properties.Caption = "Ручной ввод номера";
             this._handMadeNumberCheckEdit.Enabled = false;
             this._handMadeNumberCheckEdit.CheckedChanged += new System.EventHandler(this.CheckEdit2_CheckedChanged);
@@ -283,7 +279,6 @@ namespace Client
             this._expitationDateLookUpEdit.Location = new System.Drawing.Point(80, 42);
             this._expitationDateLookUpEdit.Name = "_expitationDateLookUpEdit";
             this._expitationDateLookUpEdit.Size = new System.Drawing.Size(250, 20);
-            this._expitationDateLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "ExpirationDateId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._expitationDateLookUpEdit.Properties.DataSource = this._expirationDateBindingSource;
             this._expitationDateLookUpEdit.Properties.DisplayMember = "Description";
             this._expitationDateLookUpEdit.Properties.ValueMember = "Id";
@@ -295,7 +290,6 @@ namespace Client
             this._addressHelpCheckEdit.Location = new System.Drawing.Point(390, 42);
             this._addressHelpCheckEdit.Name = "_addressHelpCheckEdit";
             this._addressHelpCheckEdit.Size = new System.Drawing.Size(200, 20);
-            this._addressHelpCheckEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "AddressHelp", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._addressHelpCheckEdit.Properties.Caption = "Адресная помощь";
             // 
             // groupBox2
@@ -318,7 +312,6 @@ namespace Client
             this._doctorLookUpEdit.Location = new System.Drawing.Point(80, 18);
             this._doctorLookUpEdit.Name = "_doctorLookUpEdit";
             this._doctorLookUpEdit.Size = new System.Drawing.Size(300, 20);
-            this._doctorLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutDoctor", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._doctorLookUpEdit.EditValueChanged += new System.EventHandler(this.DoctorLookUpEdit_EditValueChanged);
             this._doctorLookUpEdit.Properties.DataSource = this._employeePermissionBindingSource;
             this._doctorLookUpEdit.Properties.DisplayMember = "PersonFio";
@@ -381,7 +374,6 @@ namespace Client
             this._benefit.Location = new System.Drawing.Point(80, 70);
             this._benefit.Name = "_benefit";
             this._benefit.Size = new System.Drawing.Size(650, 20);
-            this._benefit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "BenefitId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._benefit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo), new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Ellipsis, "Изменить пациента") });
             this._benefit.Properties.ButtonClick += new DevExpress.XtraEditors.Controls.ButtonPressedEventHandler(this.Benefit_Properties_ButtonClick);
             this._benefit.EditValueChanged += new System.EventHandler(this.Benefit_EditValueChanged);
@@ -425,7 +417,6 @@ namespace Client
             this._writeOutDrugPopupContainerEdit.Location = new System.Drawing.Point(80, 18);
             this._writeOutDrugPopupContainerEdit.Name = "_writeOutDrugPopupContainerEdit";
             this._writeOutDrugPopupContainerEdit.Size = new System.Drawing.Size(400, 20);
-            this._writeOutDrugPopupContainerEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "ExtWriteOutDrugId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._writeOutDrugPopupContainerEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             this._writeOutDrugPopupContainerEdit.Properties.PopupControl = this.popupContainerControl1;
             this._writeOutDrugPopupContainerEdit.QueryDisplayText += new DevExpress.XtraEditors.Controls.QueryDisplayTextEventHandler(this.PopupContainerEdit1_QueryDisplayText);
@@ -490,7 +481,6 @@ namespace Client
             this._writeOutCountTextEdit.Location = new System.Drawing.Point(80, 70);
             this._writeOutCountTextEdit.Name = "_writeOutCountTextEdit";
             this._writeOutCountTextEdit.Size = new System.Drawing.Size(100, 20);
-            this._writeOutCountTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutDrugCount", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._writeOutCountTextEdit.ParseEditValue += new DevExpress.XtraEditors.Controls.ConvertEditValueEventHandler(this.WriteOutCountTextEdit_ParseEditValue);
             this._writeOutCountTextEdit.Enter += new System.EventHandler(this.WriteOutCountTextEdit_Enter);
             this._writeOutCountTextEdit.Click += new System.EventHandler(this.WriteOutCountTextEdit_Click);
@@ -507,7 +497,6 @@ namespace Client
             this._partCountTextEdit.Location = new System.Drawing.Point(270, 70);
             this._partCountTextEdit.Name = "_partCountTextEdit";
             this._partCountTextEdit.Size = new System.Drawing.Size(100, 20);
-            this._partCountTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutPartCount", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._partCountTextEdit.ParseEditValue += new DevExpress.XtraEditors.Controls.ConvertEditValueEventHandler(this.TextEdit2_ParseEditValue);
             this._partCountTextEdit.Enter += new System.EventHandler(this._partCountTextEdit_Enter);
             this._partCountTextEdit.Click += new System.EventHandler(this.PartCountTextEdit_Click);
@@ -524,7 +513,6 @@ namespace Client
             this._courseTextEdit.Location = new System.Drawing.Point(450, 70);
             this._courseTextEdit.Name = "_courseTextEdit";
             this._courseTextEdit.Size = new System.Drawing.Size(80, 20);
-            this._courseTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "CourseOfMedicalTreatment", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // label10
             // 
@@ -538,14 +526,12 @@ namespace Client
             this._applicationMethodTextBox.Location = new System.Drawing.Point(80, 96);
             this._applicationMethodTextBox.Name = "_applicationMethodTextBox";
             this._applicationMethodTextBox.Size = new System.Drawing.Size(650, 20);
-            this._applicationMethodTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._prescriptionBindingSource, "ApplicationMethod", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // radioGroup1
             // 
             this.radioGroup1.Location = new System.Drawing.Point(80, 122);
             this.radioGroup1.Name = "radioGroup1";
             this.radioGroup1.Size = new System.Drawing.Size(400, 26);
-            this.radioGroup1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "FinanceSource", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.radioGroup1.Properties.Items.AddRange(new DevExpress.XtraEditors.Controls.RadioGroupItem[] { new DevExpress.XtraEditors.Controls.RadioGroupItem((byte)1, "Региональный бюджет"), new DevExpress.XtraEditors.Controls.RadioGroupItem((byte)2, "Федеральный бюджет") });
             this.radioGroup1.Enabled = false;
             // 
@@ -613,7 +599,6 @@ namespace Client
             this._writeOutDrugNameWithCountLookUpEdit.Location = new System.Drawing.Point(100, 18);
             this._writeOutDrugNameWithCountLookUpEdit.Name = "_writeOutDrugNameWithCountLookUpEdit";
             this._writeOutDrugNameWithCountLookUpEdit.Size = new System.Drawing.Size(300, 20);
-            this._writeOutDrugNameWithCountLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutDrugId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._writeOutDrugNameWithCountLookUpEdit.Properties.ReadOnly = true;
             this._writeOutDrugNameWithCountLookUpEdit.Properties.DataSource = this._drugNameWithCountBindingSource;
             this._writeOutDrugNameWithCountLookUpEdit.Properties.DisplayMember = "Name";
@@ -659,7 +644,6 @@ namespace Client
             this._writeOutCountInPharmacyTextEdit.Location = new System.Drawing.Point(100, 68);
             this._writeOutCountInPharmacyTextEdit.Name = "_writeOutCountInPharmacyTextEdit";
             this._writeOutCountInPharmacyTextEdit.Size = new System.Drawing.Size(100, 20);
-            this._writeOutCountInPharmacyTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutDrugCount", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._writeOutCountInPharmacyTextEdit.Properties.ReadOnly = true;
             // 
             // label36
@@ -674,7 +658,6 @@ namespace Client
             this._partCountInPharmacyTextEdit.Location = new System.Drawing.Point(300, 68);
             this._partCountInPharmacyTextEdit.Name = "_partCountInPharmacyTextEdit";
             this._partCountInPharmacyTextEdit.Size = new System.Drawing.Size(100, 20);
-            this._partCountInPharmacyTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutPartCount", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._partCountInPharmacyTextEdit.Properties.ReadOnly = true;
             // 
             // label12
@@ -689,7 +672,6 @@ namespace Client
             this._releasedDrug.Location = new System.Drawing.Point(100, 94);
             this._releasedDrug.Name = "_releasedDrug";
             this._releasedDrug.Size = new System.Drawing.Size(300, 20);
-            this._releasedDrug.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "ReleaseDrugId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._releasedDrug.EditValueChanged += new System.EventHandler(this.ReleasedDrug_EditValueChanged);
             this._releasedDrug.Properties.DataSource = this._pharmacyDrugViewsBindingSource;
             this._releasedDrug.Properties.DisplayMember = "Name";
@@ -735,7 +717,6 @@ namespace Client
             this._releaseDateEdit.Location = new System.Drawing.Point(100, 144);
             this._releaseDateEdit.Name = "_releaseDateEdit";
             this._releaseDateEdit.Size = new System.Drawing.Size(110, 20);
-            this._releaseDateEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "ReleaseDate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // label15
             // 
@@ -749,7 +730,6 @@ namespace Client
             this._releasedEmployeeLookUpEdit.Location = new System.Drawing.Point(300, 144);
             this._releasedEmployeeLookUpEdit.Name = "_releasedEmployeeLookUpEdit";
             this._releasedEmployeeLookUpEdit.Size = new System.Drawing.Size(300, 20);
-            this._releasedEmployeeLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "ReleaseEmployee", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._releasedEmployeeLookUpEdit.Properties.DataSource = this._phemployeePermissionBindingSource;
             this._releasedEmployeeLookUpEdit.Properties.DisplayMember = "PersonFio";
             this._releasedEmployeeLookUpEdit.Properties.ValueMember = "Id";
@@ -768,14 +748,12 @@ namespace Client
             this.textBox1.Location = new System.Drawing.Point(100, 170);
             this.textBox1.Name = "textBox1";
             this.textBox1.Size = new System.Drawing.Size(500, 20);
-            this.textBox1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._prescriptionBindingSource, "ReleaseApplicationMethod", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             // 
             // _noGoodsCheckEdit
             // 
             this._noGoodsCheckEdit.Location = new System.Drawing.Point(610, 170);
             this._noGoodsCheckEdit.Name = "_noGoodsCheckEdit";
             this._noGoodsCheckEdit.Size = new System.Drawing.Size(120, 20);
-            this._noGoodsCheckEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "NoGoods", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._noGoodsCheckEdit.Properties.Caption = "Нет в наличии";
             this._noGoodsCheckEdit.CheckedChanged += new System.EventHandler(this.CheckEdit3_CheckedChanged);
             // 
@@ -993,6 +971,29 @@ namespace Client
             this.Controls.Add(this.xtraTabControl1);
             this.Controls.Add(this.popupContainerControl1);
             this.Controls.Add(this.panel2);
+            // Привязки - после того, как элементы вошли в панель: так их находит контекст привязки панели.
+            this._docCreateDate.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutDate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._prescriptionSeriesTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._prescriptionBindingSource, "PrescriptionSeries", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._docNumber.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "PrescriptionNumber", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._handMadeNumberCheckEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "ManualNumberInput", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._expitationDateLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "ExpirationDateId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._addressHelpCheckEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "AddressHelp", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._doctorLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutDoctor", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._benefit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "BenefitId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._writeOutDrugPopupContainerEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "ExtWriteOutDrugId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._writeOutCountTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutDrugCount", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._partCountTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutPartCount", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._courseTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "CourseOfMedicalTreatment", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._applicationMethodTextBox.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._prescriptionBindingSource, "ApplicationMethod", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.radioGroup1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "FinanceSource", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._writeOutDrugNameWithCountLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutDrugId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._writeOutCountInPharmacyTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutDrugCount", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._partCountInPharmacyTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutPartCount", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._releasedDrug.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "ReleaseDrugId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._releaseDateEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "ReleaseDate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._releasedEmployeeLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "ReleaseEmployee", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this.textBox1.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._prescriptionBindingSource, "ReleaseApplicationMethod", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._noGoodsCheckEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "NoGoods", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this.Name = "PrescriptionReleasePanel";
             this.Size = new System.Drawing.Size(778, 488);
             this.ResumeLayout(false);

@@ -116,6 +116,7 @@ namespace Client.Tests
             var view = (PrescriptionReleasePanel)workItem.View;
             WaitFor(() => view.BindingData.DataSource is Prescription);
             Assert.Equal(PrescriptionState.Created, ((Prescription)view.BindingData.DataSource).State);
+            Assert.Equal(((Prescription)view.BindingData.DataSource).PrescriptionSeries, view.Controls.Find("_prescriptionSeriesTextBox", true).Single().Text);
 
             ((Button)view.Controls.Find("_saveButton", true).Single()).PerformClick();
             Assert.Contains("Не выбран пациент", _application.Message);
