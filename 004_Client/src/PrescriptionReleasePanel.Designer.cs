@@ -279,6 +279,7 @@ namespace Client
             this._expitationDateLookUpEdit.Location = new System.Drawing.Point(80, 42);
             this._expitationDateLookUpEdit.Name = "_expitationDateLookUpEdit";
             this._expitationDateLookUpEdit.Size = new System.Drawing.Size(250, 20);
+            this._expitationDateLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             this._expitationDateLookUpEdit.Properties.DataSource = this._expirationDateBindingSource;
             this._expitationDateLookUpEdit.Properties.DisplayMember = "Description";
             this._expitationDateLookUpEdit.Properties.ValueMember = "Id";
@@ -313,6 +314,7 @@ namespace Client
             this._doctorLookUpEdit.Name = "_doctorLookUpEdit";
             this._doctorLookUpEdit.Size = new System.Drawing.Size(300, 20);
             this._doctorLookUpEdit.EditValueChanged += new System.EventHandler(this.DoctorLookUpEdit_EditValueChanged);
+            this._doctorLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             this._doctorLookUpEdit.Properties.DataSource = this._employeePermissionBindingSource;
             this._doctorLookUpEdit.Properties.DisplayMember = "PersonFio";
             this._doctorLookUpEdit.Properties.ValueMember = "Id";
@@ -445,6 +447,7 @@ namespace Client
             this._drugDosagePackingLookUpEdit.Location = new System.Drawing.Point(80, 44);
             this._drugDosagePackingLookUpEdit.Name = "_drugDosagePackingLookUpEdit";
             this._drugDosagePackingLookUpEdit.Size = new System.Drawing.Size(250, 20);
+            this._drugDosagePackingLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             this._drugDosagePackingLookUpEdit.Properties.DataSource = this.drugNameDosagePackingViewBindingSource;
             this._drugDosagePackingLookUpEdit.Properties.DisplayMember = "DisplayName";
             this._drugDosagePackingLookUpEdit.Properties.ValueMember = "Id";
@@ -463,6 +466,7 @@ namespace Client
             this._measureLookUpEdit.Location = new System.Drawing.Point(410, 44);
             this._measureLookUpEdit.Name = "_measureLookUpEdit";
             this._measureLookUpEdit.Size = new System.Drawing.Size(150, 20);
+            this._measureLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             this._measureLookUpEdit.Properties.DataSource = this._drugMeasureBindingSource;
             this._measureLookUpEdit.Properties.DisplayMember = "Name";
             this._measureLookUpEdit.Properties.ValueMember = "Id";
@@ -600,6 +604,7 @@ namespace Client
             this._writeOutDrugNameWithCountLookUpEdit.Name = "_writeOutDrugNameWithCountLookUpEdit";
             this._writeOutDrugNameWithCountLookUpEdit.Size = new System.Drawing.Size(300, 20);
             this._writeOutDrugNameWithCountLookUpEdit.Properties.ReadOnly = true;
+            this._writeOutDrugNameWithCountLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             this._writeOutDrugNameWithCountLookUpEdit.Properties.DataSource = this._drugNameWithCountBindingSource;
             this._writeOutDrugNameWithCountLookUpEdit.Properties.DisplayMember = "Name";
             this._writeOutDrugNameWithCountLookUpEdit.Properties.ValueMember = "Id";
@@ -626,6 +631,7 @@ namespace Client
             this._drugMesureInPharmacyLookUpEdit.Name = "_drugMesureInPharmacyLookUpEdit";
             this._drugMesureInPharmacyLookUpEdit.Size = new System.Drawing.Size(150, 20);
             this._drugMesureInPharmacyLookUpEdit.Properties.ReadOnly = true;
+            this._drugMesureInPharmacyLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             this._drugMesureInPharmacyLookUpEdit.Properties.DataSource = this._drugMeasureBindingSource;
             this._drugMesureInPharmacyLookUpEdit.Properties.DisplayMember = "Name";
             this._drugMesureInPharmacyLookUpEdit.Properties.ValueMember = "Id";
@@ -673,6 +679,7 @@ namespace Client
             this._releasedDrug.Name = "_releasedDrug";
             this._releasedDrug.Size = new System.Drawing.Size(300, 20);
             this._releasedDrug.EditValueChanged += new System.EventHandler(this.ReleasedDrug_EditValueChanged);
+            this._releasedDrug.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             this._releasedDrug.Properties.DataSource = this._pharmacyDrugViewsBindingSource;
             this._releasedDrug.Properties.DisplayMember = "Name";
             this._releasedDrug.Properties.ValueMember = "Id";
@@ -699,6 +706,7 @@ namespace Client
             this._releaseMeasurelookUpEdit.Name = "_releaseMeasurelookUpEdit";
             this._releaseMeasurelookUpEdit.Size = new System.Drawing.Size(150, 20);
             this._releaseMeasurelookUpEdit.Properties.ReadOnly = true;
+            this._releaseMeasurelookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             this._releaseMeasurelookUpEdit.Properties.DataSource = this._drugMeasureBindingSource;
             this._releaseMeasurelookUpEdit.Properties.DisplayMember = "Name";
             this._releaseMeasurelookUpEdit.Properties.ValueMember = "Id";
@@ -730,6 +738,7 @@ namespace Client
             this._releasedEmployeeLookUpEdit.Location = new System.Drawing.Point(300, 144);
             this._releasedEmployeeLookUpEdit.Name = "_releasedEmployeeLookUpEdit";
             this._releasedEmployeeLookUpEdit.Size = new System.Drawing.Size(300, 20);
+            this._releasedEmployeeLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             this._releasedEmployeeLookUpEdit.Properties.DataSource = this._phemployeePermissionBindingSource;
             this._releasedEmployeeLookUpEdit.Properties.DisplayMember = "PersonFio";
             this._releasedEmployeeLookUpEdit.Properties.ValueMember = "Id";

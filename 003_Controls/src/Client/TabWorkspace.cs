@@ -38,7 +38,14 @@ namespace Client
             workItem.Presenter.CaptionChanged += delegate { page.Text = workItem.Caption; };
             workItem.Closed += delegate
             {
+                // Mono не переносит выбор с удаляемой выбранной вкладки и рисует вкладку по
+                // прежнему номеру: выбор переходит на соседнюю, у пустого набора снимается.
+                int index = _tabControl.TabPages.IndexOf(page);
+                if (_tabControl.SelectedTab == page && _tabControl.TabCount > 1)
+                    _tabControl.SelectedIndex = index > 0 ? index - 1 : 1;
                 _tabControl.TabPages.Remove(page);
+                if (_tabControl.TabCount == 0)
+                    _tabControl.SelectedIndex = -1;
                 page.Dispose();
             };
             _tabControl.TabPages.Add(page);
