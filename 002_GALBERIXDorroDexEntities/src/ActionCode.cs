@@ -83,6 +83,7 @@ public enum ActionCode{
     /// <summary>
     /// Менять подписи акта приема-передачи в ЛПУ
     /// </summary>
-    AllowSettingHCUActSignature = 67
+    AllowSettingHCUActSignature = 67,
+    AddPerson = 68
 }
 }

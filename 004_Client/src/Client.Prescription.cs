@@ -133,6 +133,17 @@ namespace Client
         }
 
         OrganizationView _orView;
+
+        /// <summary>
+        /// Новый рецепт этого типа в организации пользователя (пункт меню выписки).
+        /// </summary>
+        public static PrescriptionWorkItem NewPrescription(PrescriptionType prescriptionType)
+        {
+            var item = new PrescriptionWorkItem(Directory<OrganizationView>.Get(Proxy.Instance,
+                new Condition("_id", Comparison.Equal, User.Instance.OrganizationId))[0]);
+            item.CreatePrescription(prescriptionType);
+            return item;
+        }
 	    /// <summary>
 	    /// Chooses the pharmacy presenter or the clinic presenter from the organisation type, then
 	    /// opens the new prescription in the editing panel. The finance source depends on the
@@ -153,14 +164,14 @@ namespace Client
             var p = new Prescription(Proxy.Instance);
             switch (prescriptionType)
             {
-                case PrescriptionType.RosZdrav:
+                case PrescriptionType.SevenNosology:
                     p.IsSevenNosology = true;
                     p.FinanceSource = 2;
                     break;
-                case PrescriptionType.Available:
+                case PrescriptionType.Federal:
                     p.FinanceSource = 2;
                 break;
-                case PrescriptionType.Formulary:
+                case PrescriptionType.Regional:
                     p.FinanceSource = 1;
                 break;
             }

@@ -80,6 +80,15 @@ namespace Client
             AddItem(_reportsMenu, "Ведомость движения товаров", ActionCode.ShowWarehouseReports, () => new ProductsMovingAndRemainsWorkItem());
             AddItem(_reportsMenu, "Произвольный отчет по рецептам", ActionCode.ShowUzoReports, () => new CustomPrescriptionReportWorkItem());
             AddItem(_reportsMenu, "Произвольный отчет по остаткам и движению", ActionCode.ShowWarehouseReports, () => new CustomRemainsReportWorkItem());
+            AddItem(_documentsMenu, "Рецепт (региональная льгота)", ActionCode.WriteOutPrescription, () => PrescriptionWorkItem.NewPrescription(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionType.Regional));
+            AddItem(_documentsMenu, "Рецепт (федеральная льгота)", ActionCode.WriteOutPrescription, () => PrescriptionWorkItem.NewPrescription(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionType.Federal));
+            AddItem(_journalsMenu, "Журнал рецептов", ActionCode.ShowPrescriptionJournal, () => new PrescriptionJournalWorkItem());
+            AddItem(_journalsMenu, "Журнал выписанных рецептов", ActionCode.ShowWriteOutPrescriptionJournal, () => new PrescriptionJournalWorkItem(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionState.Written));
+            AddItem(_journalsMenu, "Журнал отпущенных рецептов", ActionCode.ShowReleasePrescriptionJournal, () => new PrescriptionJournalWorkItem(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionState.Released));
+            AddItem(_journalsMenu, "Журнал отсроченных рецептов", ActionCode.ShowDeferPrescriptionJournal, () => new PrescriptionJournalWorkItem(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionState.Deferred));
+            AddItem(_journalsMenu, "Журнал незагруженных рецептов", ActionCode.EfarmaPrescriptionImport, () => new NotImportedPrescriptionJournalWorkItem());
+            AddItem(_documentsMenu, "Штамп на рецептах", ActionCode.WriteOutPrescription, () => new StampWorkItem());
+            AddItem(_reportsMenu, "Отчет 0-39 ПУ", ActionCode.CanReportForHCU, () => new PuReportWorkItem());
         }
 
         /// <summary>

@@ -227,7 +227,18 @@ namespace DevExpress.XtraEditors.Repository
     }
 
     /// <summary>Настройки поля выбора из списка.</summary>
-    public class RepositoryItemLookUpEdit : RepositoryItemDataSourcePopup
+    public class RepositoryItemLookUpEditBase : RepositoryItemDataSourcePopup
+    {
+        /// <summary>Строка источника данных, значение которой равно keyValue, или null.</summary>
+        public object GetDataSourceRowByKeyValue(object keyValue)
+        {
+            int index = FindValueIndex(keyValue);
+            return index >= 0 ? List[index] : null;
+        }
+    }
+
+    /// <summary>Настройки поля выбора из списка.</summary>
+    public class RepositoryItemLookUpEdit : RepositoryItemLookUpEditBase
     {
         private readonly LookUpColumnInfoCollection _columns = new LookUpColumnInfoCollection();
         private bool _showHeader = true;

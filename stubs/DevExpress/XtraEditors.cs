@@ -30,6 +30,12 @@ namespace DevExpress.XtraEditors
         /// <summary>Значение изменилось.</summary>
         public event EventHandler EditValueChanged;
 
+        /// <summary>Значение вот-вот сменится; отмена оставляет прежнее.</summary>
+        public event ChangingEventHandler EditValueChanging;
+
+        /// <summary>Набранный текст разбирается в значение.</summary>
+        public event ConvertEditValueEventHandler ParseEditValue;
+
         protected BaseEdit()
         {
             _properties = CreateProperties();
@@ -51,6 +57,16 @@ namespace DevExpress.XtraEditors
             {
                 if (value is DBNull) value = null;
                 if (Equals(_editValue, value)) return;
+                if (EditValueChanging != null)
+                {
+                    ChangingEventArgs changing = new ChangingEventArgs(_editValue, value);
+                    EditValueChanging(this, changing);
+                    if (changing.Cancel)
+                    {
+                        UpdateDisplayText();
+                        return;
+                    }
+                }
                 _editValue = value;
                 UpdateDisplayText();
                 OnEditValueChanged();
@@ -86,6 +102,15 @@ namespace DevExpress.XtraEditors
         /// <summary>Начальная настройка; вызывается из конструктора после создания Properties.</summary>
         protected virtual void InitializeDefault()
         {
+        }
+
+        /// <summary>Значение из набранного: то, что даст ParseEditValue.</summary>
+        protected object ParseValue(object value)
+        {
+            if (ParseEditValue == null) return value;
+            ConvertEditValueEventArgs args = new ConvertEditValueEventArgs(value);
+            ParseEditValue(this, args);
+            return args.Value;
         }
 
         /// <summary>Показывает значение.</summary>
@@ -141,6 +166,12 @@ namespace DevExpress.XtraEditors
             set { _maskBox.Text = value; }
         }
 
+        /// <summary>Выделяет весь текст.</summary>
+        public void SelectAll()
+        {
+            _maskBox.SelectAll();
+        }
+
         /// <summary>Выделяет часть текста.</summary>
         public void Select(int start, int length)
         {
@@ -169,7 +200,7 @@ namespace DevExpress.XtraEditors
         {
             DateTime date;
             if (Properties.Mask.MaskType != MaskType.DateTime)
-                SetEditValueKeepText(text);
+                SetEditValueKeepText(ParseValue(text));
             else if (DateTime.TryParseExact(text, Properties.Mask.EditMask, null, System.Globalization.DateTimeStyles.None, out date))
                 SetEditValueKeepText(date);
             else
@@ -270,7 +301,7 @@ namespace DevExpress.XtraEditors
                 buttons.ForEach(b => Controls.Add(b));
                 MaskBox.BringToFront();
             }
-            buttons.ForEach(b => b.Enabled = !Properties.ReadOnly);
+            buttons.ForEach(b => b.Enabled = !Properties.ReadOnly && ((EditorButton)b.Tag).Enabled);
             base.OnPropertiesChanged();
         }
 
@@ -403,10 +434,20 @@ namespace DevExpress.XtraEditors
             return new RepositoryItemRadioGroup();
         }
 
+        /// <summary>Отмечается вариант SelectedIndex, а если EditValue задано извне — вариант с этим значением.</summary>
         protected override void UpdateDisplayText()
         {
+            if (EditValue != null && (_selectedIndex < 0 || _selectedIndex >= Properties.Items.Count || !Equals(Properties.Items[_selectedIndex].Value, EditValue)))
+            {
+                _selectedIndex = -1;
+                for (int i = 0; i < Properties.Items.Count && _selectedIndex < 0; i++)
+                    if (Equals(Properties.Items[i].Value, EditValue)) _selectedIndex = i;
+            }
             for (int i = 0; i < _panel.Controls.Count; i++)
+            {
                 ((RadioButton)_panel.Controls[i]).Checked = i == _selectedIndex;
+                _panel.Controls[i].Enabled = !Properties.ReadOnly;
+            }
         }
 
         protected override void OnPropertiesChanged()
@@ -446,6 +487,48 @@ namespace DevExpress.XtraEditors
         }
 
         public AppearanceObject Appearance { get { return _appearance; } }
+    }
+
+    /// <summary>Многострочное текстовое поле; EditValue — набранный текст.</summary>
+    public class MemoEdit : BaseEdit
+    {
+        private readonly TextBox _textBox = new TextBox();
+        private bool _showingValue;
+
+        public MemoEdit()
+        {
+            _textBox.Multiline = true;
+            _textBox.ScrollBars = ScrollBars.Vertical;
+            _textBox.Dock = DockStyle.Fill;
+            _textBox.TextChanged += delegate { if (!_showingValue) EditValue = _textBox.Text; };
+            Controls.Add(_textBox);
+        }
+
+        public new RepositoryItemMemoEdit Properties { get { return (RepositoryItemMemoEdit)base.Properties; } }
+
+        public override string Text
+        {
+            get { return _textBox.Text; }
+            set { EditValue = value; }
+        }
+
+        protected override RepositoryItem CreateProperties()
+        {
+            return new RepositoryItemMemoEdit();
+        }
+
+        protected override void UpdateDisplayText()
+        {
+            _showingValue = true;
+            try { _textBox.Text = EditValue == null ? "" : EditValue.ToString(); }
+            finally { _showingValue = false; }
+        }
+
+        protected override void OnPropertiesChanged()
+        {
+            _textBox.ReadOnly = Properties.ReadOnly;
+            base.OnPropertiesChanged();
+        }
     }
 }
 

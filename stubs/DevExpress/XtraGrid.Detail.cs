@@ -44,29 +44,6 @@ namespace DevExpress.XtraGrid
 
         public string RelationName { get; set; }
     }
-
-    /// <summary>Итог группы, показываемый в колонке.</summary>
-    public class GridGroupSummaryItem : GridSummaryItem
-    {
-        public GridGroupSummaryItem(DevExpress.Data.SummaryItemType summaryType, string fieldName, GridColumn showInGroupColumnFooter, string displayFormat)
-        {
-            SummaryType = summaryType;
-            FieldName = fieldName;
-            ShowInGroupColumnFooter = showInGroupColumnFooter;
-            DisplayFormat = displayFormat;
-        }
-
-        public GridColumn ShowInGroupColumnFooter { get; set; }
-    }
-
-    /// <summary>Итоги групп.</summary>
-    public class GridGroupSummaryItemCollection : Collection<GridSummaryItem>
-    {
-        public void AddRange(GridSummaryItem[] items)
-        {
-            foreach (GridSummaryItem item in items) Add(item);
-        }
-    }
 }
 
 namespace DevExpress.XtraGrid.Views.Base
@@ -79,18 +56,6 @@ namespace DevExpress.XtraGrid.Views.Grid
 {
     /// <summary>Когда показывать итоговую строку группы.</summary>
     public enum GroupFooterShowMode { Hidden, VisibleIfExpanded, VisibleAlways }
-
-    /// <summary>Поведение представления.</summary>
-    public class GridOptionsBehavior
-    {
-        private bool _editable = true;
-
-        public bool Editable
-        {
-            get { return _editable; }
-            set { _editable = value; }
-        }
-    }
 
     /// <summary>Показ подчинённых строк.</summary>
     public class GridOptionsDetail
@@ -106,17 +71,11 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public partial class GridView
     {
-        private readonly GridGroupSummaryItemCollection _groupSummary = new GridGroupSummaryItemCollection();
-        private readonly GridOptionsBehavior _optionsBehavior = new GridOptionsBehavior();
         private readonly GridOptionsDetail _optionsDetail = new GridOptionsDetail();
         private readonly GridOptionsPrint _optionsPrint = new GridOptionsPrint();
         private readonly HashSet<int> _expandedRows = new HashSet<int>();
 
         public GroupFooterShowMode GroupFooterShowMode { get; set; }
-
-        public GridGroupSummaryItemCollection GroupSummary { get { return _groupSummary; } }
-
-        public GridOptionsBehavior OptionsBehavior { get { return _optionsBehavior; } }
 
         public GridOptionsDetail OptionsDetail { get { return _optionsDetail; } }
 

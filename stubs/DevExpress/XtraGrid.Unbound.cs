@@ -14,6 +14,29 @@ namespace DevExpress.XtraGrid
         public string DisplayFormat { get; set; }
         public DevExpress.Data.SummaryItemType SummaryType { get; set; }
     }
+
+    /// <summary>Итог группы строк: поле, вид итога и формат.</summary>
+    public class GridGroupSummaryItem : GridSummaryItem
+    {
+        public GridGroupSummaryItem(DevExpress.Data.SummaryItemType summaryType, string fieldName, DevExpress.XtraGrid.Columns.GridColumn showInGroupColumnFooter, string displayFormat)
+        {
+            SummaryType = summaryType;
+            FieldName = fieldName;
+            ShowInGroupColumnFooter = showInGroupColumnFooter;
+            DisplayFormat = displayFormat;
+        }
+
+        public DevExpress.XtraGrid.Columns.GridColumn ShowInGroupColumnFooter { get; set; }
+    }
+
+    /// <summary>Итоги групп представления.</summary>
+    public class GridGroupSummaryItemCollection : System.Collections.ObjectModel.Collection<GridSummaryItem>
+    {
+        public void AddRange(GridSummaryItem[] items)
+        {
+            foreach (GridSummaryItem item in items) Add(item);
+        }
+    }
 }
 
 namespace DevExpress.Data
@@ -171,6 +194,26 @@ namespace DevExpress.XtraGrid.Views.Grid
             set { FocusCell(value, FocusedColumn); }
         }
 
+        /// <summary>Строка источника данных в фокусе или null.</summary>
+        public object GetFocusedRow()
+        {
+            return GetRow(FocusedRowHandle);
+        }
+
+        /// <summary>Поведение таблицы: только чтение.</summary>
+        public GridOptionsBehavior OptionsBehavior
+        {
+            get { return _optionsBehavior ?? (_optionsBehavior = new GridOptionsBehavior(this)); }
+        }
+
+        private GridOptionsBehavior _optionsBehavior;
+
+        /// <summary>Таблица только для чтения.</summary>
+        internal void ApplyReadOnly(bool readOnly)
+        {
+            if (_gridControl != null) _gridControl.Grid.ReadOnly = readOnly;
+        }
+
         /// <summary>Текущая колонка.</summary>
         public GridColumn FocusedColumn
         {
@@ -237,6 +280,32 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (_gridControl == null || rowHandle < 0 || rowHandle >= _gridControl.Grid.Rows.Count) return;
             int index = column == null || !_gridControl.Grid.Columns.Contains(column.FieldName) ? 0 : _gridControl.Grid.Columns[column.FieldName].Index;
             if (index < _gridControl.Grid.Columns.Count) _gridControl.Grid.CurrentCell = _gridControl.Grid.Rows[rowHandle].Cells[index];
+        }
+    }
+
+    /// <summary>Поведение таблицы.</summary>
+    public class GridOptionsBehavior
+    {
+        private readonly GridView _view;
+        private bool _readOnly;
+
+        internal GridOptionsBehavior(GridView view)
+        {
+            _view = view;
+        }
+
+        /// <summary>Ячейки нельзя править.</summary>
+        public bool ReadOnly
+        {
+            get { return _readOnly; }
+            set { _readOnly = value; _view.ApplyReadOnly(value); }
+        }
+
+        /// <summary>Ячейки можно править (обратное ReadOnly).</summary>
+        public bool Editable
+        {
+            get { return !ReadOnly; }
+            set { ReadOnly = !value; }
         }
     }
 }
