@@ -57,6 +57,7 @@ namespace Client
             AddItem(_adminMenu, "Роли сотрудников", ActionCode.AddUserRoles, () => new EmployeeToRoleWorkItem());
             AddItem(_adminMenu, "Загрузка файлов на сервер", ActionCode.AddFilesToServer, () => new FileUpdateWorkItem());
             AddItem(_adminMenu, "Журнал ошибок", ActionCode.EditUser, () => new ErrorJournalWorkItem());
+            AddItem(_helpMenu, "Информация о версиях", null, () => new VersionInfo.VersionInfoWorkItem());
             AddItem(_reportsMenu, "Пенсионеры, имеющие право на ЛЛО", ActionCode.ShowUzoReports, () => new PensionersReportWorkItem());
             AddItem(_reportsMenu, "Пенсионеры, имеющие право на ЛЛО (сокращенная форма)", ActionCode.ShowUzoReports, () => new ShortPensionersReportWorkItem());
             AddItem(_reportsMenu, "Инвалиды, имеющие право на ЛЛО", ActionCode.ShowUzoReports, () => new DisabledReportWorkItem());
@@ -69,11 +70,12 @@ namespace Client
         }
 
         /// <summary>
-        /// Добавляет пункт в группу, если у пользователя есть право; группа видна, пока в ней есть пункты.
+        /// Добавляет пункт в группу, если у пользователя есть право (null - пункт виден всем); группа
+        /// видна, пока в ней есть пункты.
         /// </summary>
-        internal void AddItem(ToolStripMenuItem group, string caption, ActionCode action, Func<WorkItem> createWorkItem)
+        internal void AddItem(ToolStripMenuItem group, string caption, ActionCode? action, Func<WorkItem> createWorkItem)
         {
-            if (!User.Instance.Actions.Contains(action))
+            if (action.HasValue && !User.Instance.Actions.Contains(action.Value))
                 return;
             group.DropDownItems.Add(caption, null, delegate
             {

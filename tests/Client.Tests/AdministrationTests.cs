@@ -210,5 +210,27 @@ namespace Client.Tests
             Click(search, "_searchButton");
             Assert.Contains("больше конечной", _application.Message);
         }
+
+        [Fact]
+        public void VersionInfo_ShowsTheNewestNotesFirst()
+        {
+            string folder = Path.Combine(Application.StartupPath, "VersionInfo");
+            System.IO.Directory.CreateDirectory(folder);
+            try
+            {
+                File.WriteAllText(Path.Combine(folder, "v1.9.0.0.all.htm"), "<html><body><p>Старая версия</p></body></html>");
+                File.WriteAllText(Path.Combine(folder, "v1.10.0.0.all.htm"), "<html><body><p>Новая версия</p></body></html>");
+
+                Control view = (Control)new Client.VersionInfo.VersionInfoWorkItem().View;
+                Control text = view.Controls.Find("_textBox", true).Single();
+                Assert.Equal("Новая версия", text.Text);
+                Click(view, "_previousButton");
+                Assert.Equal("Старая версия", text.Text);
+            }
+            finally
+            {
+                System.IO.Directory.Delete(folder, true);
+            }
+        }
     }
 }

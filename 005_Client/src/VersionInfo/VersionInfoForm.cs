@@ -29,7 +29,7 @@ namespace Client.VersionInfo
         /// <summary>
         /// Текст страницы: заголовки, абзацы и пункты списков с новой строки, без разметки.
         /// </summary>
-        private static string GetText(string html)
+        internal static string GetText(string html)
         {
             html = Regex.Replace(html, @"<(head|script|style)[^>]*>.*?</\1>", "", RegexOptions.Singleline | RegexOptions.IgnoreCase);
             html = Regex.Replace(html, @"\s+", " ");
