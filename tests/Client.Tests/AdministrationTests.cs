@@ -116,7 +116,7 @@ namespace Client.Tests
             }
         }
 
-        [Fact(Skip = "Зависает под Mono: после неудачного сохранения карточка спрашивает \"Сохранить изменения?\" модально; не разобрано")]
+        [Fact]
         public void AccountScreens_NewAccountIsListedAndSignsInWithItsRolesRights()
         {
             Role role = SaveRoleWithAction("Кассир", ActionCode.ShowBenefitJournal);
@@ -155,7 +155,7 @@ namespace Client.Tests
             }
         }
 
-        [Fact(Skip = "Иногда зависает под Mono в вызове GetUserActions после выбора сотрудника; не разобрано")]
+        [Fact]
         public void EmployeeToRole_AppliesTheChosenEmployeesRoles()
         {
             Role role = SaveRoleWithAction("Учетчик", ActionCode.ShowDocumentJournal);
@@ -183,19 +183,22 @@ namespace Client.Tests
 
             FileUpdatePanel view = (FileUpdatePanel)new FileUpdateWorkItem().View;
             view.Controls.Find("_folderTextEdit", true).Single().Text = folder;
-            // Сообщение об окончании загрузки закрывается само.
+            // Сообщение об окончании загрузки закрывается само; файлы службы остаются на диске от
+            // прежних запусков, так что ждется это сообщение, а не строки списка.
+            bool closed = false;
             System.Windows.Forms.Timer closer = new System.Windows.Forms.Timer { Interval = 100 };
-            closer.Tick += delegate { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) form.Close(); };
+            closer.Tick += delegate { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { form.Close(); closed = true; } };
             closer.Start();
             Click(view, "_uploadButton");
-            WaitFor(() => Rows<FileEntity>(view.ServersFilesJournal).Any(f => f.Name == "Reports\\Order.rdlc"));
+            WaitFor(() => closed);
             closer.Stop();
 
             Assert.Equal("<Report />", System.Text.Encoding.UTF8.GetString(BasicProxy.Instance.GetFile("Reports\\Order.rdlc", User.Instance.UserId)));
+            Assert.Contains(Rows<FileEntity>(view.ServersFilesJournal), f => f.Name == "Reports\\Order.rdlc");
             Assert.Contains(Rows<FileEntity>(view.ServersFilesJournal), f => f.Name == "Client.exe.config");
         }
 
-        [Fact(Skip = "Проходит один, но после FileUpdate_ зависает под Mono; не разобрано")]
+        [Fact]
         public void ErrorJournal_FindsTheClientsReportsByDateAndUser()
         {
             Proxy.Instance.AddClientActivityInfo("Критическая ошибка", "Сбой печати накладной", "1.0.0.0", User.Instance.UserId);
