@@ -192,6 +192,9 @@ namespace Client.Controls
         /// </summary>
         public object GetSelected()
         {
+            // Пока список подменяется, позиция (под Mono) бывает вне его, и Current бросает исключение.
+            if (_bindingSource.Position < 0 || _bindingSource.Position >= _bindingSource.Count)
+                return null;
             return _bindingSource.Current;
         }
 

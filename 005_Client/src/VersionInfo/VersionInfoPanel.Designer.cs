@@ -45,9 +45,9 @@ namespace Client.VersionInfo
             // 
             // _fileLabel
             // 
+            this._fileLabel.AutoSize = true;
             this._fileLabel.Location = new System.Drawing.Point(222, 10);
             this._fileLabel.Name = "_fileLabel";
-            this._fileLabel.Size = new System.Drawing.Size(400, 13);
             // 
             // _topPanel
             // 
