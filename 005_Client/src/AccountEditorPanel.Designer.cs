@@ -48,15 +48,19 @@ namespace Client
             // labels
             // 
             loginLabel.Location = new System.Drawing.Point(10, 13);
+            loginLabel.AutoSize = true;
             loginLabel.Size = new System.Drawing.Size(130, 13);
             loginLabel.Text = "Имя пользователя:";
             passwordLabel.Location = new System.Drawing.Point(10, 39);
+            passwordLabel.AutoSize = true;
             passwordLabel.Size = new System.Drawing.Size(130, 13);
             passwordLabel.Text = "Пароль:";
             passwordCheckLabel.Location = new System.Drawing.Point(10, 65);
+            passwordCheckLabel.AutoSize = true;
             passwordCheckLabel.Size = new System.Drawing.Size(130, 13);
             passwordCheckLabel.Text = "Подтверждение:";
             employeeLabel.Location = new System.Drawing.Point(10, 91);
+            employeeLabel.AutoSize = true;
             employeeLabel.Size = new System.Drawing.Size(130, 13);
             employeeLabel.Text = "Сотрудник:";
             // 

@@ -27,6 +27,7 @@ namespace Client
             // dateLabel
             // 
             dateLabel.Location = new System.Drawing.Point(4, 7);
+            dateLabel.AutoSize = true;
             dateLabel.Size = new System.Drawing.Size(40, 13);
             dateLabel.Text = "Дата";
             // 
@@ -40,6 +41,7 @@ namespace Client
             // userLabel
             // 
             userLabel.Location = new System.Drawing.Point(300, 7);
+            userLabel.AutoSize = true;
             userLabel.Size = new System.Drawing.Size(85, 13);
             userLabel.Text = "Пользователь";
             // 

@@ -29,6 +29,7 @@ namespace Client
             // folderLabel
             // 
             folderLabel.Location = new System.Drawing.Point(6, 10);
+            folderLabel.AutoSize = true;
             folderLabel.Size = new System.Drawing.Size(50, 13);
             folderLabel.Text = "Папка:";
             // 

@@ -28,6 +28,7 @@ namespace Client
             // nameLabel
             // 
             nameLabel.Location = new System.Drawing.Point(10, 13);
+            nameLabel.AutoSize = true;
             nameLabel.Size = new System.Drawing.Size(90, 13);
             nameLabel.Text = "Наименование:";
             // 
