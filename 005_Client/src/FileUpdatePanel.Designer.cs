@@ -53,7 +53,7 @@ namespace Client
             // 
             this._uploadButton.Location = new System.Drawing.Point(477, 5);
             this._uploadButton.Name = "_uploadButton";
-            this._uploadButton.Size = new System.Drawing.Size(120, 23);
+            this._uploadButton.Size = new System.Drawing.Size(140, 23);
             this._uploadButton.TabIndex = 2;
             this._uploadButton.Text = "Загрузить на сервер";
             this._uploadButton.Click += new System.EventHandler(this._uploadButton_Click);
