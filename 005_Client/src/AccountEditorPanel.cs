@@ -20,6 +20,9 @@ namespace Client
         public AccountEditorPanel()
         {
             InitializeComponent();
+            // Колонки таблицы ролей строятся заново, когда источник уже знает поля роли (до EndInit
+            // он их не отдает, и колонка роли была бы только для чтения).
+            _rolesGridControl.DataSource = _accountRolesBindingSource;
         }
 
         public BindingSource BindingData

@@ -390,6 +390,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Неверное значение ячейки: спросить, исправлять ли его, иначе отменить правку.</summary>
         private void GridDataError(object sender, DataGridViewDataErrorEventArgs e)
         {
+            // Выбранную в колонке-списке строку Mono разбирает по ее тексту: значение берется из списка.
+            ComboBox combo = _gridControl.Grid.EditingControl as ComboBox;
+            if (combo != null && combo.SelectedValue != null)
+            {
+                object value = combo.SelectedValue;
+                _gridControl.Grid.CancelEdit();
+                _gridControl.Grid.CurrentCell.Value = value;
+                return;
+            }
             string message = e.Exception.Message + Environment.NewLine + GridLocalizer.GetString(GridStringId.ColumnViewExceptionMessage);
             if (MessageBox.Show(message, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Error) == DialogResult.No)
                 _gridControl.Grid.CancelEdit();
