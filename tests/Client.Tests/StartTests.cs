@@ -72,7 +72,7 @@ namespace Client.Tests
                 form.AddItem(admin, "Пользователи", ActionCode.EditUser, () => null);
 
                 Assert.Equal(new[] { "Журнал документов" }, journals.DropDownItems.Cast<ToolStripItem>().Select(i => i.Text));
-                Assert.Equal(new[] { "Журналы" }, form.MainMenuStrip.Items.Cast<ToolStripItem>().Where(g => g.Available).Select(g => g.Text));
+                Assert.Equal(new[] { "Журналы", "Справка" }, form.MainMenuStrip.Items.Cast<ToolStripItem>().Where(g => g.Available).Select(g => g.Text));
             }
         }
 
