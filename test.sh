@@ -14,7 +14,7 @@ for file in tests/Client.Tests/*Tests.cs; do
     # One test run at a time on a machine: the tests host the stand-in service on a fixed port.
     summary=$(flock -o "${TMPDIR:-/tmp}/client-tests.lock" timeout 300 xvfb-run -a mono "$runner" \
         tests/Client.Tests/bin/Debug/net48/Client.Tests.dll -noshadow -class "Client.Tests.$class" 2>&1 \
-        | tee /dev/stderr | grep -E "Total: [0-9]+" | tail -1)
+        | tee -a /dev/stderr | grep -E "Total: [0-9]+" | tail -1)
     if [ -z "$summary" ]; then
         echo "$class: no result (hung or crashed)" >&2
         failed=$((failed + 1))
