@@ -77,8 +77,10 @@ namespace Client.Tests
         /// </summary>
         private Prescription WrittenOut(OrganizationView hcu, int drugId)
         {
-            _store.Save(EntityFields.Create<DrugDirectory>("_id", drugId, "_groupId", drugId, "_name", "Препарат " + drugId));
+            _store.Save(EntityFields.Create<DrugName>("_id", drugId, "_name", "Препарат " + drugId, "_isMnn", true));
+            _store.Save(EntityFields.Create<DrugDirectory>("_id", drugId, "_groupId", drugId, "_nameId", drugId, "_name", "Препарат " + drugId));
             Directory<DrugDirectory>.ClearCache();
+            Directory<DrugName>.ClearCache();
             object patientId = _store.Save(EntityFields.Create<Patient>("_lastName", "Рецептов", "_firstName", "Петр"));
             object benefitId = _store.Save(EntityFields.Create<Benefit>("_patientId", patientId, "_active", true, "_setupDate", DateTime.Today));
             var prescription = new Prescription(Proxy.Instance) { FinanceSource = 1, WriteOutInstitutionId = hcu.Id, WriteOutDoctor = User.Instance.UserId,
