@@ -101,7 +101,7 @@ namespace Client
             // 
             label3.Location = new System.Drawing.Point(10, 91);
             label3.Size = new System.Drawing.Size(180, 15);
-            label3.Text = "Фармакотерапевтическая группа:";
+            label3.Text = "Фармакотер. группа:";
             // 
             // _pharmTerGroupLookUpEdit
             // 

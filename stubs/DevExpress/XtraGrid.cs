@@ -328,7 +328,10 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridColumn column = (GridColumn)_gridControl.Grid.Columns[e.ColumnIndex].Tag;
             if (column.UnboundType != DevExpress.Data.UnboundColumnType.Bound)
                 e.Value = GetUnboundValue(column, e.RowIndex);
-            string text = column.DisplayFormat.Format(e.Value);
+            // Список выбора колонки мог заполниться после того, как таблица показала строки:
+            // текст значения берется из его источника данных сейчас.
+            RepositoryItemLookUpEdit lookUp = column.ColumnEdit as RepositoryItemLookUpEdit;
+            string text = lookUp != null && lookUp.FindValueIndex(e.Value) >= 0 ? lookUp.GetDisplayText(e.Value) : column.DisplayFormat.Format(e.Value);
             if (text != null)
             {
                 e.Value = text;
