@@ -177,17 +177,27 @@ namespace DevExpress.XtraPrinting
             _document = document;
         }
 
+        private PaperKind _paperKind = PaperKind.A4;
+        private bool _landscape;
+
         /// <summary>Размер бумаги; без принтера берётся размер A4.</summary>
         public PaperKind PaperKind
         {
-            get { return _document.DefaultPageSettings.PaperSize.Kind; }
-            set { Assign(_document.DefaultPageSettings.Margins, value, Landscape); }
+            get { return _paperKind; }
+            set
+            {
+                _paperKind = value;
+                PaperSize paper = _document.PrinterSettings.IsValid
+                    ? _document.PrinterSettings.PaperSizes.Cast<PaperSize>().FirstOrDefault(p => p.Kind == value)
+                    : null;
+                _document.DefaultPageSettings.PaperSize = paper ?? new PaperSize(value.ToString(), 827, 1169);
+            }
         }
 
         public bool Landscape
         {
-            get { return _document.DefaultPageSettings.Landscape; }
-            set { _document.DefaultPageSettings.Landscape = value; }
+            get { return _landscape; }
+            set { _landscape = value; _document.DefaultPageSettings.Landscape = value; }
         }
 
         /// <summary>Переносит выбранные настройки принтера по умолчанию (если он есть).</summary>
