@@ -1,6 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Controls;
+using Client.Controls;
 using WorkingCondition = GALBERIX.DorroDex.Entities.Directories.Framework.Condition;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Orders;
@@ -9,7 +9,6 @@ using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using System.ComponentModel;
-using Client.OrderForm;
 
 namespace Client
 {

@@ -222,6 +222,27 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void OrderIsFoundInTheAllOrdersJournalByItsHcu()
+        {
+            DrugGroup group;
+            PharmacologicalGroup665 pharmGroup;
+            Organization hcu = AddTemplate(2033, out group, out pharmGroup);
+            Order order = new Order(Proxy.Instance) { HcuId = hcu.Id.Value, Year = 2033, Budget = 1 };
+            order.Save();
+
+            AllOrdersJournalWorkItem journal = new AllOrdersJournalWorkItem();
+            JournalPanel view = (JournalPanel)Show(journal);
+            OrderSearchPanel search = (OrderSearchPanel)view.Journal.JournalSearch;
+            WaitFor(() => search.OrganizationBindingSource.Count > 0);
+            Find<LookUpEdit>(view, "_hcuLookUpEdit").EditValue = hcu.Id.Value;
+            Click(view, "_searchButton");
+            WaitFor(() => view.Journal.JournalBindingSource.DataSource is List<Order>);
+            Order row = ((List<Order>)view.Journal.JournalBindingSource.DataSource).Single();
+            Assert.Equal(order.Id, row.Id);
+            Assert.Equal(hcu.FullName, row.HcuName);
+        }
+
+        [Fact]
         public void OrderPositionWithoutPharmacologicalGroupIsNotSaved()
         {
             Order order = new Order(Proxy.Instance) { Budget = 1 };
