@@ -2,10 +2,8 @@ using System;
 using System.Collections.Generic;
 using System.Windows.Forms;
 
-using Benefit.Common;
 using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using GALBERIX.DorroDex.Entities.Documents;
-using GALBERIX.DorroDex.Entities.Enums;
 using GALBERIX.DorroDex.Entities;
 
 namespace Client

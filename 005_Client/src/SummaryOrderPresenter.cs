@@ -11,7 +11,6 @@ using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.ValidationErrors;
 using GALBERIX.DorroDex.Entities;
-using Client.Helpers;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 
 namespace Client

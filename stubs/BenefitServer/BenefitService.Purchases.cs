@@ -8,6 +8,7 @@ using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using GALBERIX.DorroDex.Entities.Orders;
 using GALBERIX.DorroDex.Entities.Organizations;
+using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.ValidationErrors;
 
 namespace BenefitServer
@@ -38,6 +39,8 @@ namespace BenefitServer
                 throw new BusinessLogicException("Заявка еще не сохранена");
             EntityFields.Set(stored, "_orderState", state);
             _store.Save(stored);
+            if (state == OrderState.Accepted && !_store.All<SummaryOrder>().Any(s => s.Year == stored.Year && s.HalfYear == stored.HalfYear && s.Budget == stored.Budget))
+                _store.Save(new SummaryOrder { Year = stored.Year, HalfYear = stored.HalfYear, Budget = stored.Budget });
         }
 
         /// <summary>
@@ -71,7 +74,47 @@ namespace BenefitServer
                     "_pharmGroup665Name", group == null ? null : group.Name, "_note", position.Note);
             }
         }
-        public int SaveSummaryOrder(SummaryOrder order, List<SummaryOrderPosition> orderPositions, Guid userId) { return SaveDocument(order, orderPositions); }
+
+        /// <summary>
+        /// Сохраняет сводную заявку; количество и цена ее позиций записываются в позиции заявок ЛПУ,
+        /// из которых они собраны
+        /// </summary>
+        public int SaveSummaryOrder(SummaryOrder order, List<SummaryOrderPosition> orderPositions, Guid userId)
+        {
+            int id = SaveInt(order);
+            foreach (SummaryOrderPosition position in orderPositions ?? new List<SummaryOrderPosition>())
+            {
+                OrderPosition stored = _store.All<OrderPosition>().FirstOrDefault(p => p.OrderId == position.OrderId && p.DrugGroupId == position.GroupId);
+                if (stored == null)
+                    continue;
+                stored.Count = position.Count;
+                stored.Price = position.Price;
+                _store.Save(stored);
+            }
+            return id;
+        }
+
+        /// <summary>
+        /// Позиции сводных заявок: позиции принятых заявок ЛПУ за полугодие и бюджет сводной заявки
+        /// (сводная заявка создается при принятии первой такой заявки, см. ChangeOrderState)
+        /// </summary>
+        private IEnumerable<SummaryOrderPosition> BuildSummaryOrderPosition()
+        {
+            foreach (SummaryOrder summary in _store.All<SummaryOrder>())
+                foreach (Order order in _store.All<Order>().Where(o => o.Year == summary.Year && o.HalfYear == summary.HalfYear && o.Budget == summary.Budget
+                    && (OrderState)EntityFields.Get(o, "_orderState") == OrderState.Accepted))
+                    foreach (OrderPosition position in _store.All<OrderPosition>().Where(p => p.OrderId == order.Id && p.DrugGroupId != null))
+                    {
+                        DrugGroup group = _store.Find<DrugGroup>(position.DrugGroupId);
+                        Organization hcu = _store.Find<Organization>(order.HcuId);
+                        PharmacologicalGroup665 pharmGroup = _store.Find<PharmacologicalGroup665>(position.PharmGroup665Id);
+                        yield return EntityFields.Create<SummaryOrderPosition>("_groupId", position.DrugGroupId.Value, "_summaryOrderId", summary.Id.Value,
+                            "_orderId", order.Id.Value, "_groupName", group == null ? null : group.Name, "_hcuId", order.HcuId,
+                            "_hcuName", hcu == null ? null : hcu.FullName, "_year", order.Year, "_halfYear", order.HalfYear,
+                            "_budget", (Budget)order.Budget, "_count", position.Count, "_price", position.Price, "_remains", position.Remains,
+                            "_pharmGroup665Id", position.PharmGroup665Id ?? 0, "_pharmGroupName", pharmGroup == null ? null : pharmGroup.Name);
+                    }
+        }
         public int SaveDrugGroup(DrugGroup drugGroup, Guid userId) { return SaveInt(drugGroup); }
         public int? SavePurchaseType(PurchaseType purchaseType, Guid guid) { return SaveInt(purchaseType); }
 

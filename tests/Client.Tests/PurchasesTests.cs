@@ -242,6 +242,53 @@ namespace Client.Tests
             Assert.Equal(hcu.FullName, row.HcuName);
         }
 
+        /// <summary>
+        /// An HCU order of the first half-year of the year with one position of the template's group, accepted
+        /// </summary>
+        private static Order AddAcceptedOrder(short year, int count, out DrugGroup group)
+        {
+            PharmacologicalGroup665 pharmGroup;
+            Organization hcu = AddTemplate(year, out group, out pharmGroup);
+            Order order = new Order(Proxy.Instance) { HcuId = hcu.Id.Value, Year = year, HalfYear = 1, Budget = 1 };
+            // Set, not added to: a new order's positions are read from the client cache, shared by all new orders
+            order.OrderPositions = new List<OrderPosition> { new OrderPosition { DrugGroupId = group.Id, PharmGroup665Id = pharmGroup.Id, Count = count, Price = 3m } };
+            order.Save();
+            order.AcceptOrder();
+            return order;
+        }
+
+        [Fact]
+        public void SummaryOrderScreenShowsThePositionsOfAcceptedOrders()
+        {
+            DrugGroup group;
+            AddAcceptedOrder(2034, 12, out group);
+            SummaryOrderWorkItem workItem = new SummaryOrderWorkItem(1, 2034, Budget.Regional);
+            SummaryOrderPanel view = (SummaryOrderPanel)Show(workItem);
+            WaitFor(() => view.Enabled && view.OrderPositionsBindingData.Count > 0);
+            SummaryOrderPosition position = (SummaryOrderPosition)view.OrderPositionsBindingData.List[0];
+            Assert.Equal(group.Id, position.GroupId);
+            Assert.Equal(12, position.Count);
+            Assert.Equal(12m, view.SummaryOrderToPurchaseBindingSource.Cast<DrugGroupSummary>().Single(g => g.GroupId == group.Id).Count);
+        }
+
+        [Fact]
+        public void SummaryOrderAppearsOnAcceptanceAndSavesCountsIntoTheOrders()
+        {
+            LogicalOperation period = new LogicalOperation(LogicalOperationType.And);
+            period.Conditions.Add(new Condition("_year", Comparison.Equal, (short)2035));
+            period.Conditions.Add(new Condition("_halfYear", Comparison.Equal, (byte)1));
+            Assert.Empty(Directory<SummaryOrder>.Get(Proxy.Instance, period));
+            DrugGroup group;
+            Order order = AddAcceptedOrder(2035, 7, out group);
+
+            SummaryOrder summary = Directory<SummaryOrder>.Get(Proxy.Instance, period).Single();
+            List<SummaryOrderPosition> positions = Directory<SummaryOrderPosition>.Get(Proxy.Instance, new Condition("_summaryOrderId", Comparison.Equal, summary.Id));
+            positions.Single().Count = 9;
+            summary.OrderPositions = positions;
+            summary.Save();
+            Assert.Equal(9, Directory<OrderPositionsView>.Get(Proxy.Instance, new Condition("_orderId", Comparison.Equal, order.Id)).Single().Count);
+        }
+
         [Fact]
         public void OrderPositionWithoutPharmacologicalGroupIsNotSaved()
         {
