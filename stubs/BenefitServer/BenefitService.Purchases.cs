@@ -9,6 +9,7 @@ using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using GALBERIX.DorroDex.Entities.Orders;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Prescriptions;
+using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.ValidationErrors;
 
 namespace BenefitServer
@@ -177,6 +178,34 @@ namespace BenefitServer
                    group position by new { SummaryOrderId = purchase.SummaryOrderId.Value, DrugGroupId = position.DrugGroupId.Value } into g
                    select EntityFields.Create<FactCountInPurchase>("_summaryOrderId", g.Key.SummaryOrderId, "_drugGroupID", g.Key.DrugGroupId,
                        "_count", g.Sum(p => p.Count ?? 0));
+        }
+
+        /// <summary>
+        /// Цена и остаток групп ЛС для заявок ЛПУ по бюджету: цена - из последней закупки группы за
+        /// этот бюджет, остаток - ЛС группы за этот бюджет, переданные в ЛПУ; строки без цены и остатка
+        /// не показываются
+        /// </summary>
+        private IEnumerable<DrugGroupWithRemains> BuildDrugGroupWithRemains()
+        {
+            List<WarehouseDrugs> stock = BuildWarehouseDrugs().Where(w => w.HcuId != null).ToList();
+            foreach (Organization hcu in _store.All<Organization>().Where(o => o.OrganizationType == OrganizationType.Hcu))
+                foreach (DrugGroup group in _store.All<DrugGroup>())
+                    foreach (byte budget in new byte[] { (byte)Budget.Regional, (byte)Budget.Federal })
+                    {
+                        PurchasePosition purchased = _store.All<Purchase>().Where(p => p.Budget == budget)
+                            .SelectMany(p => PurchasePositions(p.Id.Value)).LastOrDefault(p => p.DrugGroupId == group.Id);
+                        decimal remains = stock.Where(w => w.HcuId == hcu.Id && w.Budget == budget && GroupOfDrug(w.DrugId) == group.Id).Sum(w => w.DecimalCount);
+                        decimal price = purchased == null ? 0 : purchased.Price ?? 0;
+                        if (price != 0 || remains != 0)
+                            yield return EntityFields.Create<DrugGroupWithRemains>("_groupId", group.Id.Value, "_budget", (Budget)budget,
+                                "_hcuId", hcu.Id.Value, "_price", price, "_remains", remains);
+                    }
+        }
+
+        private int? GroupOfDrug(int? drugId)
+        {
+            DrugDirectory drug = _store.Find<DrugDirectory>(drugId);
+            return drug == null ? (int?)null : drug.GroupId;
         }
 
         private IEnumerable<PurchasePosition> PurchasePositions(int purchaseId)

@@ -290,6 +290,24 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void OrderPositionTakesThePriceOfItsGroupFromTheLastPurchase()
+        {
+            DrugGroup group;
+            PharmacologicalGroup665 pharmGroup;
+            Organization hcu = AddTemplate(2036, out group, out pharmGroup);
+            Purchase purchase = new Purchase(Proxy.Instance) { Year = 2036, Quarter = 1, Budget = 1, AuctionNumber = "П-2036" };
+            purchase.Positions.Add(new PurchasePositionView(new PurchasePosition(Proxy.Instance) { DrugGroupId = group.Id, Count = 100, Price = 4.5m }));
+            purchase.Save(false);
+            Order order = new Order(Proxy.Instance) { HcuId = hcu.Id.Value, Year = 2036, Budget = 1 };
+            order.OrderPositions = new List<OrderPosition> { new OrderPosition { DrugGroupId = group.Id, PharmGroup665Id = pharmGroup.Id, Count = 3 } };
+            order.Save();
+
+            OrderPanel view = (OrderPanel)Show(new OrderWorkItem(order));
+            WaitFor(() => view.Enabled && view.DrugBindingSource.Count > 0);
+            Assert.Equal(4.5m, ((OrderPosition)view.OrderPositionsBindingSource.List[0]).Price);
+        }
+
+        [Fact]
         public void OrderPositionWithoutPharmacologicalGroupIsNotSaved()
         {
             Order order = new Order(Proxy.Instance) { Budget = 1 };
