@@ -58,6 +58,8 @@ namespace Client
 
         void TypedView_Print(object sender, EventArgs e)
         {
+            if (_editableObject != null)
+                SmartApplication.Instance.TabWorkspace.ShowWorkItem(new PurchaseReportWorkItem(_editableObject.Current));
         }
 
         /// <summary>

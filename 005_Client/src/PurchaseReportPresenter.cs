@@ -1,5 +1,3 @@
-using Client.Common.Directories.Packing;
-using GALBERIX.DorroDex.Entities.Directories.Packing;
 using GALBERIX.DorroDex.Entities.Documents;
 
 namespace Client

@@ -152,6 +152,18 @@ namespace Client.Tests
             Assert.Equal(25m, Directory<PurchaseView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, purchaseId)).Single().LotPrice);
         }
 
+        [Fact]
+        public void PurchaseCardPrintsThePurchase()
+        {
+            Purchase purchase = EnterPurchase("П-печать");
+            PurchaseWorkItem workItem = new PurchaseWorkItem(purchase);
+            PurchasePanel view = (PurchasePanel)Show(workItem);
+            WaitFor(() => view.Enabled && view.DrugGroupsBindingSource.DataSource is List<DrugGroup>);
+            Click(view, "_printButton");
+            PurchaseReportWorkItem report = SmartApplication.Instance.TabWorkspace.WorkItems.OfType<PurchaseReportWorkItem>().Last();
+            Assert.Equal(purchase.Id, ((Purchase)report.Presenter.Entity).Id);
+        }
+
         /// <summary>
         /// An HCU, a drug group with its pharmacological group, and the template of the half-year
         /// that lists them, as the directory and template screens save them.
