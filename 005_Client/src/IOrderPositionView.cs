@@ -1,6 +1,5 @@
 using System;
 using DevExpress.XtraEditors;
-using Benefit.Common;
 using GALBERIX.DorroDex.Entities.Organizations;
 using System.Windows.Forms;
 

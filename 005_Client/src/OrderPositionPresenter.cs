@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using GALBERIX.DorroDex.Entities;
-using GALBERIX.WorkItemBase.Entities.Presenter;
 using GALBERIX.DorroDex.Entities.Orders;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using System.ComponentModel;
@@ -36,7 +35,7 @@ namespace Client
             condition.Conditions.Add(new Condition("_year", Comparison.Equal, TypedView.Year.EditValue));
             // Assumes a quarter is selected; with nothing selected, SelectedItem is null and the
             // cast fails.
-            condition.Conditions.Add(new Condition("_quarter", Comparison.Equal, ((GALBERIX.DorroDex.Entities.ConstRefs.ByteRef)TypedView.Quarter.SelectedItem).Id));
+            condition.Conditions.Add(new Condition("_halfYear", Comparison.Equal, ((GALBERIX.DorroDex.Entities.ConstRefs.ByteRef)TypedView.Quarter.SelectedItem).Id));
             // Funding source is optional; when it is cleared, every source matches.
             if (TypedView.Budget.EditValue != null)
             {
@@ -68,7 +67,7 @@ namespace Client
                 LogicalOperation condition = (LogicalOperation)e.Argument;
                 // Only positions of formed orders are listed; this is added to whatever condition
                 // the caller built.
-                condition.Conditions.Add(new Condition("_orderState", Comparison.Equal, OrderState.Formed));
+                condition.Conditions.Add(new Condition("_orderState", Comparison.Equal, OrderState.Accepted));
                 List<OrderPositionsView> pos = Directory<OrderPositionsView>.Get(Proxy.Instance, condition);
                 e.Result = pos;
             }

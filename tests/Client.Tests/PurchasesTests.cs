@@ -302,6 +302,22 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void PositionsOfAcceptedOrdersAreFoundByPeriodAndBudget()
+        {
+            DrugGroup group;
+            Order order = AddAcceptedOrder(2037, 15, out group);
+            OrderPositionPanel view = (OrderPositionPanel)Show(new OrderPositionWorkItem());
+            WaitFor(() => view.OrganizationBindingSource.Count > 0);
+            view.Year.EditValue = 2037;
+            view.Quarter.SelectedIndex = 0;
+            Click(view, "_findButton");
+            WaitFor(() => view.BindingData.DataSource is List<OrderPositionsView>);
+            OrderPositionsView position = ((List<OrderPositionsView>)view.BindingData.DataSource).Single();
+            Assert.Equal(order.Id, position.OrderId);
+            Assert.Equal(15, position.Count);
+        }
+
+        [Fact]
         public void OrderPositionTakesThePriceOfItsGroupFromTheLastPurchase()
         {
             DrugGroup group;
