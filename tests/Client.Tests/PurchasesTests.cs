@@ -186,7 +186,7 @@ namespace Client.Tests
             return hcu;
         }
 
-        [Fact(Skip = "Directory.Clone (EditableObject) drops the template's OrgList and DrugGrpupList, which are not data members")]
+        [Fact]
         public void OrderTemplateScreenShowsTheSavedTemplate()
         {
             DrugGroup group;
