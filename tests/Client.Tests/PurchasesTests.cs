@@ -126,7 +126,7 @@ namespace Client.Tests
             Assert.Equal(1500m, row.LotPrice);
         }
 
-        [Fact(Skip = "Passes alone; the next test's first service call then never returns under Mono (not found yet)")]
+        [Fact]
         public void PurchaseWithPositionsIsSavedWithItsLots()
         {
             DrugGroup group = new DrugGroup(Proxy.Instance) { Name = "Инсулин", Budget = Budget.Regional };
