@@ -32,18 +32,21 @@ namespace Client
             // 
             // hcuLabel
             // 
+            hcuLabel.AutoSize = true;
             hcuLabel.Location = new System.Drawing.Point(4, 7);
             hcuLabel.Size = new System.Drawing.Size(40, 13);
             hcuLabel.Text = "ЛПУ:";
             // 
             // budgetLabel
             // 
+            budgetLabel.AutoSize = true;
             budgetLabel.Location = new System.Drawing.Point(4, 33);
             budgetLabel.Size = new System.Drawing.Size(60, 13);
             budgetLabel.Text = "Бюджет:";
             // 
             // orderStateLabel
             // 
+            orderStateLabel.AutoSize = true;
             orderStateLabel.Location = new System.Drawing.Point(240, 33);
             orderStateLabel.Size = new System.Drawing.Size(50, 13);
             orderStateLabel.Text = "Статус:";

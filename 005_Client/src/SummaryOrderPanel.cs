@@ -21,10 +21,10 @@ namespace Client
         public SummaryOrderPanel()
         {
             InitializeComponent();
-            // Изменение количества или цены позиции делает заявку несохраненной.
-            _positionsBindingSource.CurrentItemChanged += delegate
+            // Измененное количество или цена позиции делает заявку несохраненной.
+            _positionsGridView.CellValueChanged += delegate
             {
-                if (SavedChange != null && _positionsBindingSource.Current != null)
+                if (SavedChange != null)
                     SavedChange(this, EventArgs.Empty);
             };
         }

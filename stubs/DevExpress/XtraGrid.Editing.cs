@@ -103,6 +103,27 @@ namespace DevExpress.XtraGrid.Views.Base
 
     public delegate void RowObjectCustomDrawEventHandler(object sender, RowObjectCustomDrawEventArgs e);
 
+    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+
+    /// <summary>Пользователь изменил значение ячейки.</summary>
+    public class CellValueChangedEventArgs : EventArgs
+    {
+        private readonly int _rowHandle;
+        private readonly DevExpress.XtraGrid.Columns.GridColumn _column;
+        private readonly object _value;
+
+        public CellValueChangedEventArgs(int rowHandle, DevExpress.XtraGrid.Columns.GridColumn column, object value)
+        {
+            _rowHandle = rowHandle;
+            _column = column;
+            _value = value;
+        }
+
+        public int RowHandle { get { return _rowHandle; } }
+        public DevExpress.XtraGrid.Columns.GridColumn Column { get { return _column; } }
+        public object Value { get { return _value; } }
+    }
+
     /// <summary>Проверка измененной строки перед уходом с нее: Valid = false оставляет ее текущей.</summary>
     public class ValidateRowEventArgs : EventArgs
     {

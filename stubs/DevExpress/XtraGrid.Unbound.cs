@@ -4,6 +4,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using DevExpress.XtraGrid.Views.Base;
 
 namespace DevExpress.XtraGrid
 {
@@ -158,6 +159,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Текущая колонка сменилась.</summary>
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
 
+        /// <summary>Пользователь изменил значение ячейки.</summary>
+        public event CellValueChangedEventHandler CellValueChanged;
+
         public GridViewAppearances Appearance { get { return _appearance; } }
         public GridOptionsMenu OptionsMenu { get { return _optionsMenu; } }
         public string PaintStyleName { get; set; }
@@ -212,13 +216,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             return args.Value;
         }
 
-        /// <summary>Введенное в свободную колонку передается CustomUnboundColumnData.</summary>
+        /// <summary>Сообщает CellValueChanged; введенное в свободную колонку передается CustomUnboundColumnData.</summary>
         private void GridUnboundCellValueChanged(object sender, DataGridViewCellEventArgs e)
         {
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             var column = (GridColumn)_gridControl.Grid.Columns[e.ColumnIndex].Tag;
-            if (column.UnboundType == DevExpress.Data.UnboundColumnType.Bound || CustomUnboundColumnData == null) return;
             object value = _gridControl.Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            if (CellValueChanged != null) CellValueChanged(this, new CellValueChangedEventArgs(e.RowIndex, column, value));
+            if (column.UnboundType == DevExpress.Data.UnboundColumnType.Bound || CustomUnboundColumnData == null) return;
             CustomUnboundColumnData(this, new CustomColumnDataEventArgs(column, e.RowIndex, value, false));
         }
 

@@ -328,6 +328,14 @@ namespace DevExpress.XtraGrid.Views.Grid
             GridColumn column = (GridColumn)_gridControl.Grid.Columns[e.ColumnIndex].Tag;
             if (column.UnboundType != DevExpress.Data.UnboundColumnType.Bound)
                 e.Value = GetUnboundValue(column, e.RowIndex);
+            // Таблица Mono показывает в колонке-списке само значение: показывается текст его строки.
+            RepositoryItemLookUpEdit lookUp = column.ColumnEdit as RepositoryItemLookUpEdit;
+            int row = lookUp == null ? -1 : lookUp.FindValueIndex(e.Value);
+            if (row >= 0)
+            {
+                e.Value = lookUp.GetRowText(row);
+                e.FormattingApplied = true;
+            }
             string text = column.DisplayFormat.Format(e.Value);
             if (text != null)
             {
