@@ -68,11 +68,11 @@ namespace Client
         }
 
         /// <summary>
-        /// Заголовок вкладки или окна
+        /// Заголовок вкладки или окна; пустой (Caption = "") - заголовок по умолчанию, заново
         /// </summary>
         public string Caption
         {
-            get { return _caption ?? GetCaption(); }
+            get { return string.IsNullOrEmpty(_caption) ? GetCaption() : _caption; }
             set
             {
                 _caption = value;
