@@ -277,6 +277,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             _gridControl = gridControl;
             _gridControl.Grid.CellFormatting += GridCellFormatting;
+            _gridControl.Grid.CellParsing += GridCellParsing;
             _gridControl.Grid.DataError += GridDataError;
             _gridControl.Grid.RowValidating += GridRowValidating;
             _gridControl.Grid.KeyDown += GridKeyDown;
@@ -348,6 +349,21 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (args.Appearance.Font != null) e.CellStyle.Font = args.Appearance.Font;
             if (!args.Appearance.ForeColor.IsEmpty) e.CellStyle.ForeColor = args.Appearance.ForeColor;
             if (!args.Appearance.BackColor.IsEmpty) e.CellStyle.BackColor = args.Appearance.BackColor;
+        }
+
+        /// <summary>Выбранный в колонке-списке текст записывается значением его строки.</summary>
+        private void GridCellParsing(object sender, DataGridViewCellParsingEventArgs e)
+        {
+            GridColumn column = (GridColumn)_gridControl.Grid.Columns[e.ColumnIndex].Tag;
+            RepositoryItemLookUpEdit lookUp = column.ColumnEdit as RepositoryItemLookUpEdit;
+            if (lookUp == null || !(e.Value is string)) return;
+            for (int i = 0; i < lookUp.List.Count; i++)
+            {
+                if (lookUp.GetRowText(i) != (string)e.Value) continue;
+                e.Value = lookUp.GetRowValue(i);
+                e.ParsingApplied = true;
+                return;
+            }
         }
 
         /// <summary>
