@@ -8,6 +8,8 @@ using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using GALBERIX.DorroDex.Entities.Orders;
 using GALBERIX.DorroDex.Entities.Organizations;
+using GALBERIX.DorroDex.Entities.Prescriptions;
+using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.ValidationErrors;
 
 namespace BenefitServer
@@ -38,6 +40,8 @@ namespace BenefitServer
                 throw new BusinessLogicException("Заявка еще не сохранена");
             EntityFields.Set(stored, "_orderState", state);
             _store.Save(stored);
+            if (state == OrderState.Accepted && !_store.All<SummaryOrder>().Any(s => s.Year == stored.Year && s.HalfYear == stored.HalfYear && s.Budget == stored.Budget))
+                _store.Save(new SummaryOrder { Year = stored.Year, HalfYear = stored.HalfYear, Budget = stored.Budget });
         }
 
         /// <summary>
@@ -71,7 +75,47 @@ namespace BenefitServer
                     "_pharmGroup665Name", group == null ? null : group.Name, "_note", position.Note);
             }
         }
-        public int SaveSummaryOrder(SummaryOrder order, List<SummaryOrderPosition> orderPositions, Guid userId) { return SaveDocument(order, orderPositions); }
+
+        /// <summary>
+        /// Сохраняет сводную заявку; количество и цена ее позиций записываются в позиции заявок ЛПУ,
+        /// из которых они собраны
+        /// </summary>
+        public int SaveSummaryOrder(SummaryOrder order, List<SummaryOrderPosition> orderPositions, Guid userId)
+        {
+            int id = SaveInt(order);
+            foreach (SummaryOrderPosition position in orderPositions ?? new List<SummaryOrderPosition>())
+            {
+                OrderPosition stored = _store.All<OrderPosition>().FirstOrDefault(p => p.OrderId == position.OrderId && p.DrugGroupId == position.GroupId);
+                if (stored == null)
+                    continue;
+                stored.Count = position.Count;
+                stored.Price = position.Price;
+                _store.Save(stored);
+            }
+            return id;
+        }
+
+        /// <summary>
+        /// Позиции сводных заявок: позиции принятых заявок ЛПУ за полугодие и бюджет сводной заявки
+        /// (сводная заявка создается при принятии первой такой заявки, см. ChangeOrderState)
+        /// </summary>
+        private IEnumerable<SummaryOrderPosition> BuildSummaryOrderPosition()
+        {
+            foreach (SummaryOrder summary in _store.All<SummaryOrder>())
+                foreach (Order order in _store.All<Order>().Where(o => o.Year == summary.Year && o.HalfYear == summary.HalfYear && o.Budget == summary.Budget
+                    && (OrderState)EntityFields.Get(o, "_orderState") == OrderState.Accepted))
+                    foreach (OrderPosition position in _store.All<OrderPosition>().Where(p => p.OrderId == order.Id && p.DrugGroupId != null))
+                    {
+                        DrugGroup group = _store.Find<DrugGroup>(position.DrugGroupId);
+                        Organization hcu = _store.Find<Organization>(order.HcuId);
+                        PharmacologicalGroup665 pharmGroup = _store.Find<PharmacologicalGroup665>(position.PharmGroup665Id);
+                        yield return EntityFields.Create<SummaryOrderPosition>("_groupId", position.DrugGroupId.Value, "_summaryOrderId", summary.Id.Value,
+                            "_orderId", order.Id.Value, "_groupName", group == null ? null : group.Name, "_hcuId", order.HcuId,
+                            "_hcuName", hcu == null ? null : hcu.FullName, "_year", order.Year, "_halfYear", order.HalfYear,
+                            "_budget", (Budget)order.Budget, "_count", position.Count, "_price", position.Price, "_remains", position.Remains,
+                            "_pharmGroup665Id", position.PharmGroup665Id ?? 0, "_pharmGroupName", pharmGroup == null ? null : pharmGroup.Name);
+                    }
+        }
         public int? SavePurchaseType(PurchaseType purchaseType, Guid guid) { return SaveInt(purchaseType); }
 
         /// <summary>
@@ -133,6 +177,34 @@ namespace BenefitServer
                    group position by new { SummaryOrderId = purchase.SummaryOrderId.Value, DrugGroupId = position.DrugGroupId.Value } into g
                    select EntityFields.Create<FactCountInPurchase>("_summaryOrderId", g.Key.SummaryOrderId, "_drugGroupID", g.Key.DrugGroupId,
                        "_count", g.Sum(p => p.Count ?? 0));
+        }
+
+        /// <summary>
+        /// Цена и остаток групп ЛС для заявок ЛПУ по бюджету: цена - из последней закупки группы за
+        /// этот бюджет, остаток - ЛС группы за этот бюджет, переданные в ЛПУ; строки без цены и остатка
+        /// не показываются
+        /// </summary>
+        private IEnumerable<DrugGroupWithRemains> BuildDrugGroupWithRemains()
+        {
+            List<WarehouseDrugs> stock = BuildWarehouseDrugs().Where(w => w.HcuId != null).ToList();
+            foreach (Organization hcu in _store.All<Organization>().Where(o => o.OrganizationType == OrganizationType.Hcu))
+                foreach (DrugGroup group in _store.All<DrugGroup>())
+                    foreach (byte budget in new byte[] { (byte)Budget.Regional, (byte)Budget.Federal })
+                    {
+                        PurchasePosition purchased = _store.All<Purchase>().Where(p => p.Budget == budget)
+                            .SelectMany(p => PurchasePositions(p.Id.Value)).LastOrDefault(p => p.DrugGroupId == group.Id);
+                        decimal remains = stock.Where(w => w.HcuId == hcu.Id && w.Budget == budget && GroupOfDrug(w.DrugId) == group.Id).Sum(w => w.DecimalCount);
+                        decimal price = purchased == null ? 0 : purchased.Price ?? 0;
+                        if (price != 0 || remains != 0)
+                            yield return EntityFields.Create<DrugGroupWithRemains>("_groupId", group.Id.Value, "_budget", (Budget)budget,
+                                "_hcuId", hcu.Id.Value, "_price", price, "_remains", remains);
+                    }
+        }
+
+        private int? GroupOfDrug(int? drugId)
+        {
+            DrugDirectory drug = _store.Find<DrugDirectory>(drugId);
+            return drug == null ? (int?)null : drug.GroupId;
         }
 
         private IEnumerable<PurchasePosition> PurchasePositions(int purchaseId)

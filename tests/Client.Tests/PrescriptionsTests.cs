@@ -77,7 +77,7 @@ namespace Client.Tests
         /// </summary>
         private Prescription WrittenOut(OrganizationView hcu, int drugId)
         {
-            _store.Save(EntityFields.Create<DrugName>("_id", drugId, "_name", "Препарат " + drugId, "_isMnn", true));
+            _store.Save(EntityFields.Create<DrugName>("_id", drugId, "_name", "Препарат " + drugId, "_isMnn", true, "_mnnId", (int?)drugId));
             _store.Save(EntityFields.Create<DrugDirectory>("_id", drugId, "_groupId", drugId, "_nameId", drugId, "_name", "Препарат " + drugId));
             Directory<DrugDirectory>.ClearCache();
             Directory<DrugName>.ClearCache();

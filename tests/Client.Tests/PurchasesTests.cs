@@ -126,7 +126,7 @@ namespace Client.Tests
             Assert.Equal(1500m, row.LotPrice);
         }
 
-        [Fact(Skip = "Passes alone; the next test's first service call then never returns under Mono (not found yet)")]
+        [Fact]
         public void PurchaseWithPositionsIsSavedWithItsLots()
         {
             DrugGroup group = new DrugGroup(Proxy.Instance) { Name = "Инсулин", Budget = Budget.Regional };
@@ -152,6 +152,18 @@ namespace Client.Tests
             Assert.Equal(25m, Directory<PurchaseView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, purchaseId)).Single().LotPrice);
         }
 
+        [Fact]
+        public void PurchaseCardPrintsThePurchase()
+        {
+            Purchase purchase = EnterPurchase("П-печать");
+            PurchaseWorkItem workItem = new PurchaseWorkItem(purchase);
+            PurchasePanel view = (PurchasePanel)Show(workItem);
+            WaitFor(() => view.Enabled && view.DrugGroupsBindingSource.DataSource is List<DrugGroup>);
+            Click(view, "_printButton");
+            PurchaseReportWorkItem report = SmartApplication.Instance.TabWorkspace.WorkItems.OfType<PurchaseReportWorkItem>().Last();
+            Assert.Equal(purchase.Id, ((Purchase)report.Presenter.Entity).Id);
+        }
+
         /// <summary>
         /// An HCU, a drug group with its pharmacological group, and the template of the half-year
         /// that lists them, as the directory and template screens save them.
@@ -174,7 +186,7 @@ namespace Client.Tests
             return hcu;
         }
 
-        [Fact(Skip = "Directory.Clone (EditableObject) drops the template's OrgList and DrugGrpupList, which are not data members")]
+        [Fact]
         public void OrderTemplateScreenShowsTheSavedTemplate()
         {
             DrugGroup group;
@@ -219,6 +231,108 @@ namespace Client.Tests
             OrderPositionsView saved = Directory<OrderPositionsView>.Get(Proxy.Instance, new Condition("_orderId", Comparison.Equal, order.Id)).Single(p => p.Count == 40);
             Assert.Equal(40, saved.Count);
             Assert.Equal((byte)OrderState.Accepted, saved.OrderState);
+        }
+
+        [Fact]
+        public void OrderIsFoundInTheAllOrdersJournalByItsHcu()
+        {
+            DrugGroup group;
+            PharmacologicalGroup665 pharmGroup;
+            Organization hcu = AddTemplate(2033, out group, out pharmGroup);
+            Order order = new Order(Proxy.Instance) { HcuId = hcu.Id.Value, Year = 2033, Budget = 1 };
+            order.Save();
+
+            AllOrdersJournalWorkItem journal = new AllOrdersJournalWorkItem();
+            JournalPanel view = (JournalPanel)Show(journal);
+            OrderSearchPanel search = (OrderSearchPanel)view.Journal.JournalSearch;
+            WaitFor(() => search.OrganizationBindingSource.Count > 0);
+            Find<LookUpEdit>(view, "_hcuLookUpEdit").EditValue = hcu.Id.Value;
+            Click(view, "_searchButton");
+            WaitFor(() => view.Journal.JournalBindingSource.DataSource is List<Order>);
+            Order row = ((List<Order>)view.Journal.JournalBindingSource.DataSource).Single();
+            Assert.Equal(order.Id, row.Id);
+            Assert.Equal(hcu.FullName, row.HcuName);
+        }
+
+        /// <summary>
+        /// An HCU order of the first half-year of the year with one position of the template's group, accepted
+        /// </summary>
+        private static Order AddAcceptedOrder(short year, int count, out DrugGroup group)
+        {
+            PharmacologicalGroup665 pharmGroup;
+            Organization hcu = AddTemplate(year, out group, out pharmGroup);
+            Order order = new Order(Proxy.Instance) { HcuId = hcu.Id.Value, Year = year, HalfYear = 1, Budget = 1 };
+            // Set, not added to: a new order's positions are read from the client cache, shared by all new orders
+            order.OrderPositions = new List<OrderPosition> { new OrderPosition { DrugGroupId = group.Id, PharmGroup665Id = pharmGroup.Id, Count = count, Price = 3m } };
+            order.Save();
+            order.AcceptOrder();
+            return order;
+        }
+
+        [Fact]
+        public void SummaryOrderScreenShowsThePositionsOfAcceptedOrders()
+        {
+            DrugGroup group;
+            AddAcceptedOrder(2034, 12, out group);
+            SummaryOrderWorkItem workItem = new SummaryOrderWorkItem(1, 2034, Budget.Regional);
+            SummaryOrderPanel view = (SummaryOrderPanel)Show(workItem);
+            WaitFor(() => view.Enabled && view.OrderPositionsBindingData.Count > 0);
+            SummaryOrderPosition position = (SummaryOrderPosition)view.OrderPositionsBindingData.List[0];
+            Assert.Equal(group.Id, position.GroupId);
+            Assert.Equal(12, position.Count);
+            Assert.Equal(12m, view.SummaryOrderToPurchaseBindingSource.Cast<DrugGroupSummary>().Single(g => g.GroupId == group.Id).Count);
+        }
+
+        [Fact]
+        public void SummaryOrderAppearsOnAcceptanceAndSavesCountsIntoTheOrders()
+        {
+            LogicalOperation period = new LogicalOperation(LogicalOperationType.And);
+            period.Conditions.Add(new Condition("_year", Comparison.Equal, (short)2035));
+            period.Conditions.Add(new Condition("_halfYear", Comparison.Equal, (byte)1));
+            Assert.Empty(Directory<SummaryOrder>.Get(Proxy.Instance, period));
+            DrugGroup group;
+            Order order = AddAcceptedOrder(2035, 7, out group);
+
+            SummaryOrder summary = Directory<SummaryOrder>.Get(Proxy.Instance, period).Single();
+            List<SummaryOrderPosition> positions = Directory<SummaryOrderPosition>.Get(Proxy.Instance, new Condition("_summaryOrderId", Comparison.Equal, summary.Id));
+            positions.Single().Count = 9;
+            summary.OrderPositions = positions;
+            summary.Save();
+            Assert.Equal(9, Directory<OrderPositionsView>.Get(Proxy.Instance, new Condition("_orderId", Comparison.Equal, order.Id)).Single().Count);
+        }
+
+        [Fact]
+        public void PositionsOfAcceptedOrdersAreFoundByPeriodAndBudget()
+        {
+            DrugGroup group;
+            Order order = AddAcceptedOrder(2037, 15, out group);
+            OrderPositionPanel view = (OrderPositionPanel)Show(new OrderPositionWorkItem());
+            WaitFor(() => view.OrganizationBindingSource.Count > 0);
+            view.Year.EditValue = 2037;
+            view.Quarter.SelectedIndex = 0;
+            Click(view, "_findButton");
+            WaitFor(() => view.BindingData.DataSource is List<OrderPositionsView>);
+            OrderPositionsView position = ((List<OrderPositionsView>)view.BindingData.DataSource).Single();
+            Assert.Equal(order.Id, position.OrderId);
+            Assert.Equal(15, position.Count);
+        }
+
+        [Fact]
+        public void OrderPositionTakesThePriceOfItsGroupFromTheLastPurchase()
+        {
+            DrugGroup group;
+            PharmacologicalGroup665 pharmGroup;
+            Organization hcu = AddTemplate(2036, out group, out pharmGroup);
+            Purchase purchase = new Purchase(Proxy.Instance) { Year = 2036, Quarter = 1, Budget = 1, AuctionNumber = "П-2036" };
+            purchase.Positions.Add(new PurchasePositionView(new PurchasePosition(Proxy.Instance) { DrugGroupId = group.Id, Count = 100, Price = 4.5m }));
+            purchase.Save(false);
+            Order order = new Order(Proxy.Instance) { HcuId = hcu.Id.Value, Year = 2036, Budget = 1 };
+            order.OrderPositions = new List<OrderPosition> { new OrderPosition { DrugGroupId = group.Id, PharmGroup665Id = pharmGroup.Id, Count = 3 } };
+            order.Save();
+
+            OrderPanel view = (OrderPanel)Show(new OrderWorkItem(order));
+            WaitFor(() => view.Enabled && view.DrugBindingSource.Count > 0);
+            Assert.Equal(4.5m, ((OrderPosition)view.OrderPositionsBindingSource.List[0]).Price);
         }
 
         [Fact]
