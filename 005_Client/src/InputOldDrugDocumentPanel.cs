@@ -120,7 +120,7 @@ namespace Client
             _progresPanel.Dock = DockStyle.Fill;
             _drugLookUpEdit.BestFit();
 
-            if (User.Instance.Actions.Contains(ActionCode.AddEditRemoveDocuments))
+            if (User.Instance.Actions.Contains(ActionCode.InputOldDrugs))
             {
                 // Only columns with no Tag follow the user's rights. Tagged columns keep the
                 // read-only setting from the designer.
@@ -156,7 +156,7 @@ namespace Client
 
             // Without certificate rights the journal cannot add entries. With them the navigator
             // is shown and the popup is enlarged to 645 x 230 to make room for it.
-            if (!User.Instance.Actions.Contains(ActionCode.AddEditRemoveCertificate))
+            if (!User.Instance.Actions.Contains(ActionCode.EditCertificate))
             {
                 _certificateJournal.CanAddJournalElement = false;
             }
@@ -595,6 +595,39 @@ namespace Client
         {
             if (_deleteDocumentEvent != null)
                 _deleteDocumentEvent(this, null);
+        }
+
+        private event EventHandler _addPurchaseEvent;
+
+        /// <summary>
+        /// Поднимается кнопкой "+" списка закупок: пользователь заводит новую закупку.
+        /// </summary>
+        public event EventHandler AddPurchase
+        {
+            add { _addPurchaseEvent += value; }
+            remove { _addPurchaseEvent -= value; }
+        }
+
+        private void _purchaseLookUpEdit_ButtonClick(object sender, DevExpress.XtraEditors.Controls.ButtonPressedEventArgs e)
+        {
+            if (e.Button == _purchaseLookUpEdit.Properties.Buttons[1] && _addPurchaseEvent != null)
+                _addPurchaseEvent(this, null);
+        }
+
+        /// <summary>
+        /// Закрывает представление так же, как кнопка "Закрыть".
+        /// </summary>
+        public void CloseView()
+        {
+            button1_Click(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Выбирает закупку по ее ключу.
+        /// </summary>
+        public int PurchaseEditValue
+        {
+            set { _purchaseLookUpEdit.EditValue = value; }
         }
     }
 }

@@ -75,7 +75,7 @@ namespace Client
                     // The view is closed only after a successful delete, so on failure the
                     // document stays open.
                     this._editableObject.Current.Delete();
-                    SmartApplication.Instance.UpdateWorkItems(this._editableObject.Current, EntityAction.Delete);
+                    SmartApplication.Instance.UpdateWorkItems(this._editableObject.Current, EntityAction.DELETE);
                     TypedView.CloseView();
                 }
                 catch (System.Exception ex)
@@ -502,11 +502,11 @@ namespace Client
                 // an update.
                 if (isNew)
                 {
-                    SmartApplication.Instance.UpdateWorkItems(this._editableObject.Current, EntityAction.New);
+                    SmartApplication.Instance.UpdateWorkItems(this._editableObject.Current, EntityAction.ADD);
                 }
                 else
                 {
-                    SmartApplication.Instance.UpdateWorkItems(this._editableObject.Current, EntityAction.Update);
+                    SmartApplication.Instance.UpdateWorkItems(this._editableObject.Current, EntityAction.SAVE);
                 }
             }
             catch (System.Exception ex)

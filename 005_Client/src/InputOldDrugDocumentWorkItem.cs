@@ -1,4 +1,3 @@
-using Client.Common;
 
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Documents;

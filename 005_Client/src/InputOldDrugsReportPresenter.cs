@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
-using GALBERIX.DorroDex.Entities.Discounts.Directories;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.ValidationErrors;
 

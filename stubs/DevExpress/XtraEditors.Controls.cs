@@ -28,6 +28,7 @@ namespace DevExpress.XtraEditors.Controls
         private readonly Image _image;
         private readonly string _toolTip;
         private bool _visible = true;
+        private bool _enabled = true;
         private EditorButtonCollection _collection;
 
         public EditorButton() : this(ButtonPredefines.Ellipsis)
@@ -50,6 +51,7 @@ namespace DevExpress.XtraEditors.Controls
             : this(kind, toolTip)
         {
             _visible = visible;
+            _enabled = enabled;
             _image = image;
         }
 
@@ -69,6 +71,17 @@ namespace DevExpress.XtraEditors.Controls
             set
             {
                 _visible = value;
+                if (_collection != null) _collection.OnChanged();
+            }
+        }
+
+        /// <summary>Доступность; редактор сразу перестраивает кнопки.</summary>
+        public bool Enabled
+        {
+            get { return _enabled; }
+            set
+            {
+                _enabled = value;
                 if (_collection != null) _collection.OnChanged();
             }
         }
@@ -125,6 +138,19 @@ namespace DevExpress.XtraEditors.Controls
     }
 
     public delegate void QueryDisplayTextEventHandler(object sender, QueryDisplayTextEventArgs e);
+
+    public delegate void QueryResultValueEventHandler(object sender, QueryResultValueEventArgs e);
+
+    /// <summary>Выпадающее окно закрыто: обработчик задает значение, которое оно выбрало.</summary>
+    public class QueryResultValueEventArgs : EventArgs
+    {
+        public QueryResultValueEventArgs(object value)
+        {
+            Value = value;
+        }
+
+        public object Value { get; set; }
+    }
 
     /// <summary>Запрос текста, которым редактор показывает значение.</summary>
     public class QueryDisplayTextEventArgs : EventArgs

@@ -259,6 +259,13 @@ namespace DevExpress.XtraEditors.Repository
         public bool CaseSensitiveSearch { get; set; }
 
         /// <summary>
+        /// Подбор ширины колонок списка; здесь колонки и так делят ширину окна по своим долям.
+        /// </summary>
+        public void BestFit()
+        {
+        }
+
+        /// <summary>
         /// Значение колонки в строке rowIndex источника данных; без колонки — значение DisplayMember.
         /// </summary>
         public object GetDataSourceValue(LookUpColumnInfo column, int rowIndex)
@@ -293,6 +300,15 @@ namespace DevExpress.XtraEditors.Repository
     public class RepositoryItemPopupContainerEdit : RepositoryItemPopupBase
     {
         public PopupContainerControl PopupControl { get; set; }
+
+        /// <summary>Окно открывается.</summary>
+        public event EventHandler Popup;
+
+        /// <summary>Окно закрыто: запрос выбранного значения.</summary>
+        public event QueryResultValueEventHandler QueryResultValue;
+
+        /// <summary>Запрос текста для значения.</summary>
+        public event QueryDisplayTextEventHandler QueryDisplayText;
     }
 
     /// <summary>Настройки поля даты.</summary>

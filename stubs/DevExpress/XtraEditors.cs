@@ -270,7 +270,7 @@ namespace DevExpress.XtraEditors
                 buttons.ForEach(b => Controls.Add(b));
                 MaskBox.BringToFront();
             }
-            buttons.ForEach(b => b.Enabled = !Properties.ReadOnly);
+            buttons.ForEach(b => b.Enabled = !Properties.ReadOnly && ((EditorButton)b.Tag).Enabled);
             base.OnPropertiesChanged();
         }
 

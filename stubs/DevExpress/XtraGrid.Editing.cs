@@ -165,6 +165,21 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// <summary>Где строка для новой записи: None - ее нет.</summary>
     public enum NewItemRowPosition { None, Top, Bottom }
 
+    public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
+
+    /// <summary>Строка новой записи добавлена в источник.</summary>
+    public class InitNewRowEventArgs : EventArgs
+    {
+        private readonly int _rowHandle;
+
+        public InitNewRowEventArgs(int rowHandle)
+        {
+            _rowHandle = rowHandle;
+        }
+
+        public int RowHandle { get { return _rowHandle; } }
+    }
+
     /// <summary>Что пользователь может настраивать в таблице.</summary>
     public class GridOptionsCustomization
     {

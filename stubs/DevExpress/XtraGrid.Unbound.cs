@@ -205,6 +205,12 @@ namespace DevExpress.XtraGrid.Views.Grid
             _gridControl.Grid.InvalidateRow(rowHandle);
         }
 
+        /// <summary>Значение ячейки колонки в текущей строке.</summary>
+        public object GetFocusedRowCellValue(GridColumn column)
+        {
+            return GetRowCellValue(FocusedRowHandle, column);
+        }
+
         private object GetUnboundValue(GridColumn column, int rowHandle)
         {
             var args = new CustomColumnDataEventArgs(column, rowHandle, null, true);

@@ -182,6 +182,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Проверка измененной строки перед уходом с нее.</summary>
         public event ValidateRowEventHandler ValidateRow;
 
+        /// <summary>Добавлена строка новой записи.</summary>
+        public event InitNewRowEventHandler InitNewRow;
+
         /// <summary>Строка не прошла проверку.</summary>
         public event InvalidRowExceptionEventHandler InvalidRowException;
 
@@ -313,6 +316,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 gridColumn.Width = column.Width;
                 bool unbound = column.UnboundType != DevExpress.Data.UnboundColumnType.Bound;
                 if (unbound) gridColumn.DataPropertyName = "";
+                if (column.UnboundType == DevExpress.Data.UnboundColumnType.Decimal) gridColumn.ValueType = typeof(decimal);
                 gridColumn.ReadOnly = (!unbound && (property == null || property.IsReadOnly)) || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly;
                 if (type == typeof(DateTime)) gridColumn.DefaultCellStyle.Format = "d";
                 if (column.DisplayFormat.FormatString != null) gridColumn.DefaultCellStyle.Format = column.DisplayFormat.FormatString;
@@ -370,6 +374,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (e.KeyCode != Keys.Insert || source == null || _optionsView.NewItemRowPosition == NewItemRowPosition.None) return;
             _gridControl.Grid.EndEdit();
             source.AddNew();
+            if (InitNewRow != null) InitNewRow(this, new InitNewRowEventArgs(source.Count - 1));
             e.Handled = true;
         }
 
@@ -499,6 +504,9 @@ namespace DevExpress.XtraGrid.Columns
         public int VisibleIndex { get; set; }
 
         public string Name { get; set; }
+
+        /// <summary>Произвольные данные колонки.</summary>
+        public object Tag { get; set; }
 
         /// <summary>Уровень группировки; -1 - колонка не сгруппирована.</summary>
         public int GroupIndex

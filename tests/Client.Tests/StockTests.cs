@@ -11,6 +11,7 @@ using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Organizations;
 using Xunit;
 
@@ -286,6 +287,38 @@ namespace Client.Tests
             var rows = (List<InvoiceCWDrugItem>)((BindingSource)view.EntityReportViewer.DataSources.Single().Value).DataSource;
             Assert.Equal(5, rows.Single().Count);
             Assert.Null(_application.Message);
+        }
+
+        /// <summary>
+        /// Сохраненный в справочнике препарат (новые документы выбирают препараты из него)
+        /// </summary>
+        private static DrugDirectory NewDrug(string name)
+        {
+            var drug = new DrugDirectory(Proxy.Instance) { Name = name, Dosage = "1 мг", PackingNameId = 1, GroupId = 700, ProducerId = Proxy.Instance.SaveOrganization(new Organization(Proxy.Instance) { FullName = "Производитель " + name, OrganizationType = OrganizationType.Producer }, User.Instance.UserId) };
+            drug.Save();
+            Directory<DrugView>.ClearCache();
+            return drug;
+        }
+
+        [Fact]
+        public void InputOfOldStockPutsItsRowsIntoTheRemains()
+        {
+            DrugDirectory drug = NewDrug("Остаток " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            var workItem = new InputOldDrugDocumentWorkItem();
+            var document = Open<InputOldDrugDocument>(workItem);
+            document.Budget = 1;
+            document.WarehouseDivisionId = 1;
+            Click(workItem.View, "_saveButton");
+            Assert.Contains("Нельзя сохранить документ без позиций.", _application.Message);
+
+            _application.Message = null;
+            document.DocumentDrugItems.Add(new InvoiceCWDrugItem
+            {
+                Number = 1, DrugId = drug.Id, DrugProducerId = drug.ProducerId, Count = 3, DrugPrice = 10, Series = "С-1", ExpirationDate = DateTime.Today.AddYears(1)
+            });
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(3, Remains(drug.Id.Value).Single().DecimalCount);
         }
     }
 }
