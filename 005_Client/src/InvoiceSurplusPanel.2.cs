@@ -5,12 +5,8 @@ using System.Windows.Forms;
 using DevExpress.XtraGrid.Views.Base;
 using GALBERIX.DorroDex.Entities.Drug;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Repository;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
-using Client.Presentation.Invoice;
-using Client.Presentation;
-using GALBERIX.DorroDex.Entities.Common;
 using DevExpress.XtraGrid.Views.BandedGrid;
 
 namespace Client
@@ -280,7 +276,7 @@ namespace Client
             // A reserved line cannot be edited at all: pending changes are cancelled and this
             // message replaces any earlier error text, since the count and sum messages no longer
             // apply.
-            if (item.InvoicePositionState == (int)InvoicePositionState.Reservered)
+            if (item.InvoicePositionState == (int)InvoicePositionState.Active)
             {
                 e.Valid = false;
                 _documentGridView.CancelUpdateCurrentRow();

@@ -1,14 +1,9 @@
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using Benefit.ClientProxy;
-using Benefit.Entities;
-using Client.Common;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using Client.Common.Controls;
 using GALBERIX.ValidationErrors;
 
 namespace Client

@@ -9,20 +9,12 @@ using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
-using GALBERIX.DorroDex.Entities.Drug.SupplyContract;
 using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Warehouse;
 using GALBERIX.DorroDex.Entities.Inventory;
 using GALBERIX.DorroDex.Entities.Organizations;
-using GALBERIX.DorroDex.Entities.Region;
-using GALBERIX.DorroDex.Entities.Documents.FinSNF;
-using GALBERIX.DorroDex.Entities.Documents.FinLocal;
-using GT.DataValidation.Rules;
-using GT.DataValidation.Validators;
-using Client.FinSourceAccountingService;
-using Client.UI.FinSourceInvoices;
 
 namespace Client
 {
@@ -243,7 +235,7 @@ namespace Client
                 try
                 {
                     _editableObject.Current.Delete();
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Delete);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.DELETE);
                     TypedView.Close();
                 }
                 catch (Exception ex)
@@ -317,12 +309,12 @@ namespace Client
 
             if (isNew)
             {
-                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Create);
+                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.ADD);
                 
             }
             else
             {
-                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Modify);        
+                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.SAVE);        
                 
             }
 

@@ -273,7 +273,12 @@ namespace BenefitServer
         public InventoryDocument SaveInventory(InventoryDocument inventory, List<InventoryPosition> positions, Guid userId) { SaveDocument(inventory, positions); return inventory; }
         public void SaveHCUActParameters(HCUActParameters actParams) { lock (_stockRows) _hcuActParameters = actParams; }
         public void DeleteInventory(InventoryDocument document, Guid userId) { _store.Remove(document.GetType(), document.Identifier); }
-        public int SaveInvoiceSurplus(InvoiceDocumentSurplus invoice, List<InvoiceCWDrugItem> drugItems, Guid userId) { return SaveArrival(invoice, drugItems, invoice.DocumentOrgId, invoice.WarehouseDivisionId, null); }
+        public int SaveInvoiceSurplus(InvoiceDocumentSurplus invoice, List<InvoiceCWDrugItem> drugItems, Guid userId)
+        {
+            // Организация и отдел акта - его инвентаризации (сам акт читает ее через прокси клиента)
+            InventoryDocument inventory = _store.Find<InventoryDocument>(invoice.InventoryId);
+            return SaveArrival(invoice, drugItems, inventory == null ? null : inventory.OrganizationId, inventory == null ? null : inventory.WarehouseDivisionId, null);
+        }
         public void DeleteDocument(Document document, Guid userId) { RemoveDocument(document); }
         public int SaveInvoiceWHCU(InvoiceDocumentWHCU invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, d.OrganizationId, d.WarehouseDivisionID, invoice.HcuId)); }
         public void DeleteWriteOff(WriteOffInvoice invoice, Guid userId) { RemoveDocument(invoice); }

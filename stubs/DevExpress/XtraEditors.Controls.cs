@@ -141,6 +141,21 @@ namespace DevExpress.XtraEditors.Controls
 
     public delegate void QueryResultValueEventHandler(object sender, QueryResultValueEventArgs e);
 
+    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
+
+    /// <summary>Значение редактора вот-вот сменится; Cancel оставляет прежнее.</summary>
+    public class ChangingEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public ChangingEventArgs(object oldValue, object newValue)
+        {
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+
+        public object OldValue { get; private set; }
+        public object NewValue { get; private set; }
+    }
+
     /// <summary>Выпадающее окно закрыто: обработчик задает значение, которое оно выбрало.</summary>
     public class QueryResultValueEventArgs : EventArgs
     {
@@ -171,11 +186,15 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>Колонка списка выбора: поле источника данных, заголовок, ширина и сортировка.</summary>
     public class LookUpColumnInfo
     {
-        private readonly string _fieldName;
-        private readonly string _caption;
-        private readonly int _width = 20;
-        private readonly bool _visible = true;
+        private string _fieldName;
+        private string _caption;
+        private int _width = 20;
+        private bool _visible = true;
         private readonly ColumnSortOrder _sortOrder;
+
+        public LookUpColumnInfo()
+        {
+        }
 
         public LookUpColumnInfo(string fieldName, string caption)
         {
@@ -198,10 +217,10 @@ namespace DevExpress.XtraEditors.Controls
             _sortOrder = sortOrder;
         }
 
-        public string FieldName { get { return _fieldName; } }
-        public string Caption { get { return _caption; } }
-        public int Width { get { return _width; } }
-        public bool Visible { get { return _visible; } }
+        public string FieldName { get { return _fieldName; } set { _fieldName = value; } }
+        public string Caption { get { return _caption; } set { _caption = value; } }
+        public int Width { get { return _width; } set { _width = value; } }
+        public bool Visible { get { return _visible; } set { _visible = value; } }
         public ColumnSortOrder SortOrder { get { return _sortOrder; } }
     }
 

@@ -258,6 +258,26 @@ namespace DevExpress.XtraEditors.Repository
 
         public bool CaseSensitiveSearch { get; set; }
 
+        /// <summary>Значение ячейки с этим списком вот-вот сменится.</summary>
+        public event ChangingEventHandler EditValueChanging;
+
+        /// <summary>Спрашивает EditValueChanging о смене значения; false - смена отменена.</summary>
+        internal bool RaiseEditValueChanging(object oldValue, object newValue)
+        {
+            if (EditValueChanging == null) return true;
+            ChangingEventArgs args = new ChangingEventArgs(oldValue, newValue);
+            EditValueChanging(this, args);
+            return !args.Cancel;
+        }
+
+        /// <summary>Значение строки списка, текст которой равен text; нет такой строки - null.</summary>
+        internal object FindValueByText(string text)
+        {
+            for (int i = 0; i < List.Count; i++)
+                if (GetRowText(i) == text) return GetRowValue(i);
+            return null;
+        }
+
         /// <summary>
         /// Подбор ширины колонок списка; здесь колонки и так делят ширину окна по своим долям.
         /// </summary>

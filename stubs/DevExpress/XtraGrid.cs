@@ -282,6 +282,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _gridControl.Grid.CellFormatting += GridCellFormatting;
             _gridControl.Grid.DataError += GridDataError;
             _gridControl.Grid.RowValidating += GridRowValidating;
+            _gridControl.Grid.CellValidating += GridCellValidating;
             _gridControl.Grid.KeyDown += GridKeyDown;
             _gridControl.Grid.CellValueChanged += GridUnboundCellValueChanged;
             _gridControl.Grid.CurrentCellChanged += GridCurrentCellChanged;
@@ -362,6 +363,23 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (InvalidRowException != null) InvalidRowException(this, invalid);
             if (invalid.ExceptionMode == ExceptionMode.DisplayError)
                 MessageBox.Show(args.ErrorText, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+
+        /// <summary>Новое значение ячейки со списком выбора сперва проходит EditValueChanging списка.</summary>
+        private void GridCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            DataGridView grid = _gridControl.Grid;
+            RepositoryItemLookUpEdit lookUp = ((GridColumn)grid.Columns[e.ColumnIndex].Tag).ColumnEdit as RepositoryItemLookUpEdit;
+            if (lookUp == null || !grid.IsCurrentCellDirty) return;
+            object oldValue = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            if (!lookUp.RaiseEditValueChanging(oldValue, lookUp.FindValueByText(Convert.ToString(e.FormattedValue))))
+                grid.CancelEdit();
+        }
+
+        /// <summary>Отменяет правку текущей строки.</summary>
+        public void CancelUpdateCurrentRow()
+        {
+            if (_gridControl != null) _gridControl.Grid.CancelEdit();
         }
 
         /// <summary>

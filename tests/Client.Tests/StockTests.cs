@@ -12,6 +12,7 @@ using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
+using GALBERIX.DorroDex.Entities.Inventory;
 using GALBERIX.DorroDex.Entities.Organizations;
 using Xunit;
 
@@ -319,6 +320,26 @@ namespace Client.Tests
             Click(workItem.View, "_saveButton");
             Assert.True(_application.Message == null, _application.Message);
             Assert.Equal(3, Remains(drug.Id.Value).Single().DecimalCount);
+        }
+
+        [Fact]
+        public void SurplusOfAnInventoryAddsItsDifferenceToTheRemains()
+        {
+            Arrival(9201, 5);
+            var position = EntityFields.Create<InventoryPosition>("_invoicePositionId", Remains(9201).Single().InvoicePositionId,
+                "_expectedCount", 5m, "_realCount", 7m, "_warehouseDivisionId", 1);
+            var inventory = Proxy.Instance.SaveInventory(EntityFields.Create<InventoryDocument>("_docNumber", "И-9201",
+                "_warehouseDivisionId", 1, "_organizationId", ConstDirectory.Inst.WarehouseId, "_budget", (byte)1),
+                new List<InventoryPosition> { position }, User.Instance.UserId);
+            var workItem = new InvoiceSurplusWorkItem(new List<InventoryPosition> { position }, inventory);
+            var surplus = Open<InvoiceDocumentSurplus>(workItem);
+            WaitFor(() => surplus.DocumentDrugItems.Count == 1);
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(7, Remains(9201).Sum(d => d.DecimalCount));
+
+            // Сохраненный акт второй раз не сохраняется.
+            Assert.False(workItem.View.Controls.Find("_saveButton", true).Single().Enabled);
         }
     }
 }
