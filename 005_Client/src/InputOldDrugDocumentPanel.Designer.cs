@@ -122,7 +122,7 @@ namespace Client
             this.budgetDivisionPanel1.WarehouseSource = this._warehouseDivisionsBindingSource;
             this.budgetDivisionPanel1.ReadOnlyBudget = true;
             this.budgetDivisionPanel1.ReadOnlyDivision = true;
-            this.budgetDivisionPanel1.Size = new System.Drawing.Size(520, 26);
+            this.budgetDivisionPanel1.Size = new System.Drawing.Size(520, 62);
             this.label8.Location = new System.Drawing.Point(530, 68);
             this.label8.Size = new System.Drawing.Size(60, 20);
             this.label8.Text = "Закупка";
@@ -225,10 +225,10 @@ namespace Client
             this._documentTableGridControl.Anchor = ((System.Windows.Forms.AnchorStyles)((((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom)
             | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this._documentTableGridControl.DataSource = this._documentDrugItemBindingSource;
-            this._documentTableGridControl.Location = new System.Drawing.Point(0, 95);
+            this._documentTableGridControl.Location = new System.Drawing.Point(0, 128);
             this._documentTableGridControl.MainView = this._documentGridView;
             this._documentTableGridControl.Name = "_documentTableGridControl";
-            this._documentTableGridControl.Size = new System.Drawing.Size(900, 360);
+            this._documentTableGridControl.Size = new System.Drawing.Size(900, 362);
             this._documentTableGridControl.RepositoryItems.AddRange(new DevExpress.XtraEditors.Repository.RepositoryItem[] {
             this._drugLookUpEdit, this._produserLookUpEdit, this._effectiveDateEdit, this._certificatePopupContainerEdit});
             // 
@@ -248,28 +248,24 @@ namespace Client
             // 
             // buttons
             // 
-            this._saveButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this._saveButton.Enabled = false;
-            this._saveButton.Location = new System.Drawing.Point(3, 462);
+                        this._saveButton.Enabled = false;
+            this._saveButton.Location = new System.Drawing.Point(460, 3);
             this._saveButton.Name = "_saveButton";
             this._saveButton.Size = new System.Drawing.Size(100, 23);
             this._saveButton.Text = "Сохранить";
             this._saveButton.Click += new System.EventHandler(this.button2_Click);
-            this._printButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this._printButton.Enabled = false;
-            this._printButton.Location = new System.Drawing.Point(109, 462);
+                        this._printButton.Enabled = false;
+            this._printButton.Location = new System.Drawing.Point(566, 3);
             this._printButton.Name = "_printButton";
             this._printButton.Size = new System.Drawing.Size(100, 23);
             this._printButton.Text = "Печать";
             this._printButton.Click += new System.EventHandler(this.button5_Click);
-            this.simpleButton2.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this.simpleButton2.Location = new System.Drawing.Point(215, 462);
+                        this.simpleButton2.Location = new System.Drawing.Point(672, 3);
             this.simpleButton2.Name = "simpleButton2";
             this.simpleButton2.Size = new System.Drawing.Size(100, 23);
             this.simpleButton2.Text = "Удалить";
             this.simpleButton2.Click += new System.EventHandler(this._printButton_Click);
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.button1.Location = new System.Drawing.Point(797, 462);
+                        this.button1.Location = new System.Drawing.Point(797, 3);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(100, 23);
             this.button1.Text = "Закрыть";

@@ -234,33 +234,29 @@ namespace Client
             | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
             this.xtraTabControl1.Location = new System.Drawing.Point(0, 78);
             this.xtraTabControl1.Name = "xtraTabControl1";
-            this.xtraTabControl1.Size = new System.Drawing.Size(900, 378);
+            this.xtraTabControl1.Size = new System.Drawing.Size(900, 412);
             this.xtraTabControl1.TabPages.AddRange(new DevExpress.XtraTab.XtraTabPage[] {
             this._drugsTabPage, this._certificateTabPage});
             // 
             // buttons
             // 
-            this._saveButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this._saveButton.Location = new System.Drawing.Point(3, 462);
+                        this._saveButton.Location = new System.Drawing.Point(460, 45);
             this._saveButton.Name = "_saveButton";
             this._saveButton.Size = new System.Drawing.Size(100, 23);
             this._saveButton.Text = "Сохранить";
             this._saveButton.Click += new System.EventHandler(this.button2_Click);
-            this._printButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this._printButton.Enabled = false;
-            this._printButton.Location = new System.Drawing.Point(109, 462);
+                        this._printButton.Enabled = false;
+            this._printButton.Location = new System.Drawing.Point(566, 45);
             this._printButton.Name = "_printButton";
             this._printButton.Size = new System.Drawing.Size(100, 23);
             this._printButton.Text = "Печать";
             this._printButton.Click += new System.EventHandler(this.button5_Click);
-            this._deleteButton.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left)));
-            this._deleteButton.Location = new System.Drawing.Point(215, 462);
+                        this._deleteButton.Location = new System.Drawing.Point(672, 45);
             this._deleteButton.Name = "_deleteButton";
             this._deleteButton.Size = new System.Drawing.Size(100, 23);
             this._deleteButton.Text = "Удалить";
             this._deleteButton.Click += new System.EventHandler(this._deleteButton_Click);
-            this.button1.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.button1.Location = new System.Drawing.Point(797, 462);
+                        this.button1.Location = new System.Drawing.Point(797, 45);
             this.button1.Name = "button1";
             this.button1.Size = new System.Drawing.Size(100, 23);
             this.button1.Text = "Закрыть";
