@@ -11,7 +11,6 @@ using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using DevExpress.XtraPivotGrid;
 
 namespace Client
 {
@@ -426,8 +425,6 @@ namespace Client
                 _certificateJournal.SetSelected(null);
         }
 
-        public event AddCertificateEventHandler AddCertificate;
-
         /// <summary>
         /// A new certificate starts with the number taken from the journal's active "Like" filter
         /// on its second column, if one is set.
@@ -456,8 +453,8 @@ namespace Client
                 }
             }
         
-            if (AddCertificate != null)
-                AddCertificate(new AddCertificateEventArgs(number));
+            if (_addCertificate != null)
+                _addCertificate(new AddCertificateEventArgs(number));
         }
 
         #endregion
@@ -558,7 +555,7 @@ namespace Client
         {
             set
             {
-                if (User.Instance.Actions.Contains(ActionCode.WriteOffDrug))
+                if (User.Instance.Actions.Contains(ActionCode.EditDeduction))
                     if (value)
                         dropDownButton1.Enabled = value; 
             }

@@ -7,7 +7,6 @@ using DevExpress.XtraGrid.Views.Base;
 using DevExpress.XtraGrid.Views.BandedGrid;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
-using GALBERIX.DorroDex.Entities.Invoice;
 
 namespace Client
 {
@@ -211,6 +210,9 @@ namespace Client
         /// Subscribers are invoked just before the actions menu opens. They receive the menu's
         /// cancel arguments, so a handler can cancel it.
         /// </summary>
+        private EventHandler gt;
+        private EventHandler gu;
+
         public event EventHandler WriteOffClick
         {
             add { gt += value; }

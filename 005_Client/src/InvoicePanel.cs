@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
 using System.Windows.Forms;
-using DevExpress.Data.Filtering;
 using DevExpress.Utils;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraEditors.Repository;
@@ -13,16 +12,9 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
-using GALBERIX.DorroDex.Entities.Purchase;
-using GALBERIX.DorroDex.Entities.Purchase.Directory;
-using GALBERIX.DorroDex.ValidationErrors;
-using GALBERIX.WinForm.Validation.Provider;
 using DevExpress.XtraEditors;
-using GALBERIX.WinForm.Validation;
 using Client.Controls;
-using GALBERIX.Common;
 using GALBERIX.DorroDex.Entities;
-using GALBERIX.DorroDex.Entities.Subjects;
 
 namespace Client
 {
@@ -43,7 +35,7 @@ namespace Client
             Controls.Add(_progresPanel);
             _progresPanel.Dock = DockStyle.Fill;
             if (
-                User.Instance.Actions.Contains(ActionCode.EditWarehouseDocument))
+                User.Instance.Actions.Contains(ActionCode.EditInvoiceCW))
             {
                 // Columns with a non-null Tag are left alone in every branch, so a Tag marks a
                 // column whose read-only or visible state is fixed independently of user rights.
@@ -66,7 +58,7 @@ namespace Client
                 _startDateOfAcceptanceMaskDateEdit.Properties.ReadOnly = false;
             }
             else if (
-                User.Instance.Actions.Contains(ActionCode.EditDocumentCommercialCircuit))
+                User.Instance.Actions.Contains(ActionCode.EditInvoiceInDistributionDepartment))
             {
                 // Commercial-circuit users see only the untagged columns explicitly switched back
                 // on below, plus tagged columns, which are not touched.
@@ -121,7 +113,7 @@ namespace Client
                 _invoicePositionWithCertificateGridControl.Enabled = true;
             }
             if (
-                 !User.Instance.Actions.Contains(ActionCode.AccessCertificateJournal))
+                 !User.Instance.Actions.Contains(ActionCode.ShowCertificateJournal))
             {
                 // Without journal access the embedded certificate journal cannot add entries; with
                 // access it shows its navigator, and the popup is resized to make room for it.

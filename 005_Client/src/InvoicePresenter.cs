@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using Client.Common;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
@@ -14,10 +13,7 @@ using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Warehouse;
 using System.Windows.Forms;
-using Client.Warehouse;
-using Client.Drug.Certificate;
 using GALBERIX.DorroDex.Entities.ConstRefs;
-using Client.Documents.Report;
 
 namespace Client
 {
@@ -71,7 +67,7 @@ namespace Client
             // The new purchase is fetched by id and the first match is used; an empty result
             // throws.
             PurchaseView p = Directory<PurchaseView>.Get(Proxy.Instance, new Condition("_id",
-                GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equals, e.Purchase.Id))[0];
+                GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal, e.Purchase.Id))[0];
 
             ((List<PurchaseView>)TypedView.PurchaseViewBindingSource.DataSource).Add(p);
             // Selecting the new purchase raises PurchaseViewChanged, which loads its positions.
@@ -162,7 +158,7 @@ namespace Client
                         Directory<PurchasePosition>.Get(Proxy.Instance, new Condition("_purchaseId",
                                                                                       GALBERIX.DorroDex.Entities.
                                                                                           Directories.Framework.
-                                                                                          Comparison.Equals, view.Id));
+                                                                                          Comparison.Equal, view.Id));
                     break;
                 }
             }
@@ -199,8 +195,8 @@ namespace Client
             foreach (InvoiceCWDrugItem drugItem in _editableObject.Current.DocumentDrugItems)
             {
                 LogicalOperation op = new LogicalOperation(LogicalOperationType.And);
-                op.Conditions.Add(new Condition("_invoicePositionId", Comparison.Equals, drugItem.InvoicePositionId));
-                op.Conditions.Add(new Condition("_writeOffReasonID", Comparison.Equals, WriteOffReason.OtherWriteOff));
+                op.Conditions.Add(new Condition("_invoicePositionId", Comparison.Equal, drugItem.InvoicePositionId));
+                op.Conditions.Add(new Condition("_writeOffReasonID", Comparison.Equal, WriteOffReason.Other));
                 List<WriteOffByInvoicePosition> writeOff = Directory<WriteOffByInvoicePosition>.Get(Proxy.Instance, op);
 
                 decimal q = drugItem.OtherWriteOffCount;
@@ -268,7 +264,7 @@ namespace Client
             // left.
             if (positions.Count > 0)
             {
-                WorkItem writeOffInvoice = new WriteOffInvoiceWorkItem(positions, (byte)WriteOffReason.OtherWriteOff);
+                WorkItem writeOffInvoice = new WriteOffInvoiceWorkItem(positions, (byte)WriteOffReason.Other);
                 SmartApplication.Instance.WindowWorkspace.ShowWorkItem(writeOffInvoice);
             }
         }
@@ -287,8 +283,8 @@ namespace Client
             foreach (InvoiceCWDrugItem drugItem in _editableObject.Current.DocumentDrugItems)
             {
                 LogicalOperation op = new LogicalOperation(LogicalOperationType.And);
-                op.Conditions.Add(new Condition("_invoicePositionId", Comparison.Equals, drugItem.InvoicePositionId));
-                op.Conditions.Add(new Condition("_writeOffReasonID", Comparison.Equals, WriteOffReason.Break));
+                op.Conditions.Add(new Condition("_invoicePositionId", Comparison.Equal, drugItem.InvoicePositionId));
+                op.Conditions.Add(new Condition("_writeOffReasonID", Comparison.Equal, WriteOffReason.Breakage));
                 List<WriteOffByInvoicePosition> writeOff = Directory<WriteOffByInvoicePosition>.Get(Proxy.Instance, op);
 
                 decimal q = drugItem.BreakCount;
@@ -355,7 +351,7 @@ namespace Client
             }
             if (positions.Count > 0)
             {
-                WorkItem writeOffInvoice = new WriteOffInvoiceWorkItem(positions, (byte)WriteOffReason.Break);
+                WorkItem writeOffInvoice = new WriteOffInvoiceWorkItem(positions, (byte)WriteOffReason.Breakage);
                 SmartApplication.Instance.WindowWorkspace.ShowWorkItem(writeOffInvoice);
             }
         }
@@ -374,8 +370,8 @@ namespace Client
             foreach (InvoiceCWDrugItem drugItem in _editableObject.Current.DocumentDrugItems)
             {
                 LogicalOperation op = new LogicalOperation(LogicalOperationType.And);
-                op.Conditions.Add(new Condition("_invoicePositionId", Comparison.Equals, drugItem.InvoicePositionId));
-                op.Conditions.Add(new Condition("_writeOffReasonID", Comparison.Equals, WriteOffReason.Analysis));
+                op.Conditions.Add(new Condition("_invoicePositionId", Comparison.Equal, drugItem.InvoicePositionId));
+                op.Conditions.Add(new Condition("_writeOffReasonID", Comparison.Equal, WriteOffReason.Analysis));
                 List<WriteOffByInvoicePosition> writeOff = Directory<WriteOffByInvoicePosition>.Get(Proxy.Instance, op);
 
                 decimal q = drugItem.AnalysisCount;
@@ -499,7 +495,7 @@ namespace Client
                 TypedView.DrugsBindingSource.DataSource = drugs;
 
                 List<PurchaseView> purchaseViews = Directory<PurchaseView>.Get(Proxy.Instance, new Condition("_budget",
-                                                                    GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equals,
+                                                                    GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal,
                                                                                                     TypedView.Budget));
                 TypedView.PurchaseViewBindingSource.DataSource = purchaseViews;
             }
@@ -534,7 +530,7 @@ namespace Client
                 document = (InvoiceDocumentCW)((InvoiceCWView)e.Argument).GetExtendEntity();
                 LogicalOperation opIPCW = new LogicalOperation(LogicalOperationType.And);
                 opIPCW.Conditions.Add(new Condition("_documentId",
-                    GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equals, document.Id));
+                    GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal, document.Id));
                 document.DocumentDrugItems = Directory<InvoiceCWDrugItem>.Get(Proxy.Instance, opIPCW);
                 foreach (InvoiceCWDrugItem drugItem in document.DocumentDrugItems)
                 {
@@ -552,7 +548,7 @@ namespace Client
             List<OrganizationView> organizations = Directory<OrganizationView>.Get(Proxy.Instance,
                                                                                    new Condition(
                                                                                        "_organizationTypeId",
-                                                                                               GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equals,
+                                                                                               GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal,
                                                                                        OrganizationType.Vendor));
             results.Add(organizations);
 
@@ -561,7 +557,7 @@ namespace Client
 
             List<DrugView> drugs = Directory<DrugView>.Get(Proxy.Instance,
                                                                 new Condition("_deleted",
-                                                                               GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equals, false));
+                                                                               GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal, false));
             results.Add(drugs);
 
             List<CertificateView> certificates = Directory<CertificateView>.Get(Proxy.Instance, null);
@@ -570,7 +566,7 @@ namespace Client
             List<OrganizationView> producerts = Directory<OrganizationView>.Get(Proxy.Instance,
                                                                                    new Condition(
                                                                                        "_organizationTypeId",
-                                                                                               GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equals,
+                                                                                               GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal,
                                                                                        OrganizationType.Producer));
             results.Add(producerts);
 
@@ -634,12 +630,12 @@ namespace Client
                 foreach (InvoiceCWDrugItem drugItem in _editableObject.Current.DocumentDrugItems)
                 {
                     // Any position in certification state locks the header for the whole document.
-                    if (drugItem.InvoicePositionState == (byte) InvoiceCWState.Certification)
+                    if (drugItem.InvoicePositionState == (byte) InvoicePositionState.Certified)
                     {
                         TypedView.CanEditShapka(false);
                         LogicalOperation op =
                             new LogicalOperation(LogicalOperationType.And);
-                        op.Conditions.Add(new Condition("_drugId", Comparison.Equals, drugItem.DrugId));
+                        op.Conditions.Add(new Condition("_drugId", Comparison.Equal, drugItem.DrugId));
                         List<WarehouseDrugs> positions = Directory<WarehouseDrugs>.Get(Proxy.Instance, op);
                         // A certified position becomes editable only when every warehouse record
                         // for its drug belongs to this warehouse; a single record with another or
@@ -693,7 +689,7 @@ namespace Client
             if (_editableObject.Current.Saved)
             {
                 List<InvoiceCWView> views = Directory<InvoiceCWView>.Get(Proxy.Instance, new Condition("_id",
-                                                                Comparison.Equals, _editableObject.Current.Id));
+                                                                Comparison.Equal, _editableObject.Current.Id));
                 WorkItem w = new Torg12ReportWorkItem(views[0]);
                 SmartApplication.Instance.TabWorkspace.ShowWorkItem(w);
                 w = new Torg12ReportWorkItem(views[0], false, true, true);
@@ -733,7 +729,7 @@ namespace Client
                 // membership in that subdivision and the action right.
                 _editableObject.Current.IsSaveInDistributionDepartment = (
                     User.Instance.SubdivisionList.Contains(new Guid("34C81201-F106-42F8-8BFD-8E2E18C453F7"))
-                    && User.Instance.Actions.Contains(ActionCode.IsSaveInDistributionDepartment));
+                    && User.Instance.Actions.Contains(ActionCode.EditInvoiceInDistributionDepartment));
 
                 _editableObject.Current.Save();
                 _editableObject.EndEdit();
@@ -745,7 +741,7 @@ namespace Client
                 TypedView.BindingData.ResetBindings(false);
 
                 _editableObject.Current.Saved = true;
-                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, isNew ? EntityAction.Add : EntityAction.Update);
+                SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, isNew ? EntityAction.ADD : EntityAction.SAVE);
                 TypedView.EnablePrintButton = true;
 
                 // Deduction is enabled only once all positions are certified; this path never
@@ -763,9 +759,9 @@ namespace Client
 
         private void SetWriteOffPermission()
         {
-            TypedView.CanWriteOffBreak = CheckWriteOffByReason(WriteOffReason.Break);
+            TypedView.CanWriteOffBreak = CheckWriteOffByReason(WriteOffReason.Breakage);
             TypedView.CanWriteOffAnalysis = CheckWriteOffByReason(WriteOffReason.Analysis);
-            TypedView.CanWriteOffOtherReason = CheckWriteOffByReason(WriteOffReason.OtherWriteOff);
+            TypedView.CanWriteOffOtherReason = CheckWriteOffByReason(WriteOffReason.Other);
         }
 
         /// <summary>
@@ -784,10 +780,10 @@ namespace Client
                     case WriteOffReason.Analysis:
                         q = drugItem.AnalysisCount;
                         break;
-                    case WriteOffReason.Break:
+                    case WriteOffReason.Breakage:
                         q = drugItem.BreakCount;
                         break;
-                    case WriteOffReason.OtherWriteOff:
+                    case WriteOffReason.Other:
                         q = drugItem.OtherWriteOffCount;
                         break;
                 }
@@ -795,8 +791,8 @@ namespace Client
                 if (q > 0)
                 {
                     LogicalOperation op = new LogicalOperation(LogicalOperationType.And);
-                    op.Conditions.Add(new Condition("_invoicePositionId", Comparison.Equals, drugItem.InvoicePositionId));
-                    op.Conditions.Add(new Condition("_writeOffReasonID", Comparison.Equals, reason));
+                    op.Conditions.Add(new Condition("_invoicePositionId", Comparison.Equal, drugItem.InvoicePositionId));
+                    op.Conditions.Add(new Condition("_writeOffReasonID", Comparison.Equal, reason));
                     List<WriteOffByInvoicePosition> writeOff = Directory<WriteOffByInvoicePosition>.Get(Proxy.Instance, op);
 
                     if (writeOff.Count == 1)
@@ -819,7 +815,7 @@ namespace Client
 
                 List<DrugView> drugs = Directory<DrugView>.Get(Proxy.Instance,
                                                                 new Condition("_deleted",
-                                                                               GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equals, false));
+                                                                               GALBERIX.DorroDex.Entities.Directories.Framework.Comparison.Equal, false));
 
                 // _allDrugs is replaced too, so a later budget change filters from the refreshed
                 // list and not the stale one.

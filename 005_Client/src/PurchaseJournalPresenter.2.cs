@@ -2,13 +2,11 @@ using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using System.Data.SqlClient;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
-using GALBERIX.DorroDex.Entities.VersionControl;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using System.Windows.Forms;
 using GALBERIX.DorroDex.Entities.Organizations;
 using DevExpress.XtraGrid.Views.Base;
 using GALBERIX.DorroDex.ClientProxy;
-using Client.AllPurchaseJournal;
 
 namespace Client
 {

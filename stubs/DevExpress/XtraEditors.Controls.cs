@@ -10,7 +10,7 @@ using DevExpress.Utils;
 namespace DevExpress.XtraEditors.Controls
 {
     /// <summary>Вид кнопки редактора.</summary>
-    public enum ButtonPredefines { Ellipsis, Glyph, Combo, Delete, OK, Plus, Minus }
+    public enum ButtonPredefines { Ellipsis, Glyph, Combo, Delete, OK, Plus, Minus, Up }
 
     /// <summary>Как редактор даёт вводить текст.</summary>
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }

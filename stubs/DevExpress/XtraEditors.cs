@@ -310,6 +310,7 @@ namespace DevExpress.XtraEditors
                 case ButtonPredefines.OK: return "OK";
                 case ButtonPredefines.Plus: return "+";
                 case ButtonPredefines.Minus: return "-";
+                case ButtonPredefines.Up: return "▲";
                 case ButtonPredefines.Glyph: return "";
                 default: return "…";
             }

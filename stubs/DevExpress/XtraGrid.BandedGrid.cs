@@ -20,15 +20,38 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
     {
         private readonly Collection<BandedGridColumn> _columns = new Collection<BandedGridColumn>();
 
+        private bool _visible = true;
+
         public string Caption { get; set; }
         public string Name { get; set; }
         public int Width { get; set; }
+
+        /// <summary>Видна ли полоса: скрытая прячет свои колонки.</summary>
+        public bool Visible
+        {
+            get { return _visible; }
+            set
+            {
+                _visible = value;
+                foreach (BandedGridColumn column in _columns) column.Visible = value;
+            }
+        }
         public Collection<BandedGridColumn> Columns { get { return _columns; } }
     }
 
     /// <summary>Полосы представления.</summary>
     public class GridBandCollection : Collection<GridBand>
     {
+        /// <summary>Полоса с этим именем; нет такой - null.</summary>
+        public GridBand this[string name]
+        {
+            get
+            {
+                foreach (GridBand band in this) if (band.Name == name) return band;
+                return null;
+            }
+        }
+
         public void AddRange(GridBand[] bands)
         {
             foreach (GridBand band in bands) Add(band);

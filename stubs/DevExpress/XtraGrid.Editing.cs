@@ -167,6 +167,23 @@ namespace DevExpress.XtraGrid.Views.Grid
 
     public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
 
+    public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
+
+    /// <summary>Ячейка и редактор, которым ее правят.</summary>
+    public class CustomRowCellEditEventArgs : EventArgs
+    {
+        public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
+        {
+            RowHandle = rowHandle;
+            Column = column;
+            RepositoryItem = repositoryItem;
+        }
+
+        public int RowHandle { get; private set; }
+        public GridColumn Column { get; private set; }
+        public RepositoryItem RepositoryItem { get; set; }
+    }
+
     /// <summary>Строка новой записи добавлена в источник.</summary>
     public class InitNewRowEventArgs : EventArgs
     {

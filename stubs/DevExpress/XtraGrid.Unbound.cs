@@ -48,12 +48,62 @@ namespace DevExpress.XtraGrid.Views.Base
 
         public GridColumn Column { get { return _column; } }
         public int RowHandle { get { return _rowHandle; } }
+        /// <summary>Номер строки в источнике данных (здесь строки таблицы идут в порядке источника).</summary>
+        public int ListSourceRowIndex { get { return _rowHandle; } }
         public bool IsGetData { get { return _isGetData; } }
         public bool IsSetData { get { return !_isGetData; } }
         public object Value { get; set; }
     }
 
     public delegate void FocusedColumnChangedEventHandler(object sender, FocusedColumnChangedEventArgs e);
+
+    /// <summary>Фильтр колонки: его строка условия.</summary>
+    public class ViewColumnFilterInfo
+    {
+        public ViewColumnFilterInfo(string filterString)
+        {
+            Filter = new ColumnFilterInfo(filterString);
+        }
+
+        public ColumnFilterInfo Filter { get; private set; }
+    }
+
+    /// <summary>Условие фильтра колонки.</summary>
+    public class ColumnFilterInfo
+    {
+        public ColumnFilterInfo(string filterString)
+        {
+            FilterString = filterString;
+        }
+
+        public string FilterString { get; private set; }
+    }
+
+    /// <summary>Фильтры колонок представления; у колонки без фильтра - null (здесь фильтров не задают).</summary>
+    public class ViewFilter
+    {
+        public ViewColumnFilterInfo this[GridColumn column]
+        {
+            get { return null; }
+        }
+    }
+
+    public delegate void CellValueChangedEventHandler(object sender, CellValueChangedEventArgs e);
+
+    /// <summary>Значение ячейки меняется или изменено.</summary>
+    public class CellValueChangedEventArgs : EventArgs
+    {
+        public CellValueChangedEventArgs(int rowHandle, GridColumn column, object value)
+        {
+            RowHandle = rowHandle;
+            Column = column;
+            Value = value;
+        }
+
+        public int RowHandle { get; private set; }
+        public GridColumn Column { get; private set; }
+        public object Value { get; private set; }
+    }
 
     /// <summary>Смена текущей колонки.</summary>
     public class FocusedColumnChangedEventArgs : EventArgs
@@ -155,6 +205,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Значение свободной колонки нужно показать или записать.</summary>
         public event CustomColumnDataEventHandler CustomUnboundColumnData;
 
+        /// <summary>Значение ячейки изменено.</summary>
+        public event CellValueChangedEventHandler CellValueChanged;
+
+        /// <summary>Значение ячейки вот-вот изменится (правка еще не записана).</summary>
+        public event CellValueChangedEventHandler CellValueChanging;
+
+        /// <summary>Ячейка открывается для правки: обработчик видит ее редактор.</summary>
+        public event CustomRowCellEditEventHandler CustomRowCellEditForEditing;
+
         /// <summary>Текущая колонка сменилась.</summary>
         public event FocusedColumnChangedEventHandler FocusedColumnChanged;
 
@@ -205,6 +264,51 @@ namespace DevExpress.XtraGrid.Views.Grid
             _gridControl.Grid.InvalidateRow(rowHandle);
         }
 
+        /// <summary>Источник данных таблицы представления.</summary>
+        public object DataSource
+        {
+            get { return _gridControl == null ? null : _gridControl.DataSource; }
+        }
+
+        /// <summary>Запись текущей строки; null, если ее нет.</summary>
+        public object GetFocusedRow()
+        {
+            return GetRow(FocusedRowHandle);
+        }
+
+        /// <summary>Номер строки записи с номером listIndex в источнике (строки идут в его порядке).</summary>
+        public int GetRowHandle(int listIndex)
+        {
+            return listIndex;
+        }
+
+        /// <summary>Прокручивает таблицу к строке.</summary>
+        public void MakeRowVisible(int rowHandle, bool invalidate)
+        {
+            if (_gridControl == null || rowHandle < 0 || rowHandle >= _gridControl.Grid.Rows.Count) return;
+            _gridControl.Grid.FirstDisplayedScrollingRowIndex = rowHandle;
+        }
+
+        /// <summary>Текст значения value в колонке: у списка выбора - его текст, иначе само значение.</summary>
+        public string GetDisplayTextByColumnValue(GridColumn column, object value)
+        {
+            DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit lookUp = column.ColumnEdit as DevExpress.XtraEditors.Repository.RepositoryItemLookUpEdit;
+            if (lookUp != null) return lookUp.GetDisplayText(value);
+            string text = column.DisplayFormat.Format(value);
+            return text ?? Convert.ToString(value);
+        }
+
+        /// <summary>Текст ячейки колонки в строке.</summary>
+        public string GetRowCellDisplayText(int rowHandle, GridColumn column)
+        {
+            return GetDisplayTextByColumnValue(column, GetRowCellValue(rowHandle, column));
+        }
+
+        /// <summary>Фильтры колонок (в этой таблице колонки не фильтруются, фильтров нет).</summary>
+        public ViewFilter ActiveFilter { get { return _activeFilter; } }
+
+        private readonly ViewFilter _activeFilter = new ViewFilter();
+
         /// <summary>Значение ячейки колонки в текущей строке.</summary>
         public object GetFocusedRowCellValue(GridColumn column)
         {
@@ -226,6 +330,22 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (column.UnboundType == DevExpress.Data.UnboundColumnType.Bound || CustomUnboundColumnData == null) return;
             object value = _gridControl.Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             CustomUnboundColumnData(this, new CustomColumnDataEventArgs(column, e.RowIndex, value, false));
+        }
+
+        private void GridCellValueChanged(object sender, DataGridViewCellEventArgs e)
+        {
+            if (e.RowIndex < 0 || e.ColumnIndex < 0 || CellValueChanged == null) return;
+            var column = (GridColumn)_gridControl.Grid.Columns[e.ColumnIndex].Tag;
+            CellValueChanged(this, new CellValueChangedEventArgs(e.RowIndex, column, _gridControl.Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value));
+        }
+
+        private static readonly DevExpress.XtraEditors.Repository.RepositoryItemTextEdit DefaultEdit = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
+
+        private void GridCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
+        {
+            if (CustomRowCellEditForEditing == null) return;
+            var column = (GridColumn)_gridControl.Grid.Columns[e.ColumnIndex].Tag;
+            CustomRowCellEditForEditing(this, new CustomRowCellEditEventArgs(e.RowIndex, column, column.ColumnEdit ?? DefaultEdit));
         }
 
         private void GridCurrentCellChanged(object sender, EventArgs e)

@@ -283,6 +283,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             _gridControl.Grid.DataError += GridDataError;
             _gridControl.Grid.RowValidating += GridRowValidating;
             _gridControl.Grid.CellValidating += GridCellValidating;
+            _gridControl.Grid.CellValueChanged += GridCellValueChanged;
+            _gridControl.Grid.CellBeginEdit += GridCellBeginEdit;
             _gridControl.Grid.KeyDown += GridKeyDown;
             _gridControl.Grid.CellValueChanged += GridUnboundCellValueChanged;
             _gridControl.Grid.CurrentCellChanged += GridCurrentCellChanged;
@@ -369,8 +371,11 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void GridCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
         {
             DataGridView grid = _gridControl.Grid;
-            RepositoryItemLookUpEdit lookUp = ((GridColumn)grid.Columns[e.ColumnIndex].Tag).ColumnEdit as RepositoryItemLookUpEdit;
-            if (lookUp == null || !grid.IsCurrentCellDirty) return;
+            if (!grid.IsCurrentCellDirty) return;
+            GridColumn column = (GridColumn)grid.Columns[e.ColumnIndex].Tag;
+            if (CellValueChanging != null) CellValueChanging(this, new CellValueChangedEventArgs(e.RowIndex, column, e.FormattedValue));
+            RepositoryItemLookUpEdit lookUp = column.ColumnEdit as RepositoryItemLookUpEdit;
+            if (lookUp == null) return;
             object oldValue = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             if (!lookUp.RaiseEditValueChanging(oldValue, lookUp.FindValueByText(Convert.ToString(e.FormattedValue))))
                 grid.CancelEdit();

@@ -21,6 +21,13 @@ namespace DevExpress.XtraTab
         private bool _pageVisible = true;
         private TabControl _owner;
 
+        /// <summary>Доступны ли элементы страницы.</summary>
+        public bool PageEnabled
+        {
+            get { return Enabled; }
+            set { Enabled = value; }
+        }
+
         /// <summary>Видна ли закладка страницы.</summary>
         public bool PageVisible
         {

@@ -341,5 +341,30 @@ namespace Client.Tests
             // Сохраненный акт второй раз не сохраняется.
             Assert.False(workItem.View.Controls.Find("_saveButton", true).Single().Enabled);
         }
+
+        [Fact]
+        public void ArrivalInvoicePutsItsRowsIntoTheRemains()
+        {
+            DrugDirectory drug = NewDrug("Приход " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            var workItem = new InvoiceWorkItem();
+            var invoice = Open<InvoiceDocumentCW>(workItem);
+            Click(workItem.View, "_saveButton");
+            Assert.Contains("Не указан поставщик", _application.Message);
+
+            _application.Message = null;
+            invoice.DocNumber = "ПН-1";
+            invoice.ContractorId = Proxy.Instance.SaveOrganization(new Organization(Proxy.Instance) { FullName = "Поставщик " + drug.Name, OrganizationType = OrganizationType.Vendor }, User.Instance.UserId);
+            invoice.InputDocDate = DateTime.Today;
+            invoice.InputDocNum = "СФ-1";
+            invoice.Budget = 1;
+            invoice.DocumentDrugItems.Add(new InvoiceCWDrugItem
+            {
+                Number = 1, DrugId = drug.Id, DrugProducerId = drug.ProducerId, CountByDocument = 4, Count = 4, DrugPrice = 10, SummTotal = 40,
+                Series = "П-1", ExpirationDate = DateTime.Today.AddYears(1)
+            });
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(4, Remains(drug.Id.Value).Single().DecimalCount);
+        }
     }
 }

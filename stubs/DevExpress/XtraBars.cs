@@ -1,0 +1,158 @@
+// Stand-in for the DevExpress WinForms library: DevExpress.XtraBars (a bar manager holding command
+// items and a popup menu of them), built on System.Windows.Forms.ContextMenuStrip.
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DevExpress.XtraBars
+{
+    public delegate void ItemClickEventHandler(object sender, ItemClickEventArgs e);
+
+    /// <summary>Команда выбрана.</summary>
+    public class ItemClickEventArgs : EventArgs
+    {
+        private readonly BarItem _item;
+
+        public ItemClickEventArgs(BarItem item)
+        {
+            _item = item;
+        }
+
+        public BarItem Item { get { return _item; } }
+    }
+
+    /// <summary>Команда: надпись, доступность, событие выбора; в меню - пункт ToolStripMenuItem.</summary>
+    public class BarItem : Component
+    {
+        private readonly ToolStripMenuItem _menuItem = new ToolStripMenuItem();
+
+        public BarItem()
+        {
+            _menuItem.Click += delegate { if (ItemClick != null) ItemClick(this, new ItemClickEventArgs(this)); };
+        }
+
+        /// <summary>Команда выбрана.</summary>
+        public event ItemClickEventHandler ItemClick;
+
+        public string Caption
+        {
+            get { return _menuItem.Text; }
+            set { _menuItem.Text = value; }
+        }
+
+        public bool Enabled
+        {
+            get { return _menuItem.Enabled; }
+            set { _menuItem.Enabled = value; }
+        }
+
+        public string Name { get; set; }
+
+        internal ToolStripMenuItem MenuItem { get { return _menuItem; } }
+    }
+
+    /// <summary>Команда-кнопка.</summary>
+    public class BarButtonItem : BarItem
+    {
+    }
+
+    /// <summary>Команды менеджера в порядке добавления.</summary>
+    public class BarItems : Collection<BarItem>
+    {
+        public void AddRange(BarItem[] items)
+        {
+            foreach (BarItem item in items) Add(item);
+        }
+    }
+
+    /// <summary>Менеджер команд.</summary>
+    public class BarManager : Component, ISupportInitialize
+    {
+        private readonly BarItems _items = new BarItems();
+
+        public BarManager()
+        {
+        }
+
+        public BarManager(IContainer container)
+        {
+            container.Add(this);
+        }
+
+        public BarItems Items { get { return _items; } }
+
+        public Control Form { get; set; }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+
+    /// <summary>Место у края формы для панелей менеджера (панелей здесь нет, место пустое).</summary>
+    public class BarDockControl : Control
+    {
+    }
+
+    /// <summary>Выпадающее меню из команд менеджера.</summary>
+    public class PopupMenu : Component, ISupportInitialize
+    {
+        private readonly ContextMenuStrip _menu = new ContextMenuStrip();
+
+        public PopupMenu()
+        {
+            _menu.Opening += delegate(object sender, CancelEventArgs e) { if (BeforePopup != null) BeforePopup(this, e); };
+        }
+
+        public PopupMenu(IContainer container) : this()
+        {
+            container.Add(this);
+        }
+
+        public BarManager Manager { get; set; }
+
+        /// <summary>Меню вот-вот откроется; Cancel его не открывает.</summary>
+        public event CancelEventHandler BeforePopup;
+
+        /// <summary>Добавляет пункты команд.</summary>
+        public void AddItems(BarItem[] items)
+        {
+            foreach (BarItem item in items) _menu.Items.Add(item.MenuItem);
+        }
+
+        /// <summary>Показывает меню в точке экрана.</summary>
+        public void ShowPopup(Point point)
+        {
+            _menu.Show(point);
+        }
+
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+    }
+}
+
+namespace DevExpress.XtraEditors
+{
+    /// <summary>Кнопка с выпадающим меню.</summary>
+    public class DropDownButton : SimpleButton
+    {
+        /// <summary>Выпадающее меню кнопки.</summary>
+        public DevExpress.XtraBars.PopupMenu DropDownControl { get; set; }
+
+        /// <summary>Показывает меню под кнопкой.</summary>
+        public void ShowDropDown()
+        {
+            if (DropDownControl != null) DropDownControl.ShowPopup(PointToScreen(new System.Drawing.Point(0, Height)));
+        }
+    }
+}
