@@ -94,6 +94,8 @@ namespace Client
             this.lookUpEdit1.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._invoiceDocumentBindingSource, "ContractorId", true));
             this.lookUpEdit1.Location = new System.Drawing.Point(85, 35);
             this.lookUpEdit1.Name = "lookUpEdit1";
+            this.lookUpEdit1.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.lookUpEdit1.Properties.DataSource = this._contractorsBindingSource;
             this.lookUpEdit1.Properties.DisplayMember = "Name";
             this.lookUpEdit1.Properties.ValueMember = "Id";

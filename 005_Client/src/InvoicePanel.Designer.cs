@@ -117,6 +117,8 @@ namespace Client
             this._contractorLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._invoiceDocumentBindingSource, "ContractorId", true));
             this._contractorLookUpEdit.Location = new System.Drawing.Point(85, 31);
             this._contractorLookUpEdit.Name = "_contractorLookUpEdit";
+            this._contractorLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._contractorLookUpEdit.Properties.DataSource = this._contractorsBindingSource;
             this._contractorLookUpEdit.Properties.DisplayMember = "Name";
             this._contractorLookUpEdit.Properties.ValueMember = "Id";
@@ -129,6 +131,8 @@ namespace Client
             this._budgetLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._invoiceDocumentBindingSource, "Budget", true));
             this._budgetLookUpEdit.Location = new System.Drawing.Point(380, 31);
             this._budgetLookUpEdit.Name = "_budgetLookUpEdit";
+            this._budgetLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._budgetLookUpEdit.Properties.DataSource = this._budgetBindingSource;
             this._budgetLookUpEdit.Properties.DisplayMember = "Value";
             this._budgetLookUpEdit.Properties.ValueMember = "Id";
@@ -138,7 +142,7 @@ namespace Client
             this._budgetLookUpEdit.EditValueChanged += new System.EventHandler(this._budgetLookUpEdit_EditValueChanged);
             this.label5.Location = new System.Drawing.Point(3, 60);
             this.label5.Size = new System.Drawing.Size(80, 20);
-            this.label5.Text = "Счет-фактура";
+            this.label5.Text = "С/ф №";
             this._facturaTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("Text", this._invoiceDocumentBindingSource, "InputDocNum", true));
             this._facturaTextEdit.Location = new System.Drawing.Point(85, 57);
             this._facturaTextEdit.Name = "_facturaTextEdit";
