@@ -48,8 +48,6 @@ namespace DevExpress.XtraBars
             set { _menuItem.Enabled = value; }
         }
 
-        public string Name { get; set; }
-
         internal ToolStripMenuItem MenuItem { get { return _menuItem; } }
     }
 
@@ -68,13 +66,9 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>Менеджер команд.</summary>
-    public class BarManager : Component, ISupportInitialize
+    public class BarManager : Component
     {
         private readonly BarItems _items = new BarItems();
-
-        public BarManager()
-        {
-        }
 
         public BarManager(IContainer container)
         {
@@ -83,15 +77,8 @@ namespace DevExpress.XtraBars
 
         public BarItems Items { get { return _items; } }
 
+        /// <summary>Элемент, на котором работают команды.</summary>
         public Control Form { get; set; }
-
-        public void BeginInit()
-        {
-        }
-
-        public void EndInit()
-        {
-        }
     }
 
     /// <summary>Место у края формы для панелей менеджера (панелей здесь нет, место пустое).</summary>
@@ -100,18 +87,14 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>Выпадающее меню из команд менеджера.</summary>
-    public class PopupMenu : Component, ISupportInitialize
+    public class PopupMenu : Component
     {
         private readonly ContextMenuStrip _menu = new ContextMenuStrip();
 
-        public PopupMenu()
-        {
-            _menu.Opening += delegate(object sender, CancelEventArgs e) { if (BeforePopup != null) BeforePopup(this, e); };
-        }
-
-        public PopupMenu(IContainer container) : this()
+        public PopupMenu(IContainer container)
         {
             container.Add(this);
+            _menu.Opening += delegate(object sender, CancelEventArgs e) { if (BeforePopup != null) BeforePopup(this, e); };
         }
 
         public BarManager Manager { get; set; }
@@ -129,14 +112,6 @@ namespace DevExpress.XtraBars
         public void ShowPopup(Point point)
         {
             _menu.Show(point);
-        }
-
-        public void BeginInit()
-        {
-        }
-
-        public void EndInit()
-        {
         }
     }
 }

@@ -7,12 +7,6 @@ namespace DevExpress.XtraTab
     /// <summary>Закладки.</summary>
     public class XtraTabControl : TabControl
     {
-        /// <summary>Выбранная страница.</summary>
-        public XtraTabPage SelectedTabPage
-        {
-            get { return (XtraTabPage)SelectedTab; }
-            set { SelectedTab = value; }
-        }
     }
 
     /// <summary>Страница закладок, которую можно скрыть: скрытая уходит из закладок и возвращается в конец.</summary>
