@@ -44,6 +44,8 @@ namespace Client
             AddItem(_documentsMenu, "Заявка на закупку ЛС", ActionCode.CreateAndEditOrder, () => new OrderEditorWorkItem(null));
             AddItem(_journalsMenu, "Заявки на закупку ЛС от ЛПУ", ActionCode.ShowAllOrders, () => new AllOrdersJournalWorkItem());
             AddItem(_journalsMenu, "Позиции заявок на закупку ЛС", ActionCode.ShowAllOrders, () => new OrderPositionWorkItem());
+            AddItem(_documentsMenu, "Приходная накладная", ActionCode.EditInvoiceCW, () => new InvoiceWorkItem());
+            AddItem(_documentsMenu, "Ввод остатков", ActionCode.InputOldDrugs, () => new InputOldDrugDocumentWorkItem());
             AddItem(_allotmentMenu, "Шаблон заявки на ЛС", ActionCode.AffirmationAndDecliningOrder, () => SummaryOrderSelector.Select((h, y, b) => new OrderTemplateWorkItem(h, y, b)));
             AddItem(_allotmentMenu, "Сводная заявка на ЛС", ActionCode.CreateAndEditSummaryOrder, () => SummaryOrderSelector.Select((h, y, b) => new SummaryOrderWorkItem(h, y, b)));
             AddItem(_journalsMenu, "Журнал ЛС склада", ActionCode.ShowWarehouseDrugJournal, () => new NeoJournalWorkItem());

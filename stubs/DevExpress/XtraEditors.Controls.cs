@@ -10,7 +10,7 @@ using DevExpress.Utils;
 namespace DevExpress.XtraEditors.Controls
 {
     /// <summary>Вид кнопки редактора.</summary>
-    public enum ButtonPredefines { Ellipsis, Glyph, Combo, Delete, OK, Plus, Minus }
+    public enum ButtonPredefines { Ellipsis, Glyph, Combo, Delete, OK, Plus, Minus, Up }
 
     /// <summary>Как редактор даёт вводить текст.</summary>
     public enum TextEditStyles { Standard, DisableTextEditor, HideTextEditor }
@@ -60,6 +60,7 @@ namespace DevExpress.XtraEditors.Controls
             : this(kind, toolTip)
         {
             _visible = visible;
+            _enabled = enabled;
             _image = image;
         }
 
@@ -147,6 +148,34 @@ namespace DevExpress.XtraEditors.Controls
 
     public delegate void QueryDisplayTextEventHandler(object sender, QueryDisplayTextEventArgs e);
 
+    public delegate void QueryResultValueEventHandler(object sender, QueryResultValueEventArgs e);
+
+    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
+
+    /// <summary>Значение редактора вот-вот сменится; Cancel оставляет прежнее.</summary>
+    public class ChangingEventArgs : System.ComponentModel.CancelEventArgs
+    {
+        public ChangingEventArgs(object oldValue, object newValue)
+        {
+            OldValue = oldValue;
+            NewValue = newValue;
+        }
+
+        public object OldValue { get; private set; }
+        public object NewValue { get; private set; }
+    }
+
+    /// <summary>Выпадающее окно закрыто: обработчик задает значение, которое оно выбрало.</summary>
+    public class QueryResultValueEventArgs : EventArgs
+    {
+        public QueryResultValueEventArgs(object value)
+        {
+            Value = value;
+        }
+
+        public object Value { get; set; }
+    }
+
     /// <summary>Запрос текста, которым редактор показывает значение.</summary>
     public class QueryDisplayTextEventArgs : EventArgs
     {
@@ -166,11 +195,15 @@ namespace DevExpress.XtraEditors.Controls
     /// <summary>Колонка списка выбора: поле источника данных, заголовок, ширина и сортировка.</summary>
     public class LookUpColumnInfo
     {
-        private readonly string _fieldName;
-        private readonly string _caption;
-        private readonly int _width = 20;
+        private string _fieldName;
+        private string _caption;
+        private int _width = 20;
         private bool _visible = true;
         private readonly ColumnSortOrder _sortOrder;
+
+        public LookUpColumnInfo()
+        {
+        }
 
         public LookUpColumnInfo(string fieldName, string caption)
         {
@@ -193,9 +226,9 @@ namespace DevExpress.XtraEditors.Controls
             _sortOrder = sortOrder;
         }
 
-        public string FieldName { get { return _fieldName; } }
-        public string Caption { get { return _caption; } }
-        public int Width { get { return _width; } }
+        public string FieldName { get { return _fieldName; } set { _fieldName = value; } }
+        public string Caption { get { return _caption; } set { _caption = value; } }
+        public int Width { get { return _width; } set { _width = value; } }
         public bool Visible { get { return _visible; } set { _visible = value; } }
         public ColumnSortOrder SortOrder { get { return _sortOrder; } }
     }
@@ -334,37 +367,6 @@ namespace DevExpress.XtraEditors.Controls
 
         public object Value { get; set; }
         public bool Handled { get; set; }
-    }
-
-    public delegate void ChangingEventHandler(object sender, ChangingEventArgs e);
-
-    /// <summary>Значение вот-вот сменится; Cancel оставляет прежнее.</summary>
-    public class ChangingEventArgs : System.ComponentModel.CancelEventArgs
-    {
-        private readonly object _oldValue;
-        private readonly object _newValue;
-
-        public ChangingEventArgs(object oldValue, object newValue)
-        {
-            _oldValue = oldValue;
-            _newValue = newValue;
-        }
-
-        public object OldValue { get { return _oldValue; } }
-        public object NewValue { get { return _newValue; } }
-    }
-
-    public delegate void QueryResultValueEventHandler(object sender, QueryResultValueEventArgs e);
-
-    /// <summary>Выпадающее окно закрывается: обработчик даёт значение, которое станет EditValue.</summary>
-    public class QueryResultValueEventArgs : EventArgs
-    {
-        public QueryResultValueEventArgs(object value)
-        {
-            Value = value;
-        }
-
-        public object Value { get; set; }
     }
 
     public delegate void BaseContainerValidateEditorEventHandler(object sender, BaseContainerValidateEditorEventArgs e);

@@ -188,6 +188,38 @@ namespace DevExpress.XtraGrid.Views.Grid
     /// <summary>Где строка для новой записи: None - ее нет.</summary>
     public enum NewItemRowPosition { None, Top, Bottom }
 
+    public delegate void InitNewRowEventHandler(object sender, InitNewRowEventArgs e);
+
+    public delegate void CustomRowCellEditEventHandler(object sender, CustomRowCellEditEventArgs e);
+
+    /// <summary>Ячейка и редактор, которым ее правят.</summary>
+    public class CustomRowCellEditEventArgs : EventArgs
+    {
+        public CustomRowCellEditEventArgs(int rowHandle, GridColumn column, RepositoryItem repositoryItem)
+        {
+            RowHandle = rowHandle;
+            Column = column;
+            RepositoryItem = repositoryItem;
+        }
+
+        public int RowHandle { get; private set; }
+        public GridColumn Column { get; private set; }
+        public RepositoryItem RepositoryItem { get; set; }
+    }
+
+    /// <summary>Строка новой записи добавлена в источник.</summary>
+    public class InitNewRowEventArgs : EventArgs
+    {
+        private readonly int _rowHandle;
+
+        public InitNewRowEventArgs(int rowHandle)
+        {
+            _rowHandle = rowHandle;
+        }
+
+        public int RowHandle { get { return _rowHandle; } }
+    }
+
     /// <summary>Что пользователь может настраивать в таблице.</summary>
     public class GridOptionsCustomization
     {

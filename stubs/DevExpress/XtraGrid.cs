@@ -187,6 +187,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         /// <summary>Проверка измененной строки перед уходом с нее.</summary>
         public event ValidateRowEventHandler ValidateRow;
 
+        /// <summary>Добавлена строка новой записи.</summary>
+        public event InitNewRowEventHandler InitNewRow;
+
         /// <summary>Строка не прошла проверку.</summary>
         public event InvalidRowExceptionEventHandler InvalidRowException;
 
@@ -285,6 +288,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             _gridControl.Grid.CellParsing += GridCellParsing;
             _gridControl.Grid.DataError += GridDataError;
             _gridControl.Grid.RowValidating += GridRowValidating;
+            _gridControl.Grid.CellValidating += GridCellValidating;
+            _gridControl.Grid.CellBeginEdit += GridCellBeginEdit;
             _gridControl.Grid.KeyDown += GridKeyDown;
             _gridControl.Grid.CellValueChanged += GridUnboundCellValueChanged;
             _gridControl.Grid.CurrentCellChanged += GridCurrentCellChanged;
@@ -319,6 +324,7 @@ namespace DevExpress.XtraGrid.Views.Grid
                 gridColumn.Width = column.Width;
                 bool unbound = column.UnboundType != DevExpress.Data.UnboundColumnType.Bound;
                 if (unbound) gridColumn.DataPropertyName = "";
+                if (column.UnboundType == DevExpress.Data.UnboundColumnType.Decimal) gridColumn.ValueType = typeof(decimal);
                 gridColumn.ReadOnly = (!unbound && (property == null || property.IsReadOnly)) || !column.OptionsColumn.AllowEdit || column.OptionsColumn.ReadOnly;
                 if (type == typeof(DateTime)) gridColumn.DefaultCellStyle.Format = "d";
                 if (column.DisplayFormat.FormatString != null) gridColumn.DefaultCellStyle.Format = column.DisplayFormat.FormatString;
@@ -384,6 +390,26 @@ namespace DevExpress.XtraGrid.Views.Grid
                 MessageBox.Show(args.ErrorText, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
+        /// <summary>Новое значение ячейки со списком выбора сперва проходит EditValueChanging списка.</summary>
+        private void GridCellValidating(object sender, DataGridViewCellValidatingEventArgs e)
+        {
+            DataGridView grid = _gridControl.Grid;
+            if (!grid.IsCurrentCellDirty) return;
+            GridColumn column = (GridColumn)grid.Columns[e.ColumnIndex].Tag;
+            if (CellValueChanging != null) CellValueChanging(this, new CellValueChangedEventArgs(e.RowIndex, column, e.FormattedValue));
+            RepositoryItemLookUpEdit lookUp = column.ColumnEdit as RepositoryItemLookUpEdit;
+            if (lookUp == null) return;
+            object oldValue = grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
+            if (!lookUp.RaiseEditValueChanging(oldValue, lookUp.FindValueByText(Convert.ToString(e.FormattedValue))))
+                grid.CancelEdit();
+        }
+
+        /// <summary>Отменяет правку текущей строки.</summary>
+        public void CancelUpdateCurrentRow()
+        {
+            if (_gridControl != null) _gridControl.Grid.CancelEdit();
+        }
+
         /// <summary>
         /// Строка новой записи: Insert добавляет запись в источник (строка-заготовка таблицы WinForms
         /// у пустого связанного списка под Mono падает).
@@ -394,6 +420,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (e.KeyCode != Keys.Insert || source == null || _optionsView.NewItemRowPosition == NewItemRowPosition.None) return;
             _gridControl.Grid.EndEdit();
             source.AddNew();
+            if (InitNewRow != null) InitNewRow(this, new InitNewRowEventArgs(source.Count - 1));
             e.Handled = true;
         }
 
@@ -556,6 +583,9 @@ namespace DevExpress.XtraGrid.Columns
         public int VisibleIndex { get; set; }
 
         public string Name { get; set; }
+
+        /// <summary>Произвольные данные колонки.</summary>
+        public object Tag { get; set; }
 
         /// <summary>Уровень группировки; -1 - колонка не сгруппирована.</summary>
         public int GroupIndex

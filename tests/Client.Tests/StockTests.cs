@@ -11,6 +11,8 @@ using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.Drug.Directory;
+using GALBERIX.DorroDex.Entities.Inventory;
 using GALBERIX.DorroDex.Entities.Organizations;
 using Xunit;
 
@@ -286,6 +288,83 @@ namespace Client.Tests
             var rows = (List<InvoiceCWDrugItem>)((BindingSource)view.EntityReportViewer.DataSources.Single().Value).DataSource;
             Assert.Equal(5, rows.Single().Count);
             Assert.Null(_application.Message);
+        }
+
+        /// <summary>
+        /// Сохраненный в справочнике препарат (новые документы выбирают препараты из него)
+        /// </summary>
+        private static DrugDirectory NewDrug(string name)
+        {
+            var drug = new DrugDirectory(Proxy.Instance) { Name = name, Dosage = "1 мг", PackingNameId = 1, GroupId = 700, ProducerId = Proxy.Instance.SaveOrganization(new Organization(Proxy.Instance) { FullName = "Производитель " + name, OrganizationType = OrganizationType.Producer }, User.Instance.UserId) };
+            drug.Save();
+            Directory<DrugView>.ClearCache();
+            return drug;
+        }
+
+        [Fact]
+        public void InputOfOldStockPutsItsRowsIntoTheRemains()
+        {
+            DrugDirectory drug = NewDrug("Остаток " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            var workItem = new InputOldDrugDocumentWorkItem();
+            var document = Open<InputOldDrugDocument>(workItem);
+            document.Budget = 1;
+            document.WarehouseDivisionId = 1;
+            Click(workItem.View, "_saveButton");
+            Assert.Contains("Нельзя сохранить документ без позиций.", _application.Message);
+
+            _application.Message = null;
+            document.DocumentDrugItems.Add(new InvoiceCWDrugItem
+            {
+                Number = 1, DrugId = drug.Id, DrugProducerId = drug.ProducerId, Count = 3, DrugPrice = 10, Series = "С-1", ExpirationDate = DateTime.Today.AddYears(1)
+            });
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(3, Remains(drug.Id.Value).Single().DecimalCount);
+        }
+
+        [Fact]
+        public void SurplusOfAnInventoryAddsItsDifferenceToTheRemains()
+        {
+            Arrival(9201, 5);
+            var position = EntityFields.Create<InventoryPosition>("_invoicePositionId", Remains(9201).Single().InvoicePositionId,
+                "_expectedCount", 5m, "_realCount", 7m, "_warehouseDivisionId", 1);
+            var inventory = Proxy.Instance.SaveInventory(EntityFields.Create<InventoryDocument>("_docNumber", "И-9201",
+                "_warehouseDivisionId", 1, "_organizationId", ConstDirectory.Inst.WarehouseId, "_budget", (byte)1),
+                new List<InventoryPosition> { position }, User.Instance.UserId);
+            var workItem = new InvoiceSurplusWorkItem(new List<InventoryPosition> { position }, inventory);
+            var surplus = Open<InvoiceDocumentSurplus>(workItem);
+            WaitFor(() => surplus.DocumentDrugItems.Count == 1);
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(7, Remains(9201).Sum(d => d.DecimalCount));
+
+            // Сохраненный акт второй раз не сохраняется.
+            Assert.False(workItem.View.Controls.Find("_saveButton", true).Single().Enabled);
+        }
+
+        [Fact]
+        public void ArrivalInvoicePutsItsRowsIntoTheRemains()
+        {
+            DrugDirectory drug = NewDrug("Приход " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            var workItem = new InvoiceWorkItem();
+            var invoice = Open<InvoiceDocumentCW>(workItem);
+            Click(workItem.View, "_saveButton");
+            Assert.Contains("Не указан поставщик", _application.Message);
+
+            _application.Message = null;
+            invoice.DocNumber = "ПН-1";
+            invoice.ContractorId = Proxy.Instance.SaveOrganization(new Organization(Proxy.Instance) { FullName = "Поставщик " + drug.Name, OrganizationType = OrganizationType.Vendor }, User.Instance.UserId);
+            invoice.InputDocDate = DateTime.Today;
+            invoice.InputDocNum = "СФ-1";
+            invoice.Budget = 1;
+            invoice.DocumentDrugItems.Add(new InvoiceCWDrugItem
+            {
+                Number = 1, DrugId = drug.Id, DrugProducerId = drug.ProducerId, CountByDocument = 4, Count = 4, DrugPrice = 10, SummTotal = 40,
+                Series = "П-1", ExpirationDate = DateTime.Today.AddYears(1)
+            });
+            Click(workItem.View, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(4, Remains(drug.Id.Value).Single().DecimalCount);
         }
     }
 }
