@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using System.Windows.Forms;
 
 namespace Client
 {
@@ -32,7 +33,23 @@ namespace Client
             }
             _workItems.Add(workItem);
             workItem.Closed += delegate(WorkItem closed) { _workItems.Remove(closed); };
+            FitLabels(workItem.View);
             Show(workItem);
+        }
+
+        /// <summary>
+        /// Mono не рисует текст надписи, которая ниже строки ее шрифта (в конструкторе форм надписи
+        /// высотой 13): такие надписи вытягиваются до высоты строки.
+        /// </summary>
+        private static void FitLabels(Control control)
+        {
+            foreach (Control child in control.Controls)
+            {
+                Label label = child as Label;
+                if (label != null && !label.AutoSize && label.Height < label.PreferredHeight)
+                    label.Height = label.PreferredHeight;
+                FitLabels(child);
+            }
         }
 
         /// <summary>
