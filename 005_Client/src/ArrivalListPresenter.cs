@@ -13,13 +13,11 @@ using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
-using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.Workload;
 using GALBERIX.DorroDex.ClientProxy;
 using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Repository;
 using DevExpress.XtraGrid;
 using Client.Controls.PrintingLinks;
-using DevExpress.XtraPivotGrid;
 using DevExpress.XtraPrinting;
 using DevExpress.XtraPrintingLinks;
 
@@ -83,7 +81,7 @@ namespace Client
             var returnList = new List<object>();
             //получаем организацию
             var org = Directory<Organization>.Get(Proxy.Instance,
-                                                  new Condition("_id", Comparison.EQ,
+                                                  new Condition("_id", Comparison.Equal,
                                                                 User.Instance.OrganizationId));
             returnList.Add(org);
 
@@ -111,27 +109,26 @@ namespace Client
                 //Задание группировки данных
                 var grouping = new List<CustomReportGrouping>
                                    {
-                                       CustomReportGrouping.DrugId,
+                                       CustomReportGrouping.Drug,
                                        CustomReportGrouping.Organization,
-                                       CustomReportGrouping.BudgetId,
-                                       CustomReportGrouping.Document
+                                       CustomReportGrouping.DocumentText
                                    };
 
                 //Установка фильтров
                 var val = new List<object> { User.Instance.OrganizationId };
                 // Only arrival documents are counted, which makes the remains report return
                 // incoming stock.
-                var docTypes = new List<object> { DocumentType.Arrival };
+                var docTypes = new List<object> { DocumentType.InvoiceCW };
                 // The budget value is unboxed as byte. An empty budget lookup or a differently
                 // boxed value throws here, and the error reaches RunWorkerCompleted through
                 // e.Error.
                 var filters = new Dictionary<CustomReportFilters, object>
                                   {
-                                      {CustomReportFilters.OrganizationFilter, val},
+                                      {CustomReportFilters.OrganizationList, val},
                                       {CustomReportFilters.Budget, (byte) (controls[5] as LookUpEdit).EditValue},
-                                      {CustomReportFilters.DocumentType, docTypes},
-                                      {CustomReportFilters.DateBegin, dateBegin},
-                                      {CustomReportFilters.DateEnd, dateEnd}
+                                      {CustomReportFilters.DocumentTypeList, docTypes},
+                                      {CustomReportFilters.StartDate, dateBegin},
+                                      {CustomReportFilters.EndDate, dateEnd}
                                   };
 
                 //Получение данных по остаткам
@@ -189,7 +186,7 @@ namespace Client
             //Бюджетная принадлежность
             if (((controls[5] as LookUpEdit).EditValue == null))
             {
-                (controls[5] as LookUpEdit).EditValue = 1;
+                (controls[5] as LookUpEdit).EditValue = (byte)1;
             }
 
 

@@ -8,8 +8,6 @@ using System.Drawing.Printing;
 
 #region DevExpress
 using DevExpress.XtraPrinting;
-using DevExpress.XtraPrinting.Preview;
-using DevExpress.XtraBars;
 using DevExpress.XtraPrintingLinks;
 
 #endregion
@@ -25,8 +23,8 @@ using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
 using GALBERIX.DorroDex.ClientProxy;
-using Controls;
-using Controls.PrintingLinks;
+using Client.Controls;
+using Client.Controls.PrintingLinks;
 #endregion
 
 namespace Client

@@ -66,6 +66,7 @@ namespace Client
             AddItem(_reportsMenu, "Перечень ЛПУ", ActionCode.ShowLPUReport, () => new HcuDloReportWorkItem());
             AddItem(_reportsMenu, "Рецепты по льготным категориям", ActionCode.ShowUzoReports, () => new PrReportByBenefitWorkItem());
             AddItem(_reportsMenu, "Рецепты по нозологиям", ActionCode.ShowUzoReports, () => new PrReportByNosologyWorkItem());
+            AddItem(_reportsMenu, "Список поступлений", ActionCode.ShowWarehouseReports, () => new ArrivalListWorkItem());
         }
 
         /// <summary>

@@ -92,6 +92,15 @@ namespace DevExpress.XtraPrinting
     /// <summary>Печать элемента: таблица печатается заголовками и строками своих колонок.</summary>
     public class PrintableComponentLink : LinkBase
     {
+        public PrintableComponentLink()
+        {
+        }
+
+        public PrintableComponentLink(PrintingSystem printingSystem)
+        {
+            PrintingSystem = printingSystem;
+        }
+
         public IComponent Component { get; set; }
 
         internal override void AddLines(List<PrintLine> lines)
@@ -157,6 +166,18 @@ namespace DevExpress.XtraPrinting
         /// Задаёт поля (в сотых дюйма), размер бумаги и альбомную ориентацию. Без принтера
         /// берётся размер A4.
         /// </summary>
+        public PaperKind PaperKind
+        {
+            get { return _document.DefaultPageSettings.PaperSize.Kind; }
+            set { Assign(_document.DefaultPageSettings.Margins, value, Landscape); }
+        }
+
+        public bool Landscape
+        {
+            get { return _document.DefaultPageSettings.Landscape; }
+            set { _document.DefaultPageSettings.Landscape = value; }
+        }
+
         public void Assign(Margins margins, PaperKind paperKind, bool landscape)
         {
             PageSettings settings = _document.DefaultPageSettings;

@@ -1,0 +1,178 @@
+// Part of the stand-in central service (stubs/BenefitServer): stock journals and registers (arrival
+// list, balance of a drug, register of documents, inventories). The remains report is computed from
+// the stock rows of the stored documents (see BenefitService.Stock.cs).
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
+
+namespace BenefitServer
+{
+    public partial class BenefitService
+    {
+        /// <summary>
+        /// Строка остатков вместе с документом, который ее сделал
+        /// </summary>
+        private class StockMove
+        {
+            public WarehouseDrugs Row;
+            public Document Document;
+            public DocumentType Type;
+        }
+
+        /// <summary>
+        /// Все строки остатков хранимых документов с их документами
+        /// </summary>
+        private List<StockMove> StockMoves()
+        {
+            List<KeyValuePair<string, List<WarehouseDrugs>>> documents;
+            lock (_stockRows)
+                documents = _stockRows.ToList();
+            var moves = new List<StockMove>();
+            foreach (var document in documents)
+            {
+                string[] key = document.Key.Split(':');
+                Type type = typeof(Document).Assembly.GetTypes().First(t => t.Name == key[0]);
+                Document stored = _store.All(type).Cast<Document>().FirstOrDefault(d => d.Id == int.Parse(key[1]));
+                if (stored == null)
+                    continue;
+                moves.AddRange(document.Value.Select(r => new StockMove { Row = r, Document = stored, Type = TypeOfDocument(type) }));
+            }
+            return moves;
+        }
+
+        /// <summary>
+        /// Вид документа по классу: InvoiceDocumentCW - InvoiceCW, WriteOffInvoice - WriteOff,
+        /// InputOldDrugDocument - InputOldDrug
+        /// </summary>
+        private static DocumentType TypeOfDocument(Type type)
+        {
+            string name = type.Name.Replace("InvoiceDocument", "Invoice").Replace("WriteOffInvoice", "WriteOff").Replace("Document", "");
+            return (DocumentType)Enum.Parse(typeof(DocumentType), name, true);
+        }
+
+        /// <summary>
+        /// Остатки и движение за период: строки документов, отобранные фильтрами, складываются по
+        /// группировкам (вложенно, в порядке списка). Начальный остаток - строки до начала периода,
+        /// приход и расход - строки периода со знаком плюс и минус, конечный - их сумма.
+        /// </summary>
+        private List<GroupingResult> RemainsReport(List<CustomReportGrouping> grouping, Dictionary<CustomReportFilters, object> filters)
+        {
+            filters = filters ?? new Dictionary<CustomReportFilters, object>();
+            DateTime? start = filters.ContainsKey(CustomReportFilters.StartDate) ? (DateTime?)((DateTime)filters[CustomReportFilters.StartDate]).Date : null;
+            DateTime? end = filters.ContainsKey(CustomReportFilters.EndDate) ? (DateTime?)((DateTime)filters[CustomReportFilters.EndDate]).Date : null;
+            IEnumerable<StockMove> moves = StockMoves().Where(m => !end.HasValue || m.Document.DocDate.Date <= end.Value);
+            foreach (var filter in filters)
+            {
+                object value = filter.Value;
+                switch (filter.Key)
+                {
+                    case CustomReportFilters.OrganizationList:
+                        moves = moves.Where(m => In(value, m.Row.OrganizationId));
+                        break;
+                    case CustomReportFilters.WarehouseDivisionList:
+                        moves = moves.Where(m => In(value, m.Row.WarehouseDivisionID));
+                        break;
+                    case CustomReportFilters.DocumentTypeList:
+                        moves = moves.Where(m => In(value, m.Type));
+                        break;
+                    case CustomReportFilters.ProducerList:
+                        moves = moves.Where(m => In(value, m.Row.ProducerId));
+                        break;
+                    case CustomReportFilters.Budget:
+                        moves = moves.Where(m => Convert.ToByte(m.Row.Budget ?? 0) == Convert.ToByte(value));
+                        break;
+                }
+            }
+            return Group(moves.ToList(), grouping, 0, start);
+        }
+
+        /// <summary>
+        /// Значение value есть в списке list (значения сравниваются как числа или как строки)
+        /// </summary>
+        private static bool In(object list, object value)
+        {
+            IEnumerable values = list as IEnumerable ?? new[] { list };
+            return value != null && values.Cast<object>().Any(v => v != null && Key(v) == Key(value));
+        }
+
+        private static string Key(object value)
+        {
+            return value is Enum || value is IConvertible && !(value is string) && !(value is DateTime) ? Convert.ToDecimal(value).ToString() : value.ToString();
+        }
+
+        private List<GroupingResult> Group(List<StockMove> moves, List<CustomReportGrouping> grouping, int level, DateTime? start)
+        {
+            var result = new List<GroupingResult>();
+            foreach (var group in moves.GroupBy(m => GroupId(grouping[level], m)))
+            {
+                StockMove first = group.First();
+                var item = new GroupingResult(group.Key, GroupText(grouping[level], first),
+                    level + 1 < grouping.Count ? Group(group.ToList(), grouping, level + 1, start) : null);
+                foreach (StockMove move in group)
+                {
+                    decimal count = move.Row.DecimalCount, sum = count * move.Row.Price;
+                    if (start.HasValue && move.Document.DocDate.Date < start.Value)
+                    {
+                        item.StartCount += count;
+                        item.StartSumPrice += sum;
+                    }
+                    else if (count > 0)
+                    {
+                        item.InputCount += count;
+                        item.InputSumPrice += sum;
+                    }
+                    else
+                    {
+                        item.OutputCount -= count;
+                        item.OutputSumPrice -= sum;
+                    }
+                }
+                item.FinishCount = item.StartCount + item.InputCount - item.OutputCount;
+                item.FinishSumPrice = item.StartSumPrice + item.InputSumPrice - item.OutputSumPrice;
+                result.Add(item);
+            }
+            return result;
+        }
+
+        /// <summary>
+        /// Значение группировки строки (тип его тот, что ждет клиент в RemainsCustomReport.SetField)
+        /// </summary>
+        private static object GroupId(CustomReportGrouping grouping, StockMove move)
+        {
+            WarehouseDrugs row = move.Row;
+            switch (grouping)
+            {
+                case CustomReportGrouping.Drug: return row.DrugId;
+                case CustomReportGrouping.Organization: return row.OrganizationId ?? Guid.Empty;
+                case CustomReportGrouping.WarehouseDivision: return row.WarehouseDivisionID ?? 0;
+                case CustomReportGrouping.Contractor: return row.ContractorId ?? Guid.Empty;
+                case CustomReportGrouping.Producer: return row.ProducerId ?? Guid.Empty;
+                case CustomReportGrouping.HCU: return row.HcuId ?? Guid.Empty;
+                case CustomReportGrouping.Price: return row.Price;
+                case CustomReportGrouping.ExpDate: return row.ExpirationDate;
+                case CustomReportGrouping.DocumentDate: return (DateTime?)move.Document.DocDate;
+                case CustomReportGrouping.DocumentType: return (int)move.Type;
+                case CustomReportGrouping.DocumentText: return move.Document.GetType().Name + ":" + move.Document.Id;
+                default: return GroupText(grouping, move);
+            }
+        }
+
+        private static string GroupText(CustomReportGrouping grouping, StockMove move)
+        {
+            WarehouseDrugs row = move.Row;
+            switch (grouping)
+            {
+                case CustomReportGrouping.Drug: return row.DrugName;
+                case CustomReportGrouping.DrugSeries: return row.Series;
+                case CustomReportGrouping.InputDocNum: return row.DocumentNumber;
+                case CustomReportGrouping.DocumentType: return move.Type.ToString();
+                case CustomReportGrouping.DocumentText: return "№ " + move.Document.DocNumber + " от " + move.Document.DocDate.ToShortDateString();
+                default: return null;
+            }
+        }
+    }
+}
