@@ -67,6 +67,7 @@ namespace Client
             AddItem(_reportsMenu, "Рецепты по льготным категориям", ActionCode.ShowUzoReports, () => new PrReportByBenefitWorkItem());
             AddItem(_reportsMenu, "Рецепты по нозологиям", ActionCode.ShowUzoReports, () => new PrReportByNosologyWorkItem());
             AddItem(_reportsMenu, "Список поступлений", ActionCode.ShowWarehouseReports, () => new ArrivalListWorkItem());
+            AddItem(_reportsMenu, "Реестр документов", ActionCode.ShowWarehouseReports, () => new RegistryDocWorkItem());
         }
 
         /// <summary>

@@ -58,17 +58,17 @@ namespace Client
                 List<OrganizationView> organizationViewList = null;
                 // Administrators can pick any pharmacy or warehouse; other users see only their
                 // own organization.
-                if (User.Instance.Actions.Contains(ActionCode.AdministrateUsersAndOrganizations))
+                if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                 {
                     LogicalOperation op = new LogicalOperation(LogicalOperationType.Or);
-                    op.Conditions.Add(new Condition("_organizationTypeId", Comparison.Equals, OrganizationType.Pharmacy));
-                    op.Conditions.Add(new Condition("_organizationTypeId", Comparison.Equals, OrganizationType.Warehouse));
+                    op.Conditions.Add(new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Pharmacy));
+                    op.Conditions.Add(new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Warehouse));
 
                     organizationViewList = Directory<OrganizationView>.Get(Proxy.Instance, op);
                 }
                 else
                 {
-                    organizationViewList = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equals, User.Instance.OrganizationId));
+                    organizationViewList = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, User.Instance.OrganizationId));
                 }
 
                 listResult.Add(organizationViewList);
@@ -80,11 +80,11 @@ namespace Client
                 // Rows are grouped by document and ordered inside each group by document number
                 // type and then by incoming number.
                 List<CustomReportGrouping> Groupping = new List<CustomReportGrouping>();
-                Groupping.Add(CustomReportGrouping.Document);
+                Groupping.Add(CustomReportGrouping.DocumentText);
 
                 List<CustomReportGrouping> OrderByInGr = new List<CustomReportGrouping>();
-                OrderByInGr.Add(CustomReportGrouping.DocNumberType);
-                OrderByInGr.Add(CustomReportGrouping.InDocNumber);
+                OrderByInGr.Add(CustomReportGrouping.DocumentType);
+                OrderByInGr.Add(CustomReportGrouping.InputDocNum);
                 
                 List<RemainsCustomReport> nonFinishList =  RemainsCustomReport.GetRemains(Proxy.Instance, Groupping, OrderByInGr,TypedView.Filters, 
                                                                                             User.Instance.UserId);

@@ -5,6 +5,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
@@ -161,6 +162,15 @@ namespace BenefitServer
             }
         }
 
+        /// <summary>
+        /// Название вида документа из видов документов движения
+        /// </summary>
+        private static string TypeName(DocumentType type)
+        {
+            ByteRef name = ConstDirectory.Inst.MovingDocTypes.FirstOrDefault(t => ConstDirectory.GetMovingDocumentType(t.Id) == type);
+            return name == null ? type.ToString() : name.Value;
+        }
+
         private static string GroupText(CustomReportGrouping grouping, StockMove move)
         {
             WarehouseDrugs row = move.Row;
@@ -168,9 +178,9 @@ namespace BenefitServer
             {
                 case CustomReportGrouping.Drug: return row.DrugName;
                 case CustomReportGrouping.DrugSeries: return row.Series;
-                case CustomReportGrouping.InputDocNum: return row.DocumentNumber;
-                case CustomReportGrouping.DocumentType: return move.Type.ToString();
-                case CustomReportGrouping.DocumentText: return "№ " + move.Document.DocNumber + " от " + move.Document.DocDate.ToShortDateString();
+                case CustomReportGrouping.InputDocNum: return move.Document.DocNumber;
+                case CustomReportGrouping.DocumentType: return TypeName(move.Type);
+                case CustomReportGrouping.DocumentText: return TypeName(move.Type) + " № " + move.Document.DocNumber + " от " + move.Document.DocDate.ToShortDateString();
                 default: return null;
             }
         }

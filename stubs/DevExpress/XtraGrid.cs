@@ -20,7 +20,7 @@ namespace DevExpress.XtraGrid
     /// Таблица: показывает строки DataSource в колонках своего MainView, даёт править ячейки
     /// и поднимает DoubleClick (по строке), KeyDown и KeyUp.
     /// </summary>
-    public class GridControl : UserControl, ISupportInitialize
+    public class GridControl : UserControl, ISupportInitialize, DevExpress.XtraPrinting.IPrintable
     {
         private readonly GridDataView _grid = new GridDataView();
         private GridView _mainView;

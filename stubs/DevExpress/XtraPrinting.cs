@@ -24,7 +24,9 @@ namespace DevExpress.XtraPrinting
     public enum PrintingSystemCommand
     {
         Print, PrintDirect, PageSetup, ZoomIn, ZoomOut, FirstPage, PrevPage, NextPage, LastPage, ClosePreview,
-        Scale, ScalePageWidth, Open, PageMargins, Save, File, Page, Zoom, PrintFile, ZoomTrackBar, ShowHelp, History
+        Scale, ScalePageWidth, Open, PageMargins, Save, File, Page, Zoom, PrintFile, ZoomTrackBar, ShowHelp, History,
+        SendFile, Exit, EditPageHF, Background, Customize, View, ExportFile, ExportPdf, SendGraphic, ExportMht, SendXlsx, Pointer,
+        SendCsv, ZoomToTextWidth, SendTxt, ViewWholePage, ExportTxt, SendMht
     }
 
     /// <summary>
@@ -90,6 +92,26 @@ namespace DevExpress.XtraPrinting
     }
 
     /// <summary>Печать элемента: таблица печатается заголовками и строками своих колонок.</summary>
+    /// <summary>Элемент, который умеет печататься (таблица).</summary>
+    public interface IPrintable : IComponent
+    {
+    }
+
+    /// <summary>Какие настройки принтера по умолчанию берёт страница: поля, бумагу, ориентацию.</summary>
+    public class PrinterSettingsUsing
+    {
+        public PrinterSettingsUsing(bool useMargins, bool usePaperKind, bool useLandscape)
+        {
+            UseMargins = useMargins;
+            UsePaperKind = usePaperKind;
+            UseLandscape = useLandscape;
+        }
+
+        public bool UseMargins { get; private set; }
+        public bool UsePaperKind { get; private set; }
+        public bool UseLandscape { get; private set; }
+    }
+
     public class PrintableComponentLink : LinkBase
     {
         public PrintableComponentLink()
@@ -176,6 +198,22 @@ namespace DevExpress.XtraPrinting
         {
             get { return _document.DefaultPageSettings.Landscape; }
             set { _document.DefaultPageSettings.Landscape = value; }
+        }
+
+        /// <summary>
+        /// Берёт у принтера по умолчанию отмеченные настройки (без принтера ничего не меняется)
+        /// </summary>
+        public void AssignDefaultPrinterSettings(PrinterSettingsUsing settingsUsing)
+        {
+            if (!_document.PrinterSettings.IsValid)
+                return;
+            PageSettings defaults = _document.PrinterSettings.DefaultPageSettings;
+            if (settingsUsing.UseMargins)
+                _document.DefaultPageSettings.Margins = defaults.Margins;
+            if (settingsUsing.UsePaperKind)
+                _document.DefaultPageSettings.PaperSize = defaults.PaperSize;
+            if (settingsUsing.UseLandscape)
+                _document.DefaultPageSettings.Landscape = defaults.Landscape;
         }
 
         public void Assign(Margins margins, PaperKind paperKind, bool landscape)

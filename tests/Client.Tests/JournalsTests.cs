@@ -6,7 +6,9 @@ using System.Windows.Forms;
 using BenefitServer;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
@@ -74,6 +76,35 @@ namespace Client.Tests
             RemainsCustomReport row = ((List<RemainsCustomReport>)view.InputOutputViewBindingSource.DataSource).Single(r => r.Drug == "Препарат 9101");
             Assert.Equal(7, row.InputCount);
             Assert.Equal(70, row.InputSumPrice);
+        }
+
+        [Fact]
+        public void RegisterOfDocumentsListsTheArrivalDocument()
+        {
+            Arrival(9102, 4);
+            var view = (RegistryDocPanel)new RegistryDocWorkItem().View;
+            Ui.WaitFor(() => view.Enabled && view.OrganizationBindingSource.DataSource != null);
+            Click(view, "_refreshButton");
+            Ui.WaitFor(() => view.RemainsBindingSource.DataSource is List<RemainsCustomReport>);
+            Assert.Null(_application.Message);
+            RemainsCustomReport row = ((List<RemainsCustomReport>)view.RemainsBindingSource.DataSource).Single(r => r.InputDocNum == "П-9102");
+            Assert.Equal(4, row.InputCount);
+            Assert.Equal("Поступление ЛС", row.DocumentType);
+        }
+
+        [Fact]
+        public void RemainsReportCountsArrivalsAndWriteOffsOfThePeriod()
+        {
+            Arrival(9103, 5);
+            WarehouseDrugs remains = Directory<WarehouseDrugs>.Get(Proxy.Instance, new Condition("_drugId", Comparison.Equal, 9103)).Single();
+            remains.DecimalCount = 2;
+            var writeOff = EntityFields.Create<WriteOffInvoice>("_docNumber", "С-9103", "_warehouseDivisionId", 1);
+            Proxy.Instance.SaveWriteOff(writeOff, new List<WarehouseDrugs> { remains }, User.Instance.UserId);
+
+            var filters = new Dictionary<CustomReportFilters, object> { { CustomReportFilters.StartDate, DateTime.Today }, { CustomReportFilters.EndDate, DateTime.Today } };
+            RemainsCustomReport row = RemainsCustomReport.GetRemains(Proxy.Instance, new List<CustomReportGrouping> { CustomReportGrouping.Drug },
+                CustomReportGrouping.None, filters, User.Instance.UserId).Single(r => r.Drug == "Препарат 9103");
+            Assert.Equal(new[] { 0m, 5m, 2m, 3m }, new[] { row.StartCount, row.InputCount, row.OutputCount, row.FinishCount });
         }
     }
 }
