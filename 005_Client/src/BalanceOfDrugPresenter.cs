@@ -158,14 +158,10 @@ namespace Client
                 if (divList != null && divList.Count == divisions.Count) divList = null;
 
                 // Order of groupings is passed as is to the report query and defines its nesting,
-                // from warehouse organization down to drug.
+                // from organization down to drug.
                 List<CustomReportGrouping> grouping = new List<CustomReportGrouping>();
-                grouping.Add(CustomReportGrouping.WarehouseOrganization);
-                grouping.Add(CustomReportGrouping.WarehouseDivision);
                 grouping.Add(CustomReportGrouping.Organization);
-                grouping.Add(CustomReportGrouping.PharmacyPosted);
-                grouping.Add(CustomReportGrouping.PharmacyNotPosted);
-                grouping.Add(CustomReportGrouping.PharmacySumm);
+                grouping.Add(CustomReportGrouping.WarehouseDivision);
                 grouping.Add(CustomReportGrouping.Drug);
 
                 List<object> tempOrgIdList = new List<object>();
@@ -180,17 +176,17 @@ namespace Client
 
                 if (tempOrgIdList.Count != 0)
                 {
-                    filterList.Add(CustomReportFilters.Organization, tempOrgIdList);
+                    filterList.Add(CustomReportFilters.OrganizationList, tempOrgIdList);
                 }
 
                 if (producerIdList.Count != 0)
                 {
-                    filterList.Add(CustomReportFilters.Producer, producerIdList);
+                    filterList.Add(CustomReportFilters.ProducerList, producerIdList);
                 }
 
                 if (divList != null && divList.Count != 0)
                 {
-                    filterList.Add(CustomReportFilters.Division, divList);
+                    filterList.Add(CustomReportFilters.WarehouseDivisionList, divList);
                 }
 
                 // Budget and start date are always sent; the cast assumes Budget holds a value
@@ -202,7 +198,7 @@ namespace Client
 
                 if (idList.Count != 0)
                 {
-                    filterList.Add(CustomReportFilters.Drug, idList);
+                    filterList.Add(CustomReportFilters.DrugGroupList, idList);
                 }
 
 

@@ -68,6 +68,7 @@ namespace Client
             AddItem(_reportsMenu, "Рецепты по нозологиям", ActionCode.ShowUzoReports, () => new PrReportByNosologyWorkItem());
             AddItem(_reportsMenu, "Список поступлений", ActionCode.ShowWarehouseReports, () => new ArrivalListWorkItem());
             AddItem(_reportsMenu, "Реестр документов", ActionCode.ShowWarehouseReports, () => new RegistryDocWorkItem());
+            AddItem(_reportsMenu, "Остатки товаров", ActionCode.ShowWarehouseReports, () => new BalanceOfDrugWorkItem());
         }
 
         /// <summary>

@@ -8,6 +8,7 @@ using System.Linq;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 
 namespace BenefitServer
@@ -58,13 +59,14 @@ namespace BenefitServer
         /// <summary>
         /// Остатки и движение за период: строки документов, отобранные фильтрами, складываются по
         /// группировкам (вложенно, в порядке списка). Начальный остаток - строки до начала периода,
-        /// приход и расход - строки периода со знаком плюс и минус, конечный - их сумма.
+        /// приход и расход - строки периода со знаком плюс и минус, конечный - их сумма; период без
+        /// конца - один день его начала.
         /// </summary>
         private List<GroupingResult> RemainsReport(List<CustomReportGrouping> grouping, Dictionary<CustomReportFilters, object> filters)
         {
             filters = filters ?? new Dictionary<CustomReportFilters, object>();
             DateTime? start = filters.ContainsKey(CustomReportFilters.StartDate) ? (DateTime?)((DateTime)filters[CustomReportFilters.StartDate]).Date : null;
-            DateTime? end = filters.ContainsKey(CustomReportFilters.EndDate) ? (DateTime?)((DateTime)filters[CustomReportFilters.EndDate]).Date : null;
+            DateTime? end = filters.ContainsKey(CustomReportFilters.EndDate) ? (DateTime?)((DateTime)filters[CustomReportFilters.EndDate]).Date : start;
             IEnumerable<StockMove> moves = StockMoves().Where(m => !end.HasValue || m.Document.DocDate.Date <= end.Value);
             foreach (var filter in filters)
             {
@@ -83,12 +85,24 @@ namespace BenefitServer
                     case CustomReportFilters.ProducerList:
                         moves = moves.Where(m => In(value, m.Row.ProducerId));
                         break;
+                    case CustomReportFilters.DrugGroupList:
+                        moves = moves.Where(m => In(value, DrugGroupOf(m.Row.DrugId)));
+                        break;
                     case CustomReportFilters.Budget:
                         moves = moves.Where(m => Convert.ToByte(m.Row.Budget ?? 0) == Convert.ToByte(value));
                         break;
                 }
             }
             return Group(moves.ToList(), grouping, 0, start);
+        }
+
+        /// <summary>
+        /// Группа препарата (null, если препарата нет в справочнике)
+        /// </summary>
+        private object DrugGroupOf(int? drugId)
+        {
+            DrugDirectory drug = _store.Find<DrugDirectory>(drugId);
+            return drug == null ? null : (object)drug.GroupId;
         }
 
         /// <summary>

@@ -26,7 +26,8 @@ namespace DevExpress.XtraPrinting
         Print, PrintDirect, PageSetup, ZoomIn, ZoomOut, FirstPage, PrevPage, NextPage, LastPage, ClosePreview,
         Scale, ScalePageWidth, Open, PageMargins, Save, File, Page, Zoom, PrintFile, ZoomTrackBar, ShowHelp, History,
         SendFile, Exit, EditPageHF, Background, Customize, View, ExportFile, ExportPdf, SendGraphic, ExportMht, SendXlsx, Pointer,
-        SendCsv, ZoomToTextWidth, SendTxt, ViewWholePage, ExportTxt, SendMht
+        SendCsv, ZoomToTextWidth, SendTxt, ViewWholePage, ExportTxt, SendMht, PageLayoutFacing, PageOrientation, PaperSize, Watermark,
+        ExportHtm, SendXls, SendXps, ExportXps, ExportCsv, SendPdf
     }
 
     /// <summary>

@@ -93,6 +93,19 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void BalanceOfDrugShowsTheRemainsOnTheDate()
+        {
+            Arrival(9104, 6);
+            var view = (BalanceOfDrugPanel)new BalanceOfDrugWorkItem().View;
+            Ui.WaitFor(() => view.Enabled && view.DrugBindingSource.DataSource != null);
+            Click(view, "_refreshButton");
+            Ui.WaitFor(() => view.PharmacyRemainsBindingSource.DataSource is List<RemainsCustomReport>);
+            Assert.Null(_application.Message);
+            RemainsCustomReport row = ((List<RemainsCustomReport>)view.PharmacyRemainsBindingSource.DataSource).Single(r => r.Drug == "Препарат 9104");
+            Assert.Equal(6, row.FinishCount);
+        }
+
+        [Fact]
         public void RemainsReportCountsArrivalsAndWriteOffsOfThePeriod()
         {
             Arrival(9103, 5);
