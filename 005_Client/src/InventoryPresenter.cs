@@ -1,8 +1,6 @@
  using System;
 using System.Collections.Generic;
-using GALBERIX.DorroDex.Entities.Documents.Framework;
 using GALBERIX.DorroDex.Entities.Inventory;
-using GALBERIX.DorroDex.Entities.Framework;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities;
@@ -105,9 +103,9 @@ namespace Client
             // it before the stock query runs.
             LogicalOperation op = (LogicalOperation)((List<object>)e.Argument)[1];
 
-            op.Conditions.Add(new Condition("_organizationId", Comparison.Equals, _editableObject.Current.OrganizationId));
-            op.Conditions.Add(new Condition("_invoicePositionState", Comparison.IN, new List<byte>(){(byte)InvoicePositionState.Actual,(byte)InvoicePositionState.Closed}));
-            op.Conditions.Add(new Condition("_drugItemState", Comparison.IN, new List<int>() { 0}));
+            op.Conditions.Add(new Condition("_organizationId", Comparison.Equal, _editableObject.Current.OrganizationId));
+            op.Conditions.Add(new Condition("_invoicePositionState", Comparison.In, new List<byte>(){(byte)InvoicePositionState.Active,(byte)InvoicePositionState.Disposed}));
+            op.Conditions.Add(new Condition("_drugItemState", Comparison.In, new List<int>() { 0}));
 
 
             List<WarehouseDrugs> positions = Directory<WarehouseDrugs>.Get(Proxy.Instance,op);
@@ -243,7 +241,7 @@ namespace Client
             organizationTypes.Add(OrganizationType.Warehouse);
             organizationTypes.Add(OrganizationType.Pharmacy);
             List<OrganizationView> organizations = Directory<OrganizationView>.Get(Proxy.Instance,
-                new Condition("_organizationTypeId", Comparison.IN, organizationTypes));
+                new Condition("_organizationTypeId", Comparison.In, organizationTypes));
 
             retValue.Add(organizations);
 
@@ -254,7 +252,7 @@ namespace Client
             #endregion
             #region Загружает производителей
             List<Organization> producers = Directory<Organization>.Get(Proxy.Instance,
-                new Condition("_organizationType", Comparison.Equals, OrganizationType.Producer));
+                new Condition("_organizationType", Comparison.Equal, OrganizationType.Producer));
             retValue.Add(producers);
             #endregion
 
@@ -266,7 +264,7 @@ namespace Client
             #endregion
             #region Загружает госучреждения
             List<Organization> hcu = Directory<Organization>.Get(Proxy.Instance,
-                new Condition("_organizationType", Comparison.Equals, OrganizationType.Hcu));
+                new Condition("_organizationType", Comparison.Equal, OrganizationType.Hcu));
             retValue.Add(hcu);
             #endregion
             e.Result = retValue;
@@ -301,7 +299,7 @@ namespace Client
             {
                 // Indexing [0] assumes the organization id is found. An empty result throws
                 // ArgumentOutOfRangeException here on the UI thread.
-                organizationType = Directory<Organization>.Get(Proxy.Instance, new Condition("_id", Comparison.Equals, doc.OrganizationId))[0].OrganizationType;
+                organizationType = Directory<Organization>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, doc.OrganizationId))[0].OrganizationType;
                 if (organizationType != OrganizationType.Pharmacy)
                     TypedView.HideHcuColumn();
             }
@@ -348,7 +346,7 @@ namespace Client
 
                 // The organization editor becomes changeable only for users holding the
                 // ChangeOrganization action. Otherwise the user's own organization stays fixed.
-                if (User.Instance.Actions.Contains(ActionCode.ChangeOrganization))
+                if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                     TypedView.CanChangeOrganization = true;
 
                 // When the user's organization is not in the loaded list, the document keeps no
@@ -456,9 +454,9 @@ namespace Client
 
                 //обновить все рабочие области отображаюшие эту сущность
                 if (isNew)
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Add);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.ADD);
                 else
-                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.Edit);
+                    SmartApplication.Instance.UpdateWorkItems(_editableObject.Current, EntityAction.SAVE);
 
                 if(SaveComplete!=null)
                     SaveComplete(this, null);
@@ -544,7 +542,7 @@ namespace Client
             }
 
             List<InvoiceCWDrugItem> positions = Directory<InvoiceCWDrugItem>.Get(Proxy.Instance,
-                       new Condition("_invoicePositionId",Comparison.IN,positionIDs));
+                       new Condition("_invoicePositionId",Comparison.In,positionIDs));
 
             List<WarehouseDrugs> wareHouseDrugs = new List<WarehouseDrugs>();
 

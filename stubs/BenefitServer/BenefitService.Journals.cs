@@ -1,5 +1,5 @@
 // Part of the stand-in central service (stubs/BenefitServer): stock journals and registers (arrival
-// list, balance of a drug, register of documents, inventories). The remains report is computed from
+// list, balance of a drug, register of documents) and inventories. The remains report is computed from
 // the stock rows of the stored documents (see BenefitService.Stock.cs).
 using System;
 using System.Collections;
@@ -9,6 +9,8 @@ using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
+using GALBERIX.DorroDex.Entities.Inventory;
+using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 
 namespace BenefitServer
@@ -196,6 +198,73 @@ namespace BenefitServer
                 case CustomReportGrouping.DocumentType: return TypeName(move.Type);
                 case CustomReportGrouping.DocumentText: return TypeName(move.Type) + " № " + move.Document.DocNumber + " от " + move.Document.DocDate.ToShortDateString();
                 default: return null;
+            }
+        }
+        /// <summary>
+        /// Сохраняет инвентаризацию: новой дает номер, позиции (прежние заменяются) связывает с ней
+        /// </summary>
+        private InventoryDocument SaveInventoryDocument(InventoryDocument inventory, List<InventoryPosition> positions)
+        {
+            lock (_stockRows)
+            {
+                if (string.IsNullOrEmpty(inventory.DocNumber))
+                    inventory.DocNumber = (_store.All<InventoryDocument>().Count + 1).ToString();
+                int id = SaveInt(inventory);
+                RemoveInventoryPositions(id);
+                foreach (InventoryPosition position in positions ?? new List<InventoryPosition>())
+                {
+                    position.InventoryId = id;
+                    _store.Save(position);
+                }
+                return inventory;
+            }
+        }
+
+        private void DeleteInventoryDocument(InventoryDocument inventory)
+        {
+            lock (_stockRows)
+            {
+                RemoveInventoryPositions(inventory.Id.Value);
+                _store.Remove(typeof(InventoryDocument), inventory.Identifier);
+            }
+        }
+
+        private void RemoveInventoryPositions(int inventoryId)
+        {
+            foreach (InventoryPosition position in _store.All<InventoryPosition>().Where(p => p.InventoryId == inventoryId))
+                _store.Remove(typeof(InventoryPosition), position.Identifier);
+        }
+
+        /// <summary>
+        /// Инвентаризации с названиями организации и отдела
+        /// </summary>
+        private IEnumerable<InventoryView> BuildInventoryView()
+        {
+            foreach (InventoryDocument inventory in _store.All<InventoryDocument>())
+            {
+                Organization organization = _store.Find<Organization>(inventory.OrganizationId);
+                yield return EntityFields.Create<InventoryView>("_id", inventory.Id.Value, "_documentNumber", inventory.DocNumber,
+                    "_createdDate", inventory.DocDate, "_budget", inventory.Budget, "_organizationId", inventory.OrganizationId ?? Guid.Empty,
+                    "_warehouseDivisionId", inventory.WarehouseDivisionId ?? 0, "_surplusTransacted", inventory.SurplusTransacted,
+                    "_deficitTransacted", inventory.DeficitTransacted, "_organization", organization == null ? null : organization.FullName,
+                    "_warehouseDivision", DivisionName(inventory.WarehouseDivisionId));
+            }
+        }
+
+        /// <summary>
+        /// Позиции инвентаризаций с препаратом, производителем, серией и ценой их позиции прихода
+        /// </summary>
+        private IEnumerable<InventoryPositionView> BuildInventoryPositionView()
+        {
+            List<InvoiceCWDrugItem> items = BuildInvoiceCWDrugItem().ToList();
+            foreach (InventoryPosition position in _store.All<InventoryPosition>())
+            {
+                InvoiceCWDrugItem item = items.FirstOrDefault(i => i.InvoicePositionId == position.InvoicePositionId) ?? new InvoiceCWDrugItem();
+                yield return EntityFields.Create<InventoryPositionView>("_id", position.Id, "_inventoryId", position.InventoryId,
+                    "_drugProducer", EntityFields.Get(item, "_producerName"), "_drugName", EntityFields.Get(item, "_drugName"),
+                    "_expectedCount", position.ExpectedCount, "_realCount", position.RealCount,
+                    "_expirationDate", item.ExpirationDate.HasValue ? item.ExpirationDate.Value.ToShortDateString() : null,
+                    "_series", item.Series, "_price", item.DrugPrice);
             }
         }
     }

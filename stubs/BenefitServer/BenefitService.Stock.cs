@@ -256,9 +256,9 @@ namespace BenefitServer
         public int SaveInvoicePP(InvoiceDocumentPP invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, invoice.DestinationPharmacyId, d.WarehouseDivisionID, invoice.DestinationHcuId)); }
         public void AcceptInvoicePP(InvoiceDocumentPP invoice, Guid userId) { _store.Save(invoice); }
         public int SaveInvoiceWC(InvoiceDocumentWC invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, null); }
-        public InventoryDocument SaveInventory(InventoryDocument inventory, List<InventoryPosition> positions, Guid userId) { SaveDocument(inventory, positions); return inventory; }
+        public InventoryDocument SaveInventory(InventoryDocument inventory, List<InventoryPosition> positions, Guid userId) { return SaveInventoryDocument(inventory, positions); }
         public void SaveHCUActParameters(HCUActParameters actParams) { _store.Save(actParams); }
-        public void DeleteInventory(InventoryDocument document, Guid userId) { _store.Remove(document.GetType(), document.Identifier); }
+        public void DeleteInventory(InventoryDocument document, Guid userId) { DeleteInventoryDocument(document); }
         public int SaveInvoiceSurplus(InvoiceDocumentSurplus invoice, List<InvoiceCWDrugItem> drugItems, Guid userId) { return SaveArrival(invoice, drugItems, invoice.DocumentOrgId, invoice.WarehouseDivisionId, null); }
         public void DeleteDocument(Document document, Guid userId) { RemoveDocument(document); }
         public int SaveInvoiceWHCU(InvoiceDocumentWHCU invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, d.OrganizationId, d.WarehouseDivisionID, invoice.HcuId)); }

@@ -10,8 +10,10 @@ using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.Inventory;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
+using Client.Reports.Inventory;
 using Xunit;
 
 namespace Client.Tests
@@ -58,8 +60,14 @@ namespace Client.Tests
         /// </summary>
         private static InvoiceDocumentCW Arrival(int drugId, decimal count)
         {
+            return Arrival(drugId, count, InvoicePositionState.Created);
+        }
+
+        private static InvoiceDocumentCW Arrival(int drugId, decimal count, InvoicePositionState state)
+        {
             var invoice = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "П-" + drugId, "_warehouseDivisionId", 1, "_budget", (byte)1);
-            var item = EntityFields.Create<InvoiceCWDrugItem>("_drugId", drugId, "_count", count, "_drugPrice", 10m, "_drugName", "Препарат " + drugId);
+            var item = EntityFields.Create<InvoiceCWDrugItem>("_drugId", drugId, "_count", count, "_drugPrice", 10m, "_drugName", "Препарат " + drugId,
+                "_invoicePositionState", (byte)state);
             invoice.Id = Proxy.Instance.SaveInvoiceCW(invoice, new List<InvoiceCWDrugItem> { item }, User.Instance.UserId);
             return invoice;
         }
@@ -103,6 +111,18 @@ namespace Client.Tests
             Assert.Null(_application.Message);
             RemainsCustomReport row = ((List<RemainsCustomReport>)view.PharmacyRemainsBindingSource.DataSource).Single(r => r.Drug == "Препарат 9104");
             Assert.Equal(6, row.FinishCount);
+        }
+
+        [Fact]
+        public void InventoryReportListsThePositionsWithoutTheCountWhenAsked()
+        {
+            var document = new InventoryDocument(Proxy.Instance) { OrganizationId = User.Instance.OrganizationId, WarehouseDivisionId = 1, Budget = 1 };
+            document.InventoryPositions = new List<InventoryPosition> { new InventoryPosition { ExpectedCount = 4, RealCount = 4 } };
+            document.Save();
+            var view = (InventoryReportsPanel)new InventoryReportsWorkItem<GoodsInventoryReport>(document, false).View;
+            Ui.WaitFor(() => view.BindingData.DataSource is List<InventoryPositionView>);
+            Assert.Equal(4, ((List<InventoryPositionView>)view.BindingData.DataSource).Single().ExpectedCount);
+            Assert.False(view.Controls.Find("_gridControl", true).Cast<DevExpress.XtraGrid.GridControl>().Single().MainView.Columns["RealCount"].Visible);
         }
 
         [Fact]

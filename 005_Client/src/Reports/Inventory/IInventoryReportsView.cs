@@ -1,4 +1,3 @@
-using Benefit.Common;
 using DevExpress.XtraReports.UI;
 using System.Windows.Forms;
 

@@ -1,7 +1,6 @@
 using System;
 using DevExpress.XtraReports.UI;
 using GALBERIX.DorroDex.Entities.Inventory;
-using Client.Common.WorkItems;
 
 namespace Client.Reports.Inventory
 {
