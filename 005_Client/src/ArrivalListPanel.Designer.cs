@@ -34,6 +34,7 @@ namespace Client
             this._gridView = new DevExpress.XtraGrid.Views.Grid.GridView();
             headerPanel.SuspendLayout();
             this.SuspendLayout();
+            this._inputOutputViewBindingSource.DataSource = typeof(GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving.RemainsCustomReport);
             // 
             // _intervalDateTime
             // 

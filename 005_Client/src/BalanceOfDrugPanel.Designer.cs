@@ -30,6 +30,7 @@ namespace Client
             this._gridView = new DevExpress.XtraGrid.Views.Grid.GridView();
             buttonsPanel.SuspendLayout();
             this.SuspendLayout();
+            this._pharmacyRemainsBindingSource.DataSource = typeof(GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving.RemainsCustomReport);
             // 
             // _parametersPanel
             // 

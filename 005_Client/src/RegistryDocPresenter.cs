@@ -175,7 +175,7 @@ namespace Client
                 TypedView.BudgetBindingSource.DataSource = ConstDirectory.Inst.FinSource;
                 // The budget defaults to 1 only when nothing has been chosen yet, so a refresh
                 // keeps the user's choice.
-                if (((LookUpEdit)controls[5]).EditValue == null) ((LookUpEdit)controls[5]).EditValue = 1;
+                if (((LookUpEdit)controls[5]).EditValue == null) ((LookUpEdit)controls[5]).EditValue = (byte)1;
             }
             else
             {
