@@ -75,6 +75,7 @@ public enum ActionCode{
     ViewMKB = 62,
     PatientFastJournalView = 63,
     PrescriptionInputFilter = 64,
-    CanReportForHCU = 65
+    CanReportForHCU = 65,
+    ManageProviderData = 66
 }
 }

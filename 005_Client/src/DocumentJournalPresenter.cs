@@ -5,13 +5,11 @@ using System.ComponentModel;
 using System.Linq;
 using System.Windows.Forms;
 
-using Client.Common;
 using Client.Controls;
 using Client.Helpers;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
-using GALBERIX.DorroDex.Entities.Directories.Framework.Operators;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Organizations;
@@ -53,7 +51,7 @@ namespace Client
                 listOrg = Directory<OrganizationView>.Get(Proxy.Instance, ConditionHelper.GetOrganizationCondition());
                 // Without the sensibility right the organization lookup is read-only and its
                 // second button is disabled, so the user keeps the preset organization.
-                if (!User.Instance.Actions.Contains(ActionCode.DoSensibilityDocuments))
+                if (!User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                 {
                     searchPanel.HcuLookUpEdit.Properties.ReadOnly = true;
                     searchPanel.HcuLookUpEdit.Properties.Buttons[1].Enabled = false;
@@ -115,7 +113,7 @@ namespace Client
                     ((InventoryDocument)extendEntity).Delete();
 
                 // Other open work items are told about the deletion so they can refresh or close.
-                SmartApplication.Instance.UpdateWorkItems(extendEntity, EntityAction.Delete);
+                SmartApplication.Instance.UpdateWorkItems(extendEntity, EntityAction.DELETE);
             }
             catch (Exception ex)
             {
@@ -209,7 +207,7 @@ namespace Client
                     // rights.
                     if (((DocumentSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue != null)
                     {
-                        if (User.Instance.Actions.Contains(ActionCode.DoSensibilityDocuments))
+                        if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                             cond.Conditions.Add(new Condition("_pharmacyId", Comparison.Equal, ((DocumentSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue));
                         else if (User.Instance.OrganizationTypeId == OrganizationType.Pharmacy)
                             cond.Conditions.Add(new Condition("_pharmacyId", Comparison.Equal, User.Instance.OrganizationId));
@@ -222,7 +220,7 @@ namespace Client
 
                     // With the right, a chosen pharmacy matches transfers where it is either the
                     // source or the destination.
-                    if (User.Instance.Actions.Contains(ActionCode.DoSensibilityDocuments))
+                    if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                     {
                         if (((DocumentSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue != null)
                         {
@@ -269,7 +267,7 @@ namespace Client
                     // Without the sensibility right the organization filter is always added, even
                     // when the lookup is empty and the value is null; with the right, an empty
                     // lookup means no organization filter.
-                    if (((DocumentSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue != null || !User.Instance.Actions.Contains(ActionCode.DoSensibilityDocuments))
+                    if (((DocumentSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue != null || !User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                         cond.Conditions.Add(new Condition("_organizationId", Comparison.Equal, ((DocumentSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue));
                     result = Directory<WriteOffInvoiceView>.Get(Proxy.Instance, cond);
                     break;
@@ -283,7 +281,7 @@ namespace Client
                     _extendEntityType = typeof(InvoiceDocumentPW);
                     if (((DocumentSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue != null)
                     {
-                        if (User.Instance.Actions.Contains(ActionCode.DoSensibilityDocuments))
+                        if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                             cond.Conditions.Add(new Condition("_pharmacyId", Comparison.Equal, ((DocumentSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue));
                         else if (User.Instance.OrganizationTypeId == OrganizationType.Pharmacy)
                             cond.Conditions.Add(new Condition("_pharmacyId", Comparison.Equal, User.Instance.OrganizationId));
@@ -317,7 +315,7 @@ namespace Client
                     // and 10.
                     if (((DocumentSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue != null)
                     {
-                        if (User.Instance.Actions.Contains(ActionCode.DoSensibilityDocuments))
+                        if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                         {
                             cond.Conditions.Add(new Condition("_organizationId", Comparison.Equal, ((DocumentSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue));
                         }
@@ -334,7 +332,7 @@ namespace Client
                     _extendEntityType = typeof(InvoiceDocumentWHCU);
                     if (((DocumentSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue != null)
                     {
-                        if (User.Instance.Actions.Contains(ActionCode.DoSensibilityDocuments))
+                        if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                         {
                             cond.Conditions.Add(new Condition("_hcuId", Comparison.Equal, ((DocumentSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue));
                         }
@@ -351,7 +349,7 @@ namespace Client
                     _entityType = typeof(InvoiceDocumentPHCUView);
                     _extendEntityType = typeof(InvoiceDocumentPHCU);
 
-                    if (User.Instance.Actions.Contains(ActionCode.DoSensibilityDocuments))
+                    if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                     {
                         if (((DocumentSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue != null)
                         {

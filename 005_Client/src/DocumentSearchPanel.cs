@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using System.Drawing;
 using DevExpress.XtraGrid.Views.Grid;
-using Client.Common;
 using Client.Controls;
 using GALBERIX.ValidationErrors;
 using GALBERIX.DorroDex.Entities.Directories.Framework;

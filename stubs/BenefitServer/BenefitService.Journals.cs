@@ -1,11 +1,13 @@
 // Part of the stand-in central service (stubs/BenefitServer): stock journals and registers (arrival
-// list, balance of a drug, register of documents) and inventories. The remains report is computed from
+// list, balance of a drug, register of documents), the document journal's views and inventories. The remains report is computed from
 // the stock rows of the stored documents (see BenefitService.Stock.cs).
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using GALBERIX.DorroDex.Entities.ConstRefs;
+using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
@@ -266,6 +268,83 @@ namespace BenefitServer
                     "_expirationDate", item.ExpirationDate.HasValue ? item.ExpirationDate.Value.ToShortDateString() : null,
                     "_series", item.Series, "_price", item.DrugPrice);
             }
+        }
+        private IEnumerable<InvoiceCWView> BuildInvoiceCWView() { return DocumentViews<InvoiceDocumentCW, InvoiceCWView>(); }
+        private IEnumerable<InvoiceDocumentWWView> BuildInvoiceDocumentWWView() { return DocumentViews<InvoiceDocumentWW, InvoiceDocumentWWView>(); }
+        private IEnumerable<InvoiceDocumentWPView> BuildInvoiceDocumentWPView() { return DocumentViews<InvoiceDocumentWP, InvoiceDocumentWPView>(); }
+        private IEnumerable<InvoiceDocumentPPView> BuildInvoiceDocumentPPView() { return DocumentViews<InvoiceDocumentPP, InvoiceDocumentPPView>(); }
+        private IEnumerable<InvoiceDocumentWCView> BuildInvoiceDocumentWCView() { return DocumentViews<InvoiceDocumentWC, InvoiceDocumentWCView>(); }
+        private IEnumerable<InvoiceDocumentPWView> BuildInvoiceDocumentPWView() { return DocumentViews<InvoiceDocumentPW, InvoiceDocumentPWView>(); }
+        private IEnumerable<InvoiceDocumentSurplusView> BuildInvoiceDocumentSurplusView() { return DocumentViews<InvoiceDocumentSurplus, InvoiceDocumentSurplusView>(); }
+        private IEnumerable<InputOldDrugDocumentView> BuildInputOldDrugDocumentView() { return DocumentViews<InputOldDrugDocument, InputOldDrugDocumentView>(); }
+        private IEnumerable<InvoiceDocumentWHCUView> BuildInvoiceDocumentWHCUView() { return DocumentViews<InvoiceDocumentWHCU, InvoiceDocumentWHCUView>(); }
+        private IEnumerable<InvoiceDocumentPHCUView> BuildInvoiceDocumentPHCUView() { return DocumentViews<InvoiceDocumentPHCU, InvoiceDocumentPHCUView>(); }
+
+        /// <summary>
+        /// Строки журнала документов вида TDocument: поля представления берутся из одноименных полей
+        /// документа, номер, дата и сумма - из документа и его строк остатков, названия отделов,
+        /// аптек, ЛПУ и контрагентов - из справочников по их идентификаторам в документе
+        /// </summary>
+        private IEnumerable<TView> DocumentViews<TDocument, TView>() where TView : new()
+        {
+            List<StockMove> moves = StockMoves();
+            foreach (Document document in _store.All<TDocument>().Cast<Document>())
+            {
+                var view = new TView();
+                List<WarehouseDrugs> rows = moves.Where(m => m.Document == document).Select(m => m.Row).ToList();
+                // Документ движения списывает строки (минус) и, может быть, приходует их копии.
+                List<WarehouseDrugs> counted = rows.Any(r => r.DecimalCount < 0) ? rows.Where(r => r.DecimalCount < 0).ToList() : rows;
+                for (Type type = typeof(TView); type != null; type = type.BaseType)
+                    foreach (FieldInfo field in type.GetFields(BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        object value = field.Name == "_docSumm" ? counted.Sum(r => Math.Abs(r.DecimalCount) * r.Price) : ViewValue(document, field.Name);
+                        Type fieldType = Nullable.GetUnderlyingType(field.FieldType) ?? field.FieldType;
+                        if (value != null && fieldType.IsInstanceOfType(value))
+                            field.SetValue(view, value);
+                    }
+                yield return view;
+            }
+        }
+
+        /// <summary>
+        /// Значение поля представления name по документу
+        /// </summary>
+        private object ViewValue(Document document, string name)
+        {
+            switch (name)
+            {
+                case "_id": return document.Id;
+                case "_budget": return document.Budget;
+                case "_documentNumber": return document.DocNumber;
+                case "_createdDate": return document.DocDate;
+                case "_warehouseDivision": return DivisionName((int?)DocumentField(document, "_warehouseDivisionId"));
+                case "_warehouseDivisionFrom": return DivisionName((int?)(DocumentField(document, "_warehouseDivisionFromId") ?? DocumentField(document, "_warehouseDivisionId")));
+                case "_warehouseDivisionTo": return DivisionName((int?)DocumentField(document, "_warehouseDivisionToId"));
+                case "_pharmacyName": return OrganizationName(DocumentField(document, "_pharmacyId") ?? DocumentField(document, "_sourcePharmacyId"));
+                case "_destinationPharmacy": return OrganizationName(DocumentField(document, "_destinationPharmacyId"));
+                case "_hcuName": return OrganizationName(DocumentField(document, "_hcuId"));
+                case "_fromHcu": return OrganizationName(DocumentField(document, "_sourceHcuId"));
+                case "_toHcu": return OrganizationName(DocumentField(document, "_destinationHcuId"));
+                case "_contractor": return OrganizationName(DocumentField(document, "_contractorId"));
+                case "_inputDocumentNumber": return DocumentField(document, "_inputDocNum");
+                case "_inputDocumentDate": return DocumentField(document, "_inputDocDate");
+                default: return DocumentField(document, name);
+            }
+        }
+
+        /// <summary>
+        /// Поле документа; null, если у документа его нет
+        /// </summary>
+        private static object DocumentField(Document document, string name)
+        {
+            FieldInfo field = EntityFields.Find(document.GetType(), name);
+            return field == null ? null : field.GetValue(document);
+        }
+
+        private string OrganizationName(object organizationId)
+        {
+            Organization organization = _store.Find<Organization>(organizationId);
+            return organization == null ? null : organization.FullName;
         }
     }
 }

@@ -27,7 +27,9 @@ namespace DevExpress.XtraEditors.Controls
         private readonly ButtonPredefines _kind;
         private readonly Image _image;
         private readonly string _toolTip;
+        private readonly string _caption;
         private bool _visible = true;
+        private bool _enabled = true;
         private EditorButtonCollection _collection;
 
         public EditorButton() : this(ButtonPredefines.Ellipsis)
@@ -45,6 +47,16 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
+            ImageLocation imageLocation, Image image)
+            : this(kind, "")
+        {
+            _caption = caption;
+            _enabled = enabled;
+            _visible = visible;
+            _image = image;
+        }
+
+        public EditorButton(ButtonPredefines kind, string caption, int width, bool enabled, bool visible, bool isLeft,
             ImageLocation imageLocation, Image image, KeyShortcut shortcut, AppearanceObject appearance,
             string toolTip, object tag, object superTip, bool enableImageTransparency)
             : this(kind, toolTip)
@@ -54,6 +66,20 @@ namespace DevExpress.XtraEditors.Controls
         }
 
         public ButtonPredefines Kind { get { return _kind; } }
+
+        /// <summary>Надпись на кнопке (без картинки).</summary>
+        public string Caption { get { return _caption; } }
+
+        /// <summary>Доступность; редактор сразу перестраивает кнопки.</summary>
+        public bool Enabled
+        {
+            get { return _enabled; }
+            set
+            {
+                _enabled = value;
+                if (_collection != null) _collection.OnChanged();
+            }
+        }
 
         public Image Image { get { return _image; } }
 

@@ -100,6 +100,14 @@ namespace DevExpress.XtraEditors.Repository
 
         public EditorButtonCollection Buttons { get { return _buttons; } }
 
+        /// <summary>Нажата кнопка редактора с этими настройками.</summary>
+        public event ButtonPressedEventHandler ButtonClick;
+
+        internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e)
+        {
+            if (ButtonClick != null) ButtonClick(sender, e);
+        }
+
         public TextEditStyles TextEditStyle
         {
             get { return _textEditStyle; }

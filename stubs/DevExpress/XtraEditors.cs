@@ -40,12 +40,16 @@ namespace DevExpress.XtraEditors
         /// <summary>Настройки редактора.</summary>
         public RepositoryItem Properties { get { return _properties; } }
 
-        /// <summary>Значение редактора; при смене обновляется текст и поднимается EditValueChanged.</summary>
+        /// <summary>
+        /// Значение редактора (DBNull - пустое значение, как null); при смене обновляется текст и
+        /// поднимается EditValueChanged.
+        /// </summary>
         public virtual object EditValue
         {
             get { return _editValue; }
             set
             {
+                if (value == DBNull.Value) value = null;
                 if (Equals(_editValue, value)) return;
                 _editValue = value;
                 UpdateDisplayText();
@@ -251,6 +255,7 @@ namespace DevExpress.XtraEditors
         protected virtual void OnButtonClick(ButtonPressedEventArgs e)
         {
             if (ButtonClick != null) ButtonClick(this, e);
+            Properties.RaiseButtonClick(this, e);
         }
 
         /// <summary>Кнопки строятся заново, только когда меняется набор видимых кнопок.</summary>
@@ -265,7 +270,7 @@ namespace DevExpress.XtraEditors
                 buttons.ForEach(b => Controls.Add(b));
                 MaskBox.BringToFront();
             }
-            buttons.ForEach(b => b.Enabled = !Properties.ReadOnly);
+            buttons.ForEach(b => b.Enabled = !Properties.ReadOnly && ((EditorButton)b.Tag).Enabled);
             base.OnPropertiesChanged();
         }
 
@@ -277,7 +282,8 @@ namespace DevExpress.XtraEditors
             button.TabStop = false;
             button.Tag = editorButton;
             button.Image = editorButton.Image;
-            button.Glyph = editorButton.Image != null ? "" : ButtonText(editorButton.Kind);
+            button.Glyph = editorButton.Image != null ? "" : string.IsNullOrEmpty(editorButton.Caption) ? ButtonText(editorButton.Kind) : editorButton.Caption;
+            if (!string.IsNullOrEmpty(editorButton.Caption)) button.Width = 35;
             button.Click += delegate { OnButtonClick(new ButtonPressedEventArgs(editorButton)); };
             if (!string.IsNullOrEmpty(editorButton.ToolTip)) _buttonToolTip.SetToolTip(button, editorButton.ToolTip);
             return button;

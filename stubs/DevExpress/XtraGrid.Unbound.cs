@@ -179,6 +179,12 @@ namespace DevExpress.XtraGrid.Views.Grid
         }
 
         /// <summary>Значение ячейки колонки в строке: поле строки или значение свободной колонки.</summary>
+        /// <summary>Значение поля строки (поле без колонки читается так же).</summary>
+        public object GetRowCellValue(int rowHandle, string fieldName)
+        {
+            return GetRowCellValue(rowHandle, Columns[fieldName] ?? new GridColumn { FieldName = fieldName });
+        }
+
         public object GetRowCellValue(int rowHandle, GridColumn column)
         {
             object row = GetRow(rowHandle);

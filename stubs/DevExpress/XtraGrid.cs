@@ -542,6 +542,12 @@ namespace DevExpress.XtraGrid.Columns
             get { return this.FirstOrDefault(c => c.FieldName == fieldName); }
         }
 
+        /// <summary>Колонка по имени поля или null.</summary>
+        public GridColumn ColumnByFieldName(string fieldName)
+        {
+            return this[fieldName];
+        }
+
         protected override void InsertItem(int index, GridColumn item)
         {
             base.InsertItem(index, item);

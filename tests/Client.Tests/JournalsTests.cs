@@ -126,6 +126,18 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void AMovementShowsInTheDocumentJournalWithTheSumOfWhatItMoved()
+        {
+            Arrival(9107, 5);
+            WarehouseDrugs remains = Directory<WarehouseDrugs>.Get(Proxy.Instance, new Condition("_drugId", Comparison.Equal, 9107)).Single();
+            remains.DecimalCount = 2;
+            var move = EntityFields.Create<InvoiceDocumentWW>("_docNumber", "П-9107", "_warehouseDivisionFromId", 1, "_warehouseDivisionToId", 2);
+            Proxy.Instance.SaveInvoiceWW(move, new List<WarehouseDrugs> { remains }, User.Instance.UserId);
+            InvoiceDocumentWWView row = Directory<InvoiceDocumentWWView>.Get(Proxy.Instance, new Condition("_documentNumber", Comparison.Equal, "П-9107")).Single();
+            Assert.Equal(20, row.DocSumm);
+        }
+
+        [Fact]
         public void RemainsReportCountsArrivalsAndWriteOffsOfThePeriod()
         {
             Arrival(9103, 5);

@@ -14,7 +14,7 @@ namespace Client.Helpers
         {
             // Users with this action see all pharmacies and warehouses. Everyone else sees only
             // their own organisation.
-            if (User.Instance.Actions.Contains(ActionCode.ViewPharmaciesAndWarehouses))
+            if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
             {
                 //только аптеки и склады
                 return
