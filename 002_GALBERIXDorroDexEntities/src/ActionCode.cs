@@ -84,6 +84,7 @@ public enum ActionCode{
     /// Менять подписи акта приема-передачи в ЛПУ
     /// </summary>
     AllowSettingHCUActSignature = 67,
-    AddPerson = 68
+    AddPerson = 68,
+    ManageProviderData = 69
 }
 }

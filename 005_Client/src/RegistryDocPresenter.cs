@@ -8,13 +8,10 @@ using DevExpress.XtraPrinting;
 using DevExpress.XtraPrintingLinks;
 using System.Drawing;
 using DevExpress.XtraGrid.Views.Grid;
-using DevExpress.XtraBars.Items;
-using DevExpress.XtraBars;
 using DevExpress.XtraGrid.Columns;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using Client.Controls;
 using Client.Controls.PrintingLinks;
-using Client.Common;
 using System.ComponentModel;
 using System.Reflection;
 using GALBERIX.DorroDex.Entities.Organizations;
@@ -61,17 +58,17 @@ namespace Client
                 List<OrganizationView> organizationViewList = null;
                 // Administrators can pick any pharmacy or warehouse; other users see only their
                 // own organization.
-                if (User.Instance.Actions.Contains(ActionCode.AdministrateUsersAndOrganizations))
+                if (User.Instance.Actions.Contains(ActionCode.ManageAllOrganizations))
                 {
                     LogicalOperation op = new LogicalOperation(LogicalOperationType.Or);
-                    op.Conditions.Add(new Condition("_organizationTypeId", Comparison.Equals, OrganizationType.Pharmacy));
-                    op.Conditions.Add(new Condition("_organizationTypeId", Comparison.Equals, OrganizationType.Warehouse));
+                    op.Conditions.Add(new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Pharmacy));
+                    op.Conditions.Add(new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Warehouse));
 
                     organizationViewList = Directory<OrganizationView>.Get(Proxy.Instance, op);
                 }
                 else
                 {
-                    organizationViewList = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equals, User.Instance.OrganizationId));
+                    organizationViewList = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, User.Instance.OrganizationId));
                 }
 
                 listResult.Add(organizationViewList);
@@ -83,11 +80,11 @@ namespace Client
                 // Rows are grouped by document and ordered inside each group by document number
                 // type and then by incoming number.
                 List<CustomReportGrouping> Groupping = new List<CustomReportGrouping>();
-                Groupping.Add(CustomReportGrouping.Document);
+                Groupping.Add(CustomReportGrouping.DocumentText);
 
                 List<CustomReportGrouping> OrderByInGr = new List<CustomReportGrouping>();
-                OrderByInGr.Add(CustomReportGrouping.DocNumberType);
-                OrderByInGr.Add(CustomReportGrouping.InDocNumber);
+                OrderByInGr.Add(CustomReportGrouping.DocumentType);
+                OrderByInGr.Add(CustomReportGrouping.InputDocNum);
                 
                 List<RemainsCustomReport> nonFinishList =  RemainsCustomReport.GetRemains(Proxy.Instance, Groupping, OrderByInGr,TypedView.Filters, 
                                                                                             User.Instance.UserId);
@@ -178,7 +175,7 @@ namespace Client
                 TypedView.BudgetBindingSource.DataSource = ConstDirectory.Inst.FinSource;
                 // The budget defaults to 1 only when nothing has been chosen yet, so a refresh
                 // keeps the user's choice.
-                if (((LookUpEdit)controls[5]).EditValue == null) ((LookUpEdit)controls[5]).EditValue = 1;
+                if (((LookUpEdit)controls[5]).EditValue == null) ((LookUpEdit)controls[5]).EditValue = (byte)1;
             }
             else
             {

@@ -81,7 +81,9 @@ namespace BenefitServer
         {
             filters = filters ?? new Dictionary<CustomReportFilters, object>();
             DateTime start = filters.ContainsKey(CustomReportFilters.StartDate) ? ((DateTime)filters[CustomReportFilters.StartDate]).Date : DateTime.MinValue;
-            DateTime end = filters.ContainsKey(CustomReportFilters.EndDate) ? ((DateTime)filters[CustomReportFilters.EndDate]).Date : DateTime.MaxValue.Date;
+            // Период без конца - один день его начала (остатки на дату)
+            DateTime end = filters.ContainsKey(CustomReportFilters.EndDate) ? ((DateTime)filters[CustomReportFilters.EndDate]).Date
+                : filters.ContainsKey(CustomReportFilters.StartDate) ? start : DateTime.MaxValue.Date;
             var rows = new List<KeyValuePair<Document, WarehouseDrugs>>();
             lock (_stockRows)
                 foreach (var document in _stockRows)
@@ -89,7 +91,8 @@ namespace BenefitServer
                     string[] key = document.Key.Split(':');
                     Type type = typeof(Document).Assembly.GetTypes().First(t => t.Name == key[0]);
                     Document stored = (Document)_store.All(type).FirstOrDefault(d => Equals(((Document)d).Id, int.Parse(key[1])));
-                    if (stored != null && stored.DocDate.Date <= end)
+                    if (stored != null && stored.DocDate.Date <= end && (!filters.ContainsKey(CustomReportFilters.DocumentTypeList)
+                        || ((IEnumerable)filters[CustomReportFilters.DocumentTypeList]).Cast<object>().Any(t => Convert.ToInt32(t) == (int)TypeOfDocument(type))))
                         rows.AddRange(document.Value.Where(r => Fits(r, filters)).Select(r => new KeyValuePair<Document, WarehouseDrugs>(stored, r)));
                 }
             return Group(rows, grouping ?? new List<CustomReportGrouping>(), 0, start);
@@ -169,7 +172,8 @@ namespace BenefitServer
                 case CustomReportGrouping.DocumentText:
                     return new KeyValuePair<object, string>(document.Id, document.DocNumber + " от " + document.DocDate.ToShortDateString());
                 case CustomReportGrouping.DocumentType:
-                    return new KeyValuePair<object, string>(document.GetType().Name, document.GetType().Name);
+                    DocumentType type = TypeOfDocument(document.GetType());
+                    return new KeyValuePair<object, string>((int)type, TypeName(type));
                 case CustomReportGrouping.InputDocNum:
                     return new KeyValuePair<object, string>(row.DocumentNumber, row.DocumentNumber);
                 case CustomReportGrouping.HCU:

@@ -27,6 +27,7 @@ namespace DevExpress.XtraEditors.Controls
         private readonly ButtonPredefines _kind;
         private readonly Image _image;
         private readonly string _toolTip;
+        private readonly string _caption;
         private bool _visible = true;
         private bool _enabled = true;
         private EditorButtonCollection _collection;
@@ -66,6 +67,20 @@ namespace DevExpress.XtraEditors.Controls
 
         public ButtonPredefines Kind { get { return _kind; } }
 
+        /// <summary>Надпись на кнопке (без картинки).</summary>
+        public string Caption { get { return _caption; } }
+
+        /// <summary>Доступность; редактор сразу перестраивает кнопки.</summary>
+        public bool Enabled
+        {
+            get { return _enabled; }
+            set
+            {
+                _enabled = value;
+                if (_collection != null) _collection.OnChanged();
+            }
+        }
+
         public Image Image { get { return _image; } }
 
         public string ToolTip { get { return _toolTip; } }
@@ -80,17 +95,6 @@ namespace DevExpress.XtraEditors.Controls
             set
             {
                 _visible = value;
-                if (_collection != null) _collection.OnChanged();
-            }
-        }
-
-        /// <summary>Доступность; редактор сразу перестраивает кнопки.</summary>
-        public bool Enabled
-        {
-            get { return _enabled; }
-            set
-            {
-                _enabled = value;
                 if (_collection != null) _collection.OnChanged();
             }
         }

@@ -313,7 +313,8 @@ namespace DevExpress.XtraEditors
             button.TabStop = false;
             button.Tag = editorButton;
             button.Image = editorButton.Image;
-            button.Glyph = editorButton.Image != null ? "" : ButtonText(editorButton.Kind);
+            button.Glyph = editorButton.Image != null ? "" : string.IsNullOrEmpty(editorButton.Caption) ? ButtonText(editorButton.Kind) : editorButton.Caption;
+            if (!string.IsNullOrEmpty(editorButton.Caption)) button.Width = 35;
             button.Click += delegate { OnButtonClick(new ButtonPressedEventArgs(editorButton)); };
             if (!string.IsNullOrEmpty(editorButton.ToolTip)) _buttonToolTip.SetToolTip(button, editorButton.ToolTip);
             return button;

@@ -27,7 +27,8 @@ namespace DevExpress.XtraPrinting
         Scale, ScalePageWidth, Open, PageMargins, Save, File, Page, Zoom, PrintFile, ZoomTrackBar, ShowHelp, History,
         PageLayout, Watermark, EditPageHF, FillBackground, First, PrevFile, NextFile, ExportFile, SendFile, SendCsv,
         SendGraphic, SendMht, SendPdf, SendRtf, ExportCsv, ExportGraphic, ExportHtm, ExportMht, ExportPdf, ExportRtf,
-        ExportTxt, ExportXls, SendXls
+        ExportTxt, ExportXls, SendXls, Exit, Background, Customize, View, SendXlsx, Pointer, ZoomToTextWidth,
+        SendTxt, ViewWholePage, PageLayoutFacing, PageOrientation, PaperSize, SendXps, ExportXps
     }
 
     /// <summary>

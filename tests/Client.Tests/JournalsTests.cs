@@ -1,0 +1,155 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using BenefitServer;
+using GALBERIX.DorroDex.ClientProxy;
+using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.Directories.Framework;
+using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Documents.WriteOff;
+using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.Inventory;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
+using Client.Reports.Inventory;
+using Xunit;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// Stock journals and registers (arrival list, balance of a drug, register of documents,
+    /// inventory) and the remains report they read, computed from the stored documents.
+    /// </summary>
+    public class JournalsTests
+    {
+        /// <summary>
+        /// Keeps the messages the screens would show instead of showing them.
+        /// </summary>
+        private class RecordingApplication : SmartApplication
+        {
+            public string Message;
+
+            public override void ShowErrors(WorkItem workItem, string message)
+            {
+                Message = message;
+            }
+        }
+
+        private readonly RecordingApplication _application = new RecordingApplication();
+
+        public JournalsTests()
+        {
+            Assert.NotNull(TestServer.Host);
+            AuthenticationInfo info = BasicProxy.Instance.DCAuthenticate("admin", "admin");
+            User.Instance.UserId = info.UserId.Value;
+            User.Instance.OrganizationId = info.OrganizationId;
+            User.Instance.LoadActions(Proxy.Instance);
+            SmartApplication.Instance = _application;
+            SynchronizationContext.SetSynchronizationContext(null);
+        }
+
+        private static void Click(Control view, string button)
+        {
+            ((Button)view.Controls.Find(button, true).Single()).PerformClick();
+        }
+
+        /// <summary>
+        /// Приход на склад (отдел 1, бюджет 1): одна позиция препарата drugId
+        /// </summary>
+        private static InvoiceDocumentCW Arrival(int drugId, decimal count)
+        {
+            return Arrival(drugId, count, InvoicePositionState.Created);
+        }
+
+        private static InvoiceDocumentCW Arrival(int drugId, decimal count, InvoicePositionState state)
+        {
+            var invoice = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "П-" + drugId, "_warehouseDivisionId", 1, "_budget", (byte)1);
+            var item = EntityFields.Create<InvoiceCWDrugItem>("_drugId", drugId, "_count", count, "_drugPrice", 10m, "_drugName", "Препарат " + drugId,
+                "_invoicePositionState", (byte)state);
+            invoice.Id = Proxy.Instance.SaveInvoiceCW(invoice, new List<InvoiceCWDrugItem> { item }, User.Instance.UserId);
+            return invoice;
+        }
+
+        [Fact]
+        public void ArrivalListShowsTheArrivalsOfThePeriod()
+        {
+            Arrival(9101, 7);
+            var view = (ArrivalListPanel)new ArrivalListWorkItem().View;
+            Ui.WaitFor(() => view.Enabled);
+            Click(view, "_refreshButton");
+            Ui.WaitFor(() => view.InputOutputViewBindingSource.DataSource is List<RemainsCustomReport>);
+            Assert.Null(_application.Message);
+            RemainsCustomReport row = ((List<RemainsCustomReport>)view.InputOutputViewBindingSource.DataSource).Single(r => r.Drug == "Препарат 9101");
+            Assert.Equal(7, row.InputCount);
+            Assert.Equal(70, row.InputSumPrice);
+        }
+
+        [Fact]
+        public void RegisterOfDocumentsListsTheArrivalDocument()
+        {
+            Arrival(9102, 4);
+            var view = (RegistryDocPanel)new RegistryDocWorkItem().View;
+            Ui.WaitFor(() => view.Enabled && view.OrganizationBindingSource.DataSource != null);
+            Click(view, "_refreshButton");
+            Ui.WaitFor(() => view.RemainsBindingSource.DataSource is List<RemainsCustomReport>);
+            Assert.Null(_application.Message);
+            RemainsCustomReport row = ((List<RemainsCustomReport>)view.RemainsBindingSource.DataSource).Single(r => r.InputDocNum == "П-9102");
+            Assert.Equal(4, row.InputCount);
+            Assert.Equal("Поступление ЛС", row.DocumentType);
+        }
+
+        [Fact]
+        public void BalanceOfDrugShowsTheRemainsOnTheDate()
+        {
+            Arrival(9104, 6);
+            var view = (BalanceOfDrugPanel)new BalanceOfDrugWorkItem().View;
+            Ui.WaitFor(() => view.Enabled && view.DrugBindingSource.DataSource != null);
+            Click(view, "_refreshButton");
+            Ui.WaitFor(() => view.PharmacyRemainsBindingSource.DataSource is List<RemainsCustomReport>);
+            Assert.Null(_application.Message);
+            RemainsCustomReport row = ((List<RemainsCustomReport>)view.PharmacyRemainsBindingSource.DataSource).Single(r => r.Drug == "Препарат 9104");
+            Assert.Equal(6, row.FinishCount);
+        }
+
+        [Fact]
+        public void InventoryReportListsThePositionsWithoutTheCountWhenAsked()
+        {
+            var document = new InventoryDocument(Proxy.Instance) { OrganizationId = User.Instance.OrganizationId, WarehouseDivisionId = 1, Budget = 1 };
+            document.InventoryPositions = new List<InventoryPosition> { new InventoryPosition { ExpectedCount = 4, RealCount = 4 } };
+            document.Save();
+            var view = (InventoryReportsPanel)new InventoryReportsWorkItem<GoodsInventoryReport>(document, false).View;
+            Ui.WaitFor(() => view.BindingData.DataSource is List<InventoryPositionView>);
+            Assert.Equal(4, ((List<InventoryPositionView>)view.BindingData.DataSource).Single().ExpectedCount);
+            Assert.False(view.Controls.Find("_gridControl", true).Cast<DevExpress.XtraGrid.GridControl>().Single().MainView.Columns["RealCount"].Visible);
+        }
+
+        [Fact]
+        public void AMovementShowsInTheDocumentJournalWithTheSumOfWhatItMoved()
+        {
+            Arrival(9107, 5);
+            WarehouseDrugs remains = Directory<WarehouseDrugs>.Get(Proxy.Instance, new Condition("_drugId", Comparison.Equal, 9107)).Single();
+            remains.DecimalCount = 2;
+            var move = EntityFields.Create<InvoiceDocumentWW>("_docNumber", "П-9107", "_warehouseDivisionFromId", 1, "_warehouseDivisionToId", 2);
+            Proxy.Instance.SaveInvoiceWW(move, new List<WarehouseDrugs> { remains }, User.Instance.UserId);
+            InvoiceDocumentWWView row = Directory<InvoiceDocumentWWView>.Get(Proxy.Instance, new Condition("_documentNumber", Comparison.Equal, "П-9107")).Single();
+            Assert.Equal(20, row.DocSumm);
+        }
+
+        [Fact]
+        public void RemainsReportCountsArrivalsAndWriteOffsOfThePeriod()
+        {
+            Arrival(9103, 5);
+            WarehouseDrugs remains = Directory<WarehouseDrugs>.Get(Proxy.Instance, new Condition("_drugId", Comparison.Equal, 9103)).Single();
+            remains.DecimalCount = 2;
+            var writeOff = EntityFields.Create<WriteOffInvoice>("_docNumber", "С-9103", "_warehouseDivisionId", 1);
+            Proxy.Instance.SaveWriteOff(writeOff, new List<WarehouseDrugs> { remains }, User.Instance.UserId);
+
+            var filters = new Dictionary<CustomReportFilters, object> { { CustomReportFilters.StartDate, DateTime.Today }, { CustomReportFilters.EndDate, DateTime.Today } };
+            RemainsCustomReport row = RemainsCustomReport.GetRemains(Proxy.Instance, new List<CustomReportGrouping> { CustomReportGrouping.Drug },
+                CustomReportGrouping.None, filters, User.Instance.UserId).Single(r => r.Drug == "Препарат 9103");
+            Assert.Equal(new[] { 0m, 5m, 2m, 3m }, new[] { row.StartCount, row.InputCount, row.OutputCount, row.FinishCount });
+        }
+    }
+}
