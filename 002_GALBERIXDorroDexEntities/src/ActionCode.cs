@@ -85,6 +85,10 @@ public enum ActionCode{
     /// </summary>
     AllowSettingHCUActSignature = 67,
     AddPerson = 68,
-    ManageProviderData = 69
+    ManageProviderData = 69,
+    /// <summary>
+    /// Печать стеллажной карточки из журнала ЛС.
+    /// </summary>
+    Fl_Replace_PrintStillageCard = 70
 }
 }

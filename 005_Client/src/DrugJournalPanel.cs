@@ -35,12 +35,12 @@ namespace Client
             _searchPanel.OrganizationChanged += _drugItemSearchPanel_OrganizationChanged;
             // These rights are the warehouse set. SetActionButtons replaces them once the
             // organization type is known.
-            barButtonItem1.Enabled = User.Instance.Actions.Contains(ActionCode.Stocks_MoveToStoreFromStore);
-            barButtonItem2.Enabled = User.Instance.Actions.Contains(ActionCode.Stocks_ApoteceMoveFromStore);
-            barButtonItem3.Enabled = User.Instance.Actions.Contains(ActionCode.Stocks_Journal_DrugWriteOf);
-            barButtonItem5.Enabled = User.Instance.Actions.Contains(ActionCode.Stocks_MoveToVendorFromStore);
-            barButtonItem6.Enabled = User.Instance.Actions.Contains(ActionCode.Stocks_MoveToHCU);
-            barButtonItem7.Enabled = User.Instance.Actions.Contains(ActionCode.Fl_Correct_Hcu);
+            barButtonItem1.Enabled = User.Instance.Actions.Contains(ActionCode.EditInvoiceWW);
+            barButtonItem2.Enabled = User.Instance.Actions.Contains(ActionCode.EditInvoiceWP);
+            barButtonItem3.Enabled = User.Instance.Actions.Contains(ActionCode.EditDeduction);
+            barButtonItem5.Enabled = User.Instance.Actions.Contains(ActionCode.EditInvoiceWC);
+            barButtonItem6.Enabled = User.Instance.Actions.Contains(ActionCode.EditInvoiceWHCU);
+            barButtonItem7.Enabled = User.Instance.Actions.Contains(ActionCode.EditInvoicePLPU);
             if(!User.Instance.Actions.Contains(ActionCode.Fl_Replace_PrintStillageCard))
             {
                 _printStillageCardButton.Visible = false;
@@ -55,21 +55,21 @@ namespace Client
         {
             if (orgType == OrganizationType.Warehouse)
             {
-                barButtonItem1.Enabled = User.Instance.Actions.Contains(ActionCode.Stocks_MoveToStoreFromStore);
-                barButtonItem2.Enabled = User.Instance.Actions.Contains(ActionCode.Stocks_ApoteceMoveFromStore);
-                barButtonItem3.Enabled = User.Instance.Actions.Contains(ActionCode.Stocks_Journal_DrugWriteOf);
-                barButtonItem5.Enabled = User.Instance.Actions.Contains(ActionCode.Stocks_MoveToVendorFromStore);
-                barButtonItem6.Enabled = User.Instance.Actions.Contains(ActionCode.Stocks_MoveToHCU);
+                barButtonItem1.Enabled = User.Instance.Actions.Contains(ActionCode.EditInvoiceWW);
+                barButtonItem2.Enabled = User.Instance.Actions.Contains(ActionCode.EditInvoiceWP);
+                barButtonItem3.Enabled = User.Instance.Actions.Contains(ActionCode.EditDeduction);
+                barButtonItem5.Enabled = User.Instance.Actions.Contains(ActionCode.EditInvoiceWC);
+                barButtonItem6.Enabled = User.Instance.Actions.Contains(ActionCode.EditInvoiceWHCU);
                 barButtonItem7.Enabled = false;
             }
             else if (orgType == OrganizationType.Pharmacy)
             {
-                barButtonItem1.Enabled = User.Instance.Actions.Contains(ActionCode.Stocks_ApoteceMoveFromPharmacy);
-                barButtonItem2.Enabled = User.Instance.Actions.Contains(ActionCode.Stocks_MoveToStoreFromPharmacy);
-                barButtonItem3.Enabled = User.Instance.Actions.Contains(ActionCode.Stocks_Journal_DrugWriteOf);
+                barButtonItem1.Enabled = User.Instance.Actions.Contains(ActionCode.EditInvoicePP);
+                barButtonItem2.Enabled = User.Instance.Actions.Contains(ActionCode.EditInvoicePW);
+                barButtonItem3.Enabled = User.Instance.Actions.Contains(ActionCode.EditDeduction);
                 barButtonItem5.Enabled = false;
                 barButtonItem6.Enabled = false;
-                barButtonItem7.Enabled = User.Instance.Actions.Contains(ActionCode.Fl_Correct_Hcu);
+                barButtonItem7.Enabled = User.Instance.Actions.Contains(ActionCode.EditInvoicePLPU);
             }
         }
 

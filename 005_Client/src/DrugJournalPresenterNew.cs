@@ -1,16 +1,11 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using Client.Common.ReportsBase;
-using Client.Common;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
-using GALBERIX.DorroDex.Client;
 using GALBERIX.DorroDex.ClientProxy;
 using System.ComponentModel;
 
-using GALBERIX.DorroDex.Entities.Directories.DrugDirectories;
-using GALBERIX.DorroDex.Entities.Invoices;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities;
@@ -19,7 +14,6 @@ using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.ValidationErrors;
 using GALBERIX.DorroDex;
 using System.Windows.Forms;
-using GALBERIX.DorroDex.ClientProxy.Print;
 using GALBERIX.DorroDex.Entities.Warehouse;
 
 namespace Client
@@ -42,12 +36,12 @@ namespace Client
                 // The organization list shows only the types this user is allowed to view. With
                 // neither right granted, the INLIST condition gets an empty list.
                 var types = new List<Guid>();
-                if (User.Instance.Actions.Contains(ActionCode.ViewWarehouseJournal))
+                if (User.Instance.Actions.Contains(ActionCode.ShowWarehouseDrugJournal))
                     types.Add(OrganizationType.Warehouse);
-                if (User.Instance.Actions.Contains(ActionCode.ViewPharmacyJournal))
+                if (User.Instance.Actions.Contains(ActionCode.ShowPharmacyDrugJournal))
                     types.Add(OrganizationType.Pharmacy); 
 
-                TypedView.OrganizationBindingSource.DataSource = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.INLIST, types));
+                TypedView.OrganizationBindingSource.DataSource = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.In, types));
          
                 // Users who work at a warehouse or a pharmacy are preset to their own
                 // organization. Other users choose one themselves.
@@ -441,7 +435,7 @@ namespace Client
             var criteria = e.Argument as ICondition;
             var journal = Directory<WarehouseDrugs>.Get(Proxy.Instance, criteria);
             result.Add(journal);
-            var allDrugs = Directory<DrugView>.Get(Proxy.Instance, new Condition("_deleted", Comparison.EQUALS, false));
+            var allDrugs = Directory<DrugView>.Get(Proxy.Instance, new Condition("_deleted", Comparison.Equal, false));
             result.Add(allDrugs);
             e.Result = result;
         }

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 
 using System.Windows.Forms;
 using DevExpress.XtraGrid;
-using Client.RemainsList;
 using Client.Controls;
 
 using GALBERIX.DorroDex.Entities.Drug.Directory;

@@ -49,6 +49,7 @@ namespace Client
             AddItem(_allotmentMenu, "Шаблон заявки на ЛС", ActionCode.AffirmationAndDecliningOrder, () => SummaryOrderSelector.Select((h, y, b) => new OrderTemplateWorkItem(h, y, b)));
             AddItem(_allotmentMenu, "Сводная заявка на ЛС", ActionCode.CreateAndEditSummaryOrder, () => SummaryOrderSelector.Select((h, y, b) => new SummaryOrderWorkItem(h, y, b)));
             AddItem(_journalsMenu, "Журнал ЛС склада", ActionCode.ShowWarehouseDrugJournal, () => new NeoJournalWorkItem());
+            AddItem(_journalsMenu, "Журнал лекарственных средств", ActionCode.ShowWarehouseDrugJournal, () => new DrugJournalNewWorkItem());
             AddItem(_journalsMenu, "Журнал деклараций", ActionCode.ShowCertificateJournal, () => new CertificateJournalWorkItem());
             AddItem(_documentsMenu, "Постановка на льготу", ActionCode.AddBenefit, () => new BenefitWorkItem());
             AddItem(_documentsMenu, "Снятие льготы", ActionCode.RemoveBenefit, () => new BenefitWorkItem(true));

@@ -63,6 +63,7 @@ namespace BenefitServer
                 WarehouseDrugs row = Copy(place.First(r => r.DecimalCount > 0));
                 EntityFields.Set(row, "_decimalCount", count);
                 EntityFields.Set(row, "_sumPrice", count * row.Price);
+                SetOrganization(row);
                 yield return row;
             }
         }

@@ -23,6 +23,7 @@ namespace DevExpress.Utils
         public bool UseForeColor { get; set; }
         public bool UseBackColor { get; set; }
         public bool UseBorderColor { get; set; }
+        public bool UseTextOptions { get; set; }
     }
 
     /// <summary>

@@ -23,6 +23,9 @@ namespace DevExpress.XtraBars
         public BarItem Item { get { return _item; } }
     }
 
+    /// <summary>Показывается ли команда.</summary>
+    public enum BarItemVisibility { Always, Never }
+
     /// <summary>Команда: надпись, доступность, событие выбора; в меню - пункт ToolStripMenuItem.</summary>
     public class BarItem : Component
     {
@@ -49,11 +52,43 @@ namespace DevExpress.XtraBars
         }
 
         internal ToolStripMenuItem MenuItem { get { return _menuItem; } }
+
+        public int Id { get; set; }
+
+        public string Name { get; set; }
+
+        /// <summary>Показ команды в меню.</summary>
+        public BarItemVisibility Visibility
+        {
+            get { return _menuItem.Available ? BarItemVisibility.Always : BarItemVisibility.Never; }
+            set { _menuItem.Available = value != BarItemVisibility.Never; }
+        }
+
+        /// <summary>Выполняет команду, как при выборе.</summary>
+        public void PerformClick()
+        {
+            if (Enabled && ItemClick != null) ItemClick(this, new ItemClickEventArgs(this));
+        }
     }
 
     /// <summary>Команда-кнопка.</summary>
     public class BarButtonItem : BarItem
     {
+        /// <summary>Есть ли у кнопки своё выпадающее меню (здесь его нет).</summary>
+        public bool DropDownEnabled { get; set; }
+    }
+
+    /// <summary>Ссылка на команду в меню.</summary>
+    public class LinkPersistInfo
+    {
+        private readonly BarItem _item;
+
+        public LinkPersistInfo(BarItem item)
+        {
+            _item = item;
+        }
+
+        public BarItem Item { get { return _item; } }
     }
 
     /// <summary>Команды менеджера в порядке добавления.</summary>
@@ -66,8 +101,16 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>Менеджер команд.</summary>
-    public class BarManager : Component
+    public class BarManager : Component, ISupportInitialize
     {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         private readonly BarItems _items = new BarItems();
 
         public BarManager(IContainer container)
@@ -79,6 +122,13 @@ namespace DevExpress.XtraBars
 
         /// <summary>Элемент, на котором работают команды.</summary>
         public Control Form { get; set; }
+
+        private readonly Collection<BarDockControl> _dockControls = new Collection<BarDockControl>();
+
+        /// <summary>Места у краёв формы.</summary>
+        public Collection<BarDockControl> DockControls { get { return _dockControls; } }
+
+        public int MaxItemId { get; set; }
     }
 
     /// <summary>Место у края формы для панелей менеджера (панелей здесь нет, место пустое).</summary>
@@ -87,8 +137,16 @@ namespace DevExpress.XtraBars
     }
 
     /// <summary>Выпадающее меню из команд менеджера.</summary>
-    public class PopupMenu : Component
+    public class PopupMenu : Component, ISupportInitialize
     {
+        public void BeginInit()
+        {
+        }
+
+        public void EndInit()
+        {
+        }
+
         private readonly ContextMenuStrip _menu = new ContextMenuStrip();
 
         public PopupMenu(IContainer container)
@@ -99,6 +157,13 @@ namespace DevExpress.XtraBars
 
         public BarManager Manager { get; set; }
 
+        public string Name { get; set; }
+
+        /// <summary>Пункты меню; добавленные ссылки становятся пунктами.</summary>
+        public PopupMenuLinks LinksPersistInfo { get { return _links ?? (_links = new PopupMenuLinks(this)); } }
+
+        private PopupMenuLinks _links;
+
         /// <summary>Меню вот-вот откроется; Cancel его не открывает.</summary>
         public event CancelEventHandler BeforePopup;
 
@@ -106,6 +171,22 @@ namespace DevExpress.XtraBars
         public void AddItems(BarItem[] items)
         {
             foreach (BarItem item in items) _menu.Items.Add(item.MenuItem);
+        }
+
+        /// <summary>Ссылки на команды меню.</summary>
+        public class PopupMenuLinks
+        {
+            private readonly PopupMenu _menu;
+
+            internal PopupMenuLinks(PopupMenu menu)
+            {
+                _menu = menu;
+            }
+
+            public void AddRange(LinkPersistInfo[] links)
+            {
+                foreach (LinkPersistInfo link in links) _menu._menu.Items.Add(link.Item.MenuItem);
+            }
         }
 
         /// <summary>Показывает меню в точке экрана.</summary>

@@ -393,7 +393,7 @@ namespace DevExpress.XtraEditors.Controls
 namespace DevExpress.XtraEditors.Mask
 {
     /// <summary>Вид маски ввода.</summary>
-    public enum MaskType { None, Simple, RegEx, DateTime }
+    public enum MaskType { None, Simple, RegEx, DateTime, Numeric }
 
     /// <summary>
     /// Маска ввода. Простая маска (0 — цифра, прочие знаки — как есть) ограничивает ввод в поле.

@@ -67,6 +67,7 @@ namespace DevExpress.XtraGrid.Views.Grid
     public class GridOptionsPrint
     {
         public bool PrintDetails { get; set; }
+        public bool UsePrintStyles { get; set; }
     }
 
     public partial class GridView

@@ -237,6 +237,30 @@ namespace DevExpress.XtraGrid.Views.Grid
 
 namespace DevExpress.XtraGrid.Columns
 {
+    /// <summary>Закрепление колонки у края таблицы (колонки этой таблицы не закрепляются).</summary>
+    public enum FixedStyle { None, Left, Right }
+
+    /// <summary>Условие фильтра колонки: "[Поле] LIKE 'образец'" (% — любые знаки).</summary>
+    public class ColumnFilterInfo
+    {
+        public ColumnFilterInfo(string filterString)
+        {
+            FilterString = filterString;
+        }
+
+        public string FilterString { get; private set; }
+
+        /// <summary>Подходит ли текст значения под образец LIKE (без учета регистра).</summary>
+        internal bool Matches(string value)
+        {
+            int start = FilterString.IndexOf(" LIKE '", StringComparison.OrdinalIgnoreCase);
+            if (start < 0) return true;
+            string pattern = FilterString.Substring(start + 7).TrimEnd().TrimEnd('\'').Replace("''", "'");
+            string regex = "^" + System.Text.RegularExpressions.Regex.Escape(pattern).Replace("%", ".*").Replace("_", ".") + "$";
+            return System.Text.RegularExpressions.Regex.IsMatch(value ?? "", regex, System.Text.RegularExpressions.RegexOptions.IgnoreCase | System.Text.RegularExpressions.RegexOptions.Singleline);
+        }
+    }
+
     /// <summary>Колонка, по которой сортируются строки, и порядок сортировки.</summary>
     public class GridColumnSortInfo
     {
@@ -262,6 +286,11 @@ namespace DevExpress.XtraGrid.Columns
         {
             base.InsertItem(index, item);
             if (Changed != null) Changed(this, EventArgs.Empty);
+        }
+
+        public void AddRange(GridColumnSortInfo[] items)
+        {
+            foreach (GridColumnSortInfo item in items) Add(item);
         }
 
         /// <summary>Сравнивает две строки по колонкам сортировки по порядку.</summary>

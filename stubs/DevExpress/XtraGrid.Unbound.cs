@@ -4,6 +4,7 @@
 using System;
 using System.Windows.Forms;
 using DevExpress.Utils;
+using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Views.Base;
 
 namespace DevExpress.XtraGrid
@@ -90,17 +91,6 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         public ColumnFilterInfo Filter { get; private set; }
-    }
-
-    /// <summary>Условие фильтра колонки.</summary>
-    public class ColumnFilterInfo
-    {
-        public ColumnFilterInfo(string filterString)
-        {
-            FilterString = filterString;
-        }
-
-        public string FilterString { get; private set; }
     }
 
     /// <summary>Фильтры колонок представления; у колонки без фильтра - null (здесь фильтров не задают).</summary>
@@ -202,6 +192,24 @@ namespace DevExpress.XtraGrid.Views.Grid
         public AppearanceObject RowSeparator { get { return _rowSeparator; } }
         public AppearanceObject SelectedRow { get { return _selectedRow; } }
         public AppearanceObject VertLine { get { return _vertLine; } }
+    }
+
+    /// <summary>Оформление частей представления при печати (сохраняется).</summary>
+    public class GridViewPrintAppearances
+    {
+        private readonly AppearanceObject _filterPanel = new AppearanceObject();
+        private readonly AppearanceObject _footerPanel = new AppearanceObject();
+        private readonly AppearanceObject _groupFooter = new AppearanceObject();
+        private readonly AppearanceObject _groupRow = new AppearanceObject();
+        private readonly AppearanceObject _headerPanel = new AppearanceObject();
+        private readonly AppearanceObject _lines = new AppearanceObject();
+
+        public AppearanceObject FilterPanel { get { return _filterPanel; } }
+        public AppearanceObject FooterPanel { get { return _footerPanel; } }
+        public AppearanceObject GroupFooter { get { return _groupFooter; } }
+        public AppearanceObject GroupRow { get { return _groupRow; } }
+        public AppearanceObject HeaderPanel { get { return _headerPanel; } }
+        public AppearanceObject Lines { get { return _lines; } }
     }
 
     public partial class GridView

@@ -199,7 +199,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridView()
         {
             _optionsSelection = new GridOptionsSelection(this);
-            _columns.Changed += delegate { SyncColumns(); SyncSortInfo(); };
+            _columns.Changed += delegate { SyncColumns(); SyncSortInfo(); ApplyColumnFilters(); };
             _sortInfo.Changed += delegate { ApplySort(); };
         }
 
@@ -293,6 +293,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             _gridControl.Grid.KeyDown += GridKeyDown;
             _gridControl.Grid.CellValueChanged += GridUnboundCellValueChanged;
             _gridControl.Grid.CurrentCellChanged += GridCurrentCellChanged;
+            _gridControl.Grid.DataBindingComplete += delegate { ApplyColumnFilters(); };
             ApplyOptions();
             SyncColumns();
         }
@@ -447,6 +448,26 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         /// <summary>Итоги групп (группировки строк в этой таблице нет).</summary>
         public GridGroupSummaryItemCollection GroupSummary { get { return _groupSummary; } }
+
+        /// <summary>Показывает только строки, подходящие под фильтры колонок.</summary>
+        private void ApplyColumnFilters()
+        {
+            if (_gridControl == null) return;
+            DataGridView grid = _gridControl.Grid;
+            var filtered = _columns.Where(c => c.FilterInfo != null).ToList();
+            if (filtered.Count == 0 && grid.Rows.Cast<DataGridViewRow>().All(r => r.Visible)) return;
+            grid.CurrentCell = null;
+            foreach (DataGridViewRow row in grid.Rows)
+                row.Visible = filtered.All(c => c.FilterInfo.Matches(Convert.ToString(GetRowCellValue(row.Index, c))));
+        }
+
+        /// <summary>Число сгруппированных колонок (строк групп в этой таблице нет).</summary>
+        public int GroupCount { get; set; }
+
+        private readonly GridViewPrintAppearances _appearancePrint = new GridViewPrintAppearances();
+
+        /// <summary>Оформление при печати (сохраняется).</summary>
+        public GridViewPrintAppearances AppearancePrint { get { return _appearancePrint; } }
 
         /// <summary>Упорядочивает строки источника по SortInfo.</summary>
         private void ApplySort()
@@ -614,11 +635,28 @@ namespace DevExpress.XtraGrid.Columns
 
         public OptionsColumn OptionsColumn { get { return _optionsColumn; } }
 
-        private readonly AppearanceObject _appearanceHeader = new AppearanceObject { Font = Control.DefaultFont };
+        private readonly AppearanceObjectEx _appearanceHeader = new AppearanceObjectEx { Font = Control.DefaultFont };
         private readonly GridSummaryItem _summaryItem = new GridSummaryItem();
 
         /// <summary>Оформление заголовка колонки.</summary>
-        public AppearanceObject AppearanceHeader { get { return _appearanceHeader; } }
+        public AppearanceObjectEx AppearanceHeader { get { return _appearanceHeader; } }
+
+        public FixedStyle Fixed { get; set; }
+
+        /// <summary>Фильтр колонки: строки, не подходящие под него, скрываются; null — без фильтра.</summary>
+        public ColumnFilterInfo FilterInfo
+        {
+            get { return _filterInfo; }
+            set { _filterInfo = value; OnChanged(); }
+        }
+
+        private ColumnFilterInfo _filterInfo;
+
+        /// <summary>Снимает фильтр колонки.</summary>
+        public void ClearFilter()
+        {
+            FilterInfo = null;
+        }
 
         /// <summary>Свободная колонка: значения дает CustomUnboundColumnData представления.</summary>
         public DevExpress.Data.UnboundColumnType UnboundType { get; set; }

@@ -1,0 +1,88 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using System.Threading;
+using System.Windows.Forms;
+using BenefitServer;
+using DevExpress.XtraBars;
+using GALBERIX.DorroDex.ClientProxy;
+using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.Organizations;
+using Xunit;
+
+using static Client.Tests.Ui;
+
+namespace Client.Tests
+{
+    /// <summary>
+    /// The drug journals: the journal of remains, whose chosen rows open the movement invoices, and
+    /// the drug directory, which opens the drug card.
+    /// </summary>
+    public class DrugJournalsTests
+    {
+        /// <summary>
+        /// Keeps the messages the screens would show instead of showing them.
+        /// </summary>
+        private class RecordingApplication : SmartApplication
+        {
+            public string Message;
+
+            public override void ShowErrors(WorkItem workItem, string message)
+            {
+                Message = message;
+            }
+        }
+
+        private readonly RecordingApplication _application = new RecordingApplication();
+
+        private static readonly string Tag = Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        public DrugJournalsTests()
+        {
+            Assert.NotNull(TestServer.Host);
+            SynchronizationContext.SetSynchronizationContext(null);
+            AuthenticationInfo info = BasicProxy.Instance.DCAuthenticate("admin", "admin");
+            User.Instance.UserId = info.UserId.Value;
+            User.Instance.OrganizationId = info.OrganizationId;
+            User.Instance.EmployeeId = info.EmployeeId;
+            User.Instance.OrganizationTypeId = info.OrganizationTypeId;
+            User.Instance.WarehouseDivisionList = info.WarehouseDivisionList;
+            User.Instance.LoadActions(Proxy.Instance);
+            SmartApplication.Instance = _application;
+        }
+
+        /// <summary>
+        /// The journal shows the warehouse's remains of a drug that arrived; the rows chosen with a
+        /// count open a move invoice holding that count.
+        /// </summary>
+        [Fact]
+        public void DrugJournal_ChosenRemainsOpenAMoveInvoice()
+        {
+            int drugId = new Random().Next(100000, 900000);
+            var arrival = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "П-" + Tag, "_warehouseDivisionId", 1, "_budget", (byte)1);
+            var item = EntityFields.Create<InvoiceCWDrugItem>("_drugId", drugId, "_count", 5m, "_drugPrice", 10m, "_drugName", "Препарат " + Tag,
+                "_invoicePositionState", (byte)InvoicePositionState.Certified);
+            Proxy.Instance.SaveInvoiceCW(arrival, new List<InvoiceCWDrugItem> { item }, User.Instance.UserId);
+
+            var view = (DrugJournalPanel)new DrugJournalNewWorkItem().View;
+            view.Search();
+            Func<WarehouseDrugs> row = () => ((view.BindingData.DataSource as List<WarehouseDrugs>) ?? new List<WarehouseDrugs>()).SingleOrDefault(d => d.DrugId == drugId);
+            WaitFor(() => row() != null);
+            Assert.Equal(5, row().DecimalCount);
+            Assert.Equal(OrganizationType.Warehouse, row().OrganizationTypeId);
+
+            row().Selected = true;
+            row().CountToReplace = 2;
+            var moveButton = (BarButtonItem)typeof(DrugJournalPanel).GetField("barButtonItem1", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+            moveButton.PerformClick();
+            var invoice = (IView)SmartApplication.Instance.TabWorkspace.WorkItems.OfType<InvoiceWWWorkItem>().Last().View;
+            WaitFor(() => invoice.BindingData.DataSource is InvoiceDocumentWW);
+            WarehouseDrugs moved = ((InvoiceDocumentWW)invoice.BindingData.DataSource).WarehouseDrugs.Single();
+            Assert.Equal(drugId, moved.DrugId);
+            Assert.Equal(2, moved.DecimalCount);
+        }
+    }
+}
