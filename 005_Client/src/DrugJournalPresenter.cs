@@ -5,7 +5,7 @@ using System.ComponentModel;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.ClientProxy;
-using Controls;
+using Client.Controls;
 using System.Windows.Forms;
 using Client.Properties;
 
@@ -31,14 +31,14 @@ namespace Client
             TypedView.Journal.AddNewJournalElement += new EventHandler<EventArgs>(Journal_AddNewJournalElement);
             TypedView.Journal.DeleteVisible = true;
             TypedView.Journal.DeleteElement += new EventHandler(Journal_JournalDeleteElement);
-            if (User.Instance.Actions.Contains(ActionCode.AddDrug))
+            if (User.Instance.Actions.Contains(ActionCode.EditDrugsDictionary))
             {
                 TypedView.Journal.CanAddJournalElement = true;
             }
             TypedView.JornalFromCaption.Text = "Справочник ЛС";            
             SearchEventArgs defaultSearch = new SearchEventArgs();
             // The first load shows only drugs not marked deleted.
-            defaultSearch.Condition.Conditions.Add(new Condition("_deleted", Comparison.EQ, false));
+            defaultSearch.Condition.Conditions.Add(new Condition("_deleted", Comparison.Equal, false));
             JournalSearch_SearchBegin(defaultSearch);
             ToolStripButton btnClone = new ToolStripButton();
             btnClone.DisplayStyle = ToolStripItemDisplayStyle.Image;
@@ -130,7 +130,7 @@ namespace Client
             // cached data.
             Directory<DrugView>.ClearCache();
             Directory<DrugDirectory>.ClearCache();
-            List<DrugView> drugs = Directory<DrugView>.Get(Proxy.Instance, new Condition("_id", Comparison.EQ, newDrug));
+            List<DrugView> drugs = Directory<DrugView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, newDrug));
             ((List<DrugView>)TypedView.Journal.JournalBindingSource.List).AddRange(drugs);
 
             TypedView.Journal.JournalBindingSource.ResetBindings(true);
@@ -151,7 +151,7 @@ namespace Client
             // The sender carries the edited drug's integer Id.
             int updateDrug = (int)sender;
                 Directory<DrugView>.ClearCache();                
-                List<DrugView> drugs = Directory<DrugView>.Get(Proxy.Instance, new Condition("_id", Comparison.EQ, updateDrug));
+                List<DrugView> drugs = Directory<DrugView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, updateDrug));
                 // The row is replaced in place only on an exact single match; otherwise the grid
                 // is left unchanged.
                 if (drugs.Count == 1)

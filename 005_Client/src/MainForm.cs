@@ -39,6 +39,7 @@ namespace Client
             AddItem(_directoriesMenu, "Справочник международных наименований ЛС", ActionCode.ShowDrugsDictionary, () => new DrugDirectoryWorkItem(true));
             AddItem(_directoriesMenu, "Справочник торговых наименований ЛС", ActionCode.ShowDrugsDictionary, () => new DrugDirectoryWorkItem(false));
             AddItem(_directoriesMenu, "Справочник наименований ЛС для закупок", ActionCode.ShowDrugsDictionary, () => new DrugGroupDirectoryWorkItem());
+            AddItem(_directoriesMenu, "Справочник ЛС", ActionCode.ShowDrugsDictionary, () => new DrugJournalWorkItem());
             AddItem(_journalsMenu, "Журнал закупок ЛС", ActionCode.ShowPurchaseJournal, () => new PurchaseJournalWorkItem());
             AddItem(_documentsMenu, "Закупка ЛС", ActionCode.EditPurchase, () => new PurchaseWorkItem());
             AddItem(_documentsMenu, "Заявка на закупку ЛС", ActionCode.CreateAndEditOrder, () => new OrderEditorWorkItem(null));

@@ -9,7 +9,9 @@ using DevExpress.XtraBars;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Organizations;
 using Xunit;
 
@@ -83,6 +85,37 @@ namespace Client.Tests
             WarehouseDrugs moved = ((InvoiceDocumentWW)invoice.BindingData.DataSource).WarehouseDrugs.Single();
             Assert.Equal(drugId, moved.DrugId);
             Assert.Equal(2, moved.DecimalCount);
+        }
+        /// <summary>
+        /// The drug directory finds a saved drug; a double click on it opens its card.
+        /// </summary>
+        [Fact]
+        public void DrugDirectory_SavedDrugIsFoundAndItsCardOpens()
+        {
+            var drug = new DrugDirectory(Proxy.Instance) { Name = "Справочный " + Tag, Dosage = "1 мг", PackingNameId = 1, GroupId = 700 };
+            drug.Save();
+
+            var view = (JournalPanel)new DrugJournalWorkItem().View;
+            WaitFor(() => view.Journal.JournalBindingSource.DataSource is List<DrugView>);
+            DrugView found = ((List<DrugView>)view.Journal.JournalBindingSource.DataSource).Single(d => d.Id == drug.Id);
+            Assert.Equal(drug.Name, found.Name);
+
+            view.Journal.SetSelected(found);
+            DrugDirectory shown = null;
+            var closer = new System.Windows.Forms.Timer { Interval = 100 };
+            closer.Tick += delegate
+            {
+                DrugWorkItem card = SmartApplication.Instance.WindowWorkspace.WorkItems.OfType<DrugWorkItem>().LastOrDefault();
+                shown = card == null ? null : ((IView)card.View).BindingData.DataSource as DrugDirectory;
+                if (shown != null)
+                    card.View.FindForm().Close();
+            };
+            closer.Start();
+            Control grid = view.Controls.Find("_gridControl", true).Single();
+            typeof(Control).GetMethod("OnDoubleClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(grid, new object[] { EventArgs.Empty });
+            closer.Stop();
+            Assert.Equal(drug.Id, shown.Id);
+            Assert.Equal(drug.Name, shown.Name);
         }
     }
 }
