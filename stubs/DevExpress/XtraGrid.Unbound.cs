@@ -366,6 +366,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             object value = _gridControl.Grid.Rows[e.RowIndex].Cells[e.ColumnIndex].Value;
             if (CellValueChanged != null) CellValueChanged(this, new CellValueChangedEventArgs(e.RowIndex, column, value));
             if (column.UnboundType == DevExpress.Data.UnboundColumnType.Bound || CustomUnboundColumnData == null) return;
+            // Введенный текст свободной числовой колонки передается числом.
+            if (column.UnboundType == DevExpress.Data.UnboundColumnType.Decimal && value is string)
+                value = string.IsNullOrEmpty((string)value) ? null : (object)decimal.Parse((string)value);
             CustomUnboundColumnData(this, new CustomColumnDataEventArgs(column, e.RowIndex, value, false));
         }
 
