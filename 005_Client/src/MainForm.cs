@@ -46,6 +46,7 @@ namespace Client
             AddItem(_journalsMenu, "Позиции заявок на закупку ЛС", ActionCode.ShowAllOrders, () => new OrderPositionWorkItem());
             AddItem(_documentsMenu, "Приходная накладная", ActionCode.EditInvoiceCW, () => new InvoiceWorkItem());
             AddItem(_documentsMenu, "Ввод остатков", ActionCode.InputOldDrugs, () => new InputOldDrugDocumentWorkItem());
+            AddItem(_documentsMenu, "Инвентаризация", ActionCode.InputOldDrugs, () => new InventoryWorkItem());
             AddItem(_allotmentMenu, "Шаблон заявки на ЛС", ActionCode.AffirmationAndDecliningOrder, () => SummaryOrderSelector.Select((h, y, b) => new OrderTemplateWorkItem(h, y, b)));
             AddItem(_allotmentMenu, "Сводная заявка на ЛС", ActionCode.CreateAndEditSummaryOrder, () => SummaryOrderSelector.Select((h, y, b) => new SummaryOrderWorkItem(h, y, b)));
             AddItem(_journalsMenu, "Журнал ЛС склада", ActionCode.ShowWarehouseDrugJournal, () => new NeoJournalWorkItem());

@@ -126,6 +126,27 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void InventoryFilledFromTheRemainsIsSavedAndMayTransactItsSurplus()
+        {
+            Arrival(9108, 5, InvoicePositionState.Active);
+            var workItem = new InventoryWorkItem();
+            var view = (InventoryPanel)workItem.View;
+            Ui.WaitFor(() => view.Enabled);
+            Click(view, "_requestRemainsButton");
+            var document = (InventoryDocument)view.BindingData.DataSource;
+            Ui.WaitFor(() => view.Enabled && document.InventoryPositions.Any(p => p.DrugId == 9108));
+            InventoryPosition position = document.InventoryPositions.Single(p => p.DrugId == 9108);
+            Assert.Equal(5, position.ExpectedCount);
+            position.RealCount = 7;
+            Click(view, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.True(document.Id.HasValue);
+
+            // Сохраненная инвентаризация открывает акт оприходования излишков.
+            Assert.True(view.Controls.Find("_surplusButton", true).Single().Enabled);
+        }
+
+        [Fact]
         public void AMovementShowsInTheDocumentJournalWithTheSumOfWhatItMoved()
         {
             Arrival(9107, 5);
