@@ -51,6 +51,7 @@ namespace Client
             AddItem(_allotmentMenu, "Сводная заявка на ЛС", ActionCode.CreateAndEditSummaryOrder, () => SummaryOrderSelector.Select((h, y, b) => new SummaryOrderWorkItem(h, y, b)));
             AddItem(_journalsMenu, "Журнал ЛС склада", ActionCode.ShowWarehouseDrugJournal, () => new NeoJournalWorkItem());
             AddItem(_journalsMenu, "Журнал деклараций", ActionCode.ShowCertificateJournal, () => new CertificateJournalWorkItem());
+            AddItem(_journalsMenu, "Журнал документов", ActionCode.ShowDocumentJournal, () => new DocumentJournalWorkItem());
             AddItem(_documentsMenu, "Постановка на льготу", ActionCode.AddBenefit, () => new BenefitWorkItem());
             AddItem(_documentsMenu, "Снятие льготы", ActionCode.RemoveBenefit, () => new BenefitWorkItem(true));
             AddItem(_journalsMenu, "Журнал пациентов", ActionCode.ShowPatientJournal, () => new PatientJournalWorkItem());

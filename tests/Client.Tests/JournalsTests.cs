@@ -13,6 +13,7 @@ using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Inventory;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
+using Client.Controls;
 using Client.Reports.Inventory;
 using Xunit;
 
@@ -144,6 +145,27 @@ namespace Client.Tests
 
             // Сохраненная инвентаризация открывает акт оприходования излишков.
             Assert.True(view.Controls.Find("_surplusButton", true).Single().Enabled);
+        }
+
+        [Fact]
+        public void DocumentJournalFindsASavedArrivalByNumberAndOpensIt()
+        {
+            InvoiceDocumentCW invoice = Arrival(9109, 3);
+            var view = (JournalPanel)new DocumentJournalWorkItem().View;
+            Control search = (Control)view.Journal.JournalSearch;
+            search.Controls.Find("_documentNumberTextEdit", true).Single().Text = "П-9109";
+            Click(search, "simpleButton1");
+            Ui.WaitFor(() => view.Journal.JournalBindingSource.DataSource is List<InvoiceCWView>);
+            Assert.Null(_application.Message);
+            InvoiceCWView row = ((List<InvoiceCWView>)view.Journal.JournalBindingSource.DataSource).Single();
+
+            // Двойной щелчок по найденной накладной открывает ее карточку.
+            view.Journal.SetSelected(row);
+            typeof(Journal).GetMethod("GridControl_DoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(view.Journal, new object[] { view.Journal, EventArgs.Empty });
+            var card = (IView)SmartApplication.Instance.TabWorkspace.WorkItems.OfType<InvoiceWorkItem>().Last().View;
+            Ui.WaitFor(() => card.BindingData.DataSource is InvoiceDocumentCW);
+            Assert.Equal(invoice.Id, ((InvoiceDocumentCW)card.BindingData.DataSource).Id);
         }
 
         [Fact]

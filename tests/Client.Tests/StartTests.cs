@@ -67,7 +67,6 @@ namespace Client.Tests
             {
                 ToolStripMenuItem journals = (ToolStripMenuItem)form.MainMenuStrip.Items["_journalsMenu"];
                 ToolStripMenuItem admin = (ToolStripMenuItem)form.MainMenuStrip.Items["_adminMenu"];
-                form.AddItem(journals, "Журнал документов", ActionCode.ShowDocumentJournal, () => null);
                 form.AddItem(journals, "Журнал закупок", ActionCode.ShowPurchaseJournal, () => null);
                 form.AddItem(admin, "Пользователи", ActionCode.EditUser, () => null);
 
