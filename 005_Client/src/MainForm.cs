@@ -47,11 +47,13 @@ namespace Client
             AddItem(_journalsMenu, "Позиции заявок на закупку ЛС", ActionCode.ShowAllOrders, () => new OrderPositionWorkItem());
             AddItem(_documentsMenu, "Приходная накладная", ActionCode.EditInvoiceCW, () => new InvoiceWorkItem());
             AddItem(_documentsMenu, "Ввод остатков", ActionCode.InputOldDrugs, () => new InputOldDrugDocumentWorkItem());
+            AddItem(_documentsMenu, "Инвентаризация", ActionCode.InputOldDrugs, () => new InventoryWorkItem());
             AddItem(_allotmentMenu, "Шаблон заявки на ЛС", ActionCode.AffirmationAndDecliningOrder, () => SummaryOrderSelector.Select((h, y, b) => new OrderTemplateWorkItem(h, y, b)));
             AddItem(_allotmentMenu, "Сводная заявка на ЛС", ActionCode.CreateAndEditSummaryOrder, () => SummaryOrderSelector.Select((h, y, b) => new SummaryOrderWorkItem(h, y, b)));
             AddItem(_journalsMenu, "Журнал ЛС склада", ActionCode.ShowWarehouseDrugJournal, () => new NeoJournalWorkItem());
             AddItem(_journalsMenu, "Журнал лекарственных средств", ActionCode.ShowWarehouseDrugJournal, () => new DrugJournalNewWorkItem());
             AddItem(_journalsMenu, "Журнал деклараций", ActionCode.ShowCertificateJournal, () => new CertificateJournalWorkItem());
+            AddItem(_journalsMenu, "Журнал документов", ActionCode.ShowDocumentJournal, () => new DocumentJournalWorkItem());
             AddItem(_documentsMenu, "Постановка на льготу", ActionCode.AddBenefit, () => new BenefitWorkItem());
             AddItem(_documentsMenu, "Снятие льготы", ActionCode.RemoveBenefit, () => new BenefitWorkItem(true));
             AddItem(_journalsMenu, "Журнал пациентов", ActionCode.ShowPatientJournal, () => new PatientJournalWorkItem());

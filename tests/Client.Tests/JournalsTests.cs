@@ -13,6 +13,7 @@ using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Inventory;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
+using Client.Controls;
 using Client.Reports.Inventory;
 using Xunit;
 
@@ -123,6 +124,48 @@ namespace Client.Tests
             Ui.WaitFor(() => view.BindingData.DataSource is List<InventoryPositionView>);
             Assert.Equal(4, ((List<InventoryPositionView>)view.BindingData.DataSource).Single().ExpectedCount);
             Assert.False(view.Controls.Find("_gridControl", true).Cast<DevExpress.XtraGrid.GridControl>().Single().MainView.Columns["RealCount"].Visible);
+        }
+
+        [Fact]
+        public void InventoryFilledFromTheRemainsIsSavedAndMayTransactItsSurplus()
+        {
+            Arrival(9108, 5, InvoicePositionState.Active);
+            var workItem = new InventoryWorkItem();
+            var view = (InventoryPanel)workItem.View;
+            Ui.WaitFor(() => view.Enabled);
+            Click(view, "_requestRemainsButton");
+            var document = (InventoryDocument)view.BindingData.DataSource;
+            Ui.WaitFor(() => view.Enabled && document.InventoryPositions.Any(p => p.DrugId == 9108));
+            InventoryPosition position = document.InventoryPositions.Single(p => p.DrugId == 9108);
+            Assert.Equal(5, position.ExpectedCount);
+            position.RealCount = 7;
+            Click(view, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.True(document.Id.HasValue);
+
+            // Сохраненная инвентаризация открывает акт оприходования излишков.
+            Assert.True(view.Controls.Find("_surplusButton", true).Single().Enabled);
+        }
+
+        [Fact]
+        public void DocumentJournalFindsASavedArrivalByNumberAndOpensIt()
+        {
+            InvoiceDocumentCW invoice = Arrival(9109, 3);
+            var view = (JournalPanel)new DocumentJournalWorkItem().View;
+            Control search = (Control)view.Journal.JournalSearch;
+            search.Controls.Find("_documentNumberTextEdit", true).Single().Text = "П-9109";
+            Click(search, "simpleButton1");
+            Ui.WaitFor(() => view.Journal.JournalBindingSource.DataSource is List<InvoiceCWView>);
+            Assert.Null(_application.Message);
+            InvoiceCWView row = ((List<InvoiceCWView>)view.Journal.JournalBindingSource.DataSource).Single();
+
+            // Двойной щелчок по найденной накладной открывает ее карточку.
+            view.Journal.SetSelected(row);
+            typeof(Journal).GetMethod("GridControl_DoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(view.Journal, new object[] { view.Journal, EventArgs.Empty });
+            var card = (IView)SmartApplication.Instance.TabWorkspace.WorkItems.OfType<InvoiceWorkItem>().Last().View;
+            Ui.WaitFor(() => card.BindingData.DataSource is InvoiceDocumentCW);
+            Assert.Equal(invoice.Id, ((InvoiceDocumentCW)card.BindingData.DataSource).Id);
         }
 
         [Fact]
