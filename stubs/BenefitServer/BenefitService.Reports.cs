@@ -122,10 +122,12 @@ namespace BenefitServer
             if (level >= grouping.Count)
                 return null;
             var result = new List<GroupingResult>();
-            foreach (var group in rows.GroupBy(r => GroupKey(grouping[level], r.Key, r.Value)))
+            // Строки группируются по ключу; текст группы - первый заданный у ее строк
+            foreach (var group in rows.GroupBy(r => GroupKey(grouping[level], r.Key, r.Value).Key))
             {
                 var list = group.ToList();
-                var item = new GroupingResult(group.Key.Key, group.Key.Value, Group(list, grouping, level + 1, start));
+                string text = list.Select(r => GroupKey(grouping[level], r.Key, r.Value).Value).FirstOrDefault(t => t != null);
+                var item = new GroupingResult(group.Key, text, Group(list, grouping, level + 1, start));
                 Func<KeyValuePair<Document, WarehouseDrugs>, bool> before = r => r.Key.DocDate.Date < start;
                 item.StartCount = list.Where(before).Sum(r => r.Value.DecimalCount);
                 item.StartSumPrice = list.Where(before).Sum(r => r.Value.DecimalCount * r.Value.Price);

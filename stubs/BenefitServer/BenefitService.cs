@@ -1,7 +1,7 @@
 // Part of the stand-in central service (stubs/BenefitServer). The service class is split by area:
 // BenefitService.SignIn.cs (sign-in and files), .Directories.cs, .Patients.cs, .Prescriptions.cs,
 // .PrescriptionReports.cs, .Stock.cs (stock documents), .Journals.cs (stock journals and inventories),
-// .Purchases.cs (purchases and orders), .Reports.cs, .Administration.cs.
+// .DrugJournals.cs, .Purchases.cs (purchases and orders), .Reports.cs, .Administration.cs.
 using System;
 using System.ServiceModel;
 using GALBERIX.DorroDex.Entities;
