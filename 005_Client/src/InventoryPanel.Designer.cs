@@ -183,7 +183,7 @@ namespace Client
             // repository items
             // 
             this._drugRepositoryItem.DataSource = this._invoicePositionsBindingSource;
-            this._drugRepositoryItem.DisplayMember = "DrugName";
+            this._drugRepositoryItem.DisplayMember = "Name";
             this._drugRepositoryItem.ValueMember = "InvoicePositionId";
             this._producerRepositoryItem.DataSource = this._producersBindingSource;
             this._producerRepositoryItem.DisplayMember = "FullName";

@@ -93,6 +93,10 @@ namespace BenefitServer
                     EntityFields.Set(item, "_documentId", document.Id.Value);
                     EntityFields.Set(item, "_documentNumber", document.DocNumber);
                     EntityFields.Set(item, "_documentDate", document.DocDate);
+                    // Наименование ЛС позиции берется из справочника: клиент его не задает.
+                    var drug = _store.Find<GALBERIX.DorroDex.Entities.Drug.Directory.DrugDirectory>(item.DrugId);
+                    if (drug != null && item.Name == null)
+                        EntityFields.Set(item, "_drugName", drug.Name);
                     Organization contractor = _store.Find<Organization>(contractorId);
                     rows.Add(EntityFields.Create<WarehouseDrugs>("_invoicePositionId", item.InvoicePositionId.Value,
                         "_invoicePositionState", EntityFields.Get(item, "_invoicePositionState"), "_price", item.DrugPrice,
