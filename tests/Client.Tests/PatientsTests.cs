@@ -14,6 +14,8 @@ using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Person.Patients;
 using Xunit;
 
+using static Client.Tests.Ui;
+
 namespace Client.Tests
 {
     /// <summary>
@@ -46,16 +48,6 @@ namespace Client.Tests
             User.Instance.OrganizationTypeId = info.OrganizationTypeId;
             User.Instance.LoadActions(Proxy.Instance);
             SmartApplication.Instance = _application;
-        }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 1000 && !condition(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(condition());
         }
 
         private static T Find<T>(Control view, string name) where T : Control

@@ -20,6 +20,8 @@ using GALBERIX.DorroDex.Entities.Prescriptions.NotImported;
 using GALBERIX.ValidationErrors;
 using Xunit;
 
+using static Client.Tests.Ui;
+
 namespace Client.Tests
 {
     /// <summary>
@@ -54,16 +56,6 @@ namespace Client.Tests
             User.Instance.LoadActions(Proxy.Instance);
             SmartApplication.Instance = _application;
             SynchronizationContext.SetSynchronizationContext(null);
-        }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 1000 && !condition(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(condition());
         }
 
         private OrganizationView Organization(Guid type, string name)

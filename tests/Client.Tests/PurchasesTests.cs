@@ -14,6 +14,8 @@ using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using Xunit;
 
+using static Client.Tests.Ui;
+
 namespace Client.Tests
 {
     /// <summary>
@@ -56,19 +58,6 @@ namespace Client.Tests
         public void Dispose()
         {
             _forms.ForEach(f => f.Dispose());
-        }
-
-        /// <summary>
-        /// Pumps messages until the condition holds: background loads finish on the UI thread.
-        /// </summary>
-        private static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 1000 && !condition(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(condition());
         }
 
         /// <summary>

@@ -16,6 +16,8 @@ using GALBERIX.DorroDex.Entities.Inventory;
 using GALBERIX.DorroDex.Entities.Organizations;
 using Xunit;
 
+using static Client.Tests.Ui;
+
 namespace Client.Tests
 {
     /// <summary>
@@ -59,16 +61,6 @@ namespace Client.Tests
         private static void Click(Control view, string button)
         {
             ((Button)view.Controls.Find(button, true).Single()).PerformClick();
-        }
-
-        private static void WaitFor(Func<bool> condition)
-        {
-            for (int i = 0; i < 1000 && !condition(); i++)
-            {
-                Application.DoEvents();
-                Thread.Sleep(10);
-            }
-            Assert.True(condition());
         }
 
         /// <summary>
