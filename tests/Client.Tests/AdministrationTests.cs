@@ -26,32 +26,12 @@ namespace Client.Tests
     /// </summary>
     public class AdministrationTests
     {
-        /// <summary>
-        /// Keeps the messages the screens would show instead of showing them.
-        /// </summary>
-        private class RecordingApplication : SmartApplication
-        {
-            public string Message;
-
-            public override void ShowErrors(WorkItem workItem, string message)
-            {
-                Message = message;
-            }
-        }
-
         private readonly RecordingApplication _application = new RecordingApplication();
 
         public AdministrationTests()
         {
-            Assert.NotNull(TestServer.Host);
-            User.Instance.UserId = BasicProxy.Instance.DCAuthenticate("admin", "admin").UserId.Value;
-            User.Instance.LoadActions(Proxy.Instance);
+            SignIn("admin", "admin");
             SmartApplication.Instance = _application;
-        }
-
-        private static void Click(Control view, string button)
-        {
-            ((Button)view.Controls.Find(button, true).Single()).PerformClick();
         }
 
         /// <summary>

@@ -1,9 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
-using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Benefit;
 using GALBERIX.DorroDex.Entities.Directories;
@@ -21,19 +19,6 @@ namespace Client.Tests
     /// </summary>
     public class DirectoriesTests
     {
-        /// <summary>
-        /// Keeps the messages the screens would show instead of showing them.
-        /// </summary>
-        private class RecordingApplication : SmartApplication
-        {
-            public string Message;
-
-            public override void ShowErrors(WorkItem workItem, string message)
-            {
-                Message = message;
-            }
-        }
-
         private readonly RecordingApplication _application = new RecordingApplication();
 
         /// <summary>
@@ -44,17 +29,8 @@ namespace Client.Tests
 
         public DirectoriesTests()
         {
-            Assert.NotNull(TestServer.Host);
-            // Under mono a blocking service call from a thread holding the forms context can stall.
-            SynchronizationContext.SetSynchronizationContext(null);
-            User.Instance.UserId = BasicProxy.Instance.DCAuthenticate("admin", "admin").UserId.Value;
-            User.Instance.LoadActions(Proxy.Instance);
+            SignIn("admin", "admin");
             SmartApplication.Instance = _application;
-        }
-
-        private static void Click(Control view, string button)
-        {
-            ((Button)view.Controls.Find(button, true).Single()).PerformClick();
         }
 
         /// <summary>

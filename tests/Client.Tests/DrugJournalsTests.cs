@@ -25,34 +25,13 @@ namespace Client.Tests
     /// </summary>
     public class DrugJournalsTests
     {
-        /// <summary>
-        /// Keeps the messages the screens would show instead of showing them.
-        /// </summary>
-        private class RecordingApplication : SmartApplication
-        {
-            public string Message;
-
-            public override void ShowErrors(WorkItem workItem, string message)
-            {
-                Message = message;
-            }
-        }
-
         private readonly RecordingApplication _application = new RecordingApplication();
 
         private static readonly string Tag = Guid.NewGuid().ToString("N").Substring(0, 8);
 
         public DrugJournalsTests()
         {
-            Assert.NotNull(TestServer.Host);
-            SynchronizationContext.SetSynchronizationContext(null);
-            AuthenticationInfo info = BasicProxy.Instance.DCAuthenticate("admin", "admin");
-            User.Instance.UserId = info.UserId.Value;
-            User.Instance.OrganizationId = info.OrganizationId;
-            User.Instance.EmployeeId = info.EmployeeId;
-            User.Instance.OrganizationTypeId = info.OrganizationTypeId;
-            User.Instance.WarehouseDivisionList = info.WarehouseDivisionList;
-            User.Instance.LoadActions(Proxy.Instance);
+            SignIn("admin", "admin");
             SmartApplication.Instance = _application;
         }
 

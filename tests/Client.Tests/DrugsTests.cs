@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GALBERIX.DorroDex.ClientProxy;
@@ -25,35 +24,14 @@ namespace Client.Tests
     /// </summary>
     public class DrugsTests
     {
-        /// <summary>
-        /// Keeps the messages the screens would show instead of showing them.
-        /// </summary>
-        private class RecordingApplication : SmartApplication
-        {
-            public string Message;
-
-            public override void ShowErrors(WorkItem workItem, string message)
-            {
-                Message = message;
-            }
-        }
-
         private readonly RecordingApplication _application = new RecordingApplication();
 
         private static readonly string Tag = Guid.NewGuid().ToString("N").Substring(0, 8);
 
         public DrugsTests()
         {
-            Assert.NotNull(TestServer.Host);
-            SynchronizationContext.SetSynchronizationContext(null);
-            User.Instance.UserId = BasicProxy.Instance.DCAuthenticate("admin", "admin").UserId.Value;
-            User.Instance.LoadActions(Proxy.Instance);
+            SignIn("admin", "admin");
             SmartApplication.Instance = _application;
-        }
-
-        private static void Click(Control view, string button)
-        {
-            ((Button)view.Controls.Find(button, true).Single()).PerformClick();
         }
 
         /// <summary>

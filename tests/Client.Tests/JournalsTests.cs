@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using BenefitServer;
 using GALBERIX.DorroDex.ClientProxy;
@@ -17,6 +16,8 @@ using Client.Controls;
 using Client.Reports.Inventory;
 using Xunit;
 
+using static Client.Tests.Ui;
+
 namespace Client.Tests
 {
     /// <summary>
@@ -25,35 +26,12 @@ namespace Client.Tests
     /// </summary>
     public class JournalsTests
     {
-        /// <summary>
-        /// Keeps the messages the screens would show instead of showing them.
-        /// </summary>
-        private class RecordingApplication : SmartApplication
-        {
-            public string Message;
-
-            public override void ShowErrors(WorkItem workItem, string message)
-            {
-                Message = message;
-            }
-        }
-
         private readonly RecordingApplication _application = new RecordingApplication();
 
         public JournalsTests()
         {
-            Assert.NotNull(TestServer.Host);
-            AuthenticationInfo info = BasicProxy.Instance.DCAuthenticate("admin", "admin");
-            User.Instance.UserId = info.UserId.Value;
-            User.Instance.OrganizationId = info.OrganizationId;
-            User.Instance.LoadActions(Proxy.Instance);
+            SignIn("admin", "admin");
             SmartApplication.Instance = _application;
-            SynchronizationContext.SetSynchronizationContext(null);
-        }
-
-        private static void Click(Control view, string button)
-        {
-            ((Button)view.Controls.Find(button, true).Single()).PerformClick();
         }
 
         /// <summary>

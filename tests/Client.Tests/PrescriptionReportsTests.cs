@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using BenefitServer;
 using Client.Controls;
@@ -16,6 +15,8 @@ using DevExpress.XtraEditors;
 using Microsoft.Reporting.WinForms;
 using Xunit;
 
+using static Client.Tests.Ui;
+
 namespace Client.Tests
 {
     /// <summary>
@@ -24,27 +25,12 @@ namespace Client.Tests
     /// </summary>
     public class PrescriptionReportsTests
     {
-        private class RecordingApplication : SmartApplication
-        {
-            public string Message;
-
-            public override void ShowErrors(WorkItem workItem, string message)
-            {
-                Message = message;
-            }
-        }
-
         private readonly RecordingApplication _application = new RecordingApplication();
 
         public PrescriptionReportsTests()
         {
-            Assert.NotNull(TestServer.Host);
-            AuthenticationInfo info = BasicProxy.Instance.DCAuthenticate("admin", "admin");
-            User.Instance.UserId = info.UserId.Value;
-            User.Instance.OrganizationId = info.OrganizationId;
-            User.Instance.LoadActions(Proxy.Instance);
+            SignIn("admin", "admin");
             SmartApplication.Instance = _application;
-            SynchronizationContext.SetSynchronizationContext(null);
         }
 
         private static IEnumerable<Control> FindAll(Control parent)

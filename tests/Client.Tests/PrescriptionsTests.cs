@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using BenefitServer;
 using GALBERIX.DorroDex.ClientProxy;
@@ -31,31 +30,13 @@ namespace Client.Tests
     /// </summary>
     public class PrescriptionsTests
     {
-        /// <summary>
-        /// Keeps the messages the screens would show instead of showing them.
-        /// </summary>
-        private class RecordingApplication : SmartApplication
-        {
-            public string Message;
-
-            public override void ShowErrors(WorkItem workItem, string message)
-            {
-                Message = message;
-            }
-        }
-
         private readonly RecordingApplication _application = new RecordingApplication();
         private readonly Store _store = ((BenefitService)TestServer.Host.SingletonInstance).Store;
 
         public PrescriptionsTests()
         {
-            Assert.NotNull(TestServer.Host);
-            AuthenticationInfo info = BasicProxy.Instance.DCAuthenticate("admin", "admin");
-            User.Instance.UserId = info.UserId.Value;
-            User.Instance.OrganizationId = info.OrganizationId;
-            User.Instance.LoadActions(Proxy.Instance);
+            SignIn("admin", "admin");
             SmartApplication.Instance = _application;
-            SynchronizationContext.SetSynchronizationContext(null);
         }
 
         private OrganizationView Organization(Guid type, string name)

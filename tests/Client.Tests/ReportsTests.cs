@@ -28,6 +28,8 @@ using GALBERIX.DorroDex.Entities.ReportEntities.PP890;
 using Microsoft.Reporting.WinForms;
 using Xunit;
 
+using static Client.Tests.Ui;
+
 namespace Client.Tests
 {
     /// <summary>
@@ -36,16 +38,6 @@ namespace Client.Tests
     /// </summary>
     public class ReportsTests
     {
-        private class RecordingApplication : SmartApplication
-        {
-            public string Message;
-
-            public override void ShowErrors(WorkItem workItem, string message)
-            {
-                Message = message;
-            }
-        }
-
         private static readonly DateTime Start = new DateTime(2000, 1, 1);
         private static readonly DateTime End = new DateTime(2100, 1, 1);
         private static readonly Dictionary<string, Guid> Categories = new Dictionary<string, Guid>();
@@ -53,13 +45,8 @@ namespace Client.Tests
 
         public ReportsTests()
         {
-            Assert.NotNull(TestServer.Host);
-            AuthenticationInfo info = BasicProxy.Instance.DCAuthenticate("admin", "admin");
-            User.Instance.UserId = info.UserId.Value;
-            User.Instance.OrganizationId = info.OrganizationId;
-            User.Instance.LoadActions(Proxy.Instance);
+            SignIn("admin", "admin");
             SmartApplication.Instance = _application;
-            SynchronizationContext.SetSynchronizationContext(null);
         }
 
         /// <summary>

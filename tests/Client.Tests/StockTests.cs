@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using BenefitServer;
 using GALBERIX.DorroDex.ClientProxy;
@@ -26,41 +25,12 @@ namespace Client.Tests
     /// </summary>
     public class StockTests
     {
-        /// <summary>
-        /// Keeps the messages the screens would show instead of showing them.
-        /// </summary>
-        private class RecordingApplication : SmartApplication
-        {
-            public string Message;
-
-            public override void ShowErrors(WorkItem workItem, string message)
-            {
-                Message = message;
-            }
-        }
-
         private readonly RecordingApplication _application = new RecordingApplication();
 
         public StockTests()
         {
-            Assert.NotNull(TestServer.Host);
-            AuthenticationInfo info = BasicProxy.Instance.DCAuthenticate("admin", "admin");
-            User.Instance.UserId = info.UserId.Value;
-            User.Instance.OrganizationId = info.OrganizationId;
-            User.Instance.EmployeeId = info.EmployeeId;
-            User.Instance.SubdivisionList = info.SubdivisionList;
-            User.Instance.OrganizationTypeId = info.OrganizationTypeId;
-            User.Instance.WarehouseDivisionList = info.WarehouseDivisionList;
-            User.Instance.LoadActions(Proxy.Instance);
+            SignIn("admin", "admin");
             SmartApplication.Instance = _application;
-            // A window made by an earlier test leaves its synchronization context on this thread; a
-            // service call made without pumping messages would wait on it forever under mono.
-            SynchronizationContext.SetSynchronizationContext(null);
-        }
-
-        private static void Click(Control view, string button)
-        {
-            ((Button)view.Controls.Find(button, true).Single()).PerformClick();
         }
 
         /// <summary>
