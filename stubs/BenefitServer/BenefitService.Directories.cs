@@ -103,10 +103,13 @@ namespace BenefitServer
             }
         }
 
-        private string OrganizationName(Guid? id)
+        /// <summary>
+        /// Полное название организации по ее идентификатору; null, если ее нет
+        /// </summary>
+        private string OrganizationName(object organizationId)
         {
-            Organization organization = id.HasValue ? _store.All<Organization>().FirstOrDefault(o => o.Id == id) : null;
-            return organization == null ? null : (string)EntityFields.Get(organization, "_fullName");
+            Organization organization = _store.Find<Organization>(organizationId);
+            return organization == null ? null : organization.FullName;
         }
 
         /// <summary>

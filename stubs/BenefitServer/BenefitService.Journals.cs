@@ -12,7 +12,6 @@ using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Inventory;
-using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 
 namespace BenefitServer
@@ -111,11 +110,10 @@ namespace BenefitServer
         {
             foreach (InventoryDocument inventory in _store.All<InventoryDocument>())
             {
-                Organization organization = _store.Find<Organization>(inventory.OrganizationId);
                 yield return EntityFields.Create<InventoryView>("_id", inventory.Id.Value, "_documentNumber", inventory.DocNumber,
                     "_createdDate", inventory.DocDate, "_budget", inventory.Budget, "_organizationId", inventory.OrganizationId ?? Guid.Empty,
                     "_warehouseDivisionId", inventory.WarehouseDivisionId ?? 0, "_surplusTransacted", inventory.SurplusTransacted,
-                    "_deficitTransacted", inventory.DeficitTransacted, "_organization", organization == null ? null : organization.FullName,
+                    "_deficitTransacted", inventory.DeficitTransacted, "_organization", OrganizationName(inventory.OrganizationId),
                     "_warehouseDivision", DivisionName(inventory.WarehouseDivisionId));
             }
         }
@@ -206,12 +204,6 @@ namespace BenefitServer
         {
             FieldInfo field = EntityFields.Find(document.GetType(), name);
             return field == null ? null : field.GetValue(document);
-        }
-
-        private string OrganizationName(object organizationId)
-        {
-            Organization organization = _store.Find<Organization>(organizationId);
-            return organization == null ? null : organization.FullName;
         }
     }
 }

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GALBERIX.DorroDex.Entities.Benefit;
-using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Person.Patients;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 
@@ -21,11 +20,10 @@ namespace BenefitServer
             foreach (var g in prescriptions.GroupBy(p => new { Patient = PatientOf(p), Hcu = (Guid)EntityFields.Get(p, "_writeOutInstitutionId"), Budget = p.FinanceSource, Date = p.WriteOutDate.Date }))
             {
                 Patient patient = _store.Find<Patient>(g.Key.Patient) ?? new Patient();
-                Organization hcu = _store.Find<Organization>(g.Key.Hcu);
                 yield return EntityFields.Create<PrescriptionsMonitorng>("_id", (Guid?)g.Key.Patient, "_fio", patient.PersonFio,
                     "_dirthDate", patient.PersonBirthDate ?? DateTime.MinValue, "_snils", patient.PersonSnils, "_insurancePolicyNumber", patient.PolicyNumber,
                     "_writeOutDate", g.Key.Date, "_prescriptionsCount", g.Count(), "_orgId", (Guid?)g.Key.Hcu,
-                    "_orgName", hcu == null ? null : hcu.FullName, "_budget", g.Key.Budget);
+                    "_orgName", OrganizationName(g.Key.Hcu), "_budget", g.Key.Budget);
             }
         }
     }

@@ -107,11 +107,10 @@ namespace BenefitServer
                     foreach (OrderPosition position in _store.All<OrderPosition>().Where(p => p.OrderId == order.Id && p.DrugGroupId != null))
                     {
                         DrugGroup group = _store.Find<DrugGroup>(position.DrugGroupId);
-                        Organization hcu = _store.Find<Organization>(order.HcuId);
                         PharmacologicalGroup665 pharmGroup = _store.Find<PharmacologicalGroup665>(position.PharmGroup665Id);
                         yield return EntityFields.Create<SummaryOrderPosition>("_groupId", position.DrugGroupId.Value, "_summaryOrderId", summary.Id.Value,
                             "_orderId", order.Id.Value, "_groupName", group == null ? null : group.Name, "_hcuId", order.HcuId,
-                            "_hcuName", hcu == null ? null : hcu.FullName, "_year", order.Year, "_halfYear", order.HalfYear,
+                            "_hcuName", OrganizationName(order.HcuId), "_year", order.Year, "_halfYear", order.HalfYear,
                             "_budget", (Budget)order.Budget, "_count", position.Count, "_price", position.Price, "_remains", position.Remains,
                             "_pharmGroup665Id", position.PharmGroup665Id ?? 0, "_pharmGroupName", pharmGroup == null ? null : pharmGroup.Name);
                     }

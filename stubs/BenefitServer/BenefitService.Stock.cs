@@ -223,10 +223,9 @@ namespace BenefitServer
             {
                 ByteRef reason = ConstDirectory.Inst.WriteOffType.Find(r => r.Id == invoice.WriteOffReasonId);
                 WarehouseDivision division = _store.Find<WarehouseDivision>(invoice.WarehouseDivisionId);
-                Organization organization = _store.Find<Organization>(invoice.DocumentOrgId);
                 yield return EntityFields.Create<WriteOffInvoiceView>("_id", invoice.Id.Value, "_budget", invoice.Budget ?? (byte)0,
                     "_writeOffReason", reason == null ? null : reason.Value, "_warehouseDivision", division == null ? null : division.Name,
-                    "_organization", organization == null ? null : organization.FullName, "_organizationId", invoice.DocumentOrgId,
+                    "_organization", OrganizationName(invoice.DocumentOrgId), "_organizationId", invoice.DocumentOrgId,
                     "_documentNumber", invoice.DocNumber, "_createdDate", invoice.DocDate,
                     "_docSumm", drugs.Where(d => d.DocumentId == invoice.Id).Sum(d => d.SumPrice));
             }
