@@ -122,8 +122,8 @@ namespace Client {
         /// <summary>Обновляет запись журнала после добавления, изменения или удаления льготы</summary>
         public override void RefreshEntity(Entity entity, EntityAction action) {
 
-            //если критерия нет, то и обновлять ничего не надо
-            if (_searchCondition == null)
+            //если критерия нет, то и обновлять ничего не надо; не льготы - не строки журнала
+            if (_searchCondition == null || !(entity is Benefit))
                 return;
 
             // The row is matched by Identifier; position stays -1 when the benefit is not in the

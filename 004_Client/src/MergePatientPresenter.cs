@@ -88,7 +88,7 @@ namespace Client
 
                 // The birth date is read through Value, so a removed patient without a birth date
                 // throws here and the error is reported through OnException.
-                DialogResult dRes = MessageBox.Show("Пациент " + e.Patient.PersonFio + " (" + e.DelPatient.PersonBirthDate.Value.ToShortDateString() + " г.р.) будет удален. Продолжить?", "Внимание!",MessageBoxButtons.YesNo, MessageBoxIcon.Question);
+                DialogResult dRes = MessageBox.Show("Пациент " + e.DelPatient.PersonFio + " (" + e.DelPatient.PersonBirthDate.Value.ToShortDateString() + " г.р.) будет удален. Продолжить?", "Внимание!",MessageBoxButtons.YesNo, MessageBoxIcon.Question);
                 if ( dRes== DialogResult.Yes)
                 {
                     // The progress indicator is only turned on after the user confirms;

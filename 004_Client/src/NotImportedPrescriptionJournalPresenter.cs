@@ -466,6 +466,9 @@ namespace Client
                 // для избежания этого - будем ничего не делать
                 return;
             }
+            // Other entities (a saved patient, say) are not rows of this journal.
+            if (!(entity is NotImportedPrescription))
+                return;
 
             BindingSource bindind = TypedView.Journal.JournalBindingSource;
 

@@ -197,8 +197,9 @@ namespace Client
 
         public override void RefreshEntity(Entity entity, EntityAction action)
         {
-            // Until a search has run the journal holds no rows, so there is nothing to update.
-            if (_searchCondition == null)
+            // Until a search has run the journal holds no rows, so there is nothing to update;
+            // entities other than patients (a saved benefit, say) are not its rows.
+            if (_searchCondition == null || !(entity is Patient))
             {
                 return;
             }

@@ -615,8 +615,8 @@ namespace Client
 
         public override void RefreshEntity(Entity entity, EntityAction action)
         {
-            //Обновление происходит, если условия поиска не заданы
-            if (_searchCondition == null)
+            //Обновление не происходит, если условия поиска не заданы или сущность - не рецепт
+            if (_searchCondition == null || !(entity is Prescription))
                 return;
 
             //Получим таблицу с записями журнала

@@ -90,6 +90,9 @@ namespace Client
             AddItem(_reportsMenu, "Ведомость движения товаров", ActionCode.ShowWarehouseReports, () => new ProductsMovingAndRemainsWorkItem());
             AddItem(_reportsMenu, "Произвольный отчет по рецептам", ActionCode.ShowUzoReports, () => new CustomPrescriptionReportWorkItem());
             AddItem(_reportsMenu, "Произвольный отчет по остаткам и движению", ActionCode.ShowWarehouseReports, () => new CustomRemainsReportWorkItem());
+            AddItem(_reportsMenu, "Список поступлений", ActionCode.ShowWarehouseReports, () => new ArrivalListWorkItem());
+            AddItem(_reportsMenu, "Реестр документов", ActionCode.ShowWarehouseReports, () => new RegistryDocWorkItem());
+            AddItem(_reportsMenu, "Остатки товаров", ActionCode.ShowWarehouseReports, () => new BalanceOfDrugWorkItem());
             AddItem(_documentsMenu, "Рецепт (региональная льгота)", ActionCode.WriteOutPrescription, () => PrescriptionWorkItem.NewPrescription(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionType.Regional));
             AddItem(_documentsMenu, "Рецепт (федеральная льгота)", ActionCode.WriteOutPrescription, () => PrescriptionWorkItem.NewPrescription(GALBERIX.DorroDex.Entities.Prescriptions.PrescriptionType.Federal));
             AddItem(_journalsMenu, "Журнал рецептов", ActionCode.ShowPrescriptionJournal, () => new PrescriptionJournalWorkItem());

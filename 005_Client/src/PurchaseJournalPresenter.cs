@@ -182,7 +182,7 @@ namespace Client
         /// </summary>
         public override void RefreshEntity(Entity entity, EntityAction action)
         {
-            if (_searchCondition == null) return;
+            if (_searchCondition == null || !(entity is PurchaseStorage)) return;
             BindingSource bindingSource = TypedView.Journal.JournalBindingSource;
             int index = -1;
             for (int i = 0; i < bindingSource.Count; i++)

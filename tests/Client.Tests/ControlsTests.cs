@@ -40,6 +40,8 @@ namespace Client.Tests
 
             public bool Close()
             {
+                if (Closed != null)
+                    Closed(this, EventArgs.Empty);
                 return true;
             }
         }
@@ -59,7 +61,7 @@ namespace Client.Tests
         {
             public MultiItem()
             {
-                Presenter = new StubPresenter { Entity = new KeyedEntity { Key = 1 } };
+                Presenter = new StubPresenter { Entity = new KeyedEntity { Key = 1 }, View = new JournalPanel() };
             }
         }
 
@@ -105,6 +107,27 @@ namespace Client.Tests
             Assert.Equal(typeof(SingleItem), new SingleItem(null).Identifier);
             Assert.Null(new SingleItem(new KeyedEntity()).Identifier);
             Assert.Null(new MultiItem().Identifier);
+        }
+
+        [Fact]
+        public void TabWorkspace_ClosingTheLastTabLeavesTheWindowOpenAndEmpty()
+        {
+            TabWorkspace workspace = new TabWorkspace();
+            using (Form form = new Form())
+            {
+                form.Controls.Add(workspace.TabControl);
+                form.Show();
+                MultiItem first = new MultiItem(), second = new MultiItem();
+                workspace.ShowWorkItem(first);
+                workspace.ShowWorkItem(second);
+                second.Close();
+                Assert.Same(first.View.Parent, workspace.TabControl.SelectedTab);
+                form.ActiveControl = ((JournalPanel)first.View).Journal;
+                first.Close();
+                Application.DoEvents();
+                Assert.Equal(0, workspace.TabControl.TabCount);
+                Assert.True(form.Visible);
+            }
         }
 
         [Fact]

@@ -51,11 +51,23 @@ namespace Client.Tests
             return invoice;
         }
 
+        /// <summary>
+        /// Opens the screen by its item in the main window's Отчетность menu, as its user does
+        /// </summary>
+        private static Control OpenFromReports<T>(string caption) where T : WorkItem
+        {
+            var form = new MainForm();
+            form.Show();
+            var reports = (ToolStripMenuItem)form.MainMenuStrip.Items["_reportsMenu"];
+            reports.DropDownItems.Cast<ToolStripItem>().Single(i => i.Text == caption).PerformClick();
+            return SmartApplication.Instance.TabWorkspace.WorkItems.OfType<T>().Last().View;
+        }
+
         [Fact]
         public void ArrivalListShowsTheArrivalsOfThePeriod()
         {
             Arrival(9101, 7);
-            var view = (ArrivalListPanel)new ArrivalListWorkItem().View;
+            var view = (ArrivalListPanel)OpenFromReports<ArrivalListWorkItem>("Список поступлений");
             Ui.WaitFor(() => view.Enabled);
             Click(view, "_refreshButton");
             Ui.WaitFor(() => view.InputOutputViewBindingSource.DataSource is List<RemainsCustomReport>);
@@ -69,7 +81,7 @@ namespace Client.Tests
         public void RegisterOfDocumentsListsTheArrivalDocument()
         {
             Arrival(9102, 4);
-            var view = (RegistryDocPanel)new RegistryDocWorkItem().View;
+            var view = (RegistryDocPanel)OpenFromReports<RegistryDocWorkItem>("Реестр документов");
             Ui.WaitFor(() => view.Enabled && view.OrganizationBindingSource.DataSource != null);
             Click(view, "_refreshButton");
             Ui.WaitFor(() => view.RemainsBindingSource.DataSource is List<RemainsCustomReport>);
@@ -83,7 +95,7 @@ namespace Client.Tests
         public void BalanceOfDrugShowsTheRemainsOnTheDate()
         {
             Arrival(9104, 6);
-            var view = (BalanceOfDrugPanel)new BalanceOfDrugWorkItem().View;
+            var view = (BalanceOfDrugPanel)OpenFromReports<BalanceOfDrugWorkItem>("Остатки товаров");
             Ui.WaitFor(() => view.Enabled && view.DrugBindingSource.DataSource != null);
             Click(view, "_refreshButton");
             Ui.WaitFor(() => view.PharmacyRemainsBindingSource.DataSource is List<RemainsCustomReport>);

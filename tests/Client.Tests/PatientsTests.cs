@@ -93,10 +93,16 @@ namespace Client.Tests
             Assert.Null(_application.Message);
             Assert.NotNull(patient.Id);
 
-            var journal = (JournalPanel)new PatientJournalWorkItem().View;
+            var journalItem = new PatientJournalWorkItem();
+            var journal = (JournalPanel)journalItem.View;
             Find<Control>(journal, "_fioTextBox").Text = "сидоров анна 61";
             PatientView row = Search<PatientView>(journal, "simpleButton1").Single();
             Assert.Equal(patient.Id, row.Id);
+
+            // a benefit saved elsewhere reaches every open journal, and is not a row of this one
+            journalItem.Presenter.RefreshEntity(NewBenefit("Орлов"), EntityAction.SAVE);
+            Assert.Null(_application.Message);
+            Assert.Same(row, journal.Journal.JournalBindingSource.List.Cast<PatientView>().Single());
         }
 
         [Fact]

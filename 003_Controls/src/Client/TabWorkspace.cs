@@ -1,4 +1,4 @@
-using System.Windows.Forms;
+﻿using System.Windows.Forms;
 
 namespace Client
 {
@@ -39,13 +39,11 @@ namespace Client
             workItem.Closed += delegate
             {
                 // Mono не переносит выбор с удаляемой выбранной вкладки и рисует вкладку по
-                // прежнему номеру: выбор переходит на соседнюю, у пустого набора снимается.
+                // прежнему номеру: выбор переходит на соседнюю, с последней снимается до удаления.
                 int index = _tabControl.TabPages.IndexOf(page);
-                if (_tabControl.SelectedTab == page && _tabControl.TabCount > 1)
-                    _tabControl.SelectedIndex = index > 0 ? index - 1 : 1;
+                if (_tabControl.SelectedTab == page)
+                    _tabControl.SelectedIndex = _tabControl.TabCount == 1 ? -1 : index > 0 ? index - 1 : 1;
                 _tabControl.TabPages.Remove(page);
-                if (_tabControl.TabCount == 0)
-                    _tabControl.SelectedIndex = -1;
                 page.Dispose();
             };
             _tabControl.TabPages.Add(page);
