@@ -182,6 +182,9 @@ namespace Client
         _editableObject.Current.Save();
 
         _editableObject.EndEdit();
+        // Под Mono привязка, показывая значения полей, записывает их обратно в ЛС (сеттеры снимают
+        // Saved), поэтому поля обновляются до того, как ЛС помечается сохраненным.
+        TypedView.BindingData.ResetBindings(true);
         _editableObject.Current.Saved = true;
 
         // Drug views are cached, so the cache is cleared to make lists reread the change.
@@ -198,8 +201,6 @@ namespace Client
           if (UpdateFinish != null)
             UpdateFinish(_editableObject.Current.Id, null);
         }
-
-        TypedView.BindingData.ResetBindings(true);
 
         // The panel closes only after a successful save; any exception goes to OnException and
         // leaves it open.

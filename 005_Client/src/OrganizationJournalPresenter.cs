@@ -127,8 +127,6 @@ namespace Client
 
             List<OrganizationView> list =
              Directory<OrganizationView>.Get(Proxy.Instance, kc);
-            // Название вида организации берется из справочника видов.
-            Directory.JoinWith(Proxy.Instance, list);
 
             e.Result = list;
         }

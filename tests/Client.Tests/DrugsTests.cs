@@ -152,7 +152,8 @@ namespace Client.Tests
 
         /// <summary>
         /// A drug with packing 0 is refused; with its name composed from the card's fields it is
-        /// saved, and the drug view shows it with its packing name.
+        /// saved, and the drug view shows it with its packing name, the Latin name of its trade name
+        /// and its producer's name.
         /// </summary>
         [Fact]
         public void DrugCard_SavedDrugIsShownInDrugView()
@@ -165,11 +166,15 @@ namespace Client.Tests
             PackingName packing = new PackingName(Proxy.Instance) { Name = "блистер " + Tag };
             packing.Save();
             Directory<PackingName>.ClearCache();
+            Organization producer = new Organization(Proxy.Instance) { FullName = "Байер " + Tag, Code = Tag.Substring(1, 5), OrganizationType = OrganizationType.Producer };
+            producer.Save();
+            Directory<Organization>.ClearCache();
 
             DrugPanel card = (DrugPanel)new DrugWorkItem().View;
             WaitFor(() => card.BindingData.DataSource is DrugDirectory);
             DrugDirectory drug = (DrugDirectory)card.BindingData.DataSource;
             drug.NameId = name.Id.Value;
+            drug.ProducerId = producer.Id;
             drug.Dosage = "500 мг";
             drug.PackingNameId = packing.Id;
             drug.Packing = 0;
@@ -189,6 +194,61 @@ namespace Client.Tests
             DrugView view = Directory<DrugView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, drug.Id)).Single();
             Assert.Equal(drug.Name, view.Name);
             Assert.Equal(packing.Name, view.MeasureUnit);
+            Assert.Equal("Aspirin", view.LatinName);
+            Assert.Equal(producer.FullName, view.Producer);
+        }
+
+        /// <summary>
+        /// A drug card whose fields were typed in closes after its save without asking to save it
+        /// again, and the drug view has the code typed in.
+        /// </summary>
+        [Fact]
+        public void DrugCard_ClosesAfterSaveWithTheTypedCode()
+        {
+            DrugWorkItem workItem = new DrugWorkItem();
+            DrugPanel card = (DrugPanel)workItem.View;
+            bool asked = false, closed = false;
+            workItem.Presenter.Closed += delegate { closed = true; };
+            using (Form form = new Form())
+            using (Timer dismiss = new Timer { Interval = 100 })
+            {
+                dismiss.Tick += delegate { foreach (Form modal in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) { asked = true; modal.Close(); } };
+                form.Controls.Add(card);
+                form.Show();
+                WaitFor(() => card.BindingData.DataSource is DrugDirectory);
+                card.Controls.Find("_dosageTextEdit", true).Single().Text = "5 мг";
+                Click(card, "_composeButton");
+                card.Controls.Find("_partCountTextEdit", true).Single().Text = "2";
+                card.Controls.Find("_codeTextEdit", true).Single().Text = "4711";
+                dismiss.Start();
+                Click(card, "_saveButton");
+            }
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.False(asked);
+            Assert.True(closed);
+            DrugDirectory drug = (DrugDirectory)card.BindingData.DataSource;
+            Assert.Equal(4711, Directory<DrugView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, drug.Id)).Single().NumCode);
+        }
+
+        /// <summary>
+        /// Two new drugs, each saved without a group, are two entries of the product card's drug list.
+        /// </summary>
+        [Fact]
+        public void ProductRegCard_OffersEachNewDrugApart()
+        {
+            var ids = new List<int?>();
+            foreach (string name in new[] { "Первое ", "Второе " })
+            {
+                DrugDirectory drug = new DrugDirectory(Proxy.Instance) { Name = name + Tag, Dosage = "1 мг", PackingNameId = 1 };
+                drug.Save();
+                ids.Add(drug.Id);
+            }
+            Directory<DrugView>.ClearCache();
+
+            ProductRegCardPanel card = (ProductRegCardPanel)new ProductRegCardWorkItem().View;
+            WaitFor(() => card.Enabled && card.DrugBindingSource.DataSource is List<DrugView>);
+            var groups = ((List<DrugView>)card.DrugBindingSource.DataSource).Where(d => ids.Contains(d.Id)).Select(d => d.GroupId);
+            Assert.Equal(2, groups.Distinct().Count());
         }
 
         /// <summary>

@@ -33,12 +33,16 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
         /// Записи, удовлетворяющие условию, не более maxCount (0 - без ограничения).
         /// Кэшируемые типы берутся из кэша, остальные - со службы данных:
         /// неограниченная выборка приходит сжатой, ограниченная - списком.
+        /// Поля с атрибутом JoinWith заполняются из связанных справочников.
         /// </summary>
         public static List<TEntityType> Get(IBenefitProxy dataProxy, ICondition condition, int maxCount)
         {
             List<TEntityType> result = DirectoryCache.Instance.GetDirectory<TEntityType>(null, dataProxy, condition, maxCount);
             if (result != null)
+            {
+                JoinWith(dataProxy, result);
                 return result;
+            }
 
             List<Directory> received;
             if (maxCount > 0)
@@ -56,6 +60,7 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
                 entity.DataProxy = dataProxy;
             }
             DirectoryCache.Instance.AddDirectory(result, condition, maxCount);
+            JoinWith(dataProxy, result);
             return result;
         }
 
