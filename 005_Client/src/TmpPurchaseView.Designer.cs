@@ -66,7 +66,9 @@ namespace Client
             // 
             // _periodLookUpEdit
             // 
-            this._periodLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "Quarter", true));
+            // Пустое значение записывается в поля типа T? как null (по умолчанию DBNull, которое под
+            // Mono такое поле не принимает: проверка полей не проходит, и карточка не закрывается).
+            this._periodLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "Quarter", true) { DataSourceNullValue = null });
             this._periodLookUpEdit.Location = new System.Drawing.Point(120, 31);
             this._periodLookUpEdit.Name = "_periodLookUpEdit";
             this._periodLookUpEdit.Properties.DataSource = this._periodBindingSource;
@@ -77,7 +79,7 @@ namespace Client
             // 
             // _budgetLookUpEdit
             // 
-            this._budgetLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "Budget", true));
+            this._budgetLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "Budget", true) { DataSourceNullValue = null });
             this._budgetLookUpEdit.Location = new System.Drawing.Point(120, 57);
             this._budgetLookUpEdit.Name = "_budgetLookUpEdit";
             this._budgetLookUpEdit.Properties.DataSource = this._budgetBindingSource;
@@ -95,7 +97,7 @@ namespace Client
             // 
             // _totalSummTextEdit
             // 
-            this._totalSummTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "TotalSumm", true));
+            this._totalSummTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "TotalSumm", true) { DataSourceNullValue = null });
             this._totalSummTextEdit.Location = new System.Drawing.Point(120, 109);
             this._totalSummTextEdit.Name = "_totalSummTextEdit";
             this._totalSummTextEdit.Size = new System.Drawing.Size(120, 20);

@@ -119,7 +119,8 @@ namespace BenefitServer
 
         /// <summary>
         /// Сохраняет закупку и ее позиции (хранятся как PurchasePosition со ссылкой на закупку);
-        /// позиции закупки, которых нет в новом списке, удаляются
+        /// позиции закупки, которых нет в новом списке, удаляются. Пустой список (карточка заголовка
+        /// закупки, TmpPurchasePresenter, позиций не загружает) хранимых позиций не трогает.
         /// </summary>
         public SavePurchaseResult SavePurchase(Purchase purchase, List<PurchasePosition> positions, Guid userId)
         {
@@ -133,7 +134,7 @@ namespace BenefitServer
                 EntityFields.Set(stored, "_purchaseId", purchaseId);
                 ids.Add(SaveInt(stored));
             }
-            foreach (PurchasePosition old in _store.All<PurchasePosition>().Where(p => p.PurchaseId == purchaseId && !ids.Contains(p.Id.Value)))
+            foreach (PurchasePosition old in _store.All<PurchasePosition>().Where(p => p.PurchaseId == purchaseId && ids.Count > 0 && !ids.Contains(p.Id.Value)))
                 _store.Remove(typeof(PurchasePosition), old.Id);
             return new SavePurchaseResult { PurchaseId = purchaseId, PositionIds = ids };
         }

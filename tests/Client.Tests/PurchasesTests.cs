@@ -136,6 +136,36 @@ namespace Client.Tests
             Click(view, "_printButton");
             PurchaseReportWorkItem report = SmartApplication.Instance.TabWorkspace.WorkItems.OfType<PurchaseReportWorkItem>().Last();
             Assert.Equal(purchase.Id, ((Purchase)report.Presenter.Entity).Id);
+            byte[] shown = ((ReportViewPanel)report.View).EntityReportViewer.ReportViewer.LocalReport.Render("Text");
+            Assert.Contains("П-печать", System.Text.Encoding.UTF8.GetString(shown));
+        }
+
+        /// <summary>
+        /// The full card saves the positions left in it; the header card, opened from the journal
+        /// without them, saves a new number and keeps them, and its fields let it close with no sum.
+        /// </summary>
+        [Fact]
+        public void PurchaseHeaderCardKeepsThePositions()
+        {
+            PurchaseWorkItem workItem = new PurchaseWorkItem();
+            PurchasePanel view = (PurchasePanel)Show(workItem);
+            WaitFor(() => view.Enabled && view.DrugGroupsBindingSource.DataSource is List<DrugGroup>);
+            Find<TextEdit>(view, "_yearTextEdit").EditValue = 2031;
+            Find<LookUpEdit>(view, "_periodLookUpEdit").EditValue = (byte)1;
+            Find<TextEdit>(view, "_auctionNumberTextEdit").EditValue = "П-8";
+            for (int i = 0; i < 3; i++)
+                Click(view, "_addPositionButton");
+            Click(view, "_saveButton");
+            view.PurchasePositionViewBindingSource.RemoveAt(2);
+            Click(view, "_saveButton");
+            int id = ((Purchase)workItem.Presenter.Entity).Id.Value;
+
+            TmpPurchaseWorkItem header = new TmpPurchaseWorkItem(Directory<PurchaseView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, id)).Single());
+            Find<TextEdit>(Show(header), "_auctionNumberTextEdit").EditValue = "П-8а";
+            Click(header.View, "_saveButton");
+            Assert.Null(_application.Message);
+            Assert.True(header.View.FindForm().ValidateChildren());
+            Assert.Equal(2, Directory<PurchasePositionView>.Get(Proxy.Instance, new Condition("_purchaseId", Comparison.Equal, id)).Count);
         }
 
         /// <summary>
