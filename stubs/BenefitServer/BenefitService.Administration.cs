@@ -67,7 +67,7 @@ namespace BenefitServer
         public void DeleteAccount(Account account, Guid userId) { _store.Remove(typeof(Account), account.Id); }
         public List<Role> GetAccountRoles(Account account, Guid userId) { return _store.Find<Account>(account.Id).Roles ?? new List<Role>(); }
         public void SetEmployeeRoles(Employee employee, List<Role> roles, Guid userId) { foreach (Account a in EmployeeAccounts(employee)) a.Roles = roles; }
-        public List<Role> GetEmployeeRoles(Employee employee, Guid userId) { return EmployeeAccounts(employee).SelectMany(a => a.Roles ?? new List<Role>()).ToList(); }
+        public List<Role> GetEmployeeRoles(Employee employee, Guid userId) { return EmployeeAccounts(employee).SelectMany(a => a.Roles ?? new List<Role>()).GroupBy(r => r.Id).Select(g => g.First()).ToList(); }
 
         /// <summary>
         /// Учетные записи с ФИО и организацией их сотрудников (для списка пользователей)

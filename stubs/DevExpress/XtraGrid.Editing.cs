@@ -25,7 +25,7 @@ namespace DevExpress.XtraGrid
         }
     }
 
-    /// <summary>Кнопки встроенного навигатора (в этой таблице навигатор не показывается).</summary>
+    /// <summary>Кнопки встроенного навигатора (из них таблица показывает только Remove).</summary>
     public class NavigatorButtons
     {
         private readonly NavigatorButton _append = new NavigatorButton();
@@ -38,6 +38,7 @@ namespace DevExpress.XtraGrid
         private readonly NavigatorButton _nextPage = new NavigatorButton();
         private readonly NavigatorButton _prev = new NavigatorButton();
         private readonly NavigatorButton _prevPage = new NavigatorButton();
+        private readonly NavigatorButton _remove = new NavigatorButton();
 
         public NavigatorButton Append { get { return _append; } }
         public NavigatorButton CancelEdit { get { return _cancelEdit; } }
@@ -49,6 +50,7 @@ namespace DevExpress.XtraGrid
         public NavigatorButton NextPage { get { return _nextPage; } }
         public NavigatorButton Prev { get { return _prev; } }
         public NavigatorButton PrevPage { get { return _prevPage; } }
+        public NavigatorButton Remove { get { return _remove; } }
     }
 
     /// <summary>Встроенный навигатор таблицы.</summary>

@@ -42,15 +42,41 @@ namespace DevExpress.XtraGrid
             Controls.Add(_grid);
         }
 
-        /// <summary>Источник строк.</summary>
+        /// <summary>
+        /// Источник строк. BindingSource с DataMember над другим BindingSource стоит за списком
+        /// DataMember текущей записи того: таблица показывает и правит этот список и берет его
+        /// заново, когда текущая запись меняется (под Mono такой источник за родителем не ведет).
+        /// </summary>
         public object DataSource
         {
             get { return _grid.DataSource; }
             set
             {
-                _grid.DataSource = value;
+                _source = value;
+                BindingSource source = value as BindingSource;
+                if (source != null) source.DataMemberChanged -= SourceDataMemberChanged;
+                if (source != null) source.DataMemberChanged += SourceDataMemberChanged;
+                BindingSource parent = source == null || _dataMember == null ? null : source.DataSource as BindingSource;
+                if (parent != null) parent.CurrentChanged -= ParentCurrentChanged;
+                if (parent != null) parent.CurrentChanged += ParentCurrentChanged;
+                object list = parent == null ? null : ListBindingHelper.GetList(parent, _dataMember);
+                _grid.DataSource = parent == null ? value : list == null ? null : new BindingSource(list, null);
                 if (_mainView != null) _mainView.SyncColumns();
             }
+        }
+
+        private object _source;
+        private string _dataMember;
+
+        /// <summary>Mono стирает DataMember, когда после него задан DataSource: таблица помнит заданный.</summary>
+        private void SourceDataMemberChanged(object sender, EventArgs e)
+        {
+            if (((BindingSource)sender).DataMember.Length > 0) _dataMember = ((BindingSource)sender).DataMember;
+        }
+
+        private void ParentCurrentChanged(object sender, EventArgs e)
+        {
+            DataSource = _source;
         }
 
         /// <summary>Представление, задающее колонки и события таблицы.</summary>
@@ -68,7 +94,7 @@ namespace DevExpress.XtraGrid
         private readonly RepositoryItemCollection _repositoryItems = new RepositoryItemCollection();
         private readonly ViewRepository _viewCollection = new ViewRepository();
 
-        /// <summary>Встроенный навигатор (в этой таблице не показывается).</summary>
+        /// <summary>Встроенный навигатор (из его кнопок показывается только Remove).</summary>
         public GridEmbeddedNavigator EmbeddedNavigator { get { return _embeddedNavigator; } }
 
         public bool UseEmbeddedNavigator { get; set; }
@@ -87,8 +113,25 @@ namespace DevExpress.XtraGrid
         {
         }
 
+        /// <summary>
+        /// Источник над другим BindingSource узнается, когда дизайнер задал его до конца. Встроенный
+        /// навигатор показывается полосой под таблицей с одной кнопкой - удаления текущей строки.
+        /// </summary>
         public void EndInit()
         {
+            if (_dataMember != null) DataSource = _source;
+            if (!UseEmbeddedNavigator || !_embeddedNavigator.Buttons.Remove.Visible) return;
+            ToolStrip navigator = new ToolStrip { Dock = DockStyle.Bottom, GripStyle = ToolStripGripStyle.Hidden };
+            navigator.Items.Add(new ToolStripButton("Удалить", null, delegate { RemoveCurrentRow(); }));
+            Controls.Add(navigator);
+        }
+
+        private void RemoveCurrentRow()
+        {
+            BindingSource source = _grid.DataSource as BindingSource;
+            if (source == null || _grid.CurrentRow == null) return;
+            _grid.CancelEdit();
+            source.RemoveAt(_grid.CurrentRow.Index);
         }
 
         protected override void OnGotFocus(EventArgs e)
@@ -288,6 +331,16 @@ namespace DevExpress.XtraGrid.Views.Grid
             _gridControl.Grid.CellParsing += GridCellParsing;
             _gridControl.Grid.DataError += GridDataError;
             _gridControl.Grid.RowValidating += GridRowValidating;
+            // Mono не поднимает RowValidating, а IsCurrentRowDirty связанной таблицы у него всегда
+            // false: правленная строка запоминается и проверяется, когда уходят с нее или из таблицы.
+            _gridControl.Grid.CellValueChanged += delegate(object sender, DataGridViewCellEventArgs e) { _editedRow = e.RowIndex; };
+            _gridControl.Grid.RowLeave += delegate { GridRowValidating(this, new DataGridViewCellCancelEventArgs(0, _editedRow)); };
+            _gridControl.Grid.Validating += delegate(object sender, CancelEventArgs e)
+            {
+                DataGridViewCellCancelEventArgs args = new DataGridViewCellCancelEventArgs(0, _editedRow);
+                GridRowValidating(this, args);
+                e.Cancel = args.Cancel;
+            };
             _gridControl.Grid.CellValidating += GridCellValidating;
             _gridControl.Grid.CellBeginEdit += GridCellBeginEdit;
             _gridControl.Grid.KeyDown += GridKeyDown;
@@ -373,6 +426,9 @@ namespace DevExpress.XtraGrid.Views.Grid
             }
         }
 
+        /// <summary>Строка, правленная после ее последней проверки; -1 - такой нет.</summary>
+        private int _editedRow = -1;
+
         /// <summary>
         /// Измененная строка проверяется в ValidateRow; неверная остается текущей, а ее ошибка
         /// показывается, если InvalidRowException не сказал иначе.
@@ -380,10 +436,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         private void GridRowValidating(object sender, DataGridViewCellCancelEventArgs e)
         {
             object row = GetRow(e.RowIndex);
-            if (ValidateRow == null || row == null || !_gridControl.Grid.IsCurrentRowDirty) return;
+            if (ValidateRow == null || row == null || e.RowIndex != _editedRow) return;
             ValidateRowEventArgs args = new ValidateRowEventArgs(e.RowIndex, row);
             ValidateRow(this, args);
-            if (args.Valid) return;
+            if (args.Valid)
+            {
+                _editedRow = -1;
+                foreach (DataGridViewCell cell in _gridControl.Grid.Rows[e.RowIndex].Cells) cell.ErrorText = "";
+                return;
+            }
             e.Cancel = true;
             InvalidRowExceptionEventArgs invalid = new InvalidRowExceptionEventArgs(row, args.ErrorText);
             if (InvalidRowException != null) InvalidRowException(this, invalid);

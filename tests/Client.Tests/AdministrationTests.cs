@@ -125,6 +125,29 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void AccountEditor_NewAccountKeepsTheRolesPickedInItsCard()
+        {
+            Role role = SaveRoleWithAction("Контролер", ActionCode.ShowPatientJournal);
+            Guid employeeId = AddEmployee("Орлова Вера Павловна");
+
+            AccountEditorPanel editor = Shown<AccountEditorPanel>(new AccountEditorWorkItem(new Account(Proxy.Instance)));
+            editor.Controls.Find("_loginTextEdit", true).Single().Text = "orlova";
+            editor.Controls.Find("_passwordTextEdit", true).Single().Text = "1";
+            editor.Controls.Find("_passwordCheckTextEdit", true).Single().Text = "1";
+            ((DevExpress.XtraEditors.BaseEdit)editor.Controls.Find("_employeeLookUpEdit", true).Single()).EditValue = employeeId;
+            // Роль выбирается в новой строке таблицы ролей, и с таблицы уходят к «Сохранить».
+            DataGridView roles = editor.Controls.Find("_rolesGridControl", true).Single().Controls.OfType<DataGridView>().Single();
+            roles.Focus();
+            editor.AccountRolesBindingSource.AddNew();
+            roles.Rows[0].Cells[0].Value = role.Id;
+            editor.Controls.Find("_saveButton", true).Single().Focus();
+            Click(editor, "_saveButton");
+
+            Guid userId = BasicProxy.Instance.DCAuthenticate("orlova", "1").UserId.Value;
+            Assert.Equal(ActionCode.ShowPatientJournal, Assert.Single(Proxy.Instance.GetUserActions(userId)));
+        }
+
+        [Fact]
         public void AccountLoginMustBeGivenAndFree()
         {
             foreach (string login in new[] { "", "Apteka" })
@@ -136,17 +159,25 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void EmployeeToRole_AppliesTheChosenEmployeesRoles()
+        public void EmployeeToRole_ShowsTheChosenEmployeesRolesAndAppliesTheirChange()
         {
-            Role role = SaveRoleWithAction("Учетчик", ActionCode.ShowDocumentJournal);
+            Role kept = SaveRoleWithAction("Учетчик", ActionCode.ShowDocumentJournal);
+            Role removed = SaveRoleWithAction("Фасовщик", ActionCode.ShowBenefitJournal);
             Guid employeeId = AddEmployee("Сидоров Олег Петрович");
+            // У сотрудника две учетные записи: его роли показываются по одному разу.
             ((BenefitService)TestServer.Host.SingletonInstance).Store.Save(EntityFields.Create<Account>("_userLogin", "sidorov", "_password", "1", "_employeeId", employeeId));
+            ((BenefitService)TestServer.Host.SingletonInstance).Store.Save(EntityFields.Create<Account>("_userLogin", "sidorov2", "_password", "2", "_employeeId", employeeId));
             Employee employee = Directory<Employee>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, employeeId))[0];
+            employee.SetRoles(new List<Role> { removed, kept });
 
-            EmployeeToRoleEditor view = (EmployeeToRoleEditor)new EmployeeToRoleWorkItem().View;
+            EmployeeToRoleEditor view = Shown<EmployeeToRoleEditor>(new EmployeeToRoleWorkItem());
             ((PatientControl)view.Controls.Find("_employeeControl", true).Single()).Employee = employee;
-            Assert.Same(employee, view.BindingData.DataSource);
-            employee.Roles.Add(role);
+            Control grid = view.Controls.Find("_roleGridControl", true).Single();
+            DataGridView rows = grid.Controls.OfType<DataGridView>().Single();
+            Assert.Equal(new[] { removed.Id, kept.Id }, rows.Rows.Cast<DataGridViewRow>().Select(r => ((Role)r.DataBoundItem).Id));
+            // Первая роль снимается кнопкой навигатора под таблицей.
+            rows.CurrentCell = rows.Rows[0].Cells[0];
+            grid.Controls.OfType<ToolStrip>().Single().Items[0].PerformClick();
             Click(view, "_applyButton");
 
             Guid userId = BasicProxy.Instance.DCAuthenticate("sidorov", "1").UserId.Value;
