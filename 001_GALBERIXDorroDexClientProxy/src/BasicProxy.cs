@@ -33,6 +33,12 @@ namespace GALBERIX.DorroDex.ClientProxy
         private BasicClient _client;
 
         /// <summary>
+        /// The address given to ReOpen, or null. Channels rebuilt after idling or a fault use it
+        /// too, since the settings read at start are not re-read under Mono.
+        /// </summary>
+        private static string _address;
+
+        /// <summary>
         /// Protected so that instances come only from Instance or from a subclass.
         /// </summary>
         protected BasicProxy()
@@ -86,15 +92,15 @@ namespace GALBERIX.DorroDex.ClientProxy
         }
 
         /// <summary>
-        /// Closes the current channel and installs a new one built from the default constructor.
-        /// Requires _instance to be non-null.
+        /// Closes the current channel and installs a new one for the address given to ReOpen, or
+        /// from the default constructor before any. Requires _instance to be non-null.
         /// </summary>
         private static void CreateNewProxy()
         {
             lock (_locker)
             {
                 CloseProxy();
-                _instance._client = new BasicClient();
+                _instance._client = _address == null ? new BasicClient() : new BasicClient("WSHttpBinding_IBasicProxy", _address);
             }
         }
 
@@ -108,6 +114,7 @@ namespace GALBERIX.DorroDex.ClientProxy
             {
                 CloseProxy();
 
+                _address = address;
                 _instance._client = new BasicClient( "WSHttpBinding_IBasicProxy", address );
             }
         }

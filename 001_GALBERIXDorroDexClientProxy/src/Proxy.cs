@@ -56,6 +56,11 @@ namespace GALBERIX.DorroDex.ClientProxy
         /// CloseTimeout has already passed since the instance was built.
         /// </summary>
         private DateTime _lastAccessTime = DateTime.Now;
+        /// <summary>
+        /// The address given to ReOpen, or null. Channels rebuilt after idling or a fault use it
+        /// too, since the settings read at start are not re-read under Mono.
+        /// </summary>
+        private static string _address;
 
         /// <summary>
         /// Creates the singleton on first access and swaps in a new channel when the current one is
@@ -141,19 +146,16 @@ namespace GALBERIX.DorroDex.ClientProxy
         }
 
         /// <summary>
-        /// Closes the current channel, then installs a new one built with the parameterless Client
-        /// constructor. The order matters because CloseProxy clears _client to null before the new
-        /// one is assigned.
+        /// Closes the current channel, then installs a new one for the address given to ReOpen, or
+        /// built with the parameterless Client constructor before any. The order matters because
+        /// CloseProxy clears _client to null before the new one is assigned.
         /// </summary>
         private static void CreateNewProxy()
         {
             lock (locker)
             {
                 CloseProxy();
-                // A channel built here uses the no-argument constructor, so an address given
-                // earlier to ReOpen is not carried into a channel recreated after a fault or idle
-                // timeout.
-                _instance._client = new Client();
+                _instance._client = _address == null ? new Client() : new Client("WSHttpBinding_IBenefitProxy", _address);
             }
         }
 
@@ -171,6 +173,7 @@ namespace GALBERIX.DorroDex.ClientProxy
                 CloseProxy();
                 // Uses the endpoint configuration named WSHttpBinding_IBenefitProxy, with its
                 // address replaced by the one passed in.
+                _address = address;
                 _instance._client = new Client("WSHttpBinding_IBenefitProxy", address);
             }
         }

@@ -10,7 +10,8 @@ namespace Client {
     public partial class ServiceURLForm : Form {
         public ServiceURLForm() {
             InitializeComponent();
-            _addressTextBox.Text = ConfigurationManager.AppSettings["address"];
+            // Настройки, прочитанные при запуске, под Mono не перечитываются: адрес берется из файла.
+            _addressTextBox.Text = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).AppSettings.Settings["address"].Value;
         }
 
         /// <summary>

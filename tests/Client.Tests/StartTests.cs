@@ -1,13 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.IO;
 using System.Linq;
+using System.Reflection;
+using System.ServiceModel;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using BenefitServer;
 using Client.UpdateManager;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.Person.UserRoleManagement;
 using Xunit;
 
 namespace Client.Tests
@@ -55,6 +60,29 @@ namespace Client.Tests
             form = SignIn("apteka", "admin");
             Assert.NotEqual(DialogResult.OK, form.DialogResult);
             Assert.Equal("Неверное имя пользователя или пароль!", form.Controls.Find("_errorLabel", true).Single().Text);
+        }
+
+        [Fact]
+        public void ServiceAddressSetAtSignInHoldsAfterIdling()
+        {
+            string address = ConfigurationManager.AppSettings["address"];
+            ServiceHost second = BenefitServer.Program.Start("http://127.0.0.1:18732/");
+            try
+            {
+                // Учетная запись, которая есть только у второй службы.
+                ((BenefitService)second.SingletonInstance).Store.Save(EntityFields.Create<Account>("_userLogin", "second", "_password", "2"));
+                // Адрес меняется, как это делает «Сервер...», и входят после двух минут простоя.
+                BasicProxy.Instance.ReOpen("http://127.0.0.1:18732/");
+                Proxy.Instance.ReOpen("http://127.0.0.1:18732/");
+                typeof(BasicProxy).GetField("_lastAccessTime", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(BasicProxy.Instance, DateTime.Now.AddMinutes(-2));
+                Assert.Equal(DialogResult.OK, SignIn("second", "2").DialogResult);
+            }
+            finally
+            {
+                BasicProxy.Instance.ReOpen(address);
+                Proxy.Instance.ReOpen(address);
+                second.Close();
+            }
         }
 
         [Fact]
