@@ -84,6 +84,8 @@ namespace Client
     		{
     			item.Saved = true;
     		}
+            // Таблица под Mono падает, если текущая строка прежнего списка за концом нового.
+            TypedView.BindingData.Position = 0;
             TypedView.BindingData.DataSource = e.Result;
     	    TypedView.ShowProgress = false;
     	}

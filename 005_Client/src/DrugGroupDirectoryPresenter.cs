@@ -144,6 +144,8 @@ namespace Client
                 OnException(e.Error);
             else
             {
+                // Таблица под Mono падает, если текущая строка прежнего списка за концом нового.
+                TypedView.BindingData.Position = 0;
                 TypedView.BindingData.DataSource = e.Result;
                 //устанавливаем видимой редактированную запись
                 if (_setVisibleRow != null)

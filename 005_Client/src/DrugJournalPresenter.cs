@@ -105,7 +105,8 @@ namespace Client
                             dd.Deleted = true;
                             dd.Save();
                         }
-                        ((List<DrugView>)TypedView.Journal.JournalBindingSource.DataSource).Remove(d);
+                        // Через BindingSource: иначе таблица остается на убранной последней строке.
+                        TypedView.Journal.JournalBindingSource.Remove(d);
                         TypedView.Journal.JournalBindingSource.ResetBindings(true);
                         TypedView.Journal.JournalGridView.FocusedRowHandle = record;
                         TypedView.Journal.JournalGridView.MakeRowVisible(record, true);

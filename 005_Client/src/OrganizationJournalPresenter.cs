@@ -81,7 +81,8 @@ namespace Client
                 {
                     if (organization.Id == org.Id)
                     {
-                        ((List<OrganizationView>)TypedView.Journal.JournalBindingSource.DataSource).Remove(org);
+                        // Через BindingSource: иначе таблица остается на убранной последней строке.
+                        TypedView.Journal.JournalBindingSource.Remove(org);
                         TypedView.Journal.JournalBindingSource.ResetBindings(true);
                         break;
                     }

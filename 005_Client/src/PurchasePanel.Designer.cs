@@ -82,6 +82,8 @@ namespace Client
             this._periodLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "Quarter", true));
             this._periodLookUpEdit.Location = new System.Drawing.Point(215, 5);
             this._periodLookUpEdit.Name = "_periodLookUpEdit";
+            this._periodLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._periodLookUpEdit.Properties.DataSource = this._periodBindingSource;
             this._periodLookUpEdit.Properties.DisplayMember = "Value";
             this._periodLookUpEdit.Properties.ValueMember = "Id";
@@ -93,6 +95,8 @@ namespace Client
             this._budgetLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "Budget", true));
             this._budgetLookUpEdit.Location = new System.Drawing.Point(445, 5);
             this._budgetLookUpEdit.Name = "_budgetLookUpEdit";
+            this._budgetLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._budgetLookUpEdit.Properties.DataSource = this._budgetBindingSource;
             this._budgetLookUpEdit.Properties.DisplayMember = "Value";
             this._budgetLookUpEdit.Properties.ValueMember = "Id";
@@ -105,6 +109,8 @@ namespace Client
             this._purchaseTypeLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "PurchaseTypeId", true));
             this._purchaseTypeLookUpEdit.Location = new System.Drawing.Point(90, 33);
             this._purchaseTypeLookUpEdit.Name = "_purchaseTypeLookUpEdit";
+            this._purchaseTypeLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._purchaseTypeLookUpEdit.Properties.DataSource = this._purchaseTypeBindingSource;
             this._purchaseTypeLookUpEdit.Properties.DisplayMember = "Name";
             this._purchaseTypeLookUpEdit.Properties.ValueMember = "Id";

@@ -69,6 +69,8 @@ namespace Client
             this._periodLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "Quarter", true));
             this._periodLookUpEdit.Location = new System.Drawing.Point(120, 31);
             this._periodLookUpEdit.Name = "_periodLookUpEdit";
+            this._periodLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._periodLookUpEdit.Properties.DataSource = this._periodBindingSource;
             this._periodLookUpEdit.Properties.DisplayMember = "Value";
             this._periodLookUpEdit.Properties.ValueMember = "Id";
@@ -80,6 +82,8 @@ namespace Client
             this._budgetLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "Budget", true));
             this._budgetLookUpEdit.Location = new System.Drawing.Point(120, 57);
             this._budgetLookUpEdit.Name = "_budgetLookUpEdit";
+            this._budgetLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._budgetLookUpEdit.Properties.DataSource = this._budgetBindingSource;
             this._budgetLookUpEdit.Properties.DisplayMember = "Value";
             this._budgetLookUpEdit.Properties.ValueMember = "Id";

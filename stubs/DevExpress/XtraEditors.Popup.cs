@@ -18,7 +18,7 @@ using DevExpress.XtraEditors.ViewInfo;
 namespace DevExpress.XtraEditors
 {
     /// <summary>
-    /// Поле с выпадающим окном: окно открывают кнопка-стрелка, F4 и Alt+Вниз.
+    /// Поле с выпадающим окном: окно открывают кнопка-стрелка (или первая кнопка поля), F4 и Alt+Вниз.
     /// </summary>
     public abstract class PopupBaseEdit : ButtonEdit
     {
@@ -59,7 +59,7 @@ namespace DevExpress.XtraEditors
 
         protected override void OnButtonClick(ButtonPressedEventArgs e)
         {
-            if (e.Button.Kind == ButtonPredefines.Combo) ShowPopup();
+            if (e.Button.Kind == ButtonPredefines.Combo || e.Button.Index == 0) ShowPopup();
             base.OnButtonClick(e);
         }
 
@@ -348,6 +348,20 @@ namespace DevExpress.XtraEditors.Popup
         protected virtual Size CalcFormSize()
         {
             return new Size(_edit.Width, 200);
+        }
+
+        /// <summary>
+        /// Закрывает окно и возвращает фокус полю. Form.Close под Mono не закрывает его, пока
+        /// активна модальная карточка, из которой оно открыто: окно сообщает FormClosed и
+        /// освобождается само.
+        /// </summary>
+        public new void Close()
+        {
+            if (IsDisposed) return;
+            bool focused = ContainsFocus;
+            OnFormClosed(new FormClosedEventArgs(CloseReason.UserClosing));
+            Dispose();
+            if (focused) _edit.Focus();
         }
 
         protected override void OnDeactivate(EventArgs e)

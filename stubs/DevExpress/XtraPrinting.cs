@@ -192,6 +192,9 @@ namespace DevExpress.XtraPrinting
 
         private PaperKind _paperKind = PaperKind.A4;
         private bool _landscape;
+        // Свои копии размера бумаги и полей: без принтера Mono их из PageSettings не отдает.
+        private PaperSize _paperSize = new PaperSize("A4", 827, 1169);
+        private Margins _margins = new Margins(100, 100, 100, 100);
 
         /// <summary>Размер бумаги; без принтера берётся размер A4.</summary>
         public PaperKind PaperKind
@@ -203,7 +206,7 @@ namespace DevExpress.XtraPrinting
                 PaperSize paper = _document.PrinterSettings.IsValid
                     ? _document.PrinterSettings.PaperSizes.Cast<PaperSize>().FirstOrDefault(p => p.Kind == value)
                     : null;
-                _document.DefaultPageSettings.PaperSize = paper ?? new PaperSize(value.ToString(), 827, 1169);
+                _document.DefaultPageSettings.PaperSize = _paperSize = paper ?? new PaperSize(value.ToString(), 827, 1169);
             }
         }
 
@@ -220,9 +223,9 @@ namespace DevExpress.XtraPrinting
                 return;
             PageSettings printer = _document.PrinterSettings.DefaultPageSettings;
             PageSettings settings = _document.DefaultPageSettings;
-            if (settingsUsing.UseMargins) settings.Margins = printer.Margins;
-            if (settingsUsing.UsePaperKind) settings.PaperSize = printer.PaperSize;
-            if (settingsUsing.UseLandscape) settings.Landscape = printer.Landscape;
+            if (settingsUsing.UseMargins) settings.Margins = _margins = printer.Margins;
+            if (settingsUsing.UsePaperKind) settings.PaperSize = _paperSize = printer.PaperSize;
+            if (settingsUsing.UseLandscape) settings.Landscape = _landscape = printer.Landscape;
         }
 
         /// <summary>
@@ -232,12 +235,24 @@ namespace DevExpress.XtraPrinting
         public void Assign(Margins margins, PaperKind paperKind, bool landscape)
         {
             PageSettings settings = _document.DefaultPageSettings;
-            settings.Margins = margins;
-            settings.Landscape = landscape;
+            settings.Margins = _margins = margins;
+            settings.Landscape = _landscape = landscape;
             PaperSize paper = _document.PrinterSettings.IsValid
                 ? _document.PrinterSettings.PaperSizes.Cast<PaperSize>().FirstOrDefault(p => p.Kind == paperKind)
                 : null;
-            settings.PaperSize = paper ?? new PaperSize(paperKind.ToString(), 827, 1169);
+            settings.PaperSize = _paperSize = paper ?? new PaperSize(paperKind.ToString(), 827, 1169);
+        }
+
+        /// <summary>Страница в сотых дюйма с учётом ориентации.</summary>
+        internal Rectangle PageBounds
+        {
+            get { return _landscape ? new Rectangle(0, 0, _paperSize.Height, _paperSize.Width) : new Rectangle(0, 0, _paperSize.Width, _paperSize.Height); }
+        }
+
+        /// <summary>Страница без полей.</summary>
+        internal Rectangle MarginBounds
+        {
+            get { return Rectangle.FromLTRB(_margins.Left, _margins.Top, PageBounds.Right - _margins.Right, PageBounds.Bottom - _margins.Bottom); }
         }
     }
 
@@ -283,6 +298,27 @@ namespace DevExpress.XtraPrinting
         }
 
         internal PrintDocument Document { get { return _document; } }
+
+        /// <summary>Страницы документа картинками, как на бумаге: для просмотра принтер не нужен.</summary>
+        internal List<Image> DrawPages()
+        {
+            List<Image> pages = new List<Image>();
+            Rectangle page = _pageSettings.PageBounds;
+            DocumentBeginPrint(this, new PrintEventArgs());
+            PrintPageEventArgs args;
+            do
+            {
+                Bitmap image = new Bitmap(page.Width, page.Height);
+                using (Graphics graphics = Graphics.FromImage(image))
+                {
+                    graphics.Clear(Color.White);
+                    args = new PrintPageEventArgs(graphics, _pageSettings.MarginBounds, page, _document.DefaultPageSettings);
+                    DocumentPrintPage(this, args);
+                }
+                pages.Add(image);
+            } while (args.HasMorePages);
+            return pages;
+        }
 
         internal LinkBase Link { get; set; }
 
@@ -372,31 +408,41 @@ namespace DevExpress.XtraPrinting
         public ToolStrip MainMenu { get { return _mainMenu; } }
     }
 
-    /// <summary>Окно предварительного просмотра: страницы документа, меню и кнопки команд.</summary>
+    /// <summary>
+    /// Окно предварительного просмотра: страницы документа одна под другой, меню и кнопки команд;
+    /// Escape закрывает окно.
+    /// </summary>
     public class PreviewFormEx : Form
     {
-        private readonly PrintPreviewControl _preview = new PrintPreviewControl();
+        private readonly FlowLayoutPanel _preview = new FlowLayoutPanel();
         private readonly ToolStrip _toolBar = new ToolStrip();
         private readonly PrintBarManager _printBarManager;
+        private readonly PrintingSystem _printingSystem;
         private readonly PrintDocument _document;
+        private double _zoom = 1;
+        private int _page;
 
         internal PreviewFormEx(PrintingSystem printingSystem)
         {
+            _printingSystem = printingSystem;
             _document = printingSystem.Document;
             Text = PreviewLocalizer.GetString(PreviewStringId.PreviewFormCaption);
             Size = new Size(900, 700);
             StartPosition = FormStartPosition.CenterScreen;
             _preview.Dock = DockStyle.Fill;
-            _preview.Document = _document;
+            _preview.AutoScroll = true;
+            _preview.FlowDirection = FlowDirection.TopDown;
+            _preview.WrapContents = false;
+            _preview.BackColor = SystemColors.AppWorkspace;
             AddCommand(PrintingSystemCommand.Print, PreviewStringId.Print, PrintWithDialog);
             AddCommand(PrintingSystemCommand.PrintDirect, PreviewStringId.PrintDirect, _document.Print);
             AddCommand(PrintingSystemCommand.PageSetup, PreviewStringId.PageSetup, PageSetup);
-            AddCommand(PrintingSystemCommand.ZoomIn, PreviewStringId.ZoomIn, delegate { _preview.Zoom *= 1.25; });
-            AddCommand(PrintingSystemCommand.ZoomOut, PreviewStringId.ZoomOut, delegate { _preview.Zoom /= 1.25; });
-            AddCommand(PrintingSystemCommand.FirstPage, PreviewStringId.FirstPage, delegate { _preview.StartPage = 0; });
-            AddCommand(PrintingSystemCommand.PrevPage, PreviewStringId.PreviousPage, delegate { _preview.StartPage = Math.Max(0, _preview.StartPage - 1); });
-            AddCommand(PrintingSystemCommand.NextPage, PreviewStringId.NextPage, delegate { _preview.StartPage++; });
-            AddCommand(PrintingSystemCommand.LastPage, PreviewStringId.LastPage, delegate { _preview.StartPage = int.MaxValue; });
+            AddCommand(PrintingSystemCommand.ZoomIn, PreviewStringId.ZoomIn, delegate { ZoomPages(1.25); });
+            AddCommand(PrintingSystemCommand.ZoomOut, PreviewStringId.ZoomOut, delegate { ZoomPages(0.8); });
+            AddCommand(PrintingSystemCommand.FirstPage, PreviewStringId.FirstPage, delegate { GoToPage(0); });
+            AddCommand(PrintingSystemCommand.PrevPage, PreviewStringId.PreviousPage, delegate { GoToPage(_page - 1); });
+            AddCommand(PrintingSystemCommand.NextPage, PreviewStringId.NextPage, delegate { GoToPage(_page + 1); });
+            AddCommand(PrintingSystemCommand.LastPage, PreviewStringId.LastPage, delegate { GoToPage(int.MaxValue); });
             AddCommand(PrintingSystemCommand.ClosePreview, PreviewStringId.ClosePreview, Close);
             MenuStrip menu = new MenuStrip();
             ToolStripMenuItem file = new ToolStripMenuItem(PreviewLocalizer.GetString(PreviewStringId.MenuFile));
@@ -411,6 +457,41 @@ namespace DevExpress.XtraPrinting
         }
 
         public PrintBarManager PrintBarManager { get { return _printBarManager; } }
+
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            ShowPages();
+        }
+
+        protected override bool ProcessDialogKey(Keys keyData)
+        {
+            if (keyData != Keys.Escape) return base.ProcessDialogKey(keyData);
+            Close();
+            return true;
+        }
+
+        /// <summary>Рисует страницы документа заново.</summary>
+        private void ShowPages()
+        {
+            _preview.Controls.Clear();
+            foreach (Image page in _printingSystem.DrawPages())
+                _preview.Controls.Add(new PictureBox { Image = page, SizeMode = PictureBoxSizeMode.Zoom, Margin = new Padding(10) });
+            ZoomPages(1);
+        }
+
+        private void ZoomPages(double factor)
+        {
+            _zoom *= factor;
+            foreach (PictureBox page in _preview.Controls)
+                page.Size = new Size((int)(page.Image.Width * _zoom), (int)(page.Image.Height * _zoom));
+        }
+
+        private void GoToPage(int page)
+        {
+            _page = Math.Max(0, Math.Min(page, _preview.Controls.Count - 1));
+            if (_preview.Controls.Count > 0) _preview.ScrollControlIntoView(_preview.Controls[_page]);
+        }
 
         internal void SetCommandVisibility(PrintingSystemCommand[] commands, CommandVisibility visibility)
         {
@@ -443,7 +524,7 @@ namespace DevExpress.XtraPrinting
             using (PageSetupDialog dialog = new PageSetupDialog())
             {
                 dialog.Document = _document;
-                if (dialog.ShowDialog(this) == DialogResult.OK) _preview.InvalidatePreview();
+                if (dialog.ShowDialog(this) == DialogResult.OK) ShowPages();
             }
         }
     }

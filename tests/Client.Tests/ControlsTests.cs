@@ -6,6 +6,10 @@ using System.ServiceModel;
 using System.Windows.Forms;
 using Client.Controls;
 using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Popup;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using DevExpress.XtraPrinting;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Person.Patients;
@@ -163,6 +167,73 @@ namespace Client.Tests
                 Assert.Contains("PersonFio", fields);
                 Assert.DoesNotContain("Sex", fields);
                 Assert.DoesNotContain("Id", fields);
+            }
+        }
+
+        [Fact]
+        public void Journal_NewRowsFewerThanTheCurrentRow_LeaveTheGridOnARowThatExists()
+        {
+            using (Form form = new Form())
+            {
+                Journal journal = new Journal { Dock = DockStyle.Fill };
+                form.Controls.Add(journal);
+                form.Show();
+                journal.SetData(new List<PatientView> { new PatientView(), new PatientView(), new PatientView() });
+                journal.JournalBindingSource.Position = 2;
+                PatientView left = new PatientView();
+                journal.SetData(new List<PatientView> { left });
+                Assert.Same(left, journal.GetSelected());
+            }
+        }
+
+        [Fact]
+        public void Journal_ShownDeleteButton_AsksToDelete()
+        {
+            using (Journal journal = new Journal())
+            {
+                journal.DeleteVisible = true;
+                bool asked = false;
+                journal.DeleteElement += delegate { asked = true; };
+                ToolStripItem delete = journal.JournalDataNavigator.Items.Cast<ToolStripItem>().Single(i => i.ToolTipText == "Удалить");
+                delete.PerformClick();
+                Assert.True(delete.Enabled);
+                Assert.True(asked);
+            }
+        }
+
+        [Fact]
+        public void PrintGrid_PreviewDrawsThePageWithoutAPrinter()
+        {
+            using (GridControl grid = new GridControl { MainView = new GridView() })
+            {
+                int pages = 0;
+                Timer closer = new Timer { Interval = 100 };
+                closer.Tick += delegate
+                {
+                    PreviewFormEx preview = Application.OpenForms.OfType<PreviewFormEx>().FirstOrDefault();
+                    if (preview == null) return;
+                    closer.Stop();
+                    pages = preview.Controls.OfType<FlowLayoutPanel>().Single().Controls.OfType<PictureBox>().Count(p => p.Image != null);
+                    preview.Close();
+                };
+                closer.Start();
+                GridPrinting.PrintGrid(grid, null);
+                Assert.Equal(1, pages);
+            }
+        }
+
+        [Fact]
+        public void PatientControl_FirstButtonOpensThePicker()
+        {
+            using (Form form = new Form())
+            {
+                PatientControl control = new PatientControl { Dock = DockStyle.Top };
+                form.Controls.Add(control);
+                form.Show();
+                PopupContainerEdit edit = control.Controls.OfType<PopupContainerEdit>().Single();
+                edit.Controls.OfType<Button>().First().PerformClick();
+                Assert.Single(Application.OpenForms.OfType<PopupBaseForm>());
+                edit.ClosePopup();
             }
         }
     }

@@ -78,6 +78,30 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void DiseaseDirectory_NarrowerSearchFromTheLastRow_ShowsItsRows()
+        {
+            using (Form form = new Form())
+            {
+                DiseaseDirectoryPanel view = (DiseaseDirectoryPanel)new DiseaseDirectoryWorkItem().View;
+                form.Controls.Add(view);
+                form.Show();
+                Click(view, "_searchButton");
+                WaitFor(() => view.BindingData.DataSource is List<Disease>);
+                foreach (string code in new[] { Tag + "1", Tag + "2" })
+                {
+                    Click(view, "_addButton");
+                    ((Disease)view.BindingData.Current).Code = code;
+                    ((Disease)view.BindingData.Current).Name = code;
+                }
+                Click(view, "_saveButton");
+                view.Controls.Find("_searchTextBox", true).Single().Text = Tag + "1";
+                Click(view, "_searchButton");
+                WaitFor(() => !view.Controls.Find("_progressPanel", true).Single().Visible);
+                Assert.Equal(new[] { Tag + "1" }, ((List<Disease>)view.BindingData.DataSource).Select(d => d.Code));
+            }
+        }
+
+        [Fact]
         public void DosageFormJournal_ShowsSavedRow()
         {
             Assert.Contains("таблетки", AddAndSave<DosageForm>(new DosageFormJournalWorkItem(), f => f.Name = "таблетки").Select(f => f.Name));

@@ -49,6 +49,8 @@ namespace Client.Controls
             _deleteButton = _bindingNavigator.DeleteItem;
             _bindingNavigator.AddNewItem = null;
             _bindingNavigator.DeleteItem = null;
+            // Навигатор отключил кнопку удаления при пустом списке и больше ее не включает.
+            _deleteButton.Enabled = true;
             _addButton.Visible = false;
             _deleteButton.Visible = false;
             _addButton.ToolTipText = "Добавить";
@@ -168,6 +170,8 @@ namespace Client.Controls
         {
             if (_dataType != typeof(T))
                 _gridView.Columns.Clear();
+            // Таблица под Mono падает, если текущая строка прежнего списка за концом нового.
+            _bindingSource.Position = 0;
             _bindingSource.DataSource = data;
             if (_dataType != typeof(T))
             {
