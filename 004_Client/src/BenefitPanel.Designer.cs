@@ -105,6 +105,8 @@ namespace Client
             // 
             this._categoryLookUpEdit.Location = new System.Drawing.Point(137, 20);
             this._categoryLookUpEdit.Name = "_categoryLookUpEdit";
+            this._categoryLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._categoryLookUpEdit.Size = new System.Drawing.Size(440, 20);
             this._categoryLookUpEdit.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Name", "Наименование"));
             this._categoryLookUpEdit.Properties.DataSource = this._categoryBindingSource;
@@ -127,6 +129,8 @@ namespace Client
             // 
             this._diseaseLookUpEdit.Location = new System.Drawing.Point(137, 45);
             this._diseaseLookUpEdit.Name = "_diseaseLookUpEdit";
+            this._diseaseLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._diseaseLookUpEdit.Size = new System.Drawing.Size(440, 20);
             this._diseaseLookUpEdit.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("CodePlusName", "Наименование"));
             this._diseaseLookUpEdit.Properties.DataSource = this._diseaseBindingSource;
@@ -149,6 +153,8 @@ namespace Client
             // 
             this._doctorLookUpEdit.Location = new System.Drawing.Point(137, 70);
             this._doctorLookUpEdit.Name = "_doctorLookUpEdit";
+            this._doctorLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._doctorLookUpEdit.Size = new System.Drawing.Size(440, 20);
             this._doctorLookUpEdit.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("PersonFio", "Наименование"));
             this._doctorLookUpEdit.Properties.DataSource = this._doctorsBindingSource;
@@ -171,6 +177,8 @@ namespace Client
             // 
             this._setupDateEdit.Location = new System.Drawing.Point(137, 95);
             this._setupDateEdit.Name = "_setupDateEdit";
+            this._setupDateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._setupDateEdit.Size = new System.Drawing.Size(440, 20);
             this._setupDateEdit.TabIndex = 3;
             this._benefitGroupBox.Controls.Add(this._setupDateEdit);
@@ -187,6 +195,8 @@ namespace Client
             // 
             this._documentTypeLookUpEdit.Location = new System.Drawing.Point(137, 120);
             this._documentTypeLookUpEdit.Name = "_documentTypeLookUpEdit";
+            this._documentTypeLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._documentTypeLookUpEdit.Size = new System.Drawing.Size(440, 20);
             this._documentTypeLookUpEdit.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Name", "Наименование"));
             this._documentTypeLookUpEdit.Properties.DataSource = this._documentTypeBindingSource;
@@ -241,6 +251,8 @@ namespace Client
             // 
             this._cancelDateEdit.Location = new System.Drawing.Point(137, 195);
             this._cancelDateEdit.Name = "_cancelDateEdit";
+            this._cancelDateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._cancelDateEdit.Size = new System.Drawing.Size(440, 20);
             this._cancelDateEdit.TabIndex = 7;
             this._benefitGroupBox.Controls.Add(this._cancelDateEdit);
@@ -257,6 +269,8 @@ namespace Client
             // 
             this._cancelReasonLookUpEdit.Location = new System.Drawing.Point(137, 220);
             this._cancelReasonLookUpEdit.Name = "_cancelReasonLookUpEdit";
+            this._cancelReasonLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._cancelReasonLookUpEdit.Size = new System.Drawing.Size(440, 20);
             this._cancelReasonLookUpEdit.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Name", "Наименование"));
             this._cancelReasonLookUpEdit.Properties.DataSource = this._cancelReasonBindingSource;

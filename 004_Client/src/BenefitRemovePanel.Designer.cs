@@ -77,6 +77,8 @@ namespace Client
             // 
             this._benefitLookUpEdit.Location = new System.Drawing.Point(137, 35);
             this._benefitLookUpEdit.Name = "_benefitLookUpEdit";
+            this._benefitLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._benefitLookUpEdit.Size = new System.Drawing.Size(440, 20);
             this._benefitLookUpEdit.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("BenefitTextView", "Наименование"));
             this._benefitLookUpEdit.Properties.DataSource = this._benefitsBindingSource;
@@ -97,6 +99,8 @@ namespace Client
             // 
             this._cancelDateEdit.Location = new System.Drawing.Point(137, 60);
             this._cancelDateEdit.Name = "_cancelDateEdit";
+            this._cancelDateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._cancelDateEdit.Size = new System.Drawing.Size(440, 20);
             this._cancelDateEdit.TabIndex = 2;
             // 
@@ -111,6 +115,8 @@ namespace Client
             // 
             this._cancelReasonLookUpEdit.Location = new System.Drawing.Point(137, 85);
             this._cancelReasonLookUpEdit.Name = "_cancelReasonLookUpEdit";
+            this._cancelReasonLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._cancelReasonLookUpEdit.Size = new System.Drawing.Size(440, 20);
             this._cancelReasonLookUpEdit.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("Name", "Наименование"));
             this._cancelReasonLookUpEdit.Properties.DataSource = this._cancelReasonBindingSource;
@@ -131,6 +137,8 @@ namespace Client
             // 
             this._doctorLookUpEdit.Location = new System.Drawing.Point(137, 110);
             this._doctorLookUpEdit.Name = "_doctorLookUpEdit";
+            this._doctorLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._doctorLookUpEdit.Size = new System.Drawing.Size(440, 20);
             this._doctorLookUpEdit.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("PersonFio", "Наименование"));
             this._doctorLookUpEdit.Properties.DataSource = this._doctorsBindingSource;

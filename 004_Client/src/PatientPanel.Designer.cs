@@ -126,6 +126,8 @@ namespace Client
             // 
             this._birthDateEdit.Location = new System.Drawing.Point(125, 100);
             this._birthDateEdit.Name = "_birthDateEdit";
+            this._birthDateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._birthDateEdit.Size = new System.Drawing.Size(215, 20);
             this._birthDateEdit.TabIndex = 3;
             this._patientGroupBox.Controls.Add(this._birthDateEdit);
@@ -177,6 +179,8 @@ namespace Client
             // 
             this._insuranceLookUpEdit.Location = new System.Drawing.Point(470, 22);
             this._insuranceLookUpEdit.Name = "_insuranceLookUpEdit";
+            this._insuranceLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._insuranceLookUpEdit.Size = new System.Drawing.Size(215, 20);
             this._insuranceLookUpEdit.Properties.Columns.Add(new DevExpress.XtraEditors.Controls.LookUpColumnInfo("FullName", "Наименование"));
             this._insuranceLookUpEdit.Properties.DataSource = this._organizationBindingSource;

@@ -228,6 +228,8 @@ namespace Client
             // 
             this._docCreateDate.Location = new System.Drawing.Point(80, 18);
             this._docCreateDate.Name = "_docCreateDate";
+            this._docCreateDate.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._docCreateDate.Size = new System.Drawing.Size(110, 20);
             // 
             // _prescriptionSeriesLabel
@@ -724,6 +726,8 @@ namespace Client
             // 
             this._releaseDateEdit.Location = new System.Drawing.Point(100, 144);
             this._releaseDateEdit.Name = "_releaseDateEdit";
+            this._releaseDateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._releaseDateEdit.Size = new System.Drawing.Size(110, 20);
             // 
             // label15

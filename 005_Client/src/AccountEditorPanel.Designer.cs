@@ -101,6 +101,8 @@ namespace Client
             this._employeeLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._accountBindingSource, "EmployeeId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._employeeLookUpEdit.Location = new System.Drawing.Point(146, 88);
             this._employeeLookUpEdit.Name = "_employeeLookUpEdit";
+            this._employeeLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._employeeLookUpEdit.Properties.Columns.AddRange(new DevExpress.XtraEditors.Controls.LookUpColumnInfo[] {
             new DevExpress.XtraEditors.Controls.LookUpColumnInfo("PersonFio", "ФИО"),
             new DevExpress.XtraEditors.Controls.LookUpColumnInfo("OrganizationName", "Организация")});

@@ -58,6 +58,8 @@ namespace Client
             budgetLabel.Text = "Бюджет:";
             this._budgetLookUpEdit.Location = new System.Drawing.Point(470, 57);
             this._budgetLookUpEdit.Name = "_budgetLookUpEdit";
+            this._budgetLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._budgetLookUpEdit.Properties.DataSource = this._budgetBindingSource;
             this._budgetLookUpEdit.Properties.DisplayMember = "Value";
             this._budgetLookUpEdit.Properties.ValueMember = "Id";

@@ -121,6 +121,8 @@ namespace Client
             this._startDateEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._certificateBindingSource, "StartDate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._startDateEdit.Location = new System.Drawing.Point(166, 36);
             this._startDateEdit.Name = "_startDateEdit";
+            this._startDateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._startDateEdit.Size = new System.Drawing.Size(120, 20);
             this._startDateEdit.TabIndex = 1;
             // 
@@ -129,6 +131,8 @@ namespace Client
             this._finishDateEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._certificateBindingSource, "FinishDate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._finishDateEdit.Location = new System.Drawing.Point(166, 62);
             this._finishDateEdit.Name = "_finishDateEdit";
+            this._finishDateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._finishDateEdit.Size = new System.Drawing.Size(120, 20);
             this._finishDateEdit.TabIndex = 2;
             // 

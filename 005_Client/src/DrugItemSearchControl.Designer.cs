@@ -34,6 +34,8 @@ namespace Client
             organizationLabel.Text = "Организация:";
             this._organizationLookUpEdit.Location = new System.Drawing.Point(105, 5);
             this._organizationLookUpEdit.Name = "_organizationLookUpEdit";
+            this._organizationLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._organizationLookUpEdit.Properties.DataSource = this._organizationBindingSource;
             this._organizationLookUpEdit.Properties.DisplayMember = "FullName";
             this._organizationLookUpEdit.Properties.ValueMember = "Id";
@@ -47,6 +49,8 @@ namespace Client
             divisionLabel.Text = "Подразделение:";
             this._warehouseDivisionLookUpEdit.Location = new System.Drawing.Point(105, 31);
             this._warehouseDivisionLookUpEdit.Name = "_warehouseDivisionLookUpEdit";
+            this._warehouseDivisionLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._warehouseDivisionLookUpEdit.Properties.DataSource = this._warehouseDivisionBindingSource;
             this._warehouseDivisionLookUpEdit.Properties.DisplayMember = "Name";
             this._warehouseDivisionLookUpEdit.Properties.ValueMember = "Id";

@@ -76,6 +76,8 @@ namespace Client
             this._docDateEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._inventoryBindingSource, "DocDate", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._docDateEdit.Location = new System.Drawing.Point(225, 5);
             this._docDateEdit.Name = "_docDateEdit";
+            this._docDateEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._docDateEdit.Size = new System.Drawing.Size(110, 20);
             // 
             // budget
@@ -86,6 +88,8 @@ namespace Client
             this._budgetLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._inventoryBindingSource, "Budget", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._budgetLookUpEdit.Location = new System.Drawing.Point(405, 5);
             this._budgetLookUpEdit.Name = "_budgetLookUpEdit";
+            this._budgetLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._budgetLookUpEdit.Properties.DataSource = this._budgetBindingSource;
             this._budgetLookUpEdit.Properties.DisplayMember = "Value";
             this._budgetLookUpEdit.Properties.ValueMember = "Id";
@@ -100,6 +104,8 @@ namespace Client
             this._organizationLookUpEdit.Enabled = false;
             this._organizationLookUpEdit.Location = new System.Drawing.Point(100, 33);
             this._organizationLookUpEdit.Name = "_organizationLookUpEdit";
+            this._organizationLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._organizationLookUpEdit.Properties.DataSource = this._organizationBindingSource;
             this._organizationLookUpEdit.Properties.DisplayMember = "FullName";
             this._organizationLookUpEdit.Properties.ValueMember = "Id";
@@ -109,6 +115,8 @@ namespace Client
             divisionsLabel.Text = "Отделы:";
             this._divisionsCheckedComboBoxEdit.Location = new System.Drawing.Point(450, 33);
             this._divisionsCheckedComboBoxEdit.Name = "_divisionsCheckedComboBoxEdit";
+            this._divisionsCheckedComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._divisionsCheckedComboBoxEdit.Properties.DataSource = this._warehouseDivisionsBindingSource;
             this._divisionsCheckedComboBoxEdit.Properties.DisplayMember = "Name";
             this._divisionsCheckedComboBoxEdit.Properties.ValueMember = "Id";

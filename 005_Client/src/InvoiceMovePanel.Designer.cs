@@ -156,6 +156,8 @@ namespace Client
             // 
             this._budgetLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._invoiceBindingSource, "Budget", true));
             this._budgetLookUpEdit.Name = "_budgetLookUpEdit";
+            this._budgetLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._budgetLookUpEdit.Properties.DataSource = this._budgetBindingSource;
             this._budgetLookUpEdit.Properties.DisplayMember = "Value";
             this._budgetLookUpEdit.Properties.ValueMember = "Id";

@@ -79,6 +79,8 @@ namespace Client
             this.budgetLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._invoiceDocumentBindingSource, "Budget", true));
             this.budgetLookUpEdit.Location = new System.Drawing.Point(385, 5);
             this.budgetLookUpEdit.Name = "budgetLookUpEdit";
+            this.budgetLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.budgetLookUpEdit.Properties.DataSource = this._budgetBindingSource;
             this.budgetLookUpEdit.Properties.DisplayMember = "Value";
             this.budgetLookUpEdit.Properties.ValueMember = "Id";

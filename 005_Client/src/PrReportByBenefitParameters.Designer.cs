@@ -44,6 +44,8 @@ namespace Client
             // 
             this._budgetLookUpEdit.Location = new System.Drawing.Point(160, 6);
             this._budgetLookUpEdit.Name = "_budgetLookUpEdit";
+            this._budgetLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._budgetLookUpEdit.Properties.DataSource = this._budgetSource;
             this._budgetLookUpEdit.Properties.DisplayMember = "Value";
             this._budgetLookUpEdit.Properties.ValueMember = "Id";
@@ -66,6 +68,8 @@ namespace Client
             // 
             this._hcuLookUpEdit.Location = new System.Drawing.Point(160, 32);
             this._hcuLookUpEdit.Name = "_hcuLookUpEdit";
+            this._hcuLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._hcuLookUpEdit.Properties.DataSource = this._hcuSource;
             this._hcuLookUpEdit.Properties.DisplayMember = "FullName";
             this._hcuLookUpEdit.Properties.ValueMember = "Id";

@@ -77,6 +77,8 @@ namespace Client
             // 
             this._organizationLookUpEdit.Location = new System.Drawing.Point(110, 37);
             this._organizationLookUpEdit.Name = "_organizationLookUpEdit";
+            this._organizationLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._organizationLookUpEdit.Properties.DataSource = this._organizationBindingSource;
             this._organizationLookUpEdit.Properties.DisplayMember = "FullName";
             this._organizationLookUpEdit.Properties.ValueMember = "Id";
@@ -99,6 +101,8 @@ namespace Client
             // 
             this._divisionLookUpEdit.Location = new System.Drawing.Point(510, 8);
             this._divisionLookUpEdit.Name = "_divisionLookUpEdit";
+            this._divisionLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._divisionLookUpEdit.Properties.DataSource = this._divisionBindingSource;
             this._divisionLookUpEdit.Properties.DisplayMember = "Name";
             this._divisionLookUpEdit.Properties.ValueMember = "Id";
@@ -121,6 +125,8 @@ namespace Client
             // 
             this._budgetLookUpEdit.Location = new System.Drawing.Point(510, 37);
             this._budgetLookUpEdit.Name = "_budgetLookUpEdit";
+            this._budgetLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._budgetLookUpEdit.Properties.DataSource = this._budgetBindingSource;
             this._budgetLookUpEdit.Properties.DisplayMember = "Value";
             this._budgetLookUpEdit.Properties.ValueMember = "Id";
@@ -143,6 +149,8 @@ namespace Client
             // 
             this._producerLookUpEdit.Location = new System.Drawing.Point(110, 66);
             this._producerLookUpEdit.Name = "_producerLookUpEdit";
+            this._producerLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._producerLookUpEdit.Properties.DataSource = this._producerBindingSource;
             this._producerLookUpEdit.Properties.DisplayMember = "FullName";
             this._producerLookUpEdit.Properties.ValueMember = "Id";

@@ -73,6 +73,8 @@ namespace Client
             // 
             this._organizationLookUpEdit.Location = new System.Drawing.Point(110, 37);
             this._organizationLookUpEdit.Name = "_organizationLookUpEdit";
+            this._organizationLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._organizationLookUpEdit.Properties.DataSource = this._organizationBindingSource;
             this._organizationLookUpEdit.Properties.DisplayMember = "FullName";
             this._organizationLookUpEdit.Properties.ValueMember = "Id";
@@ -95,6 +97,8 @@ namespace Client
             // 
             this._divisionLookUpEdit.Location = new System.Drawing.Point(510, 8);
             this._divisionLookUpEdit.Name = "_divisionLookUpEdit";
+            this._divisionLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._divisionLookUpEdit.Properties.DataSource = this._divisionBindingSource;
             this._divisionLookUpEdit.Properties.DisplayMember = "Name";
             this._divisionLookUpEdit.Properties.ValueMember = "Id";
@@ -117,6 +121,8 @@ namespace Client
             // 
             this._budgetLookUpEdit.Location = new System.Drawing.Point(510, 37);
             this._budgetLookUpEdit.Name = "_budgetLookUpEdit";
+            this._budgetLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._budgetLookUpEdit.Properties.DataSource = this._budgetBindingSource;
             this._budgetLookUpEdit.Properties.DisplayMember = "Value";
             this._budgetLookUpEdit.Properties.ValueMember = "Id";

@@ -54,6 +54,8 @@ namespace Client
             organizationLabel.Text = "Организация:";
             this._organizationLookUpEdit.Location = new System.Drawing.Point(100, 57);
             this._organizationLookUpEdit.Name = "_organizationLookUpEdit";
+            this._organizationLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._organizationLookUpEdit.Properties.DataSource = this._organizationBindingSource;
             this._organizationLookUpEdit.Properties.DisplayMember = "FullName";
             this._organizationLookUpEdit.Properties.ValueMember = "Id";
@@ -66,6 +68,8 @@ namespace Client
             divisionLabel.Text = "Отдел склада:";
             this._divisionCheckedComboBoxEdit.Location = new System.Drawing.Point(505, 57);
             this._divisionCheckedComboBoxEdit.Name = "_divisionCheckedComboBoxEdit";
+            this._divisionCheckedComboBoxEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._divisionCheckedComboBoxEdit.Properties.DataSource = this._warehouseDivisionBindingSource;
             this._divisionCheckedComboBoxEdit.Properties.DisplayMember = "Name";
             this._divisionCheckedComboBoxEdit.Properties.ValueMember = "Id";
@@ -78,6 +82,8 @@ namespace Client
             budgetLabel.Text = "Бюджет:";
             this._budgetLookUpEdit.Location = new System.Drawing.Point(100, 85);
             this._budgetLookUpEdit.Name = "_budgetLookUpEdit";
+            this._budgetLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
+            new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._budgetLookUpEdit.Properties.DataSource = this._budgetBindingSource;
             this._budgetLookUpEdit.Properties.DisplayMember = "Value";
             this._budgetLookUpEdit.Properties.ValueMember = "Id";
