@@ -330,6 +330,10 @@ namespace Client
             _editableObject =
                 new EditableObject<GALBERIX.DorroDex.Entities.Prescriptions.Prescription>(pr);
             base.Entity = _editableObject.Current;
+            // A saved prescription shows its patient, and so the patient's benefits, before the
+            // benefit is bound.
+            if (pr.BenefitId != null)
+                base.TypedView.Patient = pr.Patient;
             // A new prescription gets a fixed default expiration entry and a series for its
             // finance source, and only a new one may take a hand-made number.
             if (_editableObject.Current.Id == null)
@@ -365,6 +369,7 @@ namespace Client
                 if (sender != null) 
                 {
                     _editableObject.Current.Benefit = (Benefit) ((BenefitView) sender).GetExtendEntity();
+                    _editableObject.Current.DiseaseId = ((BenefitView) sender).DiseaseId;
                 }
             }
             catch(Exception ex)
@@ -558,6 +563,7 @@ namespace Client
                     if (_editableObject.Current.BenefitId == null && benefits.Count == 1)
                     {
                         _editableObject.Current.Benefit = (Benefit) benefits[0].GetExtendEntity();
+                        base.TypedView.BindingData.ResetBindings(false);
                     }
                     //загрузка журнала предыдущих рецептов 
                     base.TypedView.PatientPrescriptionsJournal.ShowProgression = true;
@@ -906,6 +912,7 @@ namespace Client
             var prescription = Directory<PrescriptionView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, e.Argument));
             if (prescription.Count != 1)
                 throw new ProgramLogicException("Не удалось загрузить рецепт для распечатки.\nОбратитесь к администратору");
+            GALBERIX.DorroDex.Entities.Directories.Framework.Directory.JoinWith(Proxy.Instance, prescription);
             LocalReport report = new LocalReport();
             // The subreport handler reads this field, so it has to be set before Print runs the
             // report.

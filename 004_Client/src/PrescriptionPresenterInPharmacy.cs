@@ -522,6 +522,8 @@ namespace Client
                 _editableObject.Current.ExtWriteOutDrugId = releasedDtr[0].DrugId;
             }
 
+            // The patient, and so the patient's benefits, are shown before the benefit is bound.
+            TypedView.Patient = _editableObject.Current.Patient;
             TypedView.BindingData.DataSource = _editableObject.Current;
 
 

@@ -5,6 +5,7 @@ using System.Linq;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GALBERIX.DorroDex.Entities;
+using GALBERIX.DorroDex.Entities.Benefit;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Person.Patients;
@@ -424,6 +425,9 @@ namespace Client
 
         private void Benefit_EditValueChanged(object sender, EventArgs e)
         {
+            // The diagnosis is the chosen benefit's disease.
+            var benefit = (BenefitView)_benefit.Properties.GetDataSourceRowByKeyValue(_benefit.EditValue);
+            _diagnose.Text = benefit == null ? "" : benefit.DiseaseCode + " " + benefit.DiseaseName;
             if (BenefitChanged != null)
             {
                 // Subscribers get the selected benefit row as the sender, or null when the edit
