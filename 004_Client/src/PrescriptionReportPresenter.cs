@@ -80,6 +80,8 @@ namespace Client
                 // empty prescription.
                 if (prl.Count != 1)
                     throw new ProgramLogicException("Не удалось загрузить рецепт для распечатки.\nОбратитесь к администратору");
+                // The form shows the unit and the drug name joined from their directories.
+                Directory.JoinWith(Proxy.Instance, prl);
                 e.Result = prl[0];
             }     
         }

@@ -153,7 +153,16 @@ namespace BenefitServer
 
         public List<int> SaveDrugNameList(List<DrugName> drugNames, Guid userId) { return drugNames.Select(SaveInt).ToList(); }
         public int SaveDrugName(DrugName drugName, Guid userId) { return SaveInt(drugName); }
-        public int SaveDrug(DrugDirectory drug, Guid userId) { return SaveInt(drug); }
+        /// <summary>
+        /// Сохраняет ЛС; новое ЛС без группы (GroupId 0) получает свою группу - свой идентификатор
+        /// </summary>
+        public int SaveDrug(DrugDirectory drug, Guid userId)
+        {
+            int id = SaveInt(drug);
+            if (drug.GroupId == 0)
+                drug.GroupId = id;
+            return id;
+        }
         public int SaveCertificate(Certificate certificate, Guid userId) { return SaveInt(certificate); }
         public int? SavePharmacologicalGroup(PharmacologicalGroup pharmacologicalGroup, Guid guid) { return SaveInt(pharmacologicalGroup); }
         public int? SavePharmacologicalGroup665(PharmacologicalGroup665 pharmacologicalGroup, Guid guid) { return SaveInt(pharmacologicalGroup); }

@@ -1,5 +1,6 @@
 // Part of the stand-in central service (stubs/BenefitServer): prescriptions. A written-out
-// prescription gets a number and a document number; releasing it takes the drugs from the
+// prescription gets a number and a document number (one written out by a drug name keeps the name
+// only, not the client's id of it in the drug tree); releasing it takes the drugs from the
 // pharmacy's remains as stock rows of that document (the rows of BenefitService.Stock.cs), so the
 // pharmacy's remains and the document's drug lines show it; cancelling or restoring an earlier
 // state gives them back.
@@ -9,6 +10,7 @@ using System.Linq;
 using System.Reflection;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Benefit;
+using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
@@ -31,6 +33,16 @@ namespace BenefitServer
         /// </summary>
         private ulong _lastPrescriptionNumber = Prescription.FIRST_AUTOMATIC_NUMBER;
 
+        /// <summary>
+        /// Сроки действия рецептов (справочник центральной системы): срок по умолчанию
+        /// (ConstDirectory.DefaultExpirationDate) - месяц, и три месяца
+        /// </summary>
+        private void AddExpirationDates()
+        {
+            _store.Save(EntityFields.Create<ExpirationDate>("_id", ConstDirectory.Inst.DefaultExpirationDate, "_description", "1 месяц", "_months", 1));
+            _store.Save(EntityFields.Create<ExpirationDate>("_description", "3 месяца", "_months", 3));
+        }
+
         private static string PrescriptionKey(Prescription prescription)
         {
             return "Prescription:" + prescription.DocumentId;
@@ -47,6 +59,8 @@ namespace BenefitServer
                     EntityFields.Set(prescription, "_prescriptionNumber", (++_lastPrescriptionNumber).ToString("D13"));
                 EntityFields.Set(prescription, "_documentId", ++_lastDocumentId);
                 EntityFields.Set(prescription, "_state", PrescriptionState.Written);
+                if (prescription.WriteOutDrugNameId.HasValue)
+                    prescription.WriteOutDrugId = null;
                 return new[] { _store.Save(prescription), prescription.PrescriptionNumber };
             }
         }
@@ -106,6 +120,8 @@ namespace BenefitServer
         {
             Prescription stored = StoredPrescription(prescription);
             EntityFields.Set(prescription, "_state", stored.State);
+            if (prescription.WriteOutDrugNameId.HasValue)
+                prescription.WriteOutDrugId = null;
             _store.Save(prescription);
         }
 
@@ -244,7 +260,7 @@ namespace BenefitServer
                 "_writeOutDrugNameId", p.WriteOutDrugNameId ?? (drug == null ? (int?)null : drug.NameId),
                 "_writeOutDrugDosage", p.Dosage, "_writeOutDrugPacking", p.Packing ?? 0, "_writeOutDrugCount", p.WriteOutDrugCount,
                 "_releaseDrugId", p.ReleaseDrugId ?? 0, "_releaseDrugCount", released, "_releasePriceSum", p.ReleasePrice,
-                "_noGoods", p.NoGoods, "_courseOfMedicalTreatment", p.CourseOfMedicalTreatment.ToString(), "_addressHelp", p.AddressHelp };
+                "_noGoods", p.NoGoods, "_expirationDate", (_store.Find<ExpirationDate>(p.ExpirationDateId) ?? new ExpirationDate()).Description, "_courseOfMedicalTreatment", p.CourseOfMedicalTreatment.ToString(), "_addressHelp", p.AddressHelp };
             for (int i = 0; i < fields.Length; i += 2)
                 if (EntityFields.Find(view.GetType(), (string)fields[i]) != null)
                     EntityFields.Set(view, (string)fields[i], fields[i + 1]);

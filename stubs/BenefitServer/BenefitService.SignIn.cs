@@ -31,7 +31,8 @@ namespace BenefitServer
 
         /// <summary>
         /// Учетные записи из настройки accounts: у каждой своя организация указанного типа с
-        /// подразделением и отделом склада, сотрудник и роль со всеми действиями
+        /// подразделением и отделом склада (и своим ОГРН: по нему выбирают врачей организации),
+        /// сотрудник и роль со всеми действиями
         /// </summary>
         private void AddAccounts()
         {
@@ -44,7 +45,8 @@ namespace BenefitServer
                 var organizationType = (Guid)typeof(OrganizationType).GetField(parts[2]).GetValue(null);
                 // Склад - тот, чей идентификатор клиент знает как склад (ConstDirectory.WarehouseId).
                 Guid? id = organizationType == OrganizationType.Warehouse ? GALBERIX.DorroDex.Entities.ConstRefs.ConstDirectory.Inst.WarehouseId : (Guid?)null;
-                Guid organizationId = SaveGuid(EntityFields.Create<Organization>("_id", id, "_fullName", parts[3], "_organizationType", organizationType));
+                Guid organizationId = SaveGuid(EntityFields.Create<Organization>("_id", id, "_fullName", parts[3], "_organizationType", organizationType,
+                    "_ogrn", (1027700000001 + _store.All<Organization>().Count).ToString()));
                 Guid subdivisionId = SaveGuid(EntityFields.Create<Subdivision>("_name", parts[3], "_organizationId", organizationId));
                 _store.Save(EntityFields.Create<WarehouseDivision>("_name", parts[3], "_subdivisionId", subdivisionId));
                 Guid employeeId = SaveGuid(EntityFields.Create<Employee>("_fio", parts[4], "_organizationId", organizationId,

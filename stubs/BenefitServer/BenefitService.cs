@@ -31,6 +31,7 @@ namespace BenefitServer
             AddAccounts();
             AddBenefitReferences();
             AddOrganizationTypes();
+            AddExpirationDates();
         }
 
         /// <summary>
