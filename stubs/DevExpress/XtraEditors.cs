@@ -48,7 +48,9 @@ namespace DevExpress.XtraEditors
 
         /// <summary>
         /// Значение редактора; при смене обновляется текст и поднимается EditValueChanged.
-        /// DBNull (так привязка под Mono передает пустое значение) хранится как null.
+        /// EditValueChanging (отмена смены пользователем) редактору только для чтения не нужен:
+        /// его значение меняет лишь код. DBNull (так привязка под Mono передает пустое значение)
+        /// хранится как null.
         /// </summary>
         public virtual object EditValue
         {
@@ -57,7 +59,7 @@ namespace DevExpress.XtraEditors
             {
                 if (value is DBNull) value = null;
                 if (Equals(_editValue, value)) return;
-                if (EditValueChanging != null)
+                if (EditValueChanging != null && !Properties.ReadOnly)
                 {
                     ChangingEventArgs changing = new ChangingEventArgs(_editValue, value);
                     EditValueChanging(this, changing);

@@ -39,13 +39,14 @@ namespace Client
             workItem.Closed += delegate
             {
                 // Mono не переносит выбор с удаляемой выбранной вкладки и рисует вкладку по
-                // прежнему номеру: выбор переходит на соседнюю, у пустого набора снимается.
+                // прежнему номеру: выбор переходит на соседнюю, с последней снимается до удаления
+                // (иначе фокус, уходящий с нее, ищет выбранную вкладку по прежнему номеру).
                 int index = _tabControl.TabPages.IndexOf(page);
                 if (_tabControl.SelectedTab == page && _tabControl.TabCount > 1)
                     _tabControl.SelectedIndex = index > 0 ? index - 1 : 1;
-                _tabControl.TabPages.Remove(page);
-                if (_tabControl.TabCount == 0)
+                if (_tabControl.TabCount == 1)
                     _tabControl.SelectedIndex = -1;
+                _tabControl.TabPages.Remove(page);
                 page.Dispose();
             };
             _tabControl.TabPages.Add(page);

@@ -18,11 +18,11 @@ namespace Client.Controls
         }
 
         /// <summary>
-        /// Дата (начало интервала)
+        /// Дата (начало интервала), без времени суток
         /// </summary>
         public DateTime? Date
         {
-            get { return _beginDateEdit.EditValue as DateTime?; }
+            get { return (_beginDateEdit.EditValue as DateTime?)?.Date; }
             set { _beginDateEdit.EditValue = value; }
         }
 
