@@ -97,7 +97,7 @@ namespace Client
             this.lookUpEdit1.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this.lookUpEdit1.Properties.DataSource = this._contractorsBindingSource;
-            this.lookUpEdit1.Properties.DisplayMember = "Name";
+            this.lookUpEdit1.Properties.DisplayMember = "FullName";
             this.lookUpEdit1.Properties.ValueMember = "Id";
             this.lookUpEdit1.Properties.NullText = "";
             this.lookUpEdit1.Properties.ReadOnly = true;
@@ -150,7 +150,7 @@ namespace Client
             this._drugLookUpEdit.ValueMember = "Id";
             this._drugLookUpEdit.NullText = "";
             this._produserLookUpEdit.DataSource = this._producersBindingSource;
-            this._produserLookUpEdit.DisplayMember = "Name";
+            this._produserLookUpEdit.DisplayMember = "FullName";
             this._produserLookUpEdit.ValueMember = "Id";
             this._produserLookUpEdit.NullText = "";
             this._certificatePopupContainerEdit.PopupControl = this.popupContainerControl1;

@@ -120,7 +120,7 @@ namespace Client
             this._contractorLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
             this._contractorLookUpEdit.Properties.DataSource = this._contractorsBindingSource;
-            this._contractorLookUpEdit.Properties.DisplayMember = "Name";
+            this._contractorLookUpEdit.Properties.DisplayMember = "FullName";
             this._contractorLookUpEdit.Properties.ValueMember = "Id";
             this._contractorLookUpEdit.Properties.NullText = "";
             this._contractorLookUpEdit.Properties.ReadOnly = true;
@@ -242,7 +242,7 @@ namespace Client
             this.repositoryItemLookUpEdit1.ValueMember = "Id";
             this.repositoryItemLookUpEdit1.NullText = "";
             this._drugProducersLookUpEdit.DataSource = this._producersBindingSource;
-            this._drugProducersLookUpEdit.DisplayMember = "Name";
+            this._drugProducersLookUpEdit.DisplayMember = "FullName";
             this._drugProducersLookUpEdit.ValueMember = "Id";
             this._drugProducersLookUpEdit.NullText = "";
             this._drugStateLookUpEdit.DataSource = this._drugStateBindingSource;

@@ -94,10 +94,18 @@ namespace BenefitServer
                     EntityFields.Set(item, "_documentId", document.Id.Value);
                     EntityFields.Set(item, "_documentNumber", document.DocNumber);
                     EntityFields.Set(item, "_documentDate", document.DocDate);
-                    // Наименование ЛС позиции берется из справочника: клиент его не задает.
+                    // Наименование, код и дозировка ЛС позиции и ее производитель берутся из справочников:
+                    // клиент их не задает.
                     var drug = _store.Find<GALBERIX.DorroDex.Entities.Drug.Directory.DrugDirectory>(item.DrugId);
                     if (drug != null && item.Name == null)
                         EntityFields.Set(item, "_drugName", drug.Name);
+                    if (drug != null && item.Code == null)
+                    {
+                        EntityFields.Set(item, "_drugCode", drug.Code);
+                        EntityFields.Set(item, "_drugDosage", drug.Dosage);
+                    }
+                    if (item.ProducerName == null)
+                        EntityFields.Set(item, "_producerName", OrganizationName(item.DrugProducerId));
                     Organization contractor = _store.Find<Organization>(contractorId);
                     rows.Add(EntityFields.Create<WarehouseDrugs>("_invoicePositionId", item.InvoicePositionId.Value,
                         "_invoicePositionState", EntityFields.Get(item, "_invoicePositionState"), "_price", item.DrugPrice,

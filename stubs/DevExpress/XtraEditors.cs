@@ -40,6 +40,12 @@ namespace DevExpress.XtraEditors
         {
             _properties = CreateProperties();
             _properties.Changed += delegate { OnPropertiesChanged(); };
+            // Пустое значение уходит в источник как null: привязка Mono подставляет DBNull, который
+            // свойство вида int? не принимает, и фокус не уходит из редактора.
+            DataBindings.CollectionChanged += delegate(object sender, System.ComponentModel.CollectionChangeEventArgs e)
+            {
+                if (e.Action == System.ComponentModel.CollectionChangeAction.Add) ((Binding)e.Element).DataSourceNullValue = null;
+            };
             InitializeDefault();
         }
 

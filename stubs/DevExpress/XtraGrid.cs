@@ -50,6 +50,9 @@ namespace DevExpress.XtraGrid
             {
                 _grid.DataSource = value;
                 if (_mainView != null) _mainView.SyncColumns();
+                // Колонки (их тип и правка) строятся заново по списку, который источник получил позже.
+                BindingSource source = value as BindingSource;
+                if (source != null) source.DataSourceChanged += delegate { if (_mainView != null) _mainView.SyncColumns(); };
             }
         }
 
@@ -206,7 +209,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridControl GridControl
         {
             get { return _gridControl; }
-            set { if (value != null && value != _gridControl) value.MainView = this; }
+            set { if (value != null && value.MainView == null) value.MainView = this; }
         }
 
         public GridOptionsCustomization OptionsCustomization { get { return _optionsCustomization; } }
