@@ -401,6 +401,15 @@ namespace Client
         }
 
         /// <summary>
+        /// Двойной щелчок по сертификату выбирает его для позиции и закрывает окно.
+        /// </summary>
+        private void _certificateJournal_JournalDoubleClick(object sender, EventArgs e)
+        {
+            _isSelectCertificate = _certificateJournal.GetSelected() != null;
+            popupContainerControl1.OwnerEdit.ClosePopup();
+        }
+
+        /// <summary>
         /// On opening, the journal is pointed at the row's current certificate, or cleared when the
         /// row has none.
         /// </summary>

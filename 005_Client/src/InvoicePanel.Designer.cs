@@ -62,6 +62,7 @@ namespace Client
             this._producerColumn = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
             this._seriesColumn = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
             this._effectiveDateColumn = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
+            this._drugStateColumn = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
             this._countColumn = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
             this._countColumn2 = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
             this.bandedGridColumn21 = new DevExpress.XtraGrid.Views.BandedGrid.BandedGridColumn();
@@ -261,6 +262,8 @@ namespace Client
             this.Column(this._seriesColumn, "Серия", "Series", 70, DevExpress.Data.UnboundColumnType.Bound);
             this.Column(this._effectiveDateColumn, "Срок годности", "ExpirationDate", 85, DevExpress.Data.UnboundColumnType.Bound);
             this._effectiveDateColumn.ColumnEdit = this._effectiveDateEdit;
+            this.Column(this._drugStateColumn, "Состояние", "InvoicePositionState", 100, DevExpress.Data.UnboundColumnType.Bound);
+            this._drugStateColumn.ColumnEdit = this._drugStateLookUpEdit;
             this.Column(this._countColumn, "Кол-во по документу", "_countColumn", 80, DevExpress.Data.UnboundColumnType.Decimal);
             this.Column(this._countColumn2, "Принято", "Count", 70, DevExpress.Data.UnboundColumnType.Bound);
             this._countColumn2.OptionsColumn.ReadOnly = true;
@@ -288,7 +291,7 @@ namespace Client
             this.gridBand6.Columns.Add(this._otherWriteOffCountGridColumn);
             this._documentGridView.Bands.AddRange(new DevExpress.XtraGrid.Views.BandedGrid.GridBand[] { this.gridBand1, this.gridBand6 });
             this._documentGridView.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
-            this._numberColumn, this._codeColumn, this._drugNameColumn, this._producerColumn, this._seriesColumn, this._effectiveDateColumn,
+            this._numberColumn, this._codeColumn, this._drugNameColumn, this._producerColumn, this._seriesColumn, this._effectiveDateColumn, this._drugStateColumn,
             this._countColumn, this._countColumn2, this.bandedGridColumn21, this._priceColumn, this._summColumn, this._vatColumn, this._totalSummColumn,
             this._breakCountGridColumn, this._analysisCountGridColumn, this._otherWriteOffCountGridColumn, this.colSurplusCount, this.colDeficitCount});
             this._documentGridView.Name = "_documentGridView";
@@ -327,7 +330,7 @@ namespace Client
             this.advBandedGridView1.Columns.AddRange(new DevExpress.XtraGrid.Columns.GridColumn[] {
             this.bandedGridColumn1, this.colCertificate, this._organGridColumn, this._certificateStartDate, this._certificateFinishDate, this._declarator});
             this.advBandedGridView1.Name = "advBandedGridView1";
-            this.advBandedGridView1.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(this._documentGridView_CustomUnboundColumnData);
+            this.advBandedGridView1.CustomUnboundColumnData += new DevExpress.XtraGrid.Views.Base.CustomColumnDataEventHandler(this.advBandedGridView1_CustomUnboundColumnData);
             this._invoicePositionWithCertificateGridControl.DataSource = this._documentDrugItemBindingSource;
             this._invoicePositionWithCertificateGridControl.Dock = System.Windows.Forms.DockStyle.Fill;
             this._invoicePositionWithCertificateGridControl.Enabled = false;
@@ -338,6 +341,7 @@ namespace Client
             this._certificateJournal.Dock = System.Windows.Forms.DockStyle.Fill;
             this._certificateJournal.Name = "_certificateJournal";
             this._certificateJournal.AddNewJournalElement += new System.EventHandler<System.EventArgs>(this._certificateJournal_AddNewJournalElement);
+            this._certificateJournal.JournalDoubleClick += new System.EventHandler(this._certificateJournal_JournalDoubleClick);
             this.simpleButton1.Dock = System.Windows.Forms.DockStyle.Bottom;
             this.simpleButton1.Name = "simpleButton1";
             this.simpleButton1.Text = "Просмотр сертификата";

@@ -46,7 +46,9 @@ namespace BenefitServer
                 Guid? id = organizationType == OrganizationType.Warehouse ? GALBERIX.DorroDex.Entities.ConstRefs.ConstDirectory.Inst.WarehouseId : (Guid?)null;
                 Guid organizationId = SaveGuid(EntityFields.Create<Organization>("_id", id, "_fullName", parts[3], "_organizationType", organizationType));
                 Guid subdivisionId = SaveGuid(EntityFields.Create<Subdivision>("_name", parts[3], "_organizationId", organizationId));
-                _store.Save(EntityFields.Create<WarehouseDivision>("_name", parts[3], "_subdivisionId", subdivisionId));
+                // Отдел служит документам обоих бюджетов (группа 3).
+                _store.Save(EntityFields.Create<WarehouseDivision>("_name", parts[3], "_subdivisionId", subdivisionId,
+                    "_warehouseGroup", (byte)WarehouseGroup.InvoiceWarehouseGroup));
                 Guid employeeId = SaveGuid(EntityFields.Create<Employee>("_fio", parts[4], "_organizationId", organizationId,
                     "_organizationName", parts[3], "_subdivisionId", subdivisionId, "_subdivisionName", parts[3]));
                 _store.Save(EntityFields.Create<Account>("_userLogin", parts[0], "_password", parts[1], "_employeeId", employeeId,

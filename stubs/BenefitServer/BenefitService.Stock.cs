@@ -271,7 +271,13 @@ namespace BenefitServer
         public int SaveInvoiceCW(InvoiceDocumentCW invoice, List<InvoiceCWDrugItem> drugItems, Guid userId) { return SaveArrival(invoice, drugItems, invoice.DocumentOrgId, invoice.WarehouseDivisionId, invoice.ContractorId); }
         public void LockInvoiceCW(InvoiceDocumentCW invoice, Guid userId) { _store.Save(invoice); }
         public void UnLockInvoiceCW(InvoiceDocumentCW invoice, Guid userId) { _store.Save(invoice); }
-        public int SaveInputOldDrugDocument(InputOldDrugDocument invoice, List<InvoiceCWDrugItem> drugItems, Guid userId) { return SaveArrival(invoice, drugItems, invoice.OrganizationId, invoice.WarehouseDivisionId, invoice.ContractorId); }
+        public int SaveInputOldDrugDocument(InputOldDrugDocument invoice, List<InvoiceCWDrugItem> drugItems, Guid userId)
+        {
+            // Введенные остатки уже лежат на складе: их позиции оприходованы.
+            foreach (InvoiceCWDrugItem item in drugItems ?? new List<InvoiceCWDrugItem>())
+                item.InvoicePositionState = (byte)InvoicePositionState.Active;
+            return SaveArrival(invoice, drugItems, invoice.OrganizationId, invoice.WarehouseDivisionId, invoice.ContractorId);
+        }
         public int SaveWriteOff(WriteOffInvoice writeOffInvoice, List<WarehouseDrugs> writeOffPositions, Guid userId) { return SaveMove(writeOffInvoice, writeOffPositions, null); }
         public int SaveInvoiceWW(InvoiceDocumentWW invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, d.OrganizationId, invoice.WarehouseDivisionToId, d.HcuId)); }
         public int SaveInvoiceWP(InvoiceDocumentWP invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, invoice.PharmacyId, null, null)); }

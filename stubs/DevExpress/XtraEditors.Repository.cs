@@ -348,6 +348,24 @@ namespace DevExpress.XtraEditors.Repository
 
         /// <summary>Запрос текста для значения.</summary>
         public event QueryDisplayTextEventHandler QueryDisplayText;
+
+        /// <summary>Текст значения ячейки с этим элементом.</summary>
+        internal string GetDisplayText(object value)
+        {
+            QueryDisplayTextEventArgs args = new QueryDisplayTextEventArgs(value, Convert.ToString(value));
+            if (QueryDisplayText != null) QueryDisplayText(this, args);
+            return args.DisplayText;
+        }
+
+        internal void RaisePopup(object sender, EventArgs e)
+        {
+            if (Popup != null) Popup(sender, e);
+        }
+
+        internal void RaiseQueryResultValue(object sender, QueryResultValueEventArgs e)
+        {
+            if (QueryResultValue != null) QueryResultValue(sender, e);
+        }
     }
 
     /// <summary>Настройки поля даты.</summary>

@@ -376,9 +376,41 @@ namespace DevExpress.XtraGrid.Views.Grid
 
         private void GridCellBeginEdit(object sender, DataGridViewCellCancelEventArgs e)
         {
-            if (CustomRowCellEditForEditing == null) return;
             var column = (GridColumn)_gridControl.Grid.Columns[e.ColumnIndex].Tag;
+            var popup = column.ColumnEdit as DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit;
+            if (popup != null)
+            {
+                e.Cancel = true;
+                ShowCellPopup(popup, e.RowIndex, column);
+                return;
+            }
+            if (CustomRowCellEditForEditing == null) return;
             CustomRowCellEditForEditing(this, new CustomRowCellEditEventArgs(e.RowIndex, column, column.ColumnEdit ?? DefaultEdit));
+        }
+
+        /// <summary>
+        /// Правка ячейки с выпадающим элементом: над ячейкой на время выбора ставится поле с окном
+        /// этого элемента; значение, выбранное в закрытом окне, записывается в ячейку.
+        /// </summary>
+        private void ShowCellPopup(DevExpress.XtraEditors.Repository.RepositoryItemPopupContainerEdit item, int rowHandle, GridColumn column)
+        {
+            DataGridView grid = _gridControl.Grid;
+            var edit = new DevExpress.XtraEditors.PopupContainerEdit { Bounds = grid.GetCellDisplayRectangle(grid.Columns[column.FieldName].Index, rowHandle, false) };
+            edit.EditValue = GetRowCellValue(rowHandle, column);
+            edit.Properties.PopupControl = item.PopupControl;
+            edit.Popup += item.RaisePopup;
+            edit.QueryResultValue += item.RaiseQueryResultValue;
+            edit.EditValueChanged += delegate { SetRowCellValue(rowHandle, column, edit.EditValue); };
+            EventHandler closed = null;
+            closed = delegate
+            {
+                if (item.PopupControl.Visible) return;
+                item.PopupControl.VisibleChanged -= closed;
+                grid.Controls.Remove(edit);
+            };
+            grid.Controls.Add(edit);
+            edit.ShowPopup();
+            item.PopupControl.VisibleChanged += closed;
         }
 
         private void GridCurrentCellChanged(object sender, EventArgs e)

@@ -348,6 +348,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             // текст значения берется из его источника данных сейчас.
             RepositoryItemLookUpEdit lookUp = column.ColumnEdit as RepositoryItemLookUpEdit;
             string text = lookUp != null && lookUp.FindValueIndex(e.Value) >= 0 ? lookUp.GetDisplayText(e.Value) : column.DisplayFormat.Format(e.Value);
+            var popup = column.ColumnEdit as RepositoryItemPopupContainerEdit;
+            if (popup != null && e.Value != null) text = popup.GetDisplayText(e.Value);
             if (text != null)
             {
                 e.Value = text;
