@@ -94,10 +94,18 @@ namespace BenefitServer
                     EntityFields.Set(item, "_documentId", document.Id.Value);
                     EntityFields.Set(item, "_documentNumber", document.DocNumber);
                     EntityFields.Set(item, "_documentDate", document.DocDate);
-                    // Наименование ЛС позиции берется из справочника: клиент его не задает.
+                    // Наименование, код и дозировка ЛС позиции и ее производитель берутся из справочников:
+                    // клиент их не задает.
                     var drug = _store.Find<GALBERIX.DorroDex.Entities.Drug.Directory.DrugDirectory>(item.DrugId);
                     if (drug != null && item.Name == null)
                         EntityFields.Set(item, "_drugName", drug.Name);
+                    if (drug != null && item.Code == null)
+                    {
+                        EntityFields.Set(item, "_drugCode", drug.Code);
+                        EntityFields.Set(item, "_drugDosage", drug.Dosage);
+                    }
+                    if (item.ProducerName == null)
+                        EntityFields.Set(item, "_producerName", OrganizationName(item.DrugProducerId));
                     Organization contractor = _store.Find<Organization>(contractorId);
                     rows.Add(EntityFields.Create<WarehouseDrugs>("_invoicePositionId", item.InvoicePositionId.Value,
                         "_invoicePositionState", EntityFields.Get(item, "_invoicePositionState"), "_price", item.DrugPrice,
@@ -263,7 +271,13 @@ namespace BenefitServer
         public int SaveInvoiceCW(InvoiceDocumentCW invoice, List<InvoiceCWDrugItem> drugItems, Guid userId) { return SaveArrival(invoice, drugItems, invoice.DocumentOrgId, invoice.WarehouseDivisionId, invoice.ContractorId); }
         public void LockInvoiceCW(InvoiceDocumentCW invoice, Guid userId) { _store.Save(invoice); }
         public void UnLockInvoiceCW(InvoiceDocumentCW invoice, Guid userId) { _store.Save(invoice); }
-        public int SaveInputOldDrugDocument(InputOldDrugDocument invoice, List<InvoiceCWDrugItem> drugItems, Guid userId) { return SaveArrival(invoice, drugItems, invoice.OrganizationId, invoice.WarehouseDivisionId, invoice.ContractorId); }
+        public int SaveInputOldDrugDocument(InputOldDrugDocument invoice, List<InvoiceCWDrugItem> drugItems, Guid userId)
+        {
+            // Введенные остатки уже лежат на складе: их позиции оприходованы.
+            foreach (InvoiceCWDrugItem item in drugItems ?? new List<InvoiceCWDrugItem>())
+                item.InvoicePositionState = (byte)InvoicePositionState.Active;
+            return SaveArrival(invoice, drugItems, invoice.OrganizationId, invoice.WarehouseDivisionId, invoice.ContractorId);
+        }
         public int SaveWriteOff(WriteOffInvoice writeOffInvoice, List<WarehouseDrugs> writeOffPositions, Guid userId) { return SaveMove(writeOffInvoice, writeOffPositions, null); }
         public int SaveInvoiceWW(InvoiceDocumentWW invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, d.OrganizationId, invoice.WarehouseDivisionToId, d.HcuId)); }
         public int SaveInvoiceWP(InvoiceDocumentWP invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, invoice.PharmacyId, null, null)); }

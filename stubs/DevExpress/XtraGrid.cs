@@ -50,6 +50,9 @@ namespace DevExpress.XtraGrid
             {
                 _grid.DataSource = value;
                 if (_mainView != null) _mainView.SyncColumns();
+                // Колонки (их тип и правка) строятся заново по списку, который источник получил позже.
+                BindingSource source = value as BindingSource;
+                if (source != null) source.DataSourceChanged += delegate { if (_mainView != null) _mainView.SyncColumns(); };
             }
         }
 
@@ -206,7 +209,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridControl GridControl
         {
             get { return _gridControl; }
-            set { if (value != null && value != _gridControl) value.MainView = this; }
+            set { if (value != null && value.MainView == null) value.MainView = this; }
         }
 
         public GridOptionsCustomization OptionsCustomization { get { return _optionsCustomization; } }
@@ -345,6 +348,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             // текст значения берется из его источника данных сейчас.
             RepositoryItemLookUpEdit lookUp = column.ColumnEdit as RepositoryItemLookUpEdit;
             string text = lookUp != null && lookUp.FindValueIndex(e.Value) >= 0 ? lookUp.GetDisplayText(e.Value) : column.DisplayFormat.Format(e.Value);
+            var popup = column.ColumnEdit as RepositoryItemPopupContainerEdit;
+            if (popup != null && e.Value != null) text = popup.GetDisplayText(e.Value);
             if (text != null)
             {
                 e.Value = text;
