@@ -37,6 +37,9 @@ namespace Client
         public PrescriptionReportPresenter(Guid prescriptionId)
         {
             _prescriptionId = prescriptionId;
+            // The prescription is the presenter's entity, so each prescription has its own
+            // printed form rather than all sharing one.
+            Entity = new Prescription(Proxy.Instance) { Id = prescriptionId, Saved = true };
             Caption = "Рецепт";
         }
 

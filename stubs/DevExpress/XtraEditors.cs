@@ -357,7 +357,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>Флажок; EditValue — отмечен ли он.</summary>
+    /// <summary>Флажок; EditValue — отмечен ли он (сначала снят: false).</summary>
     public class CheckEdit : BaseEdit
     {
         private readonly CheckBox _checkBox = new CheckBox();
@@ -367,6 +367,7 @@ namespace DevExpress.XtraEditors
 
         public CheckEdit()
         {
+            EditValue = false;
             _checkBox.Dock = DockStyle.Fill;
             _checkBox.CheckedChanged += delegate { EditValue = _checkBox.Checked; };
             Controls.Add(_checkBox);
