@@ -179,13 +179,13 @@ namespace Client
                         // HcuId.Value throws if any association has no HcuId.
                         hcuList.Add(hcuPharmacyAssociation.HcuId.Value);
                     }
-                    //добавим фильтр по аптеке и привязанным к ней ЛПУ:
-                    LogicalOperation lOp1 = new LogicalOperation(LogicalOperationType.And);
+                    //добавим фильтр по аптеке и привязанным к ней ЛПУ: рецепты аптеки или рецепты привязанных ЛПУ без аптеки
+                    LogicalOperation lOp1 = new LogicalOperation(LogicalOperationType.Or);
                     condition.Conditions.Add(lOp1);
                     lOp1.Conditions.Add(
                         new Condition("_pharmacyId", Comparison.Equal, _hcuLookUpEdit.EditValue));
 
-                    LogicalOperation lOp2 = new LogicalOperation(LogicalOperationType.Or);
+                    LogicalOperation lOp2 = new LogicalOperation(LogicalOperationType.And);
                     lOp1.Conditions.Add(lOp2);
                     lOp2.Conditions.Add(
                         new Condition("_pharmacyId", Comparison.Equal, null));

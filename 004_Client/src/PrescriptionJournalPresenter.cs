@@ -486,6 +486,8 @@ namespace Client
             List<PrescriptionView> pvs;
 
             pvs = Directory<PrescriptionView>.Get(Proxy.Instance, logicalOperation);
+            // The unit and the drug names are joined from their directories.
+            GALBERIX.DorroDex.Entities.Directories.Framework.Directory.JoinWith(Proxy.Instance, pvs);
 
             return pvs;
             

@@ -149,10 +149,6 @@ namespace Client
             // 
             this._drugNameWithCountBindingSource.DataSource = typeof(GALBERIX.DorroDex.Entities.Drug.Directory.DrugNameWithCount);
             // 
-            // _drugsToReleaseBindingSource
-            // 
-            this._drugsToReleaseBindingSource.DataSource = typeof(GALBERIX.DorroDex.Entities.Drug.DrugsToRelease);
-            // 
             // _expirationDateBindingSource
             // 
             this._expirationDateBindingSource.DataSource = typeof(GALBERIX.DorroDex.Entities.Directories.ExpirationDate);

@@ -34,13 +34,28 @@ namespace BenefitServer
         private ulong _lastPrescriptionNumber = Prescription.FIRST_AUTOMATIC_NUMBER;
 
         /// <summary>
-        /// Сроки действия рецептов (справочник центральной системы): срок по умолчанию
-        /// (ConstDirectory.DefaultExpirationDate) - месяц, и три месяца
+        /// Справочные данные рецептов центральной системы: сроки действия (по умолчанию,
+        /// ConstDirectory.DefaultExpirationDate, - месяц; и три месяца) и привязка ЛПУ к аптекам
+        /// (аптеки учетных записей отпускают рецепты их ЛПУ)
         /// </summary>
-        private void AddExpirationDates()
+        private void AddPrescriptionReferences()
         {
             _store.Save(EntityFields.Create<ExpirationDate>("_id", ConstDirectory.Inst.DefaultExpirationDate, "_description", "1 месяц", "_months", 1));
             _store.Save(EntityFields.Create<ExpirationDate>("_description", "3 месяца", "_months", 3));
+            foreach (Organization pharmacy in _store.All<Organization>().Where(o => o.OrganizationType == OrganizationType.Pharmacy))
+                foreach (Organization hcu in _store.All<Organization>().Where(o => o.OrganizationType == OrganizationType.Hcu))
+                    _store.Save(EntityFields.Create<HcuPharmacyAssociation>("_hcuId", hcu.Id, "_pharmacyId", pharmacy.Id.Value));
+        }
+
+        /// <summary>
+        /// Сохраняет присланный рецепт; выписанный по наименованию ЛС хранит только наименование
+        /// (рядом с ним клиент присылает номер наименования в своем дереве ЛС, а не ЛС)
+        /// </summary>
+        private object SavePrescription(Prescription prescription)
+        {
+            if (prescription.WriteOutDrugNameId.HasValue)
+                prescription.WriteOutDrugId = null;
+            return _store.Save(prescription);
         }
 
         private static string PrescriptionKey(Prescription prescription)
@@ -59,9 +74,7 @@ namespace BenefitServer
                     EntityFields.Set(prescription, "_prescriptionNumber", (++_lastPrescriptionNumber).ToString("D13"));
                 EntityFields.Set(prescription, "_documentId", ++_lastDocumentId);
                 EntityFields.Set(prescription, "_state", PrescriptionState.Written);
-                if (prescription.WriteOutDrugNameId.HasValue)
-                    prescription.WriteOutDrugId = null;
-                return new[] { _store.Save(prescription), prescription.PrescriptionNumber };
+                return new[] { SavePrescription(prescription), prescription.PrescriptionNumber };
             }
         }
 
@@ -112,7 +125,7 @@ namespace BenefitServer
                 EntityFields.Set(prescription, "_releasePrice", priceSum);
                 if (taken.Count > 0)
                     EntityFields.Set(prescription, "_releaseDrugId", taken[0].DrugId);
-                _store.Save(prescription);
+                SavePrescription(prescription);
             }
         }
 
@@ -120,9 +133,7 @@ namespace BenefitServer
         {
             Prescription stored = StoredPrescription(prescription);
             EntityFields.Set(prescription, "_state", stored.State);
-            if (prescription.WriteOutDrugNameId.HasValue)
-                prescription.WriteOutDrugId = null;
-            _store.Save(prescription);
+            SavePrescription(prescription);
         }
 
         public void DeferPrescription(Prescription prescription, Guid userId)
@@ -131,7 +142,7 @@ namespace BenefitServer
             if (stored.State != PrescriptionState.Written && stored.State != PrescriptionState.Deferred)
                 throw new BusinessLogicException("Нельзя отсрочить рецепт, состояние которого не \"выписан\"");
             EntityFields.Set(prescription, "_state", PrescriptionState.Deferred);
-            _store.Save(prescription);
+            SavePrescription(prescription);
         }
 
         public void CancelPrescription(Prescription prescription, Guid userId)
@@ -139,7 +150,7 @@ namespace BenefitServer
             StoredPrescription(prescription);
             ReturnReleasedDrugs(prescription);
             EntityFields.Set(prescription, "_state", PrescriptionState.Canceled);
-            _store.Save(prescription);
+            SavePrescription(prescription);
         }
 
         public void RestoreStatePrescription(Prescription prescription, Guid userId, PrescriptionState state)

@@ -31,7 +31,7 @@ namespace BenefitServer
             AddAccounts();
             AddBenefitReferences();
             AddOrganizationTypes();
-            AddExpirationDates();
+            AddPrescriptionReferences();
         }
 
         /// <summary>

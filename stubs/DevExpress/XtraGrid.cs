@@ -342,8 +342,9 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (e.RowIndex < 0) return;
             GridColumn column = (GridColumn)_gridControl.Grid.Columns[e.ColumnIndex].Tag;
+            // Свободная колонка считается только у строк с данными (не у строки ввода новой).
             if (column.UnboundType != DevExpress.Data.UnboundColumnType.Bound)
-                e.Value = GetUnboundValue(column, e.RowIndex);
+                e.Value = GetRow(e.RowIndex) == null ? null : GetUnboundValue(column, e.RowIndex);
             // Список выбора колонки мог заполниться после того, как таблица показала строки:
             // текст значения берется из его источника данных сейчас.
             RepositoryItemLookUpEdit lookUp = column.ColumnEdit as RepositoryItemLookUpEdit;
