@@ -7,6 +7,7 @@ using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Benefit;
 using GALBERIX.DorroDex.Entities.ConstRefs;
+using GALBERIX.DorroDex.Entities.Directories;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Drug;
@@ -77,6 +78,18 @@ namespace Client.Tests
             Proxy.Instance.SaveInvoiceWP(move, new List<WarehouseDrugs> { remains }, User.Instance.UserId);
         }
 
+        /// <summary>
+        /// Runs the action, closing the message boxes it shows (as the user who reads and closes
+        /// them)
+        /// </summary>
+        private static void ClosingMessages(Action action)
+        {
+            var closer = new Timer { Interval = 100 };
+            closer.Tick += delegate { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList()) form.Close(); };
+            closer.Start();
+            try { action(); } finally { closer.Stop(); }
+        }
+
         private static decimal PharmacyRemains(OrganizationView pharmacy, int drugId)
         {
             return Directory<WarehouseDrugs>.Get(Proxy.Instance, new Condition("_drugId", Comparison.Equal, drugId))
@@ -96,6 +109,89 @@ namespace Client.Tests
             ((Button)view.Controls.Find("_saveButton", true).Single()).PerformClick();
             Assert.Contains("Не выбран пациент", _application.Message);
             Assert.Null(((Prescription)view.BindingData.DataSource).Id);
+        }
+
+        [Fact]
+        public void PrescriptionCard_InHcu_WritesOutTheDrugNameForThePatientsOnlyBenefitAndItsDiagnosis()
+        {
+            OrganizationView hcu = Organization(OrganizationType.Hcu, "Поликлиника № 16");
+            object doctorId = _store.Save(EntityFields.Create<Employee>("_fio", "Врач Сергеев", "_organizationId", hcu.Id));
+            _store.Save(EntityFields.Create<DrugName>("_id", 9906, "_name", "Препарат 9906", "_isMnn", true, "_mnnId", (int?)9906));
+            _store.Save(EntityFields.Create<DrugDirectory>("_id", 9906, "_groupId", 9906, "_nameId", 9906, "_name", "Препарат 9906", "_packing", 60));
+            object diseaseId = _store.Save(EntityFields.Create<Disease>("_code", "E11", "_name", "Сахарный диабет 2 типа"));
+            object categoryId = _store.Save(EntityFields.Create<BenefitCategory>("_code", "142", "_name", "Диабет", "_categoryType", "Региональная"));
+            object patientId = _store.Save(EntityFields.Create<Patient>("_lastName", "Выписанов", "_firstName", "Иван"));
+            object benefitId = _store.Save(EntityFields.Create<Benefit>("_patientId", patientId, "_active", true, "_setupDate", DateTime.Today,
+                "_benefitCategoryId", categoryId, "_diseaseId", diseaseId));
+            Directory<DrugName>.ClearCache();
+            Directory<DrugView>.ClearCache();
+            var workItem = new PrescriptionWorkItem(hcu);
+            workItem.CreatePrescription(PrescriptionType.Regional);
+            var view = (PrescriptionReleasePanel)workItem.View;
+            // Shown in a window, as the program does: its fields are bound from then on.
+            Form form = new Form();
+            form.Controls.Add(view);
+            form.Show();
+            WaitFor(() => view.BindingData.DataSource is Prescription);
+
+            view.Patient = Patient.Load(Proxy.Instance, (Guid)patientId);
+            Assert.Equal(benefitId, ((DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("_benefit", true).Single()).EditValue);
+            Assert.Equal("E11 Сахарный диабет 2 типа", view.Controls.Find("_diagnose", true).Single().Text);
+            ((DevExpress.XtraEditors.PopupContainerEdit)view.Controls.Find("_writeOutDrugPopupContainerEdit", true).Single()).EditValue = 9906 - 1000000;
+            ((DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("_doctorLookUpEdit", true).Single()).EditValue = doctorId;
+            view.Controls.Find("_writeOutCountTextEdit", true).Single().Text = "2";
+            view.Controls.Find("_courseTextEdit", true).Single().Text = "30";
+            view.Controls.Find("_applicationMethodTextBox", true).Single().Text = "по 1 таблетке";
+            ClosingMessages(() => Click(view, "_saveButton"));
+
+            form.Close();
+            Assert.True(_application.Message == null, _application.Message);
+            Prescription saved = _store.All<Prescription>().Single(p => p.BenefitId == (Guid)benefitId);
+            Assert.Equal((Guid)diseaseId, saved.DiseaseId);
+            Assert.Equal(9906, saved.WriteOutDrugNameId);
+        }
+
+        [Fact]
+        public void PrintedPrescription_ShowsTheUnitThatWroteItOut()
+        {
+            Prescription prescription = WrittenOut(Organization(OrganizationType.Hcu, "Поликлиника № 17"), 9907);
+            Directory<Organization>.ClearCache();
+            var presenter = (PrescriptionReportPresenter)new PrescriptionReportWorkItem(prescription.Id.Value).Presenter;
+            WaitFor(() => presenter.ReportEntity != null || _application.Message != null);
+            Assert.Equal("Поликлиника № 17", presenter.ReportEntity.HcuName);
+        }
+
+        [Fact]
+        public void PharmacyJournalOfWrittenOut_FindsTodaysPrescriptionOfItsUnit()
+        {
+            OrganizationView pharmacy = Organization(OrganizationType.Pharmacy, "Аптека № 18");
+            OrganizationView hcu = Organization(OrganizationType.Hcu, "Поликлиника № 18");
+            _store.Save(EntityFields.Create<HcuPharmacyAssociation>("_hcuId", (Guid?)hcu.Id, "_pharmacyId", pharmacy.Id));
+            Directory<HcuPharmacyAssociation>.ClearCache();
+            Prescription prescription = WrittenOut(hcu, 9908);
+            var view = (PrescriptionJournalPanel)new PrescriptionJournalWorkItem(PrescriptionState.Written).View;
+            WaitFor(() => view.Journal.JournalSearch is PrescriptionHcuSearchPanel);
+            var search = (PrescriptionHcuSearchPanel)view.Journal.JournalSearch;
+            search.HcuLookUpEdit.EditValue = pharmacy.Id;
+            ((Button)search.Controls.Find("simpleButton1", false).Single()).PerformClick();
+            WaitFor(() => view.Journal.JournalBindingSource.DataSource is List<PrescriptionView> || _application.Message != null);
+            Assert.Null(_application.Message);
+            Assert.Contains((List<PrescriptionView>)view.Journal.JournalBindingSource.DataSource, p => p.Id == prescription.Id);
+        }
+
+        [Fact]
+        public void PrescriptionCard_InPharmacy_DefersWithoutStock()
+        {
+            OrganizationView pharmacy = Organization(OrganizationType.Pharmacy, "Аптека № 19");
+            Prescription prescription = WrittenOut(Organization(OrganizationType.Hcu, "Поликлиника № 19"), 9909);
+            var workItem = new PrescriptionWorkItem(pharmacy);
+            workItem.ReleasePrescription(prescription);
+            var view = (PrescriptionReleasePanel)workItem.View;
+            WaitFor(() => view.BindingData.DataSource is Prescription || _application.Message != null);
+            view.Defer = true;
+            ClosingMessages(() => Click(view, "_releaseButton"));
+            Assert.Null(_application.Message);
+            Assert.Equal(PrescriptionState.Deferred, Prescription.Load(Proxy.Instance, prescription.Id.Value).State);
         }
 
         [Fact]
