@@ -149,10 +149,6 @@ namespace Client
             // 
             this._drugNameWithCountBindingSource.DataSource = typeof(GALBERIX.DorroDex.Entities.Drug.Directory.DrugNameWithCount);
             // 
-            // _drugsToReleaseBindingSource
-            // 
-            this._drugsToReleaseBindingSource.DataSource = typeof(GALBERIX.DorroDex.Entities.Drug.DrugsToRelease);
-            // 
             // _expirationDateBindingSource
             // 
             this._expirationDateBindingSource.DataSource = typeof(GALBERIX.DorroDex.Entities.Directories.ExpirationDate);
@@ -993,7 +989,7 @@ namespace Client
             this._addressHelpCheckEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "AddressHelp", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._doctorLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutDoctor", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._benefit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "BenefitId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
-            this._writeOutDrugPopupContainerEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "ExtWriteOutDrugId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
+            this._writeOutDrugPopupContainerEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutDrugId", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._writeOutCountTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutDrugCount", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._partCountTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "WriteOutPartCount", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));
             this._courseTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._prescriptionBindingSource, "CourseOfMedicalTreatment", true, System.Windows.Forms.DataSourceUpdateMode.OnPropertyChanged));

@@ -37,6 +37,9 @@ namespace Client
         public PrescriptionReportPresenter(Guid prescriptionId)
         {
             _prescriptionId = prescriptionId;
+            // The prescription is the presenter's entity, so each prescription has its own
+            // printed form rather than all sharing one.
+            Entity = new Prescription(Proxy.Instance) { Id = prescriptionId, Saved = true };
             Caption = "Рецепт";
         }
 
@@ -80,6 +83,8 @@ namespace Client
                 // empty prescription.
                 if (prl.Count != 1)
                     throw new ProgramLogicException("Не удалось загрузить рецепт для распечатки.\nОбратитесь к администратору");
+                // The form shows the unit and the drug name joined from their directories.
+                Directory.JoinWith(Proxy.Instance, prl);
                 e.Result = prl[0];
             }     
         }

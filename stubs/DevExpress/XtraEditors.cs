@@ -40,6 +40,12 @@ namespace DevExpress.XtraEditors
         {
             _properties = CreateProperties();
             _properties.Changed += delegate { OnPropertiesChanged(); };
+            // Пустое значение уходит в источник как null: привязка Mono подставляет DBNull, который
+            // свойство вида int? не принимает, и фокус не уходит из редактора.
+            DataBindings.CollectionChanged += delegate(object sender, System.ComponentModel.CollectionChangeEventArgs e)
+            {
+                if (e.Action == System.ComponentModel.CollectionChangeAction.Add) ((Binding)e.Element).DataSourceNullValue = null;
+            };
             InitializeDefault();
         }
 
@@ -48,7 +54,9 @@ namespace DevExpress.XtraEditors
 
         /// <summary>
         /// Значение редактора; при смене обновляется текст и поднимается EditValueChanged.
-        /// DBNull (так привязка под Mono передает пустое значение) хранится как null.
+        /// EditValueChanging (отмена смены пользователем) редактору только для чтения не нужен:
+        /// его значение меняет лишь код. DBNull (так привязка под Mono передает пустое значение)
+        /// хранится как null.
         /// </summary>
         public virtual object EditValue
         {
@@ -57,7 +65,7 @@ namespace DevExpress.XtraEditors
             {
                 if (value is DBNull) value = null;
                 if (Equals(_editValue, value)) return;
-                if (EditValueChanging != null)
+                if (EditValueChanging != null && !Properties.ReadOnly)
                 {
                     ChangingEventArgs changing = new ChangingEventArgs(_editValue, value);
                     EditValueChanging(this, changing);
@@ -349,7 +357,7 @@ namespace DevExpress.XtraEditors
         }
     }
 
-    /// <summary>Флажок; EditValue — отмечен ли он.</summary>
+    /// <summary>Флажок; EditValue — отмечен ли он (сначала снят: false).</summary>
     public class CheckEdit : BaseEdit
     {
         private readonly CheckBox _checkBox = new CheckBox();
@@ -359,6 +367,7 @@ namespace DevExpress.XtraEditors
 
         public CheckEdit()
         {
+            EditValue = false;
             _checkBox.Dock = DockStyle.Fill;
             _checkBox.CheckedChanged += delegate { EditValue = _checkBox.Checked; };
             Controls.Add(_checkBox);

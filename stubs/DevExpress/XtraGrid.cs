@@ -62,7 +62,15 @@ namespace DevExpress.XtraGrid
                 object list = parent == null ? null : ListBindingHelper.GetList(parent, _dataMember);
                 _grid.DataSource = parent == null ? value : list == null ? null : new BindingSource(list, null);
                 if (_mainView != null) _mainView.SyncColumns();
+                // Колонки (их тип и правка) строятся заново по списку, который источник получил позже.
+                if (source != null) source.DataSourceChanged -= SourceDataSourceChanged;
+                if (source != null) source.DataSourceChanged += SourceDataSourceChanged;
             }
+        }
+
+        private void SourceDataSourceChanged(object sender, EventArgs e)
+        {
+            if (_mainView != null) _mainView.SyncColumns();
         }
 
         private object _source;
@@ -249,7 +257,7 @@ namespace DevExpress.XtraGrid.Views.Grid
         public GridControl GridControl
         {
             get { return _gridControl; }
-            set { if (value != null && value != _gridControl) value.MainView = this; }
+            set { if (value != null && value.MainView == null) value.MainView = this; }
         }
 
         public GridOptionsCustomization OptionsCustomization { get { return _optionsCustomization; } }
@@ -392,12 +400,15 @@ namespace DevExpress.XtraGrid.Views.Grid
         {
             if (e.RowIndex < 0) return;
             GridColumn column = (GridColumn)_gridControl.Grid.Columns[e.ColumnIndex].Tag;
+            // Свободная колонка считается только у строк с данными (не у строки ввода новой).
             if (column.UnboundType != DevExpress.Data.UnboundColumnType.Bound)
-                e.Value = GetUnboundValue(column, e.RowIndex);
+                e.Value = GetRow(e.RowIndex) == null ? null : GetUnboundValue(column, e.RowIndex);
             // Список выбора колонки мог заполниться после того, как таблица показала строки:
             // текст значения берется из его источника данных сейчас.
             RepositoryItemLookUpEdit lookUp = column.ColumnEdit as RepositoryItemLookUpEdit;
             string text = lookUp != null && lookUp.FindValueIndex(e.Value) >= 0 ? lookUp.GetDisplayText(e.Value) : column.DisplayFormat.Format(e.Value);
+            var popup = column.ColumnEdit as RepositoryItemPopupContainerEdit;
+            if (popup != null && e.Value != null) text = popup.GetDisplayText(e.Value);
             if (text != null)
             {
                 e.Value = text;
