@@ -195,6 +195,7 @@ namespace Client
             this._drugsGrid.Dock = System.Windows.Forms.DockStyle.Fill;
             this._drugsGrid.Name = "_drugsGrid";
             this._drugsGrid.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.DrugsGrid_CellValueChanged);
+            this._drugsGrid.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.DrugsGrid_DataError);
             // 
             // _buttonsPanel
             // 

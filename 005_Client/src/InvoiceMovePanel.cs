@@ -47,6 +47,20 @@ namespace Client
         public event EventHandler DeleteDocument;
         public event EventHandler Closing;
 
+        /// <summary>
+        /// Строка, выбранная в колонке-списке, становится значением ячейки: Mono разбирает ее текст
+        /// как значение и не может.
+        /// </summary>
+        private void DrugsGrid_DataError(object sender, DataGridViewDataErrorEventArgs e)
+        {
+            var combo = _drugsGrid.EditingControl as ComboBox;
+            if (combo == null || combo.SelectedValue == null)
+                return;
+            object value = combo.SelectedValue;
+            _drugsGrid.CancelEdit();
+            _drugsGrid.CurrentCell.Value = value;
+        }
+
         private void SaveButton_Click(object sender, EventArgs e)
         {
             // Значение, набранное в ячейке, попадает в строку до сохранения.

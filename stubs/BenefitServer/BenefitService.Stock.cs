@@ -129,10 +129,10 @@ namespace BenefitServer
 
         /// <summary>
         /// Сохраняет документ движения: каждая строка (ее количество - сколько перемещается) уходит из
-        /// своего места хранения и, если place задано, приходит в место, которое place делает из ее
-        /// копии
+        /// своего места хранения (его поправляет source, если строка несет и поле места назначения) и,
+        /// если place задано, приходит в место, которое place делает из ее копии
         /// </summary>
-        private int SaveMove(Document document, List<WarehouseDrugs> drugs, Action<WarehouseDrugs> place)
+        private int SaveMove(Document document, List<WarehouseDrugs> drugs, Action<WarehouseDrugs> place, Action<WarehouseDrugs> source = null)
         {
             lock (_stockRows)
             {
@@ -143,6 +143,8 @@ namespace BenefitServer
                     decimal count = drug.DecimalCount;
                     WarehouseDrugs from = Copy(drug);
                     EntityFields.Set(from, "_decimalCount", -count);
+                    if (source != null)
+                        source(from);
                     rows.Add(from);
                     if (place == null)
                         continue;
@@ -189,12 +191,15 @@ namespace BenefitServer
         }
 
         /// <summary>
-        /// Сохраняет складской документ; новому дает следующий общий номер
+        /// Сохраняет складской документ; новому дает следующий общий номер, а документу без номера
+        /// (его номер дает хранилище) - этот номер
         /// </summary>
         private int SaveStockDocument(Document document)
         {
             if (!document.Id.HasValue)
                 document.Id = ++_lastDocumentId;
+            if (string.IsNullOrEmpty(document.DocNumber))
+                document.DocNumber = document.Id.ToString();
             _store.Save(document);
             return document.Id.Value;
         }
@@ -280,7 +285,14 @@ namespace BenefitServer
         }
         public int SaveWriteOff(WriteOffInvoice writeOffInvoice, List<WarehouseDrugs> writeOffPositions, Guid userId) { return SaveMove(writeOffInvoice, writeOffPositions, null); }
         public int SaveInvoiceWW(InvoiceDocumentWW invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, d.OrganizationId, invoice.WarehouseDivisionToId, d.HcuId)); }
-        public int SaveInvoiceWP(InvoiceDocumentWP invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, invoice.PharmacyId, null, null)); }
+        /// <summary>
+        /// ЛПУ строки накладной склад-аптека - ЛПУ назначения ее остатка в аптеке; со склада строка
+        /// уходит без него
+        /// </summary>
+        public int SaveInvoiceWP(InvoiceDocumentWP invoice, List<WarehouseDrugs> drugItems, Guid userId)
+        {
+            return SaveMove(invoice, drugItems, d => MoveTo(d, invoice.PharmacyId, null, d.HcuId), d => EntityFields.Set(d, "_hcuId", null));
+        }
         public void AcceptInvoiceWP(InvoiceDocumentWP invoice, Guid userId) { _store.Save(invoice); }
         public void SaveAcceptedDate(Document document, Guid userId) { _store.Save(document); }
         public int SaveInvoicePW(InvoiceDocumentPW invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, ConstDirectory.Inst.WarehouseId, invoice.WarehouseDivisionId, null)); }
