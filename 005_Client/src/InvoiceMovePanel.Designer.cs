@@ -196,6 +196,7 @@ namespace Client
             this._drugsGrid.Name = "_drugsGrid";
             this._drugsGrid.CellValueChanged += new System.Windows.Forms.DataGridViewCellEventHandler(this.DrugsGrid_CellValueChanged);
             this._drugsGrid.DataError += new System.Windows.Forms.DataGridViewDataErrorEventHandler(this.DrugsGrid_DataError);
+            this._drugsGrid.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.DrugsGrid_CellFormatting);
             // 
             // _buttonsPanel
             // 

@@ -61,6 +61,24 @@ namespace Client
             _drugsGrid.CurrentCell.Value = value;
         }
 
+        /// <summary>
+        /// Ячейка колонки-списка показывает текст своей строки списка: Mono показывает само значение.
+        /// </summary>
+        private void DrugsGrid_CellFormatting(object sender, DataGridViewCellFormattingEventArgs e)
+        {
+            var column = _drugsGrid.Columns[e.ColumnIndex] as DataGridViewComboBoxColumn;
+            var items = column == null ? null : column.DataSource as System.Collections.IList;
+            if (items == null || e.Value == null)
+                return;
+            foreach (object item in items)
+                if (Equals(TypeDescriptor.GetProperties(item)[column.ValueMember].GetValue(item), e.Value))
+                {
+                    e.Value = TypeDescriptor.GetProperties(item)[column.DisplayMember].GetValue(item);
+                    e.FormattingApplied = true;
+                    return;
+                }
+        }
+
         private void SaveButton_Click(object sender, EventArgs e)
         {
             // Значение, набранное в ячейке, попадает в строку до сохранения.

@@ -66,6 +66,18 @@ namespace BenefitServer
         }
 
         /// <summary>
+        /// Привязка ЛПУ к аптекам: ее не ведет ни один экран, поэтому каждая хранимая аптека
+        /// обслуживает каждое хранимое ЛПУ
+        /// </summary>
+        private IEnumerable<GALBERIX.DorroDex.Entities.Prescriptions.HcuPharmacyAssociation> BuildHcuPharmacyAssociation()
+        {
+            List<Organization> organizations = _store.All<Organization>();
+            foreach (Organization pharmacy in organizations.Where(o => o.OrganizationType == OrganizationType.Pharmacy))
+                foreach (Organization hcu in organizations.Where(o => o.OrganizationType == OrganizationType.Hcu))
+                    yield return EntityFields.Create<GALBERIX.DorroDex.Entities.Prescriptions.HcuPharmacyAssociation>("_pharmacyId", pharmacy.Id.Value, "_hcuId", hcu.Id);
+        }
+
+        /// <summary>
         /// Организации (справочник, поставщики закупок, ЛПУ заявок): поля организации и адреса одной
         /// строкой; название вида клиент берет из справочника видов организаций
         /// </summary>

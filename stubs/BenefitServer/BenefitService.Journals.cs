@@ -185,7 +185,8 @@ namespace BenefitServer
                 case "_warehouseDivision": return DivisionName((int?)DocumentField(document, "_warehouseDivisionId"));
                 case "_warehouseDivisionFrom": return DivisionName((int?)(DocumentField(document, "_warehouseDivisionFromId") ?? DocumentField(document, "_warehouseDivisionId")));
                 case "_warehouseDivisionTo": return DivisionName((int?)DocumentField(document, "_warehouseDivisionToId"));
-                case "_pharmacyName": return OrganizationName(DocumentField(document, "_pharmacyId") ?? DocumentField(document, "_sourcePharmacyId"));
+                // У возврата поставщику в этом поле - поставщик.
+                case "_pharmacyName": return OrganizationName(DocumentField(document, "_pharmacyId") ?? DocumentField(document, "_sourcePharmacyId") ?? DocumentField(document, "_contractorId"));
                 case "_destinationPharmacy": return OrganizationName(DocumentField(document, "_destinationPharmacyId"));
                 case "_hcuName": return OrganizationName(DocumentField(document, "_hcuId"));
                 case "_fromHcu": return OrganizationName(DocumentField(document, "_sourceHcuId"));

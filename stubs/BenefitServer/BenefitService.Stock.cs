@@ -307,7 +307,11 @@ namespace BenefitServer
         {
             // Организация и отдел акта - его инвентаризации (сам акт читает ее через прокси клиента)
             InventoryDocument inventory = _store.Find<InventoryDocument>(invoice.InventoryId);
-            return SaveArrival(invoice, drugItems, inventory == null ? null : inventory.OrganizationId, inventory == null ? null : inventory.WarehouseDivisionId, null);
+            int id = SaveArrival(invoice, drugItems, inventory == null ? null : inventory.OrganizationId, inventory == null ? null : inventory.WarehouseDivisionId, null);
+            // Открытый снова акт читает свои строки как строки документа (DocumentDrugs).
+            lock (_stockRows)
+                _movedDrugs[DocumentKey(invoice)] = _stockRows[DocumentKey(invoice)];
+            return id;
         }
         public void DeleteDocument(Document document, Guid userId) { RemoveDocument(document); }
         public int SaveInvoiceWHCU(InvoiceDocumentWHCU invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, d.OrganizationId, d.WarehouseDivisionID, invoice.HcuId)); }
