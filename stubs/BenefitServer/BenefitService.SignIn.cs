@@ -31,7 +31,7 @@ namespace BenefitServer
 
         /// <summary>
         /// Учетные записи из настройки accounts: у каждой своя организация указанного типа с
-        /// подразделением и отделом склада, сотрудник и роль со всеми действиями
+        /// подразделением и отделами склада, сотрудник и роль со всеми действиями
         /// </summary>
         private void AddAccounts()
         {
@@ -46,9 +46,11 @@ namespace BenefitServer
                 Guid? id = organizationType == OrganizationType.Warehouse ? GALBERIX.DorroDex.Entities.ConstRefs.ConstDirectory.Inst.WarehouseId : (Guid?)null;
                 Guid organizationId = SaveGuid(EntityFields.Create<Organization>("_id", id, "_fullName", parts[3], "_organizationType", organizationType));
                 Guid subdivisionId = SaveGuid(EntityFields.Create<Subdivision>("_name", parts[3], "_organizationId", organizationId));
-                // Отдел служит документам обоих бюджетов (группа 3).
-                _store.Save(EntityFields.Create<WarehouseDivision>("_name", parts[3], "_subdivisionId", subdivisionId,
-                    "_warehouseGroup", (byte)WarehouseGroup.InvoiceWarehouseGroup));
+                // Отделы (первый - по имени организации, дальше - перечисленные после сотрудника) служат
+                // документам обоих бюджетов (группа 3).
+                foreach (string division in new[] { parts[3] }.Concat(parts.Skip(5)))
+                    _store.Save(EntityFields.Create<WarehouseDivision>("_name", division, "_subdivisionId", subdivisionId,
+                        "_warehouseGroup", (byte)WarehouseGroup.InvoiceWarehouseGroup));
                 Guid employeeId = SaveGuid(EntityFields.Create<Employee>("_fio", parts[4], "_organizationId", organizationId,
                     "_organizationName", parts[3], "_subdivisionId", subdivisionId, "_subdivisionName", parts[3]));
                 _store.Save(EntityFields.Create<Account>("_userLogin", parts[0], "_password", parts[1], "_employeeId", employeeId,
