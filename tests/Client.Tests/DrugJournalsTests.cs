@@ -66,6 +66,18 @@ namespace Client.Tests
             Assert.Equal(2, moved.DecimalCount);
         }
         /// <summary>
+        /// The journal's grid keeps the view whose columns the print hides and shows again (its
+        /// designer gives a second view the same grid).
+        /// </summary>
+        [Fact]
+        public void DrugJournal_GridKeepsItsMainViewForPrinting()
+        {
+            var view = (DrugJournalPanel)new DrugJournalNewWorkItem().View;
+            var grid = (DevExpress.XtraGrid.GridControl)view.Controls.Find("_documentTableGridControl", true).Single();
+            Assert.NotNull(grid.MainView.Columns["Selected"]);
+        }
+
+        /// <summary>
         /// The drug directory finds a saved drug; a double click on it opens its card.
         /// </summary>
         [Fact]

@@ -159,6 +159,19 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void AReturnToTheSupplierShowsItsSupplierInTheDocumentJournal()
+        {
+            Arrival(9110, 5);
+            WarehouseDrugs remains = Directory<WarehouseDrugs>.Get(Proxy.Instance, new Condition("_drugId", Comparison.Equal, 9110)).Single();
+            Guid supplierId = Proxy.Instance.SaveOrganization(new GALBERIX.DorroDex.Entities.Organizations.Organization(Proxy.Instance)
+                { FullName = "Поставщик 9110", OrganizationType = GALBERIX.DorroDex.Entities.Organizations.OrganizationType.Vendor }, User.Instance.UserId);
+            var back = EntityFields.Create<InvoiceDocumentWC>("_docNumber", "В-9110", "_warehouseDivisionId", 1, "_contractorId", (Guid?)supplierId);
+            Proxy.Instance.SaveInvoiceWC(back, new List<WarehouseDrugs> { remains }, User.Instance.UserId);
+            InvoiceDocumentWCView row = Directory<InvoiceDocumentWCView>.Get(Proxy.Instance, new Condition("_documentNumber", Comparison.Equal, "В-9110")).Single();
+            Assert.Equal("Поставщик 9110", row.ContractorName);
+        }
+
+        [Fact]
         public void RemainsReportCountsArrivalsAndWriteOffsOfThePeriod()
         {
             Arrival(9103, 5);

@@ -13,6 +13,7 @@ using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Inventory;
 using GALBERIX.DorroDex.Entities.Organizations;
+using Client.Controls;
 using Xunit;
 
 using static Client.Tests.Ui;
@@ -163,7 +164,7 @@ namespace Client.Tests
             invoice.HcuId = NewHcu("ЛПУ 9103");
             Click(workItem.View, "_saveButton");
             Assert.True(_application.Message == null, _application.Message);
-            Assert.Equal(2, Remains(9103).Single(d => d.HcuId == invoice.HcuId).DecimalCount);
+            Assert.Equal("ЛПУ 9103", Remains(9103).Single(d => d.HcuId == invoice.HcuId).HcuName);
         }
 
         [Fact]
@@ -231,10 +232,13 @@ namespace Client.Tests
         public void InvoicePHCUMovesThePharmacyRemainsToAHealthCareUnit()
         {
             Guid pharmacyId = OrganizationOf(OrganizationType.Pharmacy);
+            Guid hcuId = NewHcu("ЛПУ 9107");
             var workItem = new InvoicePHCUWorkItem(PharmacyRemains(9107, pharmacyId, 1), null);
             var invoice = Open<InvoiceDocumentPHCU>(workItem);
+            // ЛПУ, в которое переносится остаток, выбирается из ЛПУ аптеки.
+            Assert.Contains(((InvoicePHCUPanel)workItem.View).HcuBindingSource.List.Cast<OrganizationView>(), h => h.Id == hcuId);
             invoice.PharmacyId = pharmacyId;
-            invoice.DestinationHcuId = NewHcu("ЛПУ 9107");
+            invoice.DestinationHcuId = hcuId;
             Click(workItem.View, "_saveButton");
             Assert.True(_application.Message == null, _application.Message);
             Assert.Equal(1, Remains(9107).Single(d => d.HcuId == invoice.DestinationHcuId).DecimalCount);
@@ -282,6 +286,9 @@ namespace Client.Tests
             Click(workItem.View, "_saveButton");
             Assert.True(_application.Message == null, _application.Message);
             Assert.Equal(3, Remains(drug.Id.Value).Single().DecimalCount);
+            // Введенный остаток оприходован, номер документу дает хранилище.
+            Assert.Equal((byte)InvoicePositionState.Active, Remains(drug.Id.Value).Single().InvoicePositionState);
+            Assert.False(string.IsNullOrEmpty(document.DocNumber));
         }
 
         [Fact]
@@ -300,8 +307,11 @@ namespace Client.Tests
             Assert.True(_application.Message == null, _application.Message);
             Assert.Equal(7, Remains(9201).Sum(d => d.DecimalCount));
 
-            // Сохраненный акт второй раз не сохраняется.
+            // Сохраненный акт второй раз не сохраняется, а открытый снова показывает свою позицию.
             Assert.False(workItem.View.Controls.Find("_saveButton", true).Single().Enabled);
+            var saved = Open<InvoiceDocumentSurplus>(new InvoiceSurplusWorkItem(Directory<InvoiceDocumentSurplusView>.Get(Proxy.Instance,
+                new Condition("_id", Comparison.Equal, surplus.Id)).Single()));
+            Assert.Equal(2, saved.DocumentDrugItems.Single().Count);
         }
 
         [Fact]
@@ -327,6 +337,82 @@ namespace Client.Tests
             Click(workItem.View, "_saveButton");
             Assert.True(_application.Message == null, _application.Message);
             Assert.Equal(4, Remains(drug.Id.Value).Single().DecimalCount);
+        }
+
+        /// <summary>
+        /// Экран приходной накладной на форме (правка ячеек и фокус требуют показанного окна)
+        /// </summary>
+        private static T Show<T>(WorkItem workItem) where T : Document
+        {
+            var form = new Form { Width = 1200, Height = 700 };
+            workItem.View.Dock = DockStyle.Fill;
+            form.Controls.Add(workItem.View);
+            form.Show();
+            return Open<T>(workItem);
+        }
+
+        [Fact]
+        public void ArrivalInvoiceScreenEditsItsPositionsAndShowsTheSupplier()
+        {
+            Guid vendorId = Proxy.Instance.SaveOrganization(new Organization(Proxy.Instance) { FullName = "Поставщик экрана", OrganizationType = OrganizationType.Vendor }, User.Instance.UserId);
+            Directory<OrganizationView>.ClearCache();
+            var workItem = new InvoiceWorkItem();
+            Show<InvoiceDocumentCW>(workItem);
+            var grid = workItem.View.Controls.Find("_documentTableGridControl", true).Single().Controls.OfType<DataGridView>().Single();
+            Assert.All(new[] { "DrugId", "DrugProducerId", "Series", "ExpirationDate" }, c => Assert.False(grid.Columns[c].ReadOnly, c));
+
+            var supplier = (DevExpress.XtraEditors.LookUpEdit)workItem.View.Controls.Find("_contractorLookUpEdit", true).Single();
+            supplier.EditValue = vendorId;
+            Assert.Equal("Поставщик экрана", supplier.Text);
+
+            // Пустая закупка не держит фокус: с нее можно перейти к позициям.
+            workItem.View.Controls.Find("_purchaseLookUpEdit", true).Single().Focus();
+            grid.Parent.Focus();
+            Assert.True(grid.ContainsFocus);
+        }
+
+        [Fact]
+        public void ArrivalInvoicePositionTakesTheCertificatePickedInItsCell()
+        {
+            var certificate = new Certificate(Proxy.Instance) { Number = "Д-9110", StartDate = DateTime.Today, FinishDate = DateTime.Today.AddYears(1),
+                RegisterOrganizationId = OrganizationOf(OrganizationType.Pharmacy) };
+            certificate.Save();
+            var workItem = new InvoiceWorkItem();
+            var invoice = Show<InvoiceDocumentCW>(workItem);
+            ((InvoicePanel)workItem.View).DocumentDrugItemBindingSource.Add(new InvoiceCWDrugItem { Number = 1 });
+            var certificates = workItem.View.Controls.Find("_invoicePositionWithCertificateGridControl", true).Single();
+            var grid = certificates.Controls.OfType<DataGridView>().Single();
+            grid.CurrentCell = grid.Rows[0].Cells["CertificateId"];
+            grid.BeginEdit(true);
+            Journal journal = ((InvoicePanel)workItem.View).CertificateJournal;
+            journal.SetSelected(((List<CertificateView>)journal.JournalBindingSource.DataSource).Single(c => c.Number == "Д-9110"));
+            typeof(Journal).GetMethod("GridControl_DoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(journal, new object[] { journal, EventArgs.Empty });
+            Assert.Equal(certificate.Id, invoice.DocumentDrugItems.Single().CertificateId);
+            Assert.Equal("Д-9110", grid.Rows[0].Cells["CertificateId"].FormattedValue);
+        }
+
+        [Fact]
+        public void InvoiceWPTakesTheHcuPickedInItsGrid()
+        {
+            Guid hcuId = NewHcu("ЛПУ 9109");
+            Directory<OrganizationView>.ClearCache();
+            WorkItem workItem;
+            var invoice = OpenMove<InvoiceDocumentWP>(d => new InvoiceWPWorkItem(d), 9109, 2, out workItem);
+            invoice.PharmacyId = OrganizationOf(OrganizationType.Pharmacy);
+            var view = (InvoiceWPPanel)workItem.View;
+            view.ToHcuBindingSource.DataSource = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, hcuId));
+            new Form { Controls = { view } }.Show();
+            var grid = (DataGridView)view.Controls.Find("_drugsGrid", true).Single();
+            grid.CurrentCell = grid.Rows[0].Cells["_hcuColumn"];
+            grid.BeginEdit(true);
+            ((ComboBox)grid.EditingControl).SelectedValue = hcuId;
+            grid.NotifyCurrentCellDirty(true);
+            Click(view, "_saveButton");
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal("ЛПУ 9109", grid.Rows[0].Cells["_hcuColumn"].FormattedValue);
+            // Со склада уходят 2 единицы, в аптеке они ждут выбранное ЛПУ.
+            Assert.Equal(new[] { "2:" + hcuId, "3:" }, Remains(9109).Select(d => d.DecimalCount + ":" + d.HcuId).OrderBy(r => r));
         }
     }
 }
