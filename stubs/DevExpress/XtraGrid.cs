@@ -39,8 +39,6 @@ namespace DevExpress.XtraGrid
             _grid.KeyDown += delegate(object sender, KeyEventArgs e) { OnKeyDown(e); };
             _grid.KeyUp += delegate(object sender, KeyEventArgs e) { OnKeyUp(e); };
             _grid.ColumnHeaderMouseClick += GridColumnHeaderMouseClick;
-            // Уход с таблицы (например, щелчок по кнопке) записывает в строку значение правимой ячейки.
-            _grid.Leave += delegate { if (_grid.IsCurrentCellInEditMode) _grid.EndEdit(); };
             Controls.Add(_grid);
         }
 
