@@ -66,9 +66,7 @@ namespace Client
             // 
             // _periodLookUpEdit
             // 
-            // Пустое значение записывается в поля типа T? как null (по умолчанию DBNull, которое под
-            // Mono такое поле не принимает: проверка полей не проходит, и карточка не закрывается).
-            this._periodLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "Quarter", true) { DataSourceNullValue = null });
+            this._periodLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "Quarter", true));
             this._periodLookUpEdit.Location = new System.Drawing.Point(120, 31);
             this._periodLookUpEdit.Name = "_periodLookUpEdit";
             this._periodLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -81,7 +79,7 @@ namespace Client
             // 
             // _budgetLookUpEdit
             // 
-            this._budgetLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "Budget", true) { DataSourceNullValue = null });
+            this._budgetLookUpEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "Budget", true));
             this._budgetLookUpEdit.Location = new System.Drawing.Point(120, 57);
             this._budgetLookUpEdit.Name = "_budgetLookUpEdit";
             this._budgetLookUpEdit.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
@@ -101,7 +99,7 @@ namespace Client
             // 
             // _totalSummTextEdit
             // 
-            this._totalSummTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "TotalSumm", true) { DataSourceNullValue = null });
+            this._totalSummTextEdit.DataBindings.Add(new System.Windows.Forms.Binding("EditValue", this._purchaseBindingSource, "TotalSumm", true));
             this._totalSummTextEdit.Location = new System.Drawing.Point(120, 109);
             this._totalSummTextEdit.Name = "_totalSummTextEdit";
             this._totalSummTextEdit.Size = new System.Drawing.Size(120, 20);

@@ -35,16 +35,12 @@ namespace BenefitServer
 
         /// <summary>
         /// Справочные данные рецептов центральной системы: сроки действия (по умолчанию,
-        /// ConstDirectory.DefaultExpirationDate, - месяц; и три месяца) и привязка ЛПУ к аптекам
-        /// (аптеки учетных записей отпускают рецепты их ЛПУ)
+        /// ConstDirectory.DefaultExpirationDate, - месяц; и три месяца)
         /// </summary>
         private void AddPrescriptionReferences()
         {
             _store.Save(EntityFields.Create<ExpirationDate>("_id", ConstDirectory.Inst.DefaultExpirationDate, "_description", "1 месяц", "_months", 1));
             _store.Save(EntityFields.Create<ExpirationDate>("_description", "3 месяца", "_months", 3));
-            foreach (Organization pharmacy in _store.All<Organization>().Where(o => o.OrganizationType == OrganizationType.Pharmacy))
-                foreach (Organization hcu in _store.All<Organization>().Where(o => o.OrganizationType == OrganizationType.Hcu))
-                    _store.Save(EntityFields.Create<HcuPharmacyAssociation>("_hcuId", hcu.Id, "_pharmacyId", pharmacy.Id.Value));
         }
 
         /// <summary>

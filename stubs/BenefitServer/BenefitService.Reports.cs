@@ -328,8 +328,7 @@ namespace BenefitServer
         public List<PP890Report> GetPP890Report(DateTime startDate, DateTime endDate, Guid userId) { return FederalPatients<PP890Report>(startDate, endDate, "_releaseCount", released => released.Count); }
         public List<PP890MoneyReport> GetPP890MoneyReport(DateTime startDate, DateTime endDate, Guid userId) { return FederalPatients<PP890MoneyReport>(startDate, endDate, "_releasePriceSum", released => released.Sum(r => r.ReleasePrice * r.ReleaseСount)); }
         /// <summary>
-        /// Связи аптек с обслуживаемыми ЛПУ (Pharmacy_ID, HCU_ID). Отдельно связи не хранятся:
-        /// каждая хранимая аптека обслуживает каждое хранимое ЛПУ
+        /// Связи аптек с обслуживаемыми ЛПУ (Pharmacy_ID, HCU_ID), BuildHcuPharmacyAssociation
         /// </summary>
         public DataSet GetHcuPharmacyReference(Guid userId)
         {
@@ -337,10 +336,8 @@ namespace BenefitServer
             DataTable links = result.Tables.Add("HcuPharmacy");
             links.Columns.Add("Pharmacy_ID", typeof(Guid));
             links.Columns.Add("HCU_ID", typeof(Guid));
-            List<Organization> organizations = _store.All<Organization>().ToList();
-            foreach (Organization pharmacy in organizations.Where(o => o.OrganizationType == OrganizationType.Pharmacy))
-                foreach (Organization hcu in organizations.Where(o => o.OrganizationType == OrganizationType.Hcu))
-                    links.Rows.Add(pharmacy.Id, hcu.Id);
+            foreach (var link in BuildHcuPharmacyAssociation())
+                links.Rows.Add(link.PharmacyId, link.HcuId);
             return result;
         }
 
