@@ -12,9 +12,14 @@ failed=0
 for file in tests/Client.Tests/*Tests.cs; do
     class=$(basename "$file" .cs)
     # One test run at a time on a machine: the tests host the stand-in service on a fixed port.
-    summary=$(flock -o "${TMPDIR:-/tmp}/client-tests.lock" timeout 300 xvfb-run -a mono "$runner" \
-        tests/Client.Tests/bin/Debug/net48/Client.Tests.dll -noshadow -class "Client.Tests.$class" 2>&1 \
-        | tee -a /dev/stderr | grep -E "Total: [0-9]+" | tail -1)
+    # A class without a result runs once more: mono can end the runner while it unloads the tests'
+    # domain (a finalizer of a control left undisposed throws there) before the summary is printed.
+    for attempt in 1 2; do
+        summary=$(flock -o "${TMPDIR:-/tmp}/client-tests.lock" timeout 300 xvfb-run -a mono "$runner" \
+            tests/Client.Tests/bin/Debug/net48/Client.Tests.dll -noshadow -class "Client.Tests.$class" 2>&1 \
+            | tee -a /dev/stderr | grep -E "Total: [0-9]+" | tail -1)
+        [ -n "$summary" ] && break
+    done
     if [ -z "$summary" ]; then
         echo "$class: no result (hung or crashed)" >&2
         failed=$((failed + 1))
