@@ -179,15 +179,25 @@ namespace Client.Tests
             Assert.Contains((List<PrescriptionView>)view.Journal.JournalBindingSource.DataSource, p => p.Id == prescription.Id);
         }
 
-        [Fact]
-        public void PrescriptionCard_InPharmacy_DefersWithoutStock()
+        /// <summary>
+        /// The card of a prescription written out in a new unit, opened for release by a new pharmacy
+        /// </summary>
+        private PrescriptionReleasePanel ReleaseCard(string pharmacyName, string hcuName, int drugId, out Prescription prescription)
         {
-            OrganizationView pharmacy = Organization(OrganizationType.Pharmacy, "Аптека № 19");
-            Prescription prescription = WrittenOut(Organization(OrganizationType.Hcu, "Поликлиника № 19"), 9909);
+            OrganizationView pharmacy = Organization(OrganizationType.Pharmacy, pharmacyName);
+            prescription = WrittenOut(Organization(OrganizationType.Hcu, hcuName), drugId);
             var workItem = new PrescriptionWorkItem(pharmacy);
             workItem.ReleasePrescription(prescription);
             var view = (PrescriptionReleasePanel)workItem.View;
             WaitFor(() => view.BindingData.DataSource is Prescription || _application.Message != null);
+            return view;
+        }
+
+        [Fact]
+        public void PrescriptionCard_InPharmacy_DefersWithoutStock()
+        {
+            Prescription prescription;
+            var view = ReleaseCard("Аптека № 19", "Поликлиника № 19", 9909, out prescription);
             view.Defer = true;
             ClosingMessages(() => Click(view, "_releaseButton"));
             Assert.Null(_application.Message);
@@ -197,12 +207,8 @@ namespace Client.Tests
         [Fact]
         public void PrescriptionCard_InPharmacy_OffersTheWrittenOutPrescriptionForRelease()
         {
-            OrganizationView pharmacy = Organization(OrganizationType.Pharmacy, "Аптека № 9");
-            Prescription prescription = WrittenOut(Organization(OrganizationType.Hcu, "Поликлиника № 10"), 9901);
-            var workItem = new PrescriptionWorkItem(pharmacy);
-            workItem.ReleasePrescription(prescription);
-            var view = (PrescriptionReleasePanel)workItem.View;
-            WaitFor(() => view.BindingData.DataSource is Prescription || _application.Message != null);
+            Prescription prescription;
+            var view = ReleaseCard("Аптека № 9", "Поликлиника № 10", 9901, out prescription);
             Assert.Null(_application.Message);
             Assert.Equal(PrescriptionState.Written, ((Prescription)view.BindingData.DataSource).State);
             Assert.Equal(DateTime.Today, ((Prescription)view.BindingData.DataSource).ReleaseDate);
