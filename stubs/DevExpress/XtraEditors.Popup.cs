@@ -361,7 +361,7 @@ namespace DevExpress.XtraEditors.Popup
             bool focused = ContainsFocus;
             OnFormClosed(new FormClosedEventArgs(CloseReason.UserClosing));
             Dispose();
-            if (focused) _edit.Focus();
+            if (focused) _edit.MaskBox.Focus();
         }
 
         protected override void OnDeactivate(EventArgs e)
@@ -495,6 +495,13 @@ namespace DevExpress.XtraEditors.Popup
         {
             base.OnKeyPress(e);
             if (DoIncrementalSearch(e.KeyChar, (ModifierKeys & Keys.Control) != 0, (ModifierKeys & Keys.Shift) != 0)) e.Handled = true;
+        }
+
+        /// <summary>Стрелки и листание выбирают строку, а не переводят фокус на полосу прокрутки.</summary>
+        protected override bool IsInputKey(Keys keyData)
+        {
+            Keys key = keyData & Keys.KeyCode;
+            return key == Keys.Up || key == Keys.Down || key == Keys.PageUp || key == Keys.PageDown || base.IsInputKey(keyData);
         }
 
         protected override void OnKeyDown(KeyEventArgs e)

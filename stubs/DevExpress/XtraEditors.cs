@@ -36,6 +36,11 @@ namespace DevExpress.XtraEditors
         /// <summary>Набранный текст разбирается в значение.</summary>
         public event ConvertEditValueEventHandler ParseEditValue;
 
+        static BaseEdit()
+        {
+            Application.AddMessageFilter(new ClickFocusFilter());
+        }
+
         protected BaseEdit()
         {
             _properties = CreateProperties();
@@ -539,6 +544,24 @@ namespace DevExpress.XtraEditors
         {
             _textBox.ReadOnly = Properties.ReadOnly;
             base.OnPropertiesChanged();
+        }
+    }
+
+    /// <summary>
+    /// Под Mono без оконного менеджера фокус пропадает, когда закрывается окно, в котором он был
+    /// (сообщение, карточка, выпадающее окно, редактор ячейки), и щелчок по полю его не
+    /// возвращает: ContainerControl отдаёт фокус полю, только если форма уже держит его. Щелчок,
+    /// когда фокуса нет ни в одном окне, отдаёт его элементу под указателем.
+    /// </summary>
+    internal class ClickFocusFilter : IMessageFilter
+    {
+        private const int WM_LBUTTONDOWN = 0x201;
+
+        public bool PreFilterMessage(ref Message m)
+        {
+            Control control = m.Msg == WM_LBUTTONDOWN ? Control.FromHandle(m.HWnd) : null;
+            if (control != null && control.CanSelect && !Application.OpenForms.Cast<Form>().Any(f => f.ContainsFocus)) control.Focus();
+            return false;
         }
     }
 }
