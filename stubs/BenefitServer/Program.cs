@@ -3,6 +3,7 @@
 // memory what the client saves and answers from it; it is not the real service.
 using System;
 using System.Configuration;
+using System.Globalization;
 using System.ServiceModel;
 using System.Threading;
 using GALBERIX.DorroDex.Entities;
@@ -21,6 +22,8 @@ namespace BenefitServer
 
         private static void Main()
         {
+            // Тексты, которые служба составляет сама (документ "№ от даты"), - в русском формате
+            CultureInfo.DefaultThreadCurrentCulture = new CultureInfo("ru-RU");
             ServiceHost host = Start(ConfigurationManager.AppSettings["address"] ?? "http://127.0.0.1:8731/");
             Console.WriteLine("Служба запущена: " + host.BaseAddresses[0] + " (basic.svc, benefit.svc). Остановка: Ctrl+C");
             Console.CancelKeyPress += (sender, e) =>
