@@ -74,6 +74,19 @@ namespace Client.Tests
             return (Guid)((BenefitService)TestServer.Host.SingletonInstance).Store.Save(EntityFields.Create<Employee>("_fio", fio, "_organizationName", "Аптека № 1"));
         }
 
+        /// <summary>
+        /// The card of a new account, shown, with its login, password (twice) and employee filled in
+        /// </summary>
+        private static AccountEditorPanel NewAccountCard(string login, string password, Guid employeeId)
+        {
+            AccountEditorPanel editor = Shown<AccountEditorPanel>(new AccountEditorWorkItem(new Account(Proxy.Instance)));
+            editor.Controls.Find("_loginTextEdit", true).Single().Text = login;
+            editor.Controls.Find("_passwordTextEdit", true).Single().Text = password;
+            editor.Controls.Find("_passwordCheckTextEdit", true).Single().Text = password;
+            ((DevExpress.XtraEditors.BaseEdit)editor.Controls.Find("_employeeLookUpEdit", true).Single()).EditValue = employeeId;
+            return editor;
+        }
+
         [Fact]
         public void RoleScreens_SaveRoleAndItsActions()
         {
@@ -100,13 +113,7 @@ namespace Client.Tests
         public void AccountScreens_NewAccountIsListedAndSignsInWithItsRolesRights()
         {
             Role role = SaveRoleWithAction("Кассир", ActionCode.ShowBenefitJournal);
-            Guid employeeId = AddEmployee("Петрова Анна Ивановна");
-
-            AccountEditorPanel editor = Shown<AccountEditorPanel>(new AccountEditorWorkItem(new Account(Proxy.Instance)));
-            editor.Controls.Find("_loginTextEdit", true).Single().Text = "petrova";
-            editor.Controls.Find("_passwordTextEdit", true).Single().Text = "секрет";
-            editor.Controls.Find("_passwordCheckTextEdit", true).Single().Text = "секрет";
-            ((DevExpress.XtraEditors.BaseEdit)editor.Controls.Find("_employeeLookUpEdit", true).Single()).EditValue = employeeId;
+            AccountEditorPanel editor = NewAccountCard("petrova", "секрет", AddEmployee("Петрова Анна Ивановна"));
             Click(editor, "_saveButton");
             Assert.True(_application.Message == null, _application.Message);
 
@@ -128,13 +135,7 @@ namespace Client.Tests
         public void AccountEditor_NewAccountKeepsTheRolesPickedInItsCard()
         {
             Role role = SaveRoleWithAction("Контролер", ActionCode.ShowPatientJournal);
-            Guid employeeId = AddEmployee("Орлова Вера Павловна");
-
-            AccountEditorPanel editor = Shown<AccountEditorPanel>(new AccountEditorWorkItem(new Account(Proxy.Instance)));
-            editor.Controls.Find("_loginTextEdit", true).Single().Text = "orlova";
-            editor.Controls.Find("_passwordTextEdit", true).Single().Text = "1";
-            editor.Controls.Find("_passwordCheckTextEdit", true).Single().Text = "1";
-            ((DevExpress.XtraEditors.BaseEdit)editor.Controls.Find("_employeeLookUpEdit", true).Single()).EditValue = employeeId;
+            AccountEditorPanel editor = NewAccountCard("orlova", "1", AddEmployee("Орлова Вера Павловна"));
             // Роль выбирается в новой строке таблицы ролей, и с таблицы уходят к «Сохранить».
             DataGridView roles = editor.Controls.Find("_rolesGridControl", true).Single().Controls.OfType<DataGridView>().Single();
             roles.Focus();
