@@ -9,9 +9,11 @@ using System.Reflection;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Inventory;
+using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 
 namespace BenefitServer
@@ -194,8 +196,30 @@ namespace BenefitServer
                 case "_contractor": return OrganizationName(DocumentField(document, "_contractorId"));
                 case "_inputDocumentNumber": return DocumentField(document, "_inputDocNum");
                 case "_inputDocumentDate": return DocumentField(document, "_inputDocDate");
+                // Реквизиты поставщика (у возврата поставщику) - из хранимой организации.
+                case "_contractorInn": return ContractorField(document, "_inn");
+                case "_contractorKpp": return ContractorField(document, "_kpp");
+                case "_contractorLegalAddress": return AddressText((Address)ContractorField(document, "_legalAddress"));
+                case "_contractorPostalAddress": return AddressText((Address)ContractorField(document, "_postalAddress"));
+                // Закупка приходной накладной: вид закупки накладной и номер закупки.
+                case "_purchaseId": return DocumentField(document, "_orderId");
+                case "_purchaseType":
+                    PurchaseType type = _store.Find<PurchaseType>(DocumentField(document, "_purchaseTypeID"));
+                    return type == null ? null : type.Name;
+                case "_purchaseNumber":
+                    Purchase purchase = _store.Find<Purchase>(DocumentField(document, "_orderId"));
+                    return purchase == null ? null : purchase.AuctionNumber;
                 default: return DocumentField(document, name);
             }
+        }
+
+        /// <summary>
+        /// Поле поставщика документа (_contractorId); null, если его нет
+        /// </summary>
+        private object ContractorField(Document document, string name)
+        {
+            Organization contractor = _store.Find<Organization>(DocumentField(document, "_contractorId"));
+            return contractor == null ? null : EntityFields.Get(contractor, name);
         }
 
         /// <summary>

@@ -107,7 +107,7 @@ namespace BenefitServer
             Func<CustomReportFilters, object, bool> inList = (filter, value) => !filters.ContainsKey(filter) || !(filters[filter] is IEnumerable)
                 || ((IEnumerable)filters[filter]).Cast<object>().Any(v => Equals(v, value));
             object budget;
-            DrugView drug = row.DrugId.HasValue ? _store.Find<DrugView>(row.DrugId.Value) : null;
+            DrugView drug = row.DrugId.HasValue ? FindDrugView(row.DrugId.Value) : null;
             return inList(CustomReportFilters.OrganizationList, row.OrganizationId) && inList(CustomReportFilters.WarehouseDivisionList, row.WarehouseDivisionID)
                 && inList(CustomReportFilters.DrugGroupList, drug == null ? row.DrugId : drug.GroupId)
                 && inList(CustomReportFilters.ContractorList, row.ContractorId) && inList(CustomReportFilters.ProducerList, row.ProducerId)
@@ -152,7 +152,7 @@ namespace BenefitServer
                 case CustomReportGrouping.Drug:
                     return new KeyValuePair<object, string>(row.DrugId, row.DrugName);
                 case CustomReportGrouping.DrugCode:
-                    DrugView drug = row.DrugId.HasValue ? _store.Find<DrugView>(row.DrugId.Value) : null;
+                    DrugView drug = row.DrugId.HasValue ? FindDrugView(row.DrugId.Value) : null;
                     int code = drug == null ? row.DrugId ?? 0 : drug.GroupId;
                     return new KeyValuePair<object, string>(code, code.ToString());
                 case CustomReportGrouping.Organization:
@@ -177,7 +177,7 @@ namespace BenefitServer
                     DocumentType type = TypeOfDocument(document.GetType());
                     return new KeyValuePair<object, string>((int)type, TypeName(type));
                 case CustomReportGrouping.InputDocNum:
-                    return new KeyValuePair<object, string>(row.DocumentNumber, row.DocumentNumber);
+                    return new KeyValuePair<object, string>(document.DocNumber, document.DocNumber);
                 case CustomReportGrouping.HCU:
                     return new KeyValuePair<object, string>(row.HcuId ?? Guid.Empty, row.HcuName);
                 case CustomReportGrouping.Certificate:
@@ -236,7 +236,7 @@ namespace BenefitServer
         private DrugView DrugOf(Prescription p)
         {
             int? drugId = p.ReleaseDrugId ?? p.WriteOutDrugId;
-            return drugId.HasValue ? _store.Find<DrugView>(drugId.Value) : null;
+            return drugId.HasValue ? FindDrugView(drugId.Value) : null;
         }
 
         /// <summary>

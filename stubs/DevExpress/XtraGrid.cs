@@ -372,7 +372,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             DataGridView grid = _gridControl.Grid;
             PropertyDescriptorCollection properties = ListBindingHelper.GetListItemProperties(grid.DataSource);
             grid.Columns.Clear();
-            foreach (GridColumn column in _columns.Where(c => c.Visible))
+            // Видимые колонки идут в своем порядке, а колонка с местом (VisibleIndex) встает на него.
+            var shown = _columns.Where(c => c.Visible && c.VisibleIndex < 0).ToList();
+            foreach (GridColumn column in _columns.Where(c => c.Visible && c.VisibleIndex >= 0).OrderBy(c => c.VisibleIndex))
+                shown.Insert(Math.Min(column.VisibleIndex, shown.Count), column);
+            foreach (GridColumn column in shown)
             {
                 PropertyDescriptor property = properties.Find(column.FieldName, false);
                 Type type = property == null ? typeof(string) : Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
@@ -640,6 +644,7 @@ namespace DevExpress.XtraGrid.Columns
         private readonly AppearanceObjectEx _appearanceCell = new AppearanceObjectEx();
         private readonly FormatInfo _displayFormat = new FormatInfo();
         private bool _visible = true;
+        private int _visibleIndex = -1;
         private int _width = 75;
         private int _groupIndex = -1;
 
@@ -673,7 +678,12 @@ namespace DevExpress.XtraGrid.Columns
         /// <summary>Редактор ячеек: список выбора показывает DisplayMember вместо значения.</summary>
         public RepositoryItem ColumnEdit { get; set; }
 
-        public int VisibleIndex { get; set; }
+        /// <summary>Место среди видимых колонок; 0 и больше показывает колонку на этом месте, -1 скрывает ее.</summary>
+        public int VisibleIndex
+        {
+            get { return _visibleIndex; }
+            set { _visibleIndex = value; _visible = value >= 0; OnChanged(); }
+        }
 
         public string Name { get; set; }
 
