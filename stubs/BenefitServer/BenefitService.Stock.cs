@@ -10,6 +10,7 @@ using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Inventory;
 using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.ReportEntities;
@@ -141,6 +142,11 @@ namespace BenefitServer
                 foreach (WarehouseDrugs drug in drugs ?? new List<WarehouseDrugs>())
                 {
                     decimal count = drug.DecimalCount;
+                    // Строка, набранная не из остатков (списание из приходной накладной), несет только ЛС:
+                    // его наименование берется из справочника.
+                    DrugView drugView = drug.DrugName == null && drug.DrugId.HasValue ? FindDrugView(drug.DrugId.Value) : null;
+                    if (drugView != null)
+                        EntityFields.Set(drug, "_drugName", drugView.Name);
                     WarehouseDrugs from = Copy(drug);
                     EntityFields.Set(from, "_decimalCount", -count);
                     if (source != null)

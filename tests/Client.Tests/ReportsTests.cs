@@ -419,6 +419,34 @@ namespace Client.Tests
             }
             RemainsCustomReport row = ((List<RemainsCustomReport>)view.RemainsBindingSource.DataSource).Single(r => r.Drug == "Остатин");
             Assert.Equal(new[] { 7m, 110m }, new[] { row.InputCount, row.InputSumPrice });
+            // Колонки отчета показываются по выбранным полям и итогам.
+            Assert.Contains("InputCount", view.ReportGrid.Controls.OfType<DataGridView>().Single().Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName));
+        }
+
+        [Fact]
+        public void RemainsReport_FindsDrugByItsGroup()
+        {
+            var drug = new GALBERIX.DorroDex.Entities.Drug.Directory.DrugDirectory(Proxy.Instance) { Name = "Группин", Dosage = "1 мг", PackingNameId = 1, GroupId = 9501 };
+            drug.Save();
+            Proxy.Instance.SaveInvoiceCW(EntityFields.Create<InvoiceDocumentCW>("_docNumber", "Д-9501", "_docDate", DateTime.Today, "_warehouseDivisionId", 1, "_budget", (byte)1),
+                new List<InvoiceCWDrugItem> { EntityFields.Create<InvoiceCWDrugItem>("_drugId", drug.Id, "_count", 6m, "_drugPrice", 10m) }, User.Instance.UserId);
+            var filters = new Dictionary<CustomReportFilters, object> { { CustomReportFilters.DrugGroupList, new List<int> { 9501 } } };
+            RemainsCustomReport row = RemainsCustomReport.GetRemains(Proxy.Instance, new List<CustomReportGrouping> { CustomReportGrouping.DrugCode }, CustomReportGrouping.None, filters, User.Instance.UserId).Single();
+            Assert.Equal(new[] { 9501m, 6m }, new[] { row.DrugCode, row.FinishCount });
+        }
+
+        [Fact]
+        public void RegistryOfDocuments_NumbersWriteOffByItself()
+        {
+            Proxy.Instance.SaveInvoiceCW(EntityFields.Create<InvoiceDocumentCW>("_docNumber", "Д-9601", "_docDate", DateTime.Today, "_warehouseDivisionId", 1, "_budget", (byte)1),
+                new List<InvoiceCWDrugItem> { EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9601, "_count", 5m, "_drugPrice", 10m) }, User.Instance.UserId);
+            WarehouseDrugs remains = Directory<WarehouseDrugs>.Get(Proxy.Instance, new Condition("_drugId", Comparison.Equal, 9601)).Single();
+            remains.DecimalCount = 2;
+            Proxy.Instance.SaveWriteOff(EntityFields.Create<WriteOffInvoice>("_docNumber", "СП-9601", "_docDate", DateTime.Today, "_warehouseDivisionId", 1),
+                new List<WarehouseDrugs> { remains }, User.Instance.UserId);
+            List<RemainsCustomReport> rows = RemainsCustomReport.GetRemains(Proxy.Instance, new List<CustomReportGrouping> { CustomReportGrouping.DocumentText },
+                new List<CustomReportGrouping> { CustomReportGrouping.DocumentType, CustomReportGrouping.InputDocNum }, new Dictionary<CustomReportFilters, object>(), User.Instance.UserId);
+            Assert.Equal(2m, rows.Single(r => r.InputDocNum == "СП-9601").OutputCount);
         }
     }
 }

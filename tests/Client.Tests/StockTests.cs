@@ -178,6 +178,19 @@ namespace Client.Tests
             Assert.Equal(3, Remains(9104).Single().DecimalCount);
         }
 
+        [Fact]
+        public void ReturnToTheSupplierShowsTheSuppliersDetails()
+        {
+            Arrival(9701, 5);
+            WarehouseDrugs remains = Remains(9701).Single();
+            remains.DecimalCount = 2;
+            Guid supplier = Proxy.Instance.SaveOrganization(new Organization(Proxy.Instance) { FullName = "Поставщик 9701", OrganizationType = OrganizationType.Vendor, Inn = "7701000001", Kpp = "770101001" }, User.Instance.UserId);
+            int id = Proxy.Instance.SaveInvoiceWC(EntityFields.Create<InvoiceDocumentWC>("_docNumber", "В-9701", "_warehouseDivisionId", 1, "_contractorId", (Guid?)supplier),
+                new List<WarehouseDrugs> { remains }, User.Instance.UserId);
+            InvoiceDocumentWCView view = Directory<InvoiceDocumentWCView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, id)).Single();
+            Assert.Equal(new[] { "7701000001", "770101001" }, new[] { view.ContractorInn, view.ContractorKpp });
+        }
+
         /// <summary>
         /// Остаток препарата drugId в аптеке pharmacyId: приход на склад и накладная склад-аптека на
         /// 2 единицы; из них count выбраны для следующего документа
