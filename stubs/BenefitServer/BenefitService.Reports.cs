@@ -172,7 +172,9 @@ namespace BenefitServer
                 case CustomReportGrouping.DocumentDate:
                     return new KeyValuePair<object, string>((DateTime?)document.DocDate.Date, document.DocDate.ToShortDateString());
                 case CustomReportGrouping.DocumentText:
-                    return new KeyValuePair<object, string>(document.Id, document.DocNumber + " от " + document.DocDate.ToShortDateString());
+                    // Группа - текст документа: карточка товара читает его из Id группы
+                    string documentText = document.DocNumber + " от " + document.DocDate.ToShortDateString();
+                    return new KeyValuePair<object, string>(documentText, documentText);
                 case CustomReportGrouping.DocumentType:
                     DocumentType type = TypeOfDocument(document.GetType());
                     return new KeyValuePair<object, string>((int)type, TypeName(type));

@@ -335,13 +335,15 @@ namespace Client.Tests
 
         /// <summary>
         /// The product card offers saved drugs and warehouses; a refresh without a drug is
-        /// refused, with the drug it fills the incoming and outgoing document lists.
+        /// refused, with the drug it lists the drug's incoming documents.
         /// </summary>
         [Fact]
         public void ProductRegCard_RefreshesForChosenDrug()
         {
             DrugDirectory drug = new DrugDirectory(Proxy.Instance) { Name = "Карточка " + Tag, Dosage = "1 мг", PackingNameId = 1, GroupId = 700 };
             drug.Save();
+            Proxy.Instance.SaveInvoiceCW(BenefitServer.EntityFields.Create<GALBERIX.DorroDex.Entities.Documents.InvoiceDocumentCW>("_docNumber", "К-700", "_docDate", DateTime.Today, "_warehouseDivisionId", 1, "_budget", (byte)1),
+                new List<InvoiceCWDrugItem> { BenefitServer.EntityFields.Create<InvoiceCWDrugItem>("_drugId", drug.Id, "_count", 6m, "_drugPrice", 10m) }, User.Instance.UserId);
             Directory<DrugView>.ClearCache();
             Organization warehouse = new Organization(Proxy.Instance) { FullName = "Склад " + Tag, Code = Tag.Substring(2, 5), OrganizationType = OrganizationType.Warehouse };
             warehouse.Save();
@@ -361,6 +363,7 @@ namespace Client.Tests
             WaitFor(() => card.Enabled && card.PharmacyInputOutputViewBindingSource1.DataSource is List<InputOutputView>);
             Assert.True(_application.Message == null, _application.Message);
             Assert.Equal(new List<object> { 700 }, card.Filters[CustomReportFilters.DrugGroupList]);
+            Assert.Equal(6m, ((List<InputOutputView>)card.PharmacyInputOutputViewBindingSource1.DataSource).Single(d => d.DocumentText.StartsWith("К-700")).InputCount);
         }
     }
 }
