@@ -26,6 +26,7 @@ namespace DevExpress.XtraEditors
         private object _editValue;
         private string _toolTip;
         private ToolTip _toolTipWindow;
+        private bool _valueRejected;
 
         /// <summary>Значение изменилось.</summary>
         public event EventHandler EditValueChanged;
@@ -46,10 +47,21 @@ namespace DevExpress.XtraEditors
             _properties = CreateProperties();
             _properties.Changed += delegate { OnPropertiesChanged(); };
             // Пустое значение уходит в источник как null: привязка Mono подставляет DBNull, который
-            // свойство вида int? не принимает, и фокус не уходит из редактора.
+            // свойство вида int? не принимает, и фокус не уходит из редактора. Конструктор Binding под
+            // Mono теряет formattingEnabled (дизайнер везде дает true): без него неразборчивый текст
+            // (стертое число) бросает исключение из привязки, с ним источник хранит прежнее значение,
+            // а ошибка приходит в BindingComplete.
             DataBindings.CollectionChanged += delegate(object sender, System.ComponentModel.CollectionChangeEventArgs e)
             {
-                if (e.Action == System.ComponentModel.CollectionChangeAction.Add) ((Binding)e.Element).DataSourceNullValue = null;
+                if (e.Action != System.ComponentModel.CollectionChangeAction.Add) return;
+                Binding binding = (Binding)e.Element;
+                binding.DataSourceNullValue = null;
+                binding.FormattingEnabled = true;
+                binding.BindingComplete += delegate(object s, BindingCompleteEventArgs args)
+                {
+                    if (args.BindingCompleteContext == BindingCompleteContext.DataSourceUpdate)
+                        _valueRejected = args.BindingCompleteState != BindingCompleteState.Success;
+                };
             };
             InitializeDefault();
         }
@@ -146,6 +158,14 @@ namespace DevExpress.XtraEditors
         {
             base.OnCreateControl();
             OnPropertiesChanged();
+        }
+
+        /// <summary>Значение, которое источник не принял, на выходе сменяется прежним значением источника.</summary>
+        protected override void OnLeave(EventArgs e)
+        {
+            base.OnLeave(e);
+            if (!_valueRejected) return;
+            foreach (Binding binding in DataBindings) binding.ReadValue();
         }
     }
 

@@ -231,6 +231,27 @@ namespace Client.Tests
         }
 
         /// <summary>
+        /// Erasing the packing keeps the drug's last valid packing; the packing typed again reaches it.
+        /// </summary>
+        [Fact]
+        public void DrugCard_ErasedPackingKeepsLastValidValue()
+        {
+            DrugPanel card = (DrugPanel)new DrugWorkItem().View;
+            using (Form form = new Form())
+            {
+                form.Controls.Add(card);
+                form.Show();
+                WaitFor(() => card.BindingData.DataSource is DrugDirectory);
+                DrugDirectory drug = (DrugDirectory)card.BindingData.DataSource;
+                Control packing = card.Controls.Find("_packingTextEdit", true).Single();
+                packing.Text = "";
+                Assert.Equal(1, drug.Packing);
+                packing.Text = "20";
+                Assert.Equal(20, drug.Packing);
+            }
+        }
+
+        /// <summary>
         /// Two new drugs, each saved without a group, are two entries of the product card's drug list.
         /// </summary>
         [Fact]
