@@ -160,13 +160,27 @@ namespace DevExpress.XtraGrid
             menu.Show(Cursor.Position);
         }
 
-        /// <summary>Enter вне правки ячейки не переводит на следующую строку.</summary>
+        /// <summary>
+        /// Enter вне правки ячейки не переводит на следующую строку. Список, из которого строки убраны
+        /// без извещения, сперва показывается заново: иначе Mono падает на позиции, которой в нем нет.
+        /// </summary>
         private class GridDataView : DataGridView
         {
             protected override bool ProcessDialogKey(Keys keyData)
             {
                 if ((keyData & Keys.KeyCode) == Keys.Enter && !IsCurrentCellInEditMode) return true;
                 return base.ProcessDialogKey(keyData);
+            }
+
+            protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+            {
+                CurrencyManager manager = DataSource == null || BindingContext == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
+                if (manager != null && rowIndex >= 0 && manager.Count < Rows.Count)
+                {
+                    manager.Refresh();
+                    if (rowIndex >= Rows.Count) return false;
+                }
+                return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
             }
         }
     }

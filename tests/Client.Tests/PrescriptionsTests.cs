@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using BenefitServer;
+using DevExpress.XtraEditors;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Benefit;
@@ -182,9 +183,10 @@ namespace Client.Tests
         /// <summary>
         /// The card of a prescription written out in a new unit, opened for release by a new pharmacy
         /// </summary>
-        private PrescriptionReleasePanel ReleaseCard(string pharmacyName, string hcuName, int drugId, out Prescription prescription)
+        private PrescriptionReleasePanel ReleaseCard(string pharmacyName, string hcuName, int drugId, out Prescription prescription, decimal stock = 0)
         {
             OrganizationView pharmacy = Organization(OrganizationType.Pharmacy, pharmacyName);
+            if (stock > 0) Supply(pharmacy, drugId, stock);
             prescription = WrittenOut(Organization(OrganizationType.Hcu, hcuName), drugId);
             var workItem = new PrescriptionWorkItem(pharmacy);
             workItem.ReleasePrescription(prescription);
@@ -202,6 +204,40 @@ namespace Client.Tests
             ClosingMessages(() => Click(view, "_releaseButton"));
             Assert.Null(_application.Message);
             Assert.Equal(PrescriptionState.Deferred, Prescription.Load(Proxy.Instance, prescription.Id.Value).State);
+        }
+
+        /// <summary>
+        /// A release tried with no count is refused and takes the zero rows out of the grid's list; a
+        /// click on the grid survives that, and once the stock is loaded again (no goods on and off)
+        /// the release with a count is made.
+        /// </summary>
+        [Fact]
+        public void PrescriptionCard_InPharmacy_ReleaseWithoutCountIsRefused_ThenMade()
+        {
+            Prescription prescription;
+            var view = ReleaseCard("Аптека № 30", "Поликлиника № 30", 9930, out prescription, 5);
+            using (Form form = new Form { Size = new System.Drawing.Size(1200, 900) })
+            {
+                form.Controls.Add(view);
+                form.Show();
+                var grid = view.Controls.Find("_releaseDrugsGrid", true).Single().Controls.OfType<DataGridView>().Single();
+                var drug = (LookUpEdit)view.Controls.Find("_releasedDrug", true).Single();
+                drug.EditValue = 9930;
+                ((Prescription)view.BindingData.DataSource).ReleaseEmployee = User.Instance.UserId;
+                ClosingMessages(() => Click(view, "_releaseButton"));
+                Assert.Contains("Необходимо выбрать ЛС из имеющихся в аптеке", _application.Message);
+
+                _application.Message = null;
+                grid.CurrentCell = grid.Rows[0].Cells["ReleaseCount"];
+                var noGoods = (CheckEdit)view.Controls.Find("_noGoodsCheckEdit", true).Single();
+                noGoods.Checked = true;
+                noGoods.Checked = false;
+                grid.CurrentCell = grid.Rows[0].Cells["ReleaseCount"];
+                grid.CurrentCell.Value = 2;
+                ClosingMessages(() => Click(view, "_releaseButton"));
+            }
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(PrescriptionState.Released, Prescription.Load(Proxy.Instance, prescription.Id.Value).State);
         }
 
         [Fact]
