@@ -162,7 +162,8 @@ namespace DevExpress.XtraGrid
 
         /// <summary>
         /// Enter вне правки ячейки не переводит на следующую строку. Список, из которого строки убраны
-        /// без извещения, сперва показывается заново: иначе Mono падает на позиции, которой в нем нет.
+        /// без извещения, показывается заново до щелчка или клавиши: иначе Mono падает на позиции,
+        /// которой в нем уже нет.
         /// </summary>
         private class GridDataView : DataGridView
         {
@@ -172,15 +173,22 @@ namespace DevExpress.XtraGrid
                 return base.ProcessDialogKey(keyData);
             }
 
-            protected override bool SetCurrentCellAddressCore(int columnIndex, int rowIndex, bool setAnchorCellAddress, bool validateCurrentCell, bool throughMouseClick)
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                ShowShrunkList();
+                base.OnMouseDown(e);
+            }
+
+            protected override void OnKeyDown(KeyEventArgs e)
+            {
+                ShowShrunkList();
+                base.OnKeyDown(e);
+            }
+
+            private void ShowShrunkList()
             {
                 CurrencyManager manager = DataSource == null || BindingContext == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
-                if (manager != null && rowIndex >= 0 && manager.Count < Rows.Count)
-                {
-                    manager.Refresh();
-                    if (rowIndex >= Rows.Count) return false;
-                }
-                return base.SetCurrentCellAddressCore(columnIndex, rowIndex, setAnchorCellAddress, validateCurrentCell, throughMouseClick);
+                if (manager != null && manager.Count < Rows.Count) manager.Refresh();
             }
         }
     }

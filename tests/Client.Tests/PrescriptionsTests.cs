@@ -228,7 +228,9 @@ namespace Client.Tests
                 Assert.Contains("Необходимо выбрать ЛС из имеющихся в аптеке", _application.Message);
 
                 _application.Message = null;
-                grid.CurrentCell = grid.Rows[0].Cells["ReleaseCount"];
+                var cell = grid.GetCellDisplayRectangle(grid.Columns["ReleaseCount"].Index, 0, false);
+                typeof(Control).GetMethod("OnMouseDown", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                    .Invoke(grid, new object[] { new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0) });
                 var noGoods = (CheckEdit)view.Controls.Find("_noGoodsCheckEdit", true).Single();
                 noGoods.Checked = true;
                 noGoods.Checked = false;
