@@ -160,13 +160,35 @@ namespace DevExpress.XtraGrid
             menu.Show(Cursor.Position);
         }
 
-        /// <summary>Enter вне правки ячейки не переводит на следующую строку.</summary>
+        /// <summary>
+        /// Enter вне правки ячейки не переводит на следующую строку. Список, из которого строки убраны
+        /// без извещения, показывается заново до щелчка или клавиши: иначе Mono падает на позиции,
+        /// которой в нем уже нет.
+        /// </summary>
         private class GridDataView : DataGridView
         {
             protected override bool ProcessDialogKey(Keys keyData)
             {
                 if ((keyData & Keys.KeyCode) == Keys.Enter && !IsCurrentCellInEditMode) return true;
                 return base.ProcessDialogKey(keyData);
+            }
+
+            protected override void OnMouseDown(MouseEventArgs e)
+            {
+                ShowShrunkList();
+                base.OnMouseDown(e);
+            }
+
+            protected override void OnKeyDown(KeyEventArgs e)
+            {
+                ShowShrunkList();
+                base.OnKeyDown(e);
+            }
+
+            private void ShowShrunkList()
+            {
+                CurrencyManager manager = DataSource == null || BindingContext == null ? null : BindingContext[DataSource, DataMember] as CurrencyManager;
+                if (manager != null && manager.Count < Rows.Count) manager.Refresh();
             }
         }
     }
