@@ -133,6 +133,7 @@ namespace Client
         {
             var label = new Label { AutoSize = true, Text = caption, Margin = new Padding(6, 6, 0, 0) };
             var lookUp = new LookUpEdit { Name = "_" + dataMember + "LookUpEdit", Width = 200 };
+            lookUp.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] { new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo) });
             lookUp.Properties.DataSource = source;
             lookUp.Properties.ValueMember = "Id";
             lookUp.Properties.DisplayMember = displayMember;

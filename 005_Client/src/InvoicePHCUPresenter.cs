@@ -33,6 +33,7 @@ namespace Client
             base.OnViewSet();
             TypedView.Saving += new EventHandler(TypedView_Saving);
             TypedView.Delete += new EventHandler(TypedView_DeleteDocument);
+            TypedView.Print += new EventHandler(TypedView_Print);
             TypedView.ShowProgress = true;
             // Entity is passed as the load argument and may be either the document or its view
             // form.

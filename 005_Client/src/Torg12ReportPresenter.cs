@@ -117,6 +117,9 @@ namespace Client
                                                 else
                                                     return "Накладная перемещения в ЛПУ";
                                             }
+                                            else
+                                                if (Entity.GetType() == typeof(InvoiceDocumentPHCUView))
+                                                    return "Накладная перемещения ЛС по ЛПУ в аптеке";
                 // Reached for any non-null Entity whose exact type matches none of the branches
                 // above.
                 return "Накладная";
@@ -157,9 +160,9 @@ namespace Client
             {
                 if (this.Entity != null)
                 {
-                    // Entity must implement IEntityView, or this cast throws. The incoming entity
-                    // is compared with the extended entity, not with the view itself.
-                    Entity documentEntity = ((IEntityView)Entity).GetExtendEntity();
+                    // A view is compared by its extended entity; a document printed as it is
+                    // (InvoiceDocumentSurplus) is compared by itself.
+                    Entity documentEntity = Entity is IEntityView ? ((IEntityView)Entity).GetExtendEntity() : Entity;
                     if (documentEntity.GetType() == entity.GetType() && documentEntity.Identifier.Equals(entity.Identifier))
                     {
                         Entity newEntity = null;
@@ -566,6 +569,30 @@ namespace Client
                                                     TypedView.EntityReportViewer.DataSources.Add(new ReportDataSource("GT_DorroDex_Entities_DocumentDrugs", _drugItemBindingSource));
                                                     TypedView.EntityReportViewer.DataSources.Add(new ReportDataSource("GT_DorroDex_Entities_InvoiceDocumentWHCUView", _invoiceDocument));
                                                 }
+                                                else
+                                                    if (Entity.GetType() == typeof(InvoiceDocumentPHCUView))
+                                                    {
+                                                        // The pharmacy-to-unit move prints its Torg-12 note like the WHCU one.
+                                                        _invoiceDocument = new BindingSource(typeof(InvoiceDocumentPHCUView), "");
+                                                        _invoiceDocument.DataSource = Entity;
+                                                        _drugItemBindingSource = new BindingSource(typeof(DocumentDrugs), "");
+                                                        _drugItemBindingSource.DataSource = Directory<DocumentDrugs>.Get(Proxy.Instance,
+                                                            new Condition("_documentId", Comparison.Equal, (Entity as InvoiceDocumentPHCUView).Id));
+                                                        decimal invoiceSum = 0;
+                                                        foreach (DocumentDrugs item in (List<DocumentDrugs>)_drugItemBindingSource.DataSource)
+                                                            invoiceSum += item.SumPrice;
+                                                        Money mon = new Money((double)invoiceSum);
+                                                        string highPart = NumberToRussianString.NumberToString(mon.High, NumberToRussianString.WordGender.Male);
+                                                        string lowPart = NumberToRussianString.NumberToString(mon.Low, NumberToRussianString.WordGender.Female);
+
+                                                        TypedView.EntityReportViewer.ReportPath = "Reports\\Torg12Report\\Torg12PHCU.rdlc";
+                                                        List<ReportParameter> parameters = new List<ReportParameter>();
+                                                        parameters.Add(new ReportParameter("Sum_text", highPart + " руб. " + lowPart + " коп."));
+                                                        parameters.Add(new ReportParameter("Row_count", NumberToRussianString.NumberToString(((List<DocumentDrugs>)_drugItemBindingSource.DataSource).Count, NumberToRussianString.WordGender.Male)));
+                                                        TypedView.EntityReportViewer.ReportViewer.LocalReport.SetParameters(parameters);
+                                                        TypedView.EntityReportViewer.DataSources.Add(new ReportDataSource("GT_DorroDex_Entities_DocumentDrugs", _drugItemBindingSource));
+                                                        TypedView.EntityReportViewer.DataSources.Add(new ReportDataSource("GT_DorroDex_Entities_InvoiceDocumentPHCUView", _invoiceDocument));
+                                                    }
                     // Runs once after whichever branch matched, so every template is rendered with
                     // the sources and parameters set above.
                     TypedView.EntityReportViewer.RefreshReport();

@@ -135,6 +135,28 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void TabWorkspace_MenuClosesTheTabItWasOpenedOn()
+        {
+            TabWorkspace workspace = new TabWorkspace();
+            TabControl tabs = workspace.TabControl;
+            using (Form form = new Form())
+            {
+                form.Controls.Add(tabs);
+                form.Show();
+                MultiItem first = new MultiItem(), second = new MultiItem(), third = new MultiItem();
+                workspace.ShowWorkItem(first);
+                workspace.ShowWorkItem(second);
+                workspace.ShowWorkItem(third);
+                System.Drawing.Rectangle header = tabs.GetTabRect(1);
+                Cursor.Position = tabs.PointToScreen(new System.Drawing.Point(header.X + header.Width / 2, header.Y + header.Height / 2));
+                tabs.ContextMenuStrip.Show(tabs, tabs.PointToClient(Cursor.Position));
+                tabs.ContextMenuStrip.Items[0].PerformClick();
+                tabs.ContextMenuStrip.Close();
+                Assert.Equal(new object[] { first, third }, tabs.TabPages.Cast<TabPage>().Select(p => p.Tag));
+            }
+        }
+
+        [Fact]
         public void ShowErrors_ChoosesMessageByExceptionType()
         {
             RecordingApplication business = Show(new BusinessLogicException("Нет остатка"));

@@ -242,6 +242,11 @@ namespace Client.Tests
             Click(workItem.View, "_saveButton");
             Assert.True(_application.Message == null, _application.Message);
             Assert.Equal(1, Remains(9107).Single(d => d.HcuId == invoice.DestinationHcuId).DecimalCount);
+
+            // Печать открывает накладную перемещения с ее строкой.
+            Click(workItem.View, "_printButton");
+            var report = (ReportViewPanel)_application.TabWorkspace.WorkItems.OfType<Torg12ReportWorkItem>().Single().View;
+            Assert.Contains("Препарат 9107", System.Text.Encoding.UTF8.GetString(report.EntityReportViewer.ReportViewer.LocalReport.Render("Text")));
         }
 
         [Fact]
@@ -306,6 +311,12 @@ namespace Client.Tests
             Click(workItem.View, "_saveButton");
             Assert.True(_application.Message == null, _application.Message);
             Assert.Equal(7, Remains(9201).Sum(d => d.DecimalCount));
+
+            // Печать акта, открытая при следующем сохранении акта, перечитывает его без ошибки.
+            Click(workItem.View, "_printButton");
+            _application.UpdateWorkItems(surplus, EntityAction.SAVE);
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.NotSame(surplus, _application.TabWorkspace.WorkItems.OfType<Torg12ReportWorkItem>().Single().Presenter.Entity);
 
             // Сохраненный акт второй раз не сохраняется, а открытый снова показывает свою позицию.
             Assert.False(workItem.View.Controls.Find("_saveButton", true).Single().Enabled);
@@ -403,6 +414,11 @@ namespace Client.Tests
             var view = (InvoiceWPPanel)workItem.View;
             view.ToHcuBindingSource.DataSource = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, hcuId));
             new Form { Controls = { view } }.Show();
+            // Аптека выбирается мышью: кнопка поля открывает список.
+            var pharmacy = (DevExpress.XtraEditors.LookUpEdit)view.Controls.Find("_PharmacyIdLookUpEdit", true).Single();
+            pharmacy.Controls.OfType<Button>().First().PerformClick();
+            Assert.Single(Application.OpenForms.OfType<DevExpress.XtraEditors.Popup.PopupBaseForm>());
+            pharmacy.ClosePopup();
             var grid = (DataGridView)view.Controls.Find("_drugsGrid", true).Single();
             grid.CurrentCell = grid.Rows[0].Cells["_hcuColumn"];
             grid.BeginEdit(true);

@@ -1,4 +1,5 @@
-﻿using System.Windows.Forms;
+﻿using System.Drawing;
+using System.Windows.Forms;
 
 namespace Client
 {
@@ -10,14 +11,28 @@ namespace Client
     {
         private readonly TabControl _tabControl = new TabControl();
 
+        /// <summary>
+        /// Вкладка, для которой открыто контекстное меню
+        /// </summary>
+        private TabPage _menuTab;
+
         public TabWorkspace()
         {
             _tabControl.Dock = DockStyle.Fill;
             _tabControl.ContextMenuStrip = new ContextMenuStrip();
+            // Меню закрывает вкладку, на заголовке которой его открыли, иначе выбранную.
+            _tabControl.ContextMenuStrip.Opening += delegate
+            {
+                Point point = _tabControl.PointToClient(Cursor.Position);
+                _menuTab = _tabControl.SelectedTab;
+                for (int i = 0; i < _tabControl.TabCount; i++)
+                    if (_tabControl.GetTabRect(i).Contains(point))
+                        _menuTab = _tabControl.TabPages[i];
+            };
             _tabControl.ContextMenuStrip.Items.Add("Закрыть", null, delegate
             {
-                if (_tabControl.SelectedTab != null)
-                    ((WorkItem)_tabControl.SelectedTab.Tag).Close();
+                if (_menuTab != null)
+                    ((WorkItem)_menuTab.Tag).Close();
             });
         }
 
