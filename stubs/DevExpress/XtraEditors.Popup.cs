@@ -57,10 +57,19 @@ namespace DevExpress.XtraEditors
         /// <summary>Создаёт выпадающее окно.</summary>
         protected abstract PopupBaseForm CreatePopupForm();
 
+        /// <summary>Стрелка открывает окно, а при открытом окне закрывает его.</summary>
         protected override void OnButtonClick(ButtonPressedEventArgs e)
         {
-            if (e.Button.Kind == ButtonPredefines.Combo || e.Button.Index == 0) ShowPopup();
+            if (_popupForm != null) ClosePopup();
+            else if (e.Button.Kind == ButtonPredefines.Combo || e.Button.Index == 0) ShowPopup();
             base.OnButtonClick(e);
+        }
+
+        /// <summary>Окно закрывается вместе с полем (закрытая вкладка не оставляет его на экране).</summary>
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing) ClosePopup();
+            base.Dispose(disposing);
         }
 
         protected override void OnKeyDown(KeyEventArgs e)

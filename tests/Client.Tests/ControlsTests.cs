@@ -268,7 +268,7 @@ namespace Client.Tests
         }
 
         [Fact]
-        public void PatientControl_FirstButtonOpensThePicker()
+        public void PatientControl_FirstButtonOpensAndClosesThePicker()
         {
             using (Form form = new Form())
             {
@@ -276,9 +276,15 @@ namespace Client.Tests
                 form.Controls.Add(control);
                 form.Show();
                 PopupContainerEdit edit = control.Controls.OfType<PopupContainerEdit>().Single();
-                edit.Controls.OfType<Button>().First().PerformClick();
+                Button button = edit.Controls.OfType<Button>().First();
+                button.PerformClick();
                 Assert.Single(Application.OpenForms.OfType<PopupBaseForm>());
-                edit.ClosePopup();
+                button.PerformClick();
+                Assert.Empty(Application.OpenForms.OfType<PopupBaseForm>());
+                // A closed tab disposes its fields: an open picker goes with them.
+                button.PerformClick();
+                control.Dispose();
+                Assert.Empty(Application.OpenForms.OfType<PopupBaseForm>());
             }
         }
     }
