@@ -39,7 +39,7 @@ namespace BenefitServer
             lock (_stockRows)
                 documents = _stockRows.ToList();
             var moves = new List<StockMove>();
-            foreach (var document in documents)
+            foreach (var document in documents.Where(d => !IsPrescriptionKey(d.Key)))
             {
                 string[] key = document.Key.Split(':');
                 Type type = typeof(Document).Assembly.GetTypes().First(t => t.Name == key[0]);

@@ -59,6 +59,15 @@ namespace BenefitServer
             return "Prescription:" + prescription.DocumentId;
         }
 
+        /// <summary>
+        /// Строки отпуска рецепта: рецепт - не документ движения, и в журналах документов, их
+        /// строках и отчетах по документам его строк нет
+        /// </summary>
+        private static bool IsPrescriptionKey(string key)
+        {
+            return key.StartsWith("Prescription:");
+        }
+
         public object[] WriteOutPrescription(Prescription prescription, Guid userId)
         {
             lock (_stockRows)

@@ -86,7 +86,7 @@ namespace BenefitServer
                 : filters.ContainsKey(CustomReportFilters.StartDate) ? start : DateTime.MaxValue.Date;
             var rows = new List<KeyValuePair<Document, WarehouseDrugs>>();
             lock (_stockRows)
-                foreach (var document in _stockRows)
+                foreach (var document in _stockRows.Where(d => !IsPrescriptionKey(d.Key)))
                 {
                     string[] key = document.Key.Split(':');
                     Type type = typeof(Document).Assembly.GetTypes().First(t => t.Name == key[0]);

@@ -218,7 +218,7 @@ namespace BenefitServer
             List<KeyValuePair<string, List<WarehouseDrugs>>> documents;
             lock (_stockRows)
                 documents = _movedDrugs.ToList();
-            foreach (var document in documents)
+            foreach (var document in documents.Where(d => !IsPrescriptionKey(d.Key)))
                 foreach (WarehouseDrugs w in document.Value ?? new List<WarehouseDrugs>())
                     yield return EntityFields.Create<DocumentDrugs>("_documentId", int.Parse(document.Key.Split(':')[1]),
                         "_invoicePositionId", w.InvoicePositionId, "_invoicePositionState", w.InvoicePositionState,

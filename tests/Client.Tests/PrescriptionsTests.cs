@@ -240,6 +240,9 @@ namespace Client.Tests
             }
             Assert.True(_application.Message == null, _application.Message);
             Assert.Equal(PrescriptionState.Released, Prescription.Load(Proxy.Instance, prescription.Id.Value).State);
+            // A release is no stock document: the documents' views and their rows still read, without it.
+            Assert.NotNull(Directory<InvoiceDocumentPHCUView>.Get(Proxy.Instance, null));
+            Assert.DoesNotContain(Directory<DocumentDrugs>.Get(Proxy.Instance, null), d => d.DrugId == 9930 && d.DecimalCount == 2);
         }
 
         [Fact]
