@@ -358,31 +358,9 @@ namespace Client
                                         if (_isInvoice)
                                             TypedView.EntityReportViewer.ReportPath = "Reports\\Torg12Report\\InvoiceFCW.rdlc";
                                         else
-                                        {
                                             // Only the Torg-12 WP template prints the total and
                                             // the line count in words.
-                                            decimal invoiceSum = 0;
-                                            foreach (DocumentDrugs item in (List<DocumentDrugs>)_drugItemBindingSource.DataSource)
-                                                invoiceSum += item.SumPrice;
-                                            // The sum is split into roubles and kopecks and each
-                                            // part is spelled separately. Roubles use masculine
-                                            // and kopecks feminine word forms, to agree with
-                                            // "руб." and "коп.". The decimal goes through double
-                                            // to fit the Money constructor.
-                                            Money mon = new Money((double)invoiceSum);
-                                            string highPart = NumberToRussianString.NumberToString(mon.High, NumberToRussianString.WordGender.Male);
-                                            string lowPart = NumberToRussianString.NumberToString(mon.Low, NumberToRussianString.WordGender.Female);
-
-                                            TypedView.EntityReportViewer.ReportPath = "Reports\\Torg12Report\\Torg12WP.rdlc";
-                                            List<ReportParameter> parameters = new List<ReportParameter>();
-                                            parameters.Add(new ReportParameter("Sum_text", highPart + " руб. " + lowPart + " коп."));
-                                            // The line count is spelled out in masculine form. An
-                                            // empty document gives the word for zero, not an
-                                            // error.
-                                            string rows = NumberToRussianString.NumberToString(((List<DocumentDrugs>)_drugItemBindingSource.DataSource).Count, NumberToRussianString.WordGender.Male);
-                                            parameters.Add(new ReportParameter("Row_count", rows));
-                                            TypedView.EntityReportViewer.ReportViewer.LocalReport.SetParameters(parameters);
-                                        }
+                                            SetTotalsInWords("Reports\\Torg12Report\\Torg12WP.rdlc");
                                     TypedView.EntityReportViewer.DataSources.Add(new ReportDataSource("GT_DorroDex_Entities_DocumentDrugs", _drugItemBindingSource));
                                     TypedView.EntityReportViewer.DataSources.Add(new ReportDataSource("GT_DorroDex_Entities_InvoiceDocumentWPView", _invoiceDocument));
                                 }
@@ -551,21 +529,7 @@ namespace Client
 
                                                         }
                                                         else
-                                                        {
-                                                            decimal invoiceSum = 0;
-                                                            foreach (DocumentDrugs item in (List<DocumentDrugs>)_drugItemBindingSource.DataSource)
-                                                                invoiceSum += item.SumPrice;
-                                                            Money mon = new Money((double)invoiceSum);
-                                                            string highPart = NumberToRussianString.NumberToString(mon.High, NumberToRussianString.WordGender.Male);
-                                                            string lowPart = NumberToRussianString.NumberToString(mon.Low, NumberToRussianString.WordGender.Female);
-
-                                                            TypedView.EntityReportViewer.ReportPath = "Reports\\Torg12Report\\Torg12WHCU.rdlc";
-                                                            List<ReportParameter> parameters = new List<ReportParameter>();
-                                                            parameters.Add(new ReportParameter("Sum_text", highPart + " руб. " + lowPart + " коп."));
-                                                            string rows = NumberToRussianString.NumberToString(((List<DocumentDrugs>)_drugItemBindingSource.DataSource).Count, NumberToRussianString.WordGender.Male);
-                                                            parameters.Add(new ReportParameter("Row_count", rows));
-                                                            TypedView.EntityReportViewer.ReportViewer.LocalReport.SetParameters(parameters);
-                                                        }
+                                                            SetTotalsInWords("Reports\\Torg12Report\\Torg12WHCU.rdlc");
                                                     TypedView.EntityReportViewer.DataSources.Add(new ReportDataSource("GT_DorroDex_Entities_DocumentDrugs", _drugItemBindingSource));
                                                     TypedView.EntityReportViewer.DataSources.Add(new ReportDataSource("GT_DorroDex_Entities_InvoiceDocumentWHCUView", _invoiceDocument));
                                                 }
@@ -578,18 +542,7 @@ namespace Client
                                                         _drugItemBindingSource = new BindingSource(typeof(DocumentDrugs), "");
                                                         _drugItemBindingSource.DataSource = Directory<DocumentDrugs>.Get(Proxy.Instance,
                                                             new Condition("_documentId", Comparison.Equal, (Entity as InvoiceDocumentPHCUView).Id));
-                                                        decimal invoiceSum = 0;
-                                                        foreach (DocumentDrugs item in (List<DocumentDrugs>)_drugItemBindingSource.DataSource)
-                                                            invoiceSum += item.SumPrice;
-                                                        Money mon = new Money((double)invoiceSum);
-                                                        string highPart = NumberToRussianString.NumberToString(mon.High, NumberToRussianString.WordGender.Male);
-                                                        string lowPart = NumberToRussianString.NumberToString(mon.Low, NumberToRussianString.WordGender.Female);
-
-                                                        TypedView.EntityReportViewer.ReportPath = "Reports\\Torg12Report\\Torg12PHCU.rdlc";
-                                                        List<ReportParameter> parameters = new List<ReportParameter>();
-                                                        parameters.Add(new ReportParameter("Sum_text", highPart + " руб. " + lowPart + " коп."));
-                                                        parameters.Add(new ReportParameter("Row_count", NumberToRussianString.NumberToString(((List<DocumentDrugs>)_drugItemBindingSource.DataSource).Count, NumberToRussianString.WordGender.Male)));
-                                                        TypedView.EntityReportViewer.ReportViewer.LocalReport.SetParameters(parameters);
+                                                        SetTotalsInWords("Reports\\Torg12Report\\Torg12PHCU.rdlc");
                                                         TypedView.EntityReportViewer.DataSources.Add(new ReportDataSource("GT_DorroDex_Entities_DocumentDrugs", _drugItemBindingSource));
                                                         TypedView.EntityReportViewer.DataSources.Add(new ReportDataSource("GT_DorroDex_Entities_InvoiceDocumentPHCUView", _invoiceDocument));
                                                     }
@@ -629,6 +582,30 @@ namespace Client
             {
                 OnException(new ProgramLogicException("Невозможно отобразить отчет. Отчет либо недоступен, либо ошибка в привязке данных.\r\n" + ex.Message));
             }
+        }
+
+        /// <summary>
+        /// Gives the viewer a Torg-12 template that prints the invoice total and the line count in
+        /// words. The sum is split into roubles and kopecks and each part is spelled separately:
+        /// roubles use masculine and kopecks feminine word forms, to agree with "руб." and "коп.".
+        /// The decimal goes through double to fit the Money constructor. The line count is spelled
+        /// out in masculine form; an empty document gives the word for zero, not an error.
+        /// </summary>
+        private void SetTotalsInWords(string reportPath)
+        {
+            decimal invoiceSum = 0;
+            foreach (DocumentDrugs item in (List<DocumentDrugs>)_drugItemBindingSource.DataSource)
+                invoiceSum += item.SumPrice;
+            Money mon = new Money((double)invoiceSum);
+            string highPart = NumberToRussianString.NumberToString(mon.High, NumberToRussianString.WordGender.Male);
+            string lowPart = NumberToRussianString.NumberToString(mon.Low, NumberToRussianString.WordGender.Female);
+
+            TypedView.EntityReportViewer.ReportPath = reportPath;
+            List<ReportParameter> parameters = new List<ReportParameter>();
+            parameters.Add(new ReportParameter("Sum_text", highPart + " руб. " + lowPart + " коп."));
+            string rows = NumberToRussianString.NumberToString(((List<DocumentDrugs>)_drugItemBindingSource.DataSource).Count, NumberToRussianString.WordGender.Male);
+            parameters.Add(new ReportParameter("Row_count", rows));
+            TypedView.EntityReportViewer.ReportViewer.LocalReport.SetParameters(parameters);
         }
 
         /// <summary>
