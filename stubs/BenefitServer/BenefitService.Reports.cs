@@ -84,17 +84,11 @@ namespace BenefitServer
             // Период без конца - один день его начала (остатки на дату)
             DateTime end = filters.ContainsKey(CustomReportFilters.EndDate) ? ((DateTime)filters[CustomReportFilters.EndDate]).Date
                 : filters.ContainsKey(CustomReportFilters.StartDate) ? start : DateTime.MaxValue.Date;
-            var rows = new List<KeyValuePair<Document, WarehouseDrugs>>();
-            lock (_stockRows)
-                foreach (var document in _stockRows.Where(d => !IsPrescriptionKey(d.Key)))
-                {
-                    string[] key = document.Key.Split(':');
-                    Type type = typeof(Document).Assembly.GetTypes().First(t => t.Name == key[0]);
-                    Document stored = (Document)_store.All(type).FirstOrDefault(d => Equals(((Document)d).Id, int.Parse(key[1])));
-                    if (stored != null && stored.DocDate.Date <= end && (!filters.ContainsKey(CustomReportFilters.DocumentTypeList)
-                        || ((IEnumerable)filters[CustomReportFilters.DocumentTypeList]).Cast<object>().Any(t => Convert.ToInt32(t) == (int)TypeOfDocument(type))))
-                        rows.AddRange(document.Value.Where(r => Fits(r, filters)).Select(r => new KeyValuePair<Document, WarehouseDrugs>(stored, r)));
-                }
+            List<KeyValuePair<Document, WarehouseDrugs>> rows = StockMoves()
+                .Where(m => m.Document.DocDate.Date <= end && (!filters.ContainsKey(CustomReportFilters.DocumentTypeList)
+                    || ((IEnumerable)filters[CustomReportFilters.DocumentTypeList]).Cast<object>().Any(t => Convert.ToInt32(t) == (int)m.Type))
+                    && Fits(m.Row, filters))
+                .Select(m => new KeyValuePair<Document, WarehouseDrugs>(m.Document, m.Row)).ToList();
             return Group(rows, grouping ?? new List<CustomReportGrouping>(), 0, start);
         }
 
