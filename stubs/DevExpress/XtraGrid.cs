@@ -398,6 +398,8 @@ namespace DevExpress.XtraGrid.Views.Grid
             var shown = _columns.Where(c => c.Visible && c.VisibleIndex < 0).ToList();
             foreach (GridColumn column in _columns.Where(c => c.Visible && c.VisibleIndex >= 0).OrderBy(c => c.VisibleIndex))
                 shown.Insert(Math.Min(column.VisibleIndex, shown.Count), column);
+            // Закрепленные слева колонки стоят перед остальными, справа - после них.
+            shown = shown.OrderBy(c => c.Fixed == FixedStyle.Left ? 0 : c.Fixed == FixedStyle.Right ? 2 : 1).ToList();
             foreach (GridColumn column in shown)
             {
                 PropertyDescriptor property = properties.Find(column.FieldName, false);

@@ -1,6 +1,7 @@
 // Stand-in for Microsoft.Reporting.WinForms (Report Viewer): the local report, its data sources,
 // parameters and subreport event. The report definition (.rdlc) is read for its parameters, data
-// sets with their fields and subreports; no layout is rendered.
+// sets with their fields and subreports, and for the text of its fields outside tables; no layout is
+// rendered.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -9,6 +10,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Reflection;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -180,7 +182,7 @@ namespace Microsoft.Reporting.WinForms
             XDocument definition = LoadDefinition();
             List<ReportSection> sections = new List<ReportSection>();
             ReportSection parameters = new ReportSection { Title = "Параметры", Columns = new[] { "Параметр", "Значение" } };
-            foreach (XElement parameter in Elements(definition, "ReportParameter"))
+            foreach (XElement parameter in Elements(definition, "ReportParameter").Where(p => !Elements(p, "Hidden").Any(h => h.Value == "true")))
             {
                 string name = (string)parameter.Attribute("Name");
                 string prompt = Elements(parameter, "Prompt").Select(p => p.Value).FirstOrDefault();
@@ -188,6 +190,14 @@ namespace Microsoft.Reporting.WinForms
             }
             if (parameters.Rows.Count > 0) sections.Add(parameters);
             AddDataSets(sections, definition, _dataSources, "");
+            // Поля вне таблиц: их текст, где значение - текст или First(Fields!Поле.Value, "Набор").
+            ReportSection texts = new ReportSection { Title = "Текст", Columns = new[] { "Текст" } };
+            foreach (XElement box in Elements(definition, "Textbox").Where(b => !b.Ancestors().Any(a => a.Name.LocalName == "Tablix")))
+            {
+                List<string> runs = Elements(box, "Value").Select(v => TextValue(v.Value, _dataSources)).ToList();
+                if (runs.All(r => r != null)) texts.Rows.Add(new object[] { string.Concat(runs) });
+            }
+            if (texts.Rows.Count > 0) sections.Add(texts);
             foreach (string name in Elements(definition, "Subreport").Select(s => Elements(s, "ReportName").First().Value).Distinct())
             {
                 XDocument subDefinition = LoadFile(Path.Combine(Path.GetDirectoryName(ReportPath ?? "") ?? "", name + ".rdlc"));
@@ -219,6 +229,16 @@ namespace Microsoft.Reporting.WinForms
                 }
                 sections.Add(section);
             }
+        }
+
+        /// <summary>Текст поля: сам текст или поле первой строки набора; иное выражение - null.</summary>
+        private static string TextValue(string value, ReportDataSourceCollection dataSources)
+        {
+            if (!value.StartsWith("=")) return value;
+            Match first = Regex.Match(value, @"^=First\(Fields!(\w+)\.Value, ""(\w+)""\)$");
+            ReportDataSource source = first.Success ? dataSources.FirstOrDefault(s => s.Name == first.Groups[2].Value) : null;
+            if (source == null) return null;
+            return Convert.ToString(FieldValue(Rows(source.Value).Cast<object>().FirstOrDefault(), first.Groups[1].Value));
         }
 
         private static IEnumerable Rows(object value)

@@ -67,7 +67,8 @@ namespace Client.Tests
         }
         /// <summary>
         /// The journal's grid keeps the view whose columns the print hides and shows again (its
-        /// designer gives a second view the same grid).
+        /// designer gives a second view the same grid), and shows the name, fixed to the left, after the
+        /// choice columns.
         /// </summary>
         [Fact]
         public void DrugJournal_GridKeepsItsMainViewForPrinting()
@@ -75,6 +76,9 @@ namespace Client.Tests
             var view = (DrugJournalPanel)new DrugJournalNewWorkItem().View;
             var grid = (DevExpress.XtraGrid.GridControl)view.Controls.Find("_documentTableGridControl", true).Single();
             Assert.NotNull(grid.MainView.Columns["Selected"]);
+            // Наименование, закрепленное слева, стоит за колонками выбора, а не после ISN.
+            var shown = grid.Controls.OfType<DataGridView>().Single().Columns.Cast<DataGridViewColumn>().OrderBy(c => c.DisplayIndex);
+            Assert.Equal(new[] { "Selected", "colCountToReplace", "DrugName" }, shown.Take(3).Select(c => c.Name));
         }
 
         /// <summary>

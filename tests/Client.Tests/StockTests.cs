@@ -91,9 +91,23 @@ namespace Client.Tests
             remains.CountToReplace = 2;
             var workItem = new WriteOffInvoiceWorkItem(new List<WarehouseDrugs> { remains });
             WaitFor(() => ((WriteOffInvoice)workItem.Presenter.Entity).WriteOffPositions.Count == 1);
+            ((WriteOffInvoice)workItem.Presenter.Entity).WriteOffReasonId = 2;
             Click(workItem.View, "simpleButton3");
             Assert.Null(_application.Message);
             Assert.Equal(3, Remains(9003).Single().DecimalCount);
+
+            // Акт списания (его вкладка, показанная в окне) печатает причину ее названием.
+            Click(workItem.View, "simpleButton2");
+            var report = (ReportViewPanel)_application.TabWorkspace.WorkItems.OfType<WriteOffReportWorkitem>().Single().View;
+            using (Form form = new Form())
+            {
+                form.Controls.Add(report);
+                form.Show();
+                report.Controls.Find("_headerTextBox", true).Single().Text = "Председатель";
+                Click(report, "_buildButton");
+                string act = System.Text.Encoding.UTF8.GetString(report.EntityReportViewer.ReportViewer.LocalReport.Render("Text"));
+                Assert.Contains("Причина списания: брак", act);
+            }
         }
 
         /// <summary>
