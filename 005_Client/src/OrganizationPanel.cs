@@ -1,10 +1,12 @@
 using System;
 using System.Windows.Forms;
+using GALBERIX.DorroDex.Entities.Organizations;
 
 namespace Client
 {
     /// <summary>
-    /// Карточка организации: наименование, код, вид, реквизиты, телефон и комментарий.
+    /// Карточка организации: наименование, код, вид, реквизиты, телефон, комментарий,
+    /// юридический и почтовый адреса.
     /// </summary>
     public partial class OrganizationPanel : UserControl, IOrganizationView
     {
@@ -35,6 +37,18 @@ namespace Client
         {
             if (Closing != null)
                 Closing(this, EventArgs.Empty);
+        }
+
+        /// <summary>
+        /// Поля адресов правят юридический и почтовый адрес организации карточки.
+        /// </summary>
+        private void _organizationBindingSource_DataSourceChanged(object sender, EventArgs e)
+        {
+            Organization organization = _organizationBindingSource.DataSource as Organization;
+            if (organization == null)
+                return;
+            _legalAddressBindingSource.DataSource = organization.LegalAddress;
+            _postalAddressBindingSource.DataSource = organization.PostalAddress;
         }
 
         private void _saveButton_Click(object sender, EventArgs e)

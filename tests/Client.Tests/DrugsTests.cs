@@ -66,6 +66,40 @@ namespace Client.Tests
         }
 
         /// <summary>
+        /// The card's address fields fill the legal and the postal address: saved, they show in the
+        /// journal's address columns and come back in the card reopened from its row.
+        /// </summary>
+        [Fact]
+        public void OrganizationCard_AddressesAreSavedAndReopened()
+        {
+            using (Form form = new Form())
+            {
+                OrganizationPanel card = (OrganizationPanel)new OrganizationWorkItem(OrganizationType.Vendor).View;
+                form.Controls.Add(card);
+                form.Show();
+                WaitFor(() => card.BindingData.DataSource is Organization);
+                card.Controls.Find("_fullNameTextEdit", true).Single().Text = "Адресат " + Tag;
+                card.Controls.Find("_codeTextEdit", true).Single().Text = Tag.Substring(3, 5);
+                card.Controls.Find("_legalCityTextEdit", true).Single().Text = "Томск";
+                card.Controls.Find("_postalStreetTextEdit", true).Single().Text = "Ленина";
+                Click(card, "_saveButton");
+                Assert.True(_application.Message == null, _application.Message);
+
+                JournalPanel journal = (JournalPanel)new OrganizationJournalWorkItem().View;
+                journal.Controls.Find("_nameTextEdit", true).Single().Text = "Адресат " + Tag;
+                Click(journal, "_searchButton");
+                WaitFor(() => journal.DataSource is List<OrganizationView>);
+                OrganizationView row = ((List<OrganizationView>)journal.DataSource).Single();
+                Assert.Equal(new[] { "Томск", "Ленина" }, new[] { row.LegalAddress, row.PostalAddress });
+
+                OrganizationPanel reopened = (OrganizationPanel)new OrganizationWorkItem(row).View;
+                form.Controls.Add(reopened);
+                WaitFor(() => reopened.BindingData.DataSource is Organization);
+                Assert.Equal("Ленина", reopened.Controls.Find("_postalStreetTextEdit", true).Single().Text);
+            }
+        }
+
+        /// <summary>
         /// An MNN without a name is refused; a saved MNN is offered to a new trade name, which is
         /// saved pointing at it.
         /// </summary>
