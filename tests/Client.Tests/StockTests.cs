@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using BenefitServer;
 using GALBERIX.DorroDex.ClientProxy;
@@ -96,18 +97,16 @@ namespace Client.Tests
             Assert.Null(_application.Message);
             Assert.Equal(3, Remains(9003).Single().DecimalCount);
 
-            // Акт списания (его вкладка, показанная в окне) печатает причину ее названием.
+            // Акт списания печатает причину ее названием (кнопка «Сформировать» скрытой вкладки).
             Click(workItem.View, "simpleButton2");
             var report = (ReportViewPanel)_application.TabWorkspace.WorkItems.OfType<WriteOffReportWorkitem>().Single().View;
-            using (Form form = new Form())
-            {
-                form.Controls.Add(report);
-                form.Show();
-                report.Controls.Find("_headerTextBox", true).Single().Text = "Председатель";
-                Click(report, "_buildButton");
-                string act = System.Text.Encoding.UTF8.GetString(report.EntityReportViewer.ReportViewer.LocalReport.Render("Text"));
-                Assert.Contains("Причина списания: брак", act);
-            }
+            report.Controls.Find("_headerTextBox", true).Single().Text = "Председатель";
+            typeof(WriteOffActParams).GetMethod("BuildButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(report.JournalSearch, new object[] { null, EventArgs.Empty });
+            string act = System.Text.Encoding.UTF8.GetString(report.EntityReportViewer.ReportViewer.LocalReport.Render("Text"));
+            Assert.Contains("Причина списания: брак", act);
+            // Закрытые здесь, а не финализатором при выгрузке домена (под mono он падает).
+            report.Dispose();
+            ((Control)workItem.View).Dispose();
         }
 
         /// <summary>
