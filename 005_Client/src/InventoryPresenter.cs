@@ -564,6 +564,7 @@ namespace Client
                         wd.HcuId = drugItem.HcuId;
                         wd.Price = position.DrugPrice;
                         wd.Series = position.Series;
+                        wd.Producer = position.ProducerName;
                         if (position.CertificateId != null)
                         {
                             wd.CertificateId = position.CertificateId.Value;

@@ -196,7 +196,8 @@ namespace BenefitServer
                 case "_contractor": return OrganizationName(DocumentField(document, "_contractorId"));
                 case "_inputDocumentNumber": return DocumentField(document, "_inputDocNum");
                 case "_inputDocumentDate": return DocumentField(document, "_inputDocDate");
-                // Реквизиты поставщика (у возврата поставщику) - из хранимой организации.
+                // Реквизиты поставщика (у прихода и возврата поставщику) - из хранимой организации.
+                case "_contractorCode": return ContractorField(document, "_code");
                 case "_contractorInn": return ContractorField(document, "_inn");
                 case "_contractorKpp": return ContractorField(document, "_kpp");
                 case "_contractorLegalAddress": return AddressText((Address)ContractorField(document, "_legalAddress"));

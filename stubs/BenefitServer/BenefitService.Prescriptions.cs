@@ -127,7 +127,10 @@ namespace BenefitServer
                 _movedDrugs[key] = taken;
                 EntityFields.Set(prescription, "_state", PrescriptionState.Released);
                 EntityFields.Set(prescription, "_releaseInputDate", DateTime.Now);
-                EntityFields.Set(prescription, "_releasePrice", priceSum);
+                // Цена - одной единицы: отчеты считают сумму отпуска как ReleasePrice * ReleaseСount
+                decimal released = taken.Sum(w => w.DecimalCount);
+                EntityFields.Set(prescription, "_releaseСount", released);
+                EntityFields.Set(prescription, "_releasePrice", released == 0 ? 0 : priceSum / released);
                 if (taken.Count > 0)
                     EntityFields.Set(prescription, "_releaseDrugId", taken[0].DrugId);
                 SavePrescription(prescription);
@@ -275,7 +278,7 @@ namespace BenefitServer
                 "_pharmacyId", p.PharmacyId, "_state", p.State, "_writeOutDrugId", p.WriteOutDrugId,
                 "_writeOutDrugNameId", p.WriteOutDrugNameId ?? (drug == null ? (int?)null : drug.NameId),
                 "_writeOutDrugDosage", p.Dosage, "_writeOutDrugPacking", p.Packing ?? 0, "_writeOutDrugCount", p.WriteOutDrugCount,
-                "_releaseDrugId", p.ReleaseDrugId ?? 0, "_releaseDrugCount", released, "_releasePriceSum", p.ReleasePrice,
+                "_releaseDrugId", p.ReleaseDrugId ?? 0, "_releaseDrugCount", released, "_releasePriceSum", p.ReleasePrice * released,
                 "_noGoods", p.NoGoods, "_expirationDate", (_store.Find<ExpirationDate>(p.ExpirationDateId) ?? new ExpirationDate()).Description, "_courseOfMedicalTreatment", p.CourseOfMedicalTreatment.ToString(), "_addressHelp", p.AddressHelp };
             for (int i = 0; i < fields.Length; i += 2)
                 if (EntityFields.Find(view.GetType(), (string)fields[i]) != null)

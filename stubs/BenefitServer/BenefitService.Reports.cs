@@ -60,7 +60,7 @@ namespace BenefitServer
 
         /// <summary>
         /// Рецепты по льготам бюджета budget (All — любого) ЛПУ hcuId (null — любого), выписанные и
-        /// отпущенные в своих периодах; границы включительно, незаданная граница не ограничивает
+        /// отпущенные (в состоянии «отпущен») в своих периодах; границы включительно, незаданная граница не ограничивает
         /// </summary>
         private void ReportPrescriptions(Budget budget, Guid? hcuId, DateTime? writeOutStartDate, DateTime? writeOutEndDate, DateTime? releaseStartDate, DateTime? releaseEndDate,
             out List<Prescription> written, out List<Prescription> released)
@@ -69,7 +69,7 @@ namespace BenefitServer
             List<Prescription> prescriptions = _store.All<Prescription>().Where(p => p.BenefitId.HasValue && _store.Find<Benefit>(p.BenefitId) != null
                 && (budget == Budget.All || p.FinanceSource == (byte)budget) && (!hcuId.HasValue || Equals(EntityFields.Get(p, "_writeOutInstitutionId"), hcuId.Value))).ToList();
             written = prescriptions.Where(p => within(p.WriteOutDate, writeOutStartDate, writeOutEndDate)).ToList();
-            released = prescriptions.Where(p => within(p.ReleaseDate, releaseStartDate, releaseEndDate)).ToList();
+            released = prescriptions.Where(p => p.State == PrescriptionState.Released && within(p.ReleaseDate, releaseStartDate, releaseEndDate)).ToList();
         }
         /// <summary>
         /// Остатки и движение по строкам складских документов (BenefitService.Stock): остаток на
@@ -206,7 +206,8 @@ namespace BenefitServer
 
         /// <summary>
         /// Рецепт подходит фильтрам ЛПУ, аптек, бюджета, врачей, категорий, диагнозов, препаратов,
-        /// пациента, состояния, «7 нозологий» и периодов выписки и отпуска (границы включительно)
+        /// пациента, состояния, «7 нозологий» и периодов выписки и отпуска (отпущенный - в состоянии
+        /// «отпущен»; границы включительно)
         /// </summary>
         private bool Fits(Prescription p, Dictionary<CustomReportFilters, object> filters)
         {
@@ -218,6 +219,7 @@ namespace BenefitServer
             Func<CustomReportFilters, DateTime?, bool> from = (filter, date) => !filters.ContainsKey(filter) || (date.HasValue && date.Value.Date >= ((DateTime)filters[filter]).Date);
             Func<CustomReportFilters, DateTime?, bool> to = (filter, date) => !filters.ContainsKey(filter) || (date.HasValue && date.Value.Date <= ((DateTime)filters[filter]).Date);
             object chosen;
+            DateTime? released = p.State == PrescriptionState.Released ? p.ReleaseDate : null;
             return inList(CustomReportFilters.HcuList, EntityFields.Get(p, "_writeOutInstitutionId")) && inList(CustomReportFilters.PharmacyList, p.PharmacyId ?? Guid.Empty)
                 && inList(CustomReportFilters.DoctorList, p.WriteOutDoctor) && inList(CustomReportFilters.BenefitCategoryList, benefit.BenefitCategoryId)
                 && inList(CustomReportFilters.DiseaseList, benefit.DiseaseId) && inList(CustomReportFilters.DrugGroupList, drug == null ? (int?)null : drug.GroupId)
@@ -226,12 +228,12 @@ namespace BenefitServer
                 && (!filters.TryGetValue(CustomReportFilters.State, out chosen) || chosen == null || Convert.ToByte(chosen) == (byte)p.State)
                 && (!filters.ContainsKey(CustomReportFilters.SevenNosology) || patient.SevenNosology)
                 && from(CustomReportFilters.WriteOutStartDate, p.WriteOutDate) && to(CustomReportFilters.WriteOutEndDate, p.WriteOutDate)
-                && from(CustomReportFilters.ReleaseStartDate, p.ReleaseDate) && to(CustomReportFilters.ReleaseEndDate, p.ReleaseDate);
+                && from(CustomReportFilters.ReleaseStartDate, released) && to(CustomReportFilters.ReleaseEndDate, released);
         }
 
         private DrugView DrugOf(Prescription p)
         {
-            int? drugId = p.ReleaseDrugId ?? p.WriteOutDrugId;
+            int? drugId = p.ReleaseDrugId ?? WrittenDrugId(p);
             return drugId.HasValue ? FindDrugView(drugId.Value) : null;
         }
 
@@ -248,8 +250,8 @@ namespace BenefitServer
                 List<Prescription> list = group.ToList();
                 var item = new GroupingResult(group.Key.Key, group.Key.Value, GroupPrescriptions(list, grouping, level + 1));
                 item.StartCount = list.Count;
-                item.OutputCount = list.Where(p => p.ReleaseDate.HasValue).Sum(p => p.ReleaseСount);
-                item.OutputSumPrice = list.Where(p => p.ReleaseDate.HasValue).Sum(p => p.ReleaseСount * p.ReleasePrice);
+                item.OutputCount = list.Where(p => p.State == PrescriptionState.Released).Sum(p => p.ReleaseСount);
+                item.OutputSumPrice = list.Where(p => p.State == PrescriptionState.Released).Sum(p => p.ReleaseСount * p.ReleasePrice);
                 result.Add(item);
             }
             return result;
@@ -372,14 +374,15 @@ namespace BenefitServer
         }
 
         /// <summary>
-        /// Рецепты по льготам benefits, выписанные (released = false) или отпущенные в периоде
+        /// Рецепты по льготам benefits, выписанные (released = false) или отпущенные в периоде;
+        /// отпущен рецепт в состоянии «отпущен» (дату отпуска карточка аптеки ставит уже при открытии)
         /// </summary>
         private List<Prescription> PeriodPrescriptions(List<Benefit> benefits, DateTime startDate, DateTime endDate, bool released)
         {
             return _store.All<Prescription>().Where(p => benefits.Any(b => b.Id == p.BenefitId)).Where(p =>
             {
                 DateTime? date = released ? p.ReleaseDate : p.WriteOutDate;
-                return date.HasValue && date.Value >= startDate && date.Value < endDate;
+                return date.HasValue && date.Value >= startDate && date.Value < endDate && (!released || p.State == PrescriptionState.Released);
             }).ToList();
         }
 
@@ -407,29 +410,45 @@ namespace BenefitServer
         }
 
         /// <summary>
-        /// Выписанные и отпущенные в периоде рецепты по препаратам и бюджетам
+        /// Выписанные и отпущенные в периоде рецепты по препаратам (WrittenDrugId) и бюджетам; МНН -
+        /// наименование ЛС, если оно само МНН, иначе его МНН (DrugName.MnnId)
         /// </summary>
         private List<T> PrescriptionsByDrug<T>(List<Benefit> benefits, DateTime startDate, DateTime endDate) where T : new()
         {
             List<Prescription> written = PeriodPrescriptions(benefits, startDate, endDate, false);
             List<Prescription> released = PeriodPrescriptions(benefits, startDate, endDate, true);
             List<T> result = new List<T>();
-            foreach (int? drugId in written.Select(p => p.WriteOutDrugId).Union(released.Select(p => p.ReleaseDrugId ?? p.WriteOutDrugId)).Distinct())
+            foreach (int? drugId in written.Select(WrittenDrugId).Union(released.Select(p => p.ReleaseDrugId ?? WrittenDrugId(p))).Distinct())
             {
                 DrugView drug = drugId.HasValue ? FindDrugView(drugId.Value) : null;
-                List<Prescription> drugReleased = released.Where(p => (p.ReleaseDrugId ?? p.WriteOutDrugId) == drugId).ToList();
+                DrugName name = drug == null ? null : _store.Find<DrugName>(drug.DrugNameId);
+                DrugName mnn = name == null || name.IsMnn || !name.MnnId.HasValue ? name : _store.Find<DrugName>(name.MnnId);
+                List<Prescription> drugReleased = released.Where(p => (p.ReleaseDrugId ?? WrittenDrugId(p)) == drugId).ToList();
                 List<Prescription> fed = drugReleased.Where(p => p.FinanceSource == (byte)Budget.Federal).ToList();
                 List<Prescription> reg = drugReleased.Except(fed).ToList();
                 result.Add(EntityFields.Create<T>("_pharmCode", drug == null ? Convert.ToString(drugId) : drug.Code,
-                    "_pharmName", drug == null ? null : drug.Name, "_mnn", drug == null ? null : drug.Name,
-                    "_writeoutFedPrescCount", written.Count(p => p.WriteOutDrugId == drugId && p.FinanceSource == (byte)Budget.Federal),
-                    "_writeoutRegPrescCount", written.Count(p => p.WriteOutDrugId == drugId && p.FinanceSource != (byte)Budget.Federal),
+                    "_pharmName", drug == null ? null : drug.Name, "_mnn", mnn == null ? null : mnn.Name,
+                    "_writeoutFedPrescCount", written.Count(p => WrittenDrugId(p) == drugId && p.FinanceSource == (byte)Budget.Federal),
+                    "_writeoutRegPrescCount", written.Count(p => WrittenDrugId(p) == drugId && p.FinanceSource != (byte)Budget.Federal),
                     "_servedFedPatients", fed.Select(PatientOf).Distinct().Count(), "_releasedFedPresCount", fed.Count,
                     "_releasedFedPresSum", fed.Sum(p => p.ReleasePrice * p.ReleaseСount),
                     "_servedRegPatients", reg.Select(PatientOf).Distinct().Count(), "_releasedRegPresCount", reg.Count,
                     "_releasedRegPresSum", reg.Sum(p => p.ReleasePrice * p.ReleaseСount)));
             }
             return result;
+        }
+
+        /// <summary>
+        /// ЛС, на которое выписан рецепт; у выписанного по наименованию (служба хранит только его,
+        /// WriteOutDrugNameId) - отпущенное по нему ЛС, а до отпуска - первое ЛС этого наименования
+        /// (DrugDirectory.NameId) или, если это МНН, его торговых наименований (DrugName.MnnId)
+        /// </summary>
+        private int? WrittenDrugId(Prescription p)
+        {
+            if (p.WriteOutDrugId.HasValue || p.ReleaseDrugId.HasValue || !p.WriteOutDrugNameId.HasValue)
+                return p.WriteOutDrugId ?? p.ReleaseDrugId;
+            List<int> names = _store.All<DrugName>().Where(n => n.Id == p.WriteOutDrugNameId || n.MnnId == p.WriteOutDrugNameId).Select(n => n.Id.Value).ToList();
+            return _store.All<DrugDirectory>().Where(d => names.Contains(d.NameId)).OrderBy(d => d.NameId != p.WriteOutDrugNameId).Select(d => d.Id).FirstOrDefault();
         }
 
         /// <summary>

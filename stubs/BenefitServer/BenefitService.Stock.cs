@@ -8,6 +8,7 @@ using System.Linq;
 using System.Reflection;
 using GALBERIX.DorroDex.Entities.ConstRefs;
 using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
@@ -88,6 +89,9 @@ namespace BenefitServer
             {
                 SaveStockDocument(document);
                 var rows = new List<WarehouseDrugs>();
+                // Закупка документа (год, период, вид) - закупка его строк, ее показывает журнал ЛС
+                Purchase purchase = _store.Find<Purchase>(DocumentField(document, "_orderId"));
+                ByteRef period = purchase == null ? null : ConstDirectory.Inst.PurchasePeriod.FirstOrDefault(p => p.Id == purchase.Quarter);
                 foreach (InvoiceCWDrugItem item in items ?? new List<InvoiceCWDrugItem>())
                 {
                     if (!item.InvoicePositionId.HasValue)
@@ -120,7 +124,9 @@ namespace BenefitServer
                         "_contractor", contractor == null ? null : contractor.FullName, "_organizationId", organizationId,
                         "_warehouseDivisionID", EntityFields.Get(item, "_warehouseDivisionId") ?? divisionId,
                         "_warehouseDivisionName", DivisionName((int?)EntityFields.Get(item, "_warehouseDivisionId") ?? divisionId),
-                        "_budget", document.Budget, "_drugItemState", (byte)DrugItemState.Created));
+                        "_budget", document.Budget, "_drugItemState", (byte)DrugItemState.Created,
+                        "_purchaseYear", purchase == null ? (int?)null : purchase.Year, "_purchasePeriod", period == null ? null : period.Value,
+                        "_purchaseTypeId", (int?)DocumentField(document, "_purchaseTypeID") ?? (purchase == null ? null : purchase.PurchaseTypeId) ?? 0));
                 }
                 _arrivalItems[DocumentKey(document)] = items;
                 _stockRows[DocumentKey(document)] = rows;

@@ -9,6 +9,7 @@ using DevExpress.XtraBars;
 using GALBERIX.DorroDex.ClientProxy;
 using GALBERIX.DorroDex.Entities;
 using GALBERIX.DorroDex.Entities.Documents;
+using GALBERIX.DorroDex.Entities.Documents.Purchase;
 using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
@@ -36,14 +37,17 @@ namespace Client.Tests
         }
 
         /// <summary>
-        /// The journal shows the warehouse's remains of a drug that arrived; the rows chosen with a
-        /// count open a move invoice holding that count.
+        /// The journal shows the warehouse's remains of a drug that arrived, with the arrival's purchase (and the
+        /// documents' journal its supplier's code); the rows chosen with a count open a move invoice holding that count.
         /// </summary>
         [Fact]
         public void DrugJournal_ChosenRemainsOpenAMoveInvoice()
         {
             int drugId = new Random().Next(100000, 900000);
-            var arrival = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "П-" + Tag, "_warehouseDivisionId", 1, "_budget", (byte)1);
+            object purchaseId = ((BenefitService)TestServer.Host.SingletonInstance).Store.Save(EntityFields.Create<Purchase>("_year", 2026, "_quarter", (byte?)1));
+            Guid supplierId = Proxy.Instance.SaveOrganization(new Organization(Proxy.Instance) { FullName = "Поставщик " + Tag, Code = "SA1", OrganizationType = OrganizationType.Vendor }, User.Instance.UserId);
+            var arrival = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "П-" + Tag, "_warehouseDivisionId", 1, "_budget", (byte)1,
+                "_orderId", (int?)purchaseId, "_contractorId", (Guid?)supplierId);
             var item = EntityFields.Create<InvoiceCWDrugItem>("_drugId", drugId, "_count", 5m, "_drugPrice", 10m, "_drugName", "Препарат " + Tag,
                 "_invoicePositionState", (byte)InvoicePositionState.Certified);
             Proxy.Instance.SaveInvoiceCW(arrival, new List<InvoiceCWDrugItem> { item }, User.Instance.UserId);
@@ -54,6 +58,8 @@ namespace Client.Tests
             WaitFor(() => row() != null);
             Assert.Equal(5, row().DecimalCount);
             Assert.Equal(OrganizationType.Warehouse, row().OrganizationTypeId);
+            Assert.Equal("1-е полугодие 2026 года", row().Purchase);
+            Assert.Equal("SA1", Directory<InvoiceCWView>.Get(Proxy.Instance, new Condition("_documentNumber", Comparison.Equal, "П-" + Tag)).Single().ContractorCode);
 
             row().Selected = true;
             row().CountToReplace = 2;

@@ -9,6 +9,8 @@ using GALBERIX.DorroDex.Entities.Directories.Framework;
 using GALBERIX.DorroDex.Entities.Documents;
 using GALBERIX.DorroDex.Entities.Documents.WriteOff;
 using GALBERIX.DorroDex.Entities.Drug;
+using GALBERIX.DorroDex.Entities.Drug.Directory;
+using GALBERIX.DorroDex.Entities.Organizations;
 using GALBERIX.DorroDex.Entities.Inventory;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
@@ -135,6 +137,49 @@ namespace Client.Tests
 
             // Сохраненная инвентаризация открывает акт оприходования излишков.
             Assert.True(view.Controls.Find("_surplusButton", true).Single().Enabled);
+        }
+
+        /// <summary>
+        /// The shortage of a saved inventory opens its write-off card with the producer of the arrival's row
+        /// </summary>
+        [Fact]
+        public void ShortageOfAnInventoryOpensItsWriteOffWithTheProducer()
+        {
+            var drug = new DrugDirectory(Proxy.Instance) { Name = "Недостача 9111", Dosage = "1 мг", PackingNameId = 1, GroupId = 700 };
+            drug.Save();
+            Guid producerId = Proxy.Instance.SaveOrganization(new Organization(Proxy.Instance) { FullName = "Производитель 9111", Code = "P9111", OrganizationType = OrganizationType.Producer }, User.Instance.UserId);
+            Proxy.Instance.SaveInvoiceCW(EntityFields.Create<InvoiceDocumentCW>("_docNumber", "П-9111", "_warehouseDivisionId", 1, "_budget", (byte)1),
+                new List<InvoiceCWDrugItem> { EntityFields.Create<InvoiceCWDrugItem>("_drugId", drug.Id, "_count", 5m, "_drugPrice", 10m, "_drugProducerId", (Guid?)producerId,
+                    "_invoicePositionState", (byte)InvoicePositionState.Active) }, User.Instance.UserId);
+            var view = (InventoryPanel)new InventoryWorkItem().View;
+            Ui.WaitFor(() => view.Enabled);
+            Click(view, "_requestRemainsButton");
+            var document = (InventoryDocument)view.BindingData.DataSource;
+            Ui.WaitFor(() => view.Enabled && document.InventoryPositions.Any(p => p.DrugId == drug.Id));
+            document.InventoryPositions.RemoveAll(p => p.DrugId != drug.Id);
+            document.InventoryPositions.Single().RealCount = 3;
+            Click(view, "_saveButton");
+
+            WarehouseDrugs shown = null;
+            var closer = new Timer { Interval = 100 };
+            closer.Tick += delegate
+            {
+                WriteOffInvoiceWorkItem card = SmartApplication.Instance.WindowWorkspace.WorkItems.OfType<WriteOffInvoiceWorkItem>().LastOrDefault();
+                var invoice = card == null ? null : card.Presenter.Entity as WriteOffInvoice;
+                shown = invoice == null ? null : invoice.WriteOffPositions.SingleOrDefault();
+                if (shown == null)
+                    return;
+                card.View.FindForm().Close();
+            };
+            // На вопрос о сохранении карточки - «Нет».
+            var answer = new Timer { Interval = 100 };
+            answer.Tick += delegate { foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Controls.OfType<WriteOffInvoicePanel>().Count() == 0).ToList()) form.DialogResult = DialogResult.No; };
+            answer.Start();
+            closer.Start();
+            Click(view, "_deficitButton");
+            closer.Stop();
+            answer.Stop();
+            Assert.Equal("Производитель 9111", shown.Producer);
         }
 
         [Fact]

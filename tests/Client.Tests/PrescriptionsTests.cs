@@ -18,6 +18,9 @@ using GALBERIX.DorroDex.Entities.Person;
 using GALBERIX.DorroDex.Entities.Person.Patients;
 using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.Prescriptions.NotImported;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.Prescriptions;
+using GALBERIX.DorroDex.Entities.ReportEntities.PensionerReport;
 using GALBERIX.ValidationErrors;
 using Xunit;
 
@@ -48,9 +51,9 @@ namespace Client.Tests
         }
 
         /// <summary>
-        /// A written-out regional prescription of drug drugId for a new patient's benefit
+        /// A written-out regional prescription of drug drugId (byName: of its name) for a new patient's benefit
         /// </summary>
-        private Prescription WrittenOut(OrganizationView hcu, int drugId)
+        private Prescription WrittenOut(OrganizationView hcu, int drugId, bool byName = false)
         {
             _store.Save(EntityFields.Create<DrugName>("_id", drugId, "_name", "Препарат " + drugId, "_isMnn", true, "_mnnId", (int?)drugId));
             _store.Save(EntityFields.Create<DrugDirectory>("_id", drugId, "_groupId", drugId, "_nameId", drugId, "_name", "Препарат " + drugId));
@@ -61,6 +64,7 @@ namespace Client.Tests
             var prescription = new Prescription(Proxy.Instance) { FinanceSource = 1, WriteOutInstitutionId = hcu.Id, WriteOutDoctor = User.Instance.UserId,
                 WriteOutDrugId = drugId, WriteOutDrugCount = 2, CourseOfMedicalTreatment = 30, ExpirationDateId = ConstDirectory.Inst.DefaultExpirationDate,
                 PrescriptionSeries = "77-01", ApplicationMethod = "по 1 таблетке", DiseaseId = Guid.NewGuid() };
+            if (byName) { prescription.WriteOutDrugNameId = drugId; prescription.Packing = 10; }
             EntityFields.Set(prescription, "_benefitId", (Guid)benefitId);
             try { prescription.WriteOut(); } catch (BusinessLogicException e) { throw new Exception(string.Join("; ", e.ValidationResults.Select(r => r.Message))); }
             return prescription;
@@ -204,6 +208,8 @@ namespace Client.Tests
             ClosingMessages(() => Click(view, "_releaseButton"));
             Assert.Null(_application.Message);
             Assert.Equal(PrescriptionState.Deferred, Prescription.Load(Proxy.Instance, prescription.Id.Value).State);
+            // The card gave it a release date on opening, yet a deferred prescription is not counted as released.
+            Assert.Equal((int?)0, Proxy.Instance.GetPrReportByBenefit(Budget.All, prescription.WriteOutInstitutionId, null, null, null, null, User.Instance.UserId).Single().ReleasedPrCount);
         }
 
         /// <summary>
@@ -356,10 +362,42 @@ namespace Client.Tests
             drugs[0].ReleaseCount = 2;
             prescription.Release();
             Assert.Equal(3, PharmacyRemains(pharmacy, 9903));
+            // The custom prescription report totals the count released and its sum: 2 × 10.
+            PrescriptionsCustomReport total = PrescriptionsCustomReport.GetPrescriptions(Proxy.Instance, new List<CustomReportGrouping> { CustomReportGrouping.HCU }, CustomReportGrouping.None,
+                new Dictionary<CustomReportFilters, object> { { CustomReportFilters.HcuList, new List<Guid> { hcu.Id } } }, User.Instance.UserId).Single();
+            Assert.Equal(new decimal?[] { 2, 20 }, new[] { total.DrugCount, total.DrugSumPrice });
             Assert.Equal(PrescriptionState.Released, Prescription.Load(Proxy.Instance, prescription.Id.Value).State);
 
             prescription.Cancel();
             Assert.Equal(5, PharmacyRemains(pharmacy, 9903));
+        }
+
+        /// <summary>
+        /// The pensioners' table by drug: a prescription written out by a trade name and its release make
+        /// one row of the drug, with the name's МНН
+        /// </summary>
+        [Fact]
+        public void PensionersTableByDrug_JoinsThePrescriptionWrittenByNameAndItsReleaseUnderTheMnn()
+        {
+            OrganizationView pharmacy = Organization(OrganizationType.Pharmacy, "Аптека № 13");
+            OrganizationView hcu = Organization(OrganizationType.Hcu, "Поликлиника № 13");
+            Supply(pharmacy, 9913, 5);
+            Prescription prescription = WrittenOut(hcu, 9913, true);
+            _store.Save(EntityFields.Create<DrugName>("_id", 9914, "_name", "Метформин 9914", "_isMnn", true));
+            _store.Save(EntityFields.Create<DrugName>("_id", 9913, "_name", "Препарат 9913", "_mnnId", (int?)9914));
+            Benefit benefit = _store.Find<Benefit>(prescription.BenefitId);
+            EntityFields.Set(_store.Find<Patient>(benefit.PatientId), "_birthDate", (DateTime?)new DateTime(1950, 1, 1));
+            EntityFields.Set(benefit, "_benefitCategoryId", (Guid)_store.Save(EntityFields.Create<BenefitCategory>("_name", "Ветераны труда")));
+            prescription.PharmacyId = pharmacy.Id;
+            prescription.ReleaseDate = DateTime.Today;
+            prescription.ReleaseEmployee = User.Instance.UserId;
+            prescription.ReleaseApplicationMethod = "по 1 таблетке";
+            prescription.DrugsToRelease = Prescription.GetDrugsToRelease(Proxy.Instance, prescription.Id.Value, 9913, 1, pharmacy.Id, hcu.Id);
+            prescription.DrugsToRelease[0].ReleaseCount = 2;
+            prescription.Release();
+
+            PensionerReportByMNN row = Proxy.Instance.GetPensionerPrescriptions(DateTime.Today, DateTime.Today.AddDays(1), User.Instance.UserId).Single(r => r.MNN == "Метформин 9914");
+            Assert.Equal(new object[] { "Препарат 9913", 1, 1, 20m }, new object[] { row.PharmName, row.WriteoutRegPrescCount, row.ReleasedRegPresCount, row.ReleasedRegPresSum });
         }
     }
 }
