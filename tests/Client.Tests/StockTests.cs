@@ -25,7 +25,7 @@ namespace Client.Tests
     /// Stock screens (journals of remains) and the stock rules of the stand-in service: a document
     /// moves the remains it names, and its deletion puts them back.
     /// </summary>
-    public class StockTests
+    public class StockTests : IDisposable
     {
         private readonly RecordingApplication _application = new RecordingApplication();
 
@@ -33,6 +33,16 @@ namespace Client.Tests
         {
             SignIn("admin", "admin");
             SmartApplication.Instance = _application;
+        }
+
+        /// <summary>
+        /// Закрывает показанные тестом окна здесь, а не финализатором при выгрузке домена (под mono он
+        /// падает, и раннер не выводит итог)
+        /// </summary>
+        public void Dispose()
+        {
+            foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                form.Dispose();
         }
 
         /// <summary>
@@ -104,9 +114,6 @@ namespace Client.Tests
             typeof(WriteOffActParams).GetMethod("BuildButton_Click", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(report.JournalSearch, new object[] { null, EventArgs.Empty });
             string act = System.Text.Encoding.UTF8.GetString(report.EntityReportViewer.ReportViewer.LocalReport.Render("Text"));
             Assert.Contains("Причина списания: брак", act);
-            // Закрытые здесь, а не финализатором при выгрузке домена (под mono он падает).
-            report.Dispose();
-            ((Control)workItem.View).Dispose();
         }
 
         /// <summary>
