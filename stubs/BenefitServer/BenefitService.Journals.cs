@@ -14,6 +14,7 @@ using GALBERIX.DorroDex.Entities.Drug;
 using GALBERIX.DorroDex.Entities.Drug.Directory;
 using GALBERIX.DorroDex.Entities.Inventory;
 using GALBERIX.DorroDex.Entities.Organizations;
+using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 
 namespace BenefitServer
@@ -21,17 +22,22 @@ namespace BenefitServer
     public partial class BenefitService
     {
         /// <summary>
-        /// Строка остатков вместе с документом, который ее сделал
+        /// Строка остатков вместе с документом, который ее сделал: его видом, номером, датой и ключом
+        /// его строк; у отпуска рецепта документа нет (вид «Рецепт», номер - серия и номер рецепта,
+        /// дата - дата отпуска)
         /// </summary>
         private class StockMove
         {
             public WarehouseDrugs Row;
             public Document Document;
             public DocumentType Type;
+            public string Number;
+            public DateTime Date;
+            public string Key;
         }
 
         /// <summary>
-        /// Все строки остатков хранимых документов с их документами
+        /// Все строки остатков хранимых документов и отпусков рецептов
         /// </summary>
         private List<StockMove> StockMoves()
         {
@@ -39,14 +45,23 @@ namespace BenefitServer
             lock (_stockRows)
                 documents = _stockRows.ToList();
             var moves = new List<StockMove>();
-            foreach (var document in documents.Where(d => !IsPrescriptionKey(d.Key)))
+            foreach (var document in documents)
             {
                 string[] key = document.Key.Split(':');
+                if (IsPrescriptionKey(document.Key))
+                {
+                    Prescription prescription = _store.All<Prescription>().FirstOrDefault(p => p.DocumentId == int.Parse(key[1]));
+                    if (prescription != null)
+                        moves.AddRange(document.Value.Select(r => new StockMove { Row = r, Type = DocumentType.Prescription, Key = document.Key,
+                            Number = prescription.PrescriptionSeries + " " + prescription.PrescriptionNumber, Date = prescription.ReleaseDate ?? prescription.ReleaseInputDate.Value }));
+                    continue;
+                }
                 Type type = typeof(Document).Assembly.GetTypes().First(t => t.Name == key[0]);
                 Document stored = _store.All(type).Cast<Document>().FirstOrDefault(d => d.Id == int.Parse(key[1]));
                 if (stored == null)
                     continue;
-                moves.AddRange(document.Value.Select(r => new StockMove { Row = r, Document = stored, Type = TypeOfDocument(type) }));
+                moves.AddRange(document.Value.Select(r => new StockMove { Row = r, Document = stored, Type = TypeOfDocument(type),
+                    Number = stored.DocNumber, Date = stored.DocDate, Key = document.Key }));
             }
             return moves;
         }
@@ -196,10 +211,15 @@ namespace BenefitServer
                 case "_contractor": return OrganizationName(DocumentField(document, "_contractorId"));
                 case "_inputDocumentNumber": return DocumentField(document, "_inputDocNum");
                 case "_inputDocumentDate": return DocumentField(document, "_inputDocDate");
+                // У акта излишков - номер его инвентаризации.
+                case "_inputDocNum":
+                    InventoryDocument inventory = _store.Find<InventoryDocument>(DocumentField(document, "_inventoryId"));
+                    return inventory == null ? null : inventory.DocNumber;
                 // Реквизиты поставщика (у прихода и возврата поставщику) - из хранимой организации.
                 case "_contractorCode": return ContractorField(document, "_code");
                 case "_contractorInn": return ContractorField(document, "_inn");
                 case "_contractorKpp": return ContractorField(document, "_kpp");
+                case "_contractorAddress":
                 case "_contractorLegalAddress": return AddressText((Address)ContractorField(document, "_legalAddress"));
                 case "_contractorPostalAddress": return AddressText((Address)ContractorField(document, "_postalAddress"));
                 // Закупка приходной накладной: вид закупки накладной и номер закупки.

@@ -72,7 +72,7 @@ namespace BenefitServer
             released = prescriptions.Where(p => p.State == PrescriptionState.Released && within(p.ReleaseDate, releaseStartDate, releaseEndDate)).ToList();
         }
         /// <summary>
-        /// Остатки и движение по строкам складских документов (BenefitService.Stock): остаток на
+        /// Остатки и движение по строкам складских документов и отпусков рецептов (BenefitService.Stock): остаток на
         /// начало - строки документов до начала периода, приход и расход - положительные и
         /// отрицательные строки документов периода (границы включительно), остаток на конец - их итог;
         /// строки отбираются фильтрами и складываются в дерево по группировкам по порядку
@@ -84,11 +84,10 @@ namespace BenefitServer
             // Период без конца - один день его начала (остатки на дату)
             DateTime end = filters.ContainsKey(CustomReportFilters.EndDate) ? ((DateTime)filters[CustomReportFilters.EndDate]).Date
                 : filters.ContainsKey(CustomReportFilters.StartDate) ? start : DateTime.MaxValue.Date;
-            List<KeyValuePair<Document, WarehouseDrugs>> rows = StockMoves()
-                .Where(m => m.Document.DocDate.Date <= end && (!filters.ContainsKey(CustomReportFilters.DocumentTypeList)
+            List<StockMove> rows = StockMoves()
+                .Where(m => m.Date.Date <= end && (!filters.ContainsKey(CustomReportFilters.DocumentTypeList)
                     || ((IEnumerable)filters[CustomReportFilters.DocumentTypeList]).Cast<object>().Any(t => Convert.ToInt32(t) == (int)m.Type))
-                    && Fits(m.Row, filters))
-                .Select(m => new KeyValuePair<Document, WarehouseDrugs>(m.Document, m.Row)).ToList();
+                    && Fits(m.Row, filters)).ToList();
             return Group(rows, grouping ?? new List<CustomReportGrouping>(), 0, start);
         }
 
@@ -111,24 +110,24 @@ namespace BenefitServer
         /// <summary>
         /// Группы уровня level: ключ и текст группировки, итоги строк группы и следующий уровень
         /// </summary>
-        private List<GroupingResult> Group(List<KeyValuePair<Document, WarehouseDrugs>> rows, List<CustomReportGrouping> grouping, int level, DateTime start)
+        private List<GroupingResult> Group(List<StockMove> rows, List<CustomReportGrouping> grouping, int level, DateTime start)
         {
             if (level >= grouping.Count)
                 return null;
             var result = new List<GroupingResult>();
             // Строки группируются по ключу; текст группы - первый заданный у ее строк
-            foreach (var group in rows.GroupBy(r => GroupKey(grouping[level], r.Key, r.Value).Key))
+            foreach (var group in rows.GroupBy(r => GroupKey(grouping[level], r).Key))
             {
                 var list = group.ToList();
-                string text = list.Select(r => GroupKey(grouping[level], r.Key, r.Value).Value).FirstOrDefault(t => t != null);
+                string text = list.Select(r => GroupKey(grouping[level], r).Value).FirstOrDefault(t => t != null);
                 var item = new GroupingResult(group.Key, text, Group(list, grouping, level + 1, start));
-                Func<KeyValuePair<Document, WarehouseDrugs>, bool> before = r => r.Key.DocDate.Date < start;
-                item.StartCount = list.Where(before).Sum(r => r.Value.DecimalCount);
-                item.StartSumPrice = list.Where(before).Sum(r => r.Value.DecimalCount * r.Value.Price);
-                item.InputCount = list.Where(r => !before(r) && r.Value.DecimalCount > 0).Sum(r => r.Value.DecimalCount);
-                item.InputSumPrice = list.Where(r => !before(r) && r.Value.DecimalCount > 0).Sum(r => r.Value.DecimalCount * r.Value.Price);
-                item.OutputCount = -list.Where(r => !before(r) && r.Value.DecimalCount < 0).Sum(r => r.Value.DecimalCount);
-                item.OutputSumPrice = -list.Where(r => !before(r) && r.Value.DecimalCount < 0).Sum(r => r.Value.DecimalCount * r.Value.Price);
+                Func<StockMove, bool> before = r => r.Date.Date < start;
+                item.StartCount = list.Where(before).Sum(r => r.Row.DecimalCount);
+                item.StartSumPrice = list.Where(before).Sum(r => r.Row.DecimalCount * r.Row.Price);
+                item.InputCount = list.Where(r => !before(r) && r.Row.DecimalCount > 0).Sum(r => r.Row.DecimalCount);
+                item.InputSumPrice = list.Where(r => !before(r) && r.Row.DecimalCount > 0).Sum(r => r.Row.DecimalCount * r.Row.Price);
+                item.OutputCount = -list.Where(r => !before(r) && r.Row.DecimalCount < 0).Sum(r => r.Row.DecimalCount);
+                item.OutputSumPrice = -list.Where(r => !before(r) && r.Row.DecimalCount < 0).Sum(r => r.Row.DecimalCount * r.Row.Price);
                 item.FinishCount = item.StartCount + item.InputCount - item.OutputCount;
                 item.FinishSumPrice = item.StartSumPrice + item.InputSumPrice - item.OutputSumPrice;
                 result.Add(item);
@@ -139,8 +138,9 @@ namespace BenefitServer
         /// <summary>
         /// Ключ (того типа, что ждет RemainsCustomReport.SetField) и текст группы строки
         /// </summary>
-        private KeyValuePair<object, string> GroupKey(CustomReportGrouping grouping, Document document, WarehouseDrugs row)
+        private KeyValuePair<object, string> GroupKey(CustomReportGrouping grouping, StockMove move)
         {
+            WarehouseDrugs row = move.Row;
             switch (grouping)
             {
                 case CustomReportGrouping.Drug:
@@ -164,16 +164,15 @@ namespace BenefitServer
                 case CustomReportGrouping.ExpDate:
                     return new KeyValuePair<object, string>(row.ExpirationDate ?? DateTime.MinValue, Convert.ToString(row.ExpirationDate));
                 case CustomReportGrouping.DocumentDate:
-                    return new KeyValuePair<object, string>((DateTime?)document.DocDate.Date, document.DocDate.ToShortDateString());
+                    return new KeyValuePair<object, string>((DateTime?)move.Date.Date, move.Date.ToShortDateString());
                 case CustomReportGrouping.DocumentText:
                     // Группа - текст документа: карточка товара читает его из Id группы
-                    string documentText = document.DocNumber + " от " + document.DocDate.ToShortDateString();
+                    string documentText = move.Number + " от " + move.Date.ToShortDateString();
                     return new KeyValuePair<object, string>(documentText, documentText);
                 case CustomReportGrouping.DocumentType:
-                    DocumentType type = TypeOfDocument(document.GetType());
-                    return new KeyValuePair<object, string>((int)type, TypeName(type));
+                    return new KeyValuePair<object, string>((int)move.Type, TypeName(move.Type));
                 case CustomReportGrouping.InputDocNum:
-                    return new KeyValuePair<object, string>(document.DocNumber, document.DocNumber);
+                    return new KeyValuePair<object, string>(move.Number, move.Number);
                 case CustomReportGrouping.HCU:
                     return new KeyValuePair<object, string>(row.HcuId ?? Guid.Empty, row.HcuName);
                 case CustomReportGrouping.Certificate:
@@ -184,7 +183,7 @@ namespace BenefitServer
                     // получатель - место, куда пришли
                     List<WarehouseDrugs> documentRows;
                     lock (_stockRows)
-                        documentRows = _stockRows[DocumentKey(document)];
+                        documentRows = _stockRows[move.Key];
                     WarehouseDrugs place = documentRows.FirstOrDefault(r => grouping == CustomReportGrouping.SourceOrganization ? r.DecimalCount < 0 : r.DecimalCount > 0);
                     Guid? organizationId = place != null ? place.OrganizationId : grouping == CustomReportGrouping.SourceOrganization ? row.ContractorId : null;
                     return new KeyValuePair<object, string>(organizationId ?? Guid.Empty, null);

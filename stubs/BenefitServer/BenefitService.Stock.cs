@@ -192,6 +192,17 @@ namespace BenefitServer
         }
 
         /// <summary>
+        /// Отдел, созданный для организации при запуске (первый отдел ее подразделений): в нем стоит
+        /// то, что пришло в аптеку; null, если у организации отделов нет
+        /// </summary>
+        private int? OwnDivision(Guid? organizationId)
+        {
+            List<Guid> subdivisions = _store.All<Subdivision>().Where(s => s.OrganizationId == organizationId).Select(s => s.Id.Value).ToList();
+            WarehouseDivision division = _store.All<WarehouseDivision>().FirstOrDefault(d => subdivisions.Contains(d.SubdivisionId));
+            return division == null ? (int?)null : division.Id;
+        }
+
+        /// <summary>
         /// Переносит строку остатка в другое место хранения
         /// </summary>
         private void MoveTo(WarehouseDrugs drug, Guid? organizationId, int? divisionId, Guid? hcuId)
@@ -303,13 +314,18 @@ namespace BenefitServer
         /// </summary>
         public int SaveInvoiceWP(InvoiceDocumentWP invoice, List<WarehouseDrugs> drugItems, Guid userId)
         {
-            return SaveMove(invoice, drugItems, d => MoveTo(d, invoice.PharmacyId, null, d.HcuId), d => EntityFields.Set(d, "_hcuId", null));
+            int? division = OwnDivision(invoice.PharmacyId);
+            return SaveMove(invoice, drugItems, d => MoveTo(d, invoice.PharmacyId, division, d.HcuId), d => EntityFields.Set(d, "_hcuId", null));
         }
         public void AcceptInvoiceWP(InvoiceDocumentWP invoice, Guid userId) { _store.Save(invoice); }
         public void SaveAcceptedDate(Document document, Guid userId) { _store.Save(document); }
         public int SaveInvoicePW(InvoiceDocumentPW invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, ConstDirectory.Inst.WarehouseId, invoice.WarehouseDivisionId, null)); }
         public void AcceptInvoicePW(InvoiceDocumentPW invoice, Guid userId) { _store.Save(invoice); }
-        public int SaveInvoicePP(InvoiceDocumentPP invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, d => MoveTo(d, invoice.DestinationPharmacyId, d.WarehouseDivisionID, invoice.DestinationHcuId)); }
+        public int SaveInvoicePP(InvoiceDocumentPP invoice, List<WarehouseDrugs> drugItems, Guid userId)
+        {
+            int? division = OwnDivision(invoice.DestinationPharmacyId);
+            return SaveMove(invoice, drugItems, d => MoveTo(d, invoice.DestinationPharmacyId, division, invoice.DestinationHcuId));
+        }
         public void AcceptInvoicePP(InvoiceDocumentPP invoice, Guid userId) { _store.Save(invoice); }
         public int SaveInvoiceWC(InvoiceDocumentWC invoice, List<WarehouseDrugs> drugItems, Guid userId) { return SaveMove(invoice, drugItems, null); }
         public InventoryDocument SaveInventory(InventoryDocument inventory, List<InventoryPosition> positions, Guid userId) { return SaveInventoryDocument(inventory, positions); }

@@ -15,6 +15,7 @@ using GALBERIX.DorroDex.Entities.Inventory;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
 using Client.Controls;
+using DevExpress.XtraGrid.Columns;
 using Client.Reports.Inventory;
 using Xunit;
 
@@ -201,6 +202,35 @@ namespace Client.Tests
             var card = (IView)SmartApplication.Instance.TabWorkspace.WorkItems.OfType<InvoiceWorkItem>().Last().View;
             Ui.WaitFor(() => card.BindingData.DataSource is InvoiceDocumentCW);
             Assert.Equal(invoice.Id, ((InvoiceDocumentCW)card.BindingData.DataSource).Id);
+        }
+
+        /// <summary>
+        /// The documents' journal of primary remains shows the supplier's legal address, and searches in
+        /// a row keep one organization column (the presenter adds it after each load)
+        /// </summary>
+        [Fact]
+        public void DocumentJournalOfInputRemainsShowsTheSuppliersAddressAndOneOrganizationColumnAfterSearches()
+        {
+            var supplier = new Organization(Proxy.Instance) { FullName = "Поставщик 9112", OrganizationType = OrganizationType.Vendor,
+                LegalAddress = new Address(Proxy.Instance) { City = "Томск", Street = "Ленина" } };
+            Guid supplierId = Proxy.Instance.SaveOrganization(supplier, User.Instance.UserId);
+            Proxy.Instance.SaveInputOldDrugDocument(EntityFields.Create<InputOldDrugDocument>("_docNumber", "О-9112", "_warehouseDivisionId", 1,
+                "_budget", (byte)1, "_contractorId", (Guid?)supplierId), new List<InvoiceCWDrugItem> {
+                EntityFields.Create<InvoiceCWDrugItem>("_drugId", 9112, "_count", 1m, "_drugPrice", 10m) }, User.Instance.UserId);
+
+            var view = (JournalPanel)new DocumentJournalWorkItem().View;
+            var search = (DocumentSearchPanel)view.Journal.JournalSearch;
+            search.DoctypesId = 9;
+            search.HcuLookUpEdit.EditValue = null;
+            for (int i = 0; i < 3; i++)
+            {
+                Click(search, "simpleButton1");
+                Ui.WaitFor(() => view.Journal.JournalGridView.GridControl.Enabled && view.Journal.JournalBindingSource.DataSource is List<InputOldDrugDocumentView>);
+            }
+            Assert.Null(_application.Message);
+            Assert.Single(view.Journal.JournalGridView.Columns.Cast<GridColumn>(), c => c.FieldName == "OrganizationName");
+            InputOldDrugDocumentView row = ((List<InputOldDrugDocumentView>)view.Journal.JournalBindingSource.DataSource).Single(r => r.DocumentNumber == "О-9112");
+            Assert.Equal("Томск, Ленина", row.ContractorAddress);
         }
 
         [Fact]

@@ -20,6 +20,7 @@ using GALBERIX.DorroDex.Entities.Prescriptions;
 using GALBERIX.DorroDex.Entities.Prescriptions.NotImported;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports;
 using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.Prescriptions;
+using GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMoving;
 using GALBERIX.DorroDex.Entities.ReportEntities.PensionerReport;
 using GALBERIX.ValidationErrors;
 using Xunit;
@@ -370,6 +371,47 @@ namespace Client.Tests
 
             prescription.Cancel();
             Assert.Equal(5, PharmacyRemains(pharmacy, 9903));
+        }
+
+        /// <summary>
+        /// What comes into a pharmacy stands in its own division, and a release is its outflow of type
+        /// «Рецепт»: the pharmacy's product card shows the supply and the release, the remains report
+        /// with «Рецепт» alone the release only
+        /// </summary>
+        [Fact]
+        public void ReleaseIsAnOutflowOfThePharmacysDivision_InItsProductCardAndTheRemainsReport()
+        {
+            OrganizationView pharmacy = Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_fullName", Comparison.Equal, "Аптека № 1")).Single();
+            OrganizationView hcu = Organization(OrganizationType.Hcu, "Поликлиника № 15");
+            Supply(pharmacy, 9905, 6);
+            Prescription prescription = WrittenOut(hcu, 9905);
+            prescription.PharmacyId = pharmacy.Id;
+            prescription.ReleaseDate = DateTime.Today;
+            prescription.ReleaseEmployee = User.Instance.UserId;
+            prescription.ReleaseApplicationMethod = "по 1 таблетке";
+            prescription.DrugsToRelease = Prescription.GetDrugsToRelease(Proxy.Instance, prescription.Id.Value, 9905, 1, pharmacy.Id, hcu.Id);
+            prescription.DrugsToRelease[0].ReleaseCount = 2;
+            prescription.Release();
+
+            SignIn("apteka", "apteka");
+            Directory<DrugView>.ClearCache();
+            var card = (ProductRegCardPanel)new ProductRegCardWorkItem().View;
+            WaitFor(() => card.Enabled && card.DrugBindingSource.DataSource is List<DrugView>);
+            ((LookUpEdit)card.GetControls()[2]).EditValue = User.Instance.WarehouseDivisionList[0];
+            ((LookUpEdit)card.GetControls()[3]).EditValue = 9905;
+            Click(card, "_refreshButton");
+            WaitFor(() => card.Enabled && card.PharmacyInputOutputViewBindingSource1.DataSource is List<InputOutputView>);
+            Assert.True(_application.Message == null, _application.Message);
+            Assert.Equal(6, ((List<InputOutputView>)card.PharmacyInputOutputViewBindingSource1.DataSource).Single().InputCount);
+            InputOutputView release = ((List<InputOutputView>)card.PharmacyInputOutputViewBindingSource2.DataSource).Single();
+            Assert.Equal(new object[] { "77-01 " + prescription.PrescriptionNumber, 2m, 20m },
+                new object[] { release.DocumentText.Split(new[] { " от " }, StringSplitOptions.None)[0], release.OutputCount, release.OutputSumPrice });
+
+            var filters = new Dictionary<CustomReportFilters, object> { { CustomReportFilters.StartDate, DateTime.Today }, { CustomReportFilters.EndDate, DateTime.Today },
+                { CustomReportFilters.DocumentTypeList, new List<object> { DocumentType.Prescription } } };
+            RemainsCustomReport row = RemainsCustomReport.GetRemains(Proxy.Instance, new List<CustomReportGrouping> { CustomReportGrouping.Drug },
+                CustomReportGrouping.None, filters, User.Instance.UserId).Single(r => r.Drug == "Препарат 9905");
+            Assert.Equal(new[] { 0m, 2m }, new[] { row.InputCount, row.OutputCount });
         }
 
         /// <summary>

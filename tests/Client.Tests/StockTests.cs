@@ -351,10 +351,11 @@ namespace Client.Tests
             Assert.True(_application.Message == null, _application.Message);
             Assert.NotSame(surplus, _application.TabWorkspace.WorkItems.OfType<Torg12ReportWorkItem>().Single().Presenter.Entity);
 
-            // Сохраненный акт второй раз не сохраняется, а открытый снова показывает свою позицию.
+            // Сохраненный акт второй раз не сохраняется, в журнале несет номер своей инвентаризации, а открытый снова показывает свою позицию.
             Assert.False(workItem.View.Controls.Find("_saveButton", true).Single().Enabled);
-            var saved = Open<InvoiceDocumentSurplus>(new InvoiceSurplusWorkItem(Directory<InvoiceDocumentSurplusView>.Get(Proxy.Instance,
-                new Condition("_id", Comparison.Equal, surplus.Id)).Single()));
+            InvoiceDocumentSurplusView row = Directory<InvoiceDocumentSurplusView>.Get(Proxy.Instance, new Condition("_id", Comparison.Equal, surplus.Id)).Single();
+            Assert.Equal("И-9201", row.InputDocNum);
+            var saved = Open<InvoiceDocumentSurplus>(new InvoiceSurplusWorkItem(row));
             Assert.Equal(2, saved.DocumentDrugItems.Single().Count);
         }
 

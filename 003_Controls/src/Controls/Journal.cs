@@ -18,7 +18,6 @@ namespace Client.Controls
         private readonly ToolStripItem _addButton;
         private readonly ToolStripItem _deleteButton;
         private IEntitySearch _journalSearch;
-        private Type _dataType;
 
         /// <summary>
         /// Двойной щелчок по записи.
@@ -168,26 +167,24 @@ namespace Client.Controls
         /// </summary>
         public void SetData<T>(List<T> data)
         {
-            if (_dataType != typeof(T))
-                _gridView.Columns.Clear();
+            // Колонки раскладываются заново при каждой загрузке: презентеры после нее добавляют,
+            // скрывают и сортируют их.
+            _gridView.Columns.Clear();
+            _gridView.SortInfo.Clear();
             // Таблица под Mono падает, если текущая строка прежнего списка за концом нового.
             _bindingSource.Position = 0;
             _bindingSource.DataSource = data;
-            if (_dataType != typeof(T))
+            foreach (PropertyInfo property in typeof(T).GetProperties())
             {
-                _dataType = typeof(T);
-                foreach (PropertyInfo property in _dataType.GetProperties())
-                {
-                    FieldAttribute field = (FieldAttribute)Attribute.GetCustomAttribute(property, typeof(FieldAttribute));
-                    if (field == null || _hideColumns.Contains(property.Name))
-                        continue;
-                    GridColumn column = new GridColumn();
-                    column.FieldName = property.Name;
-                    column.Caption = field.ViewName;
-                    column.Width = 120;
-                    column.OptionsColumn.AllowEdit = field.Editable;
-                    _gridView.Columns.Add(column);
-                }
+                FieldAttribute field = (FieldAttribute)Attribute.GetCustomAttribute(property, typeof(FieldAttribute));
+                if (field == null || _hideColumns.Contains(property.Name))
+                    continue;
+                GridColumn column = new GridColumn();
+                column.FieldName = property.Name;
+                column.Caption = field.ViewName;
+                column.Width = 120;
+                column.OptionsColumn.AllowEdit = field.Editable;
+                _gridView.Columns.Add(column);
             }
         }
 
