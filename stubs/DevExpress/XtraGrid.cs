@@ -165,8 +165,18 @@ namespace DevExpress.XtraGrid
         /// без извещения, показывается заново до щелчка или клавиши: иначе Mono падает на позиции,
         /// которой в нем уже нет.
         /// </summary>
-        private class GridDataView : DataGridView
+        internal class GridDataView : DataGridView
         {
+            /// <summary>
+            /// Прокручивает к первой колонке: Mono, когда колонки убраны, прокрутку не сбрасывает и
+            /// рисует колонку за их концом.
+            /// </summary>
+            public void ScrollToFirstColumn()
+            {
+                HorizontalScrollBar.Value = 0;
+                OnResize(EventArgs.Empty);
+            }
+
             protected override bool ProcessDialogKey(Keys keyData)
             {
                 if ((keyData & Keys.KeyCode) == Keys.Enter && !IsCurrentCellInEditMode) return true;
@@ -393,6 +403,7 @@ namespace DevExpress.XtraGrid.Views.Grid
             if (_gridControl == null) return;
             DataGridView grid = _gridControl.Grid;
             PropertyDescriptorCollection properties = ListBindingHelper.GetListItemProperties(grid.DataSource);
+            ((GridControl.GridDataView)grid).ScrollToFirstColumn();
             grid.Columns.Clear();
             // Видимые колонки идут в своем порядке, а колонка с местом (VisibleIndex) встает на него.
             var shown = _columns.Where(c => c.Visible && c.VisibleIndex < 0).ToList();

@@ -231,6 +231,26 @@ namespace Client.Tests
             }
         }
 
+        /// <summary>
+        /// A journal scrolled to its last column draws the fewer columns of the rows it gets next
+        /// </summary>
+        [Fact]
+        public void Journal_ScrolledToItsLastColumn_DrawsTheFewerColumnsOfNewRows()
+        {
+            using (Form form = new Form { Width = 300 })
+            {
+                Journal journal = new Journal { Dock = DockStyle.Fill };
+                form.Controls.Add(journal);
+                form.Show();
+                journal.SetData(new List<PatientView> { new PatientView() });
+                DataGridView grid = journal.JournalGridView.GridControl.Controls.OfType<DataGridView>().Single();
+                grid.CurrentCell = grid.Rows[0].Cells[grid.Columns.Count - 1];
+                journal.SetData(new List<GALBERIX.DorroDex.Entities.Documents.InvoiceDocumentSurplusView>());
+                using (var picture = new System.Drawing.Bitmap(grid.Width, grid.Height))
+                    grid.DrawToBitmap(picture, new System.Drawing.Rectangle(0, 0, grid.Width, grid.Height));
+            }
+        }
+
         [Fact]
         public void Journal_ShownDeleteButton_AsksToDelete()
         {
