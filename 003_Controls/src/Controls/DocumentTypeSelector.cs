@@ -17,6 +17,7 @@ namespace Client.Controls
         public DocumentTypeSelector()
         {
             _typesEdit.Dock = DockStyle.Fill;
+            _typesEdit.Properties.Buttons.Add(new EditorButton(ButtonPredefines.Combo));
             foreach (ByteRef type in ConstDirectory.Inst.MovingDocTypes)
                 _typesEdit.Properties.Items.Add(new CheckedListBoxItem(type.Id, type.Value));
             Controls.Add(_typesEdit);
