@@ -85,6 +85,18 @@ namespace Client.Tests
         }
 
         /// <summary>
+        /// The pharmacy's release today of the written-out prescription: its batches of drugId
+        /// </summary>
+        private static List<DrugsToRelease> ForRelease(Prescription prescription, OrganizationView pharmacy, OrganizationView hcu, int drugId)
+        {
+            prescription.PharmacyId = pharmacy.Id;
+            prescription.ReleaseDate = DateTime.Today;
+            prescription.ReleaseEmployee = User.Instance.UserId;
+            prescription.ReleaseApplicationMethod = "по 1 таблетке";
+            return Prescription.GetDrugsToRelease(Proxy.Instance, prescription.Id.Value, drugId, 1, pharmacy.Id, hcu.Id);
+        }
+
+        /// <summary>
         /// Runs the action, closing the message boxes it shows (as the user who reads and closes
         /// them)
         /// </summary>
@@ -348,12 +360,7 @@ namespace Client.Tests
             OrganizationView hcu = Organization(OrganizationType.Hcu, "Поликлиника № 12");
             Supply(pharmacy, 9903, 5);
             Prescription prescription = WrittenOut(hcu, 9903);
-            prescription.PharmacyId = pharmacy.Id;
-            prescription.ReleaseDate = DateTime.Today;
-            prescription.ReleaseEmployee = User.Instance.UserId;
-            prescription.ReleaseApplicationMethod = "по 1 таблетке";
-
-            List<DrugsToRelease> drugs = Prescription.GetDrugsToRelease(Proxy.Instance, prescription.Id.Value, 9903, 1, pharmacy.Id, hcu.Id);
+            List<DrugsToRelease> drugs = ForRelease(prescription, pharmacy, hcu, 9903);
             Assert.Equal(5, drugs.Single().Count);
             drugs[0].ReleaseCount = 6;
             prescription.DrugsToRelease = drugs;
@@ -385,11 +392,7 @@ namespace Client.Tests
             OrganizationView hcu = Organization(OrganizationType.Hcu, "Поликлиника № 15");
             Supply(pharmacy, 9905, 6);
             Prescription prescription = WrittenOut(hcu, 9905);
-            prescription.PharmacyId = pharmacy.Id;
-            prescription.ReleaseDate = DateTime.Today;
-            prescription.ReleaseEmployee = User.Instance.UserId;
-            prescription.ReleaseApplicationMethod = "по 1 таблетке";
-            prescription.DrugsToRelease = Prescription.GetDrugsToRelease(Proxy.Instance, prescription.Id.Value, 9905, 1, pharmacy.Id, hcu.Id);
+            prescription.DrugsToRelease = ForRelease(prescription, pharmacy, hcu, 9905);
             prescription.DrugsToRelease[0].ReleaseCount = 2;
             prescription.Release();
 
