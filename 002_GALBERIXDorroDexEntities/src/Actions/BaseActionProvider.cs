@@ -138,7 +138,9 @@ namespace GALBERIX.DorroDex.Entities.Actions
             // Проверяем организацию - назначения
             if (User.Instance.OrganizationId != document.DocumentDestOrgId
                 ||
-                !document.Id.HasValue)
+                !document.Id.HasValue
+                ||
+                !User.Instance.Actions.Contains(action))
             {
                 results.AddResult(new ValidationResult("Недостаточно прав для создания или изменения документа", this, null, null, null));
             }
