@@ -152,7 +152,7 @@ namespace GALBERIX.DorroDex.Entities.Benefit
         public void AddBenefit()
         {
             // База и основные поля
-            if (_patient != null)
+            if (Patient != null)
             {
                 // Guards against registering the same benefit twice on the in-memory patient;
                 // Contains relies on the equality of Benefit.
