@@ -33,6 +33,7 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
 
 		public void ClearCache<TEntityType>()
 		{
+			lock (this)
 			for (int i = 0; i < _directories.Count; i++)
 			{
 				foreach (Query q in _directories.Keys)
@@ -41,12 +42,14 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
 					{
 						_directories.Remove(q);
 						_putTimes.Remove(q);
+						i--;
 						// Removing a key invalidates the enumerator, so each pass removes one
 						// match and then starts the enumeration over.
 						break;
 					}
 				}
 			}
+			lock (_lockerCd)
 			for (int i = 0; i < _localCacheDirectories.Count; i++)
 			{
 				foreach (Type q in _localCacheDirectories.Keys)
@@ -72,6 +75,7 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
 			{
 				Query q = new Query(dt, condition, maxCount);
 				object dir;
+				lock (this)
 				if (_directories.TryGetValue(q, out dir))
 				{
 					CacheableAttribute a = (CacheableAttribute) pam[0];
@@ -128,6 +132,11 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
 							curEnt = (List<Directory>) _localCacheDirectories[directoryType];
 						}
 					}
+					else
+					{
+						needToUpdate = false;
+						curEnt = (List<Directory>) _localCacheDirectories[directoryType];
+					}
 				}
 				if (needToUpdate)
 				{
@@ -136,8 +145,6 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
 						(Directory)CreateObject(directoryType)
 						, localVer
 						, User.Instance.UserId);
-					// The put time is recorded before the file load and merge.
-					_localCachePutTimes.Add(directoryType, DateTime.Now);
 					try
 					{
 						curEnt = FileSystemMapper.Instance.LoadDirectory(directoryType);
@@ -165,6 +172,8 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
 						FileSystemMapper.Instance.SaveDirectory(directoryType, newVer, curEnt);
 					}
 					_localCacheDirectories.Add(directoryType, curEnt);
+					// The put time is recorded after the file load and merge.
+					_localCachePutTimes.Add(directoryType, DateTime.Now);
 				}
 
 				#endregion
@@ -260,7 +269,7 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
 				// anchors make the whole field value match.
 				str = "^" + Regex.Escape(str) + "$";
 				str = str.Replace("%", ".*");
-				bool ypa = Regex.IsMatch(cur, str, RegexOptions.Compiled);
+				bool ypa = cur != null && Regex.IsMatch(cur, str, RegexOptions.Compiled);
 				switch (co.Comparison)
 				{
 					case Comparison.Equal:
@@ -275,9 +284,9 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
 			switch (co.Comparison)
 			{
 				case Comparison.Equal:
-					return currentObj.Equals(co.Value);
+					return object.Equals(currentObj, co.Value);
 				case Comparison.NotEqual:
-					return !currentObj.Equals(co.Value);
+					return !object.Equals(currentObj, co.Value);
 				default:
 					throw new Exception();
 			}
