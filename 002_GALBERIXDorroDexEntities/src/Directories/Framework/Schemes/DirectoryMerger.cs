@@ -61,7 +61,7 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework.Schemes
                         directory.Remove(directory.Find(delegate(Directory findingDirectory)
                         {
                             object t = field.GetValue(findingDirectory);
-                            return updateId.Equals(t);
+                            return updateId != null && updateId.Equals(t);
                         }));
                     }
                 }
