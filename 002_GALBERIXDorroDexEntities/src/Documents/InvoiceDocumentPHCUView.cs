@@ -149,12 +149,12 @@ namespace GALBERIX.DorroDex.Entities.Documents
         }
 
         /// <summary>
-        /// The type returned here differs from the type GetExtendEntity loads, so callers cannot
+        /// The type returned here is the type GetExtendEntity loads, so callers can
         /// assume the two agree.
         /// </summary>
         public Type GetExtendEntityType()
         {
-            return typeof(InvoiceDocumentPP);
+            return typeof(InvoiceDocumentPHCU);
         }
     }
 }
