@@ -135,7 +135,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
             // row read back by it.
             if (!_id.HasValue)
             {
-                _id = this.DataProxy.SaveInvoicePHCU(this, _warehouseDrugs, User.Instance.UserId);
+                _id = this.DataProxy.SaveInvoicePHCU(this, WarehouseDrugs, User.Instance.UserId);
                 // The condition names the field _id as a string, so the compiler will not catch a
                 // rename.
                 var invoice = Directory<InvoiceDocumentPHCU>.GetSingle(DataProxy, new Condition("_id", Comparison.Equal, _id));
@@ -147,7 +147,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
             {
                 // An existing document keeps its id and number, so the returned value is not
                 // needed.
-                DataProxy.SaveInvoicePHCU(this, _warehouseDrugs, User.Instance.UserId);
+                DataProxy.SaveInvoicePHCU(this, WarehouseDrugs, User.Instance.UserId);
             }
         }
 

@@ -144,13 +144,13 @@ namespace GALBERIX.DorroDex.Entities.Documents
                 {
                     // A new invoice gets its id from the insert and is then reread to learn the
                     // server-assigned number.
-                    _id = DataProxy.SaveInvoicePP(this, _warehouseDrugs, User.Instance.UserId);
+                    _id = DataProxy.SaveInvoicePP(this, WarehouseDrugs, User.Instance.UserId);
 
                     var res = Directory<InvoiceDocumentPP>.GetSingle(DataProxy, new Condition("_id", Comparison.Equal, _id));
                     _docNumber = res._docNumber;
                 }
                 else
-                    DataProxy.SaveInvoicePP(this, _warehouseDrugs, User.Instance.UserId);
+                    DataProxy.SaveInvoicePP(this, WarehouseDrugs, User.Instance.UserId);
             }
         }
 

@@ -169,7 +169,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
             // A null _id marks a new document; the id is only assigned by the first save.
             if (_id == null)
             {
-                _id = DataProxy.SaveInvoicePW(this, _warehouseDrugs,
+                _id = DataProxy.SaveInvoicePW(this, WarehouseDrugs,
                 User.Instance.UserId);
 
                 // Re-read after insert because the document number is assigned on the server side
@@ -184,7 +184,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
             else
             {
                 // Existing document: the returned id is ignored since it is already known.
-                DataProxy.SaveInvoicePW(this, _warehouseDrugs,
+                DataProxy.SaveInvoicePW(this, WarehouseDrugs,
                 User.Instance.UserId);
             }
 

@@ -101,7 +101,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
                 // The document number is assigned by the database, so after the first insert the
                 // row is read back to fill _docNumber. Without this step a new document would have
                 // no number until it is reloaded.
-                _id = DataProxy.SaveInvoiceWC(this, _warehouseDrugs, User.Instance.UserId);
+                _id = DataProxy.SaveInvoiceWC(this, WarehouseDrugs, User.Instance.UserId);
                 // Если документ ввели первый раз, то надо подтянуть номер документа из БД.
                 var invoice = Directory<InvoiceDocumentWC>.GetSingle(
                     DataProxy,
@@ -110,7 +110,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
             }
             else
             {
-                DataProxy.SaveInvoiceWC(this, _warehouseDrugs, User.Instance.UserId);
+                DataProxy.SaveInvoiceWC(this, WarehouseDrugs, User.Instance.UserId);
             }        
         }
 

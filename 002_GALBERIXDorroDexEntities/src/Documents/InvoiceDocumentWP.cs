@@ -140,13 +140,13 @@ namespace GALBERIX.DorroDex.Entities.Documents
                 {
                     // The number is assigned on the data side, so it is fetched by the new id
                     // right after the insert.
-                    _id = DataProxy.SaveInvoiceWP(this, _warehouseDrugs, User.Instance.UserId);
+                    _id = DataProxy.SaveInvoiceWP(this, WarehouseDrugs, User.Instance.UserId);
                     var doc = Directory<InvoiceDocumentWP>.GetSingle(DataProxy, new Condition("_id", Comparison.Equal, _id));
                     _docNumber = doc._docNumber;
                 }
                 else
                 {
-                    DataProxy.SaveInvoiceWP(this, _warehouseDrugs, User.Instance.UserId);
+                    DataProxy.SaveInvoiceWP(this, WarehouseDrugs, User.Instance.UserId);
                 }
             }
         }

@@ -122,7 +122,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
             {
                 // Passes the backing field, which may be null if the list was replaced with null
                 // and never read.
-                _id = DataProxy.SaveInvoiceWW(this, _warehouseDrugs, User.Instance.UserId);
+                _id = DataProxy.SaveInvoiceWW(this, WarehouseDrugs, User.Instance.UserId);
 
                 // The number is assigned on the server during the insert, so the row is reread to
                 // pick it up; updates keep the existing number.
@@ -130,7 +130,7 @@ namespace GALBERIX.DorroDex.Entities.Documents
                 _docNumber = res._docNumber;
             }
             else
-                DataProxy.SaveInvoiceWW(this, _warehouseDrugs, User.Instance.UserId);
+                DataProxy.SaveInvoiceWW(this, WarehouseDrugs, User.Instance.UserId);
         }
 
         /// <summary>
