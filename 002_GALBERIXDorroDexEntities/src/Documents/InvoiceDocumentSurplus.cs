@@ -45,6 +45,8 @@ namespace GALBERIX.DorroDex.Entities.Documents
             get { return _inventoryId; }
             set
             {
+                if (_inventoryId != value)
+                    _inventory = null;
                 _inventoryId = value;
                 Saved = false;
             }
@@ -52,8 +54,8 @@ namespace GALBERIX.DorroDex.Entities.Documents
 
         /// <summary>
         /// Loaded on first use and cached. If no inventory matches _inventoryId, indexing the empty
-        /// result throws. Changing InventoryId does not clear the cache, so a stale inventory stays
-        /// in use.
+        /// result throws. Changing InventoryId clears the cache, so the new inventory is loaded on
+        /// next use.
         /// </summary>
         InventoryDocument Inventory
         {
