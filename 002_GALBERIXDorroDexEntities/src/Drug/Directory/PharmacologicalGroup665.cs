@@ -75,8 +75,15 @@ namespace GALBERIX.DorroDex.Entities.Drug.Directory
         public Int32 Number
         {
             get { return this._number; }
-            // Unlike Name and Deleted, changing Number does not clear Saved.
-            set { this._number = value; }
+            // Like Name and Deleted, only a changed value marks the entity unsaved.
+            set
+            {
+                if (this._number != value)
+                {
+                    this._number = value;
+                    this.Saved = false;
+                }
+            }
         }
 
         public void Save()
