@@ -330,12 +330,15 @@ namespace GALBERIX.DorroDex.Entities.Drug
         {
             get
             {
-                // Loaded only once and not refreshed when DrugId changes. Indexing [0] throws if
-                // the proxy finds no row, for example when DrugId is null.
-                if (_drug == null)
+                // Reloaded whenever the cached drug belongs to another DrugId. When the proxy finds
+                // no row, for example when DrugId is null, an empty DrugDirectory is cached.
+                if (_drug == null || _drug.Id != _drugId)
                     if (DataProxy != null)
-                        _drug = Directory<DrugDirectory>.Get(DataProxy, new Condition("_id", Comparison.Equal, _drugId))[0];
-                    else
+                    {
+                        var list = Directory<DrugDirectory>.Get(DataProxy, new Condition("_id", Comparison.Equal, _drugId));
+                        _drug = (list.Count > 0) ? list[0] : new DrugDirectory();
+                    }
+                    else if (_drug == null)
                         _drug = new DrugDirectory();
                 return _drug;
             }
@@ -589,24 +592,23 @@ namespace GALBERIX.DorroDex.Entities.Drug
             get { return _deficitCount; }
             set
             {
+                // The quantity by document is taken from the current Count and deficit.
+                _countByDocument = _count + _deficitCount;
+
                 // A positive deficit clears the surplus before the cap is checked.
                 if (value > 0)
                     _surplusCount = 0;
 
-                // The cap tests the remainder before the new value is subtracted. When that
-                // remainder is negative, the deficit takes that negative figure instead of the
-                // requested value.
-                if (_count - _otherWriteOffCount + _surplusCount - _analysisCount - _breakCount < 0)
+                // The cap keeps the deficit within the remainder and never below zero.
+                if (_countByDocument - _otherWriteOffCount + _surplusCount - _analysisCount - _breakCount - value < 0)
                 {
-                    _deficitCount = _count - _otherWriteOffCount + _surplusCount - _analysisCount - _breakCount;
+                    _deficitCount = Math.Max(0, _countByDocument - _otherWriteOffCount + _surplusCount - _analysisCount - _breakCount);
                 }
                 else
                 {
                 _deficitCount = value;
                 }
-                // Count is re-derived from the last stored _countByDocument. That field only
-                // changes when CountByDocument is read or set, so read it first, or Count is taken
-                // from a stale or zero base.
+                // Count is re-derived from the quantity by document computed above.
                 _count = _countByDocument - _deficitCount;
             }
         }
