@@ -492,7 +492,7 @@ namespace GALBERIX.DorroDex.Entities.Drug
         /// <summary>
         /// Поставщик с данными документа, по которому пришло лекарство
         /// </summary>
-        public String FullContractorName { get { return this._contractor + (String.IsNullOrEmpty(this._contractorCity) ? "" : ", ") + this._contractorCity + ", счет-фактура № " + this._inputDocumentNumber + " от " + this._invoiceCreatedDate.ToString("dd.MM.yyyy"); } }
+        public String FullContractorName { get { return this._contractor + (String.IsNullOrEmpty(this._contractorCity) ? "" : ", ") + this._contractorCity + ", счет-фактура № " + this._inputDocumentNumber + " от " + this._inputDocumentDate.ToString("dd.MM.yyyy"); } }
 
         /// <summary>
         /// Если препарат принадлежит ЛПУ, то идентификатор ЛПУ
