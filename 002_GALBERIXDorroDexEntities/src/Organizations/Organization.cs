@@ -91,10 +91,10 @@ namespace GALBERIX.DorroDex.Entities.Organizations
             }
             set
             {
-                _legalAddress = value;
-                // Assigning null throws here, because Equals is called on the new value.
-                if ((_legalAddress.Equals(value) && value.Saved == false) || !_legalAddress.Equals(value))
+                // Assigning null, or replacing a null address, always marks the organization unsaved.
+                if (_legalAddress == null || value == null || (_legalAddress.Equals(value) && value.Saved == false) || !_legalAddress.Equals(value))
                     Saved = false;
+                _legalAddress = value;
             }
         }
 
@@ -117,9 +117,9 @@ namespace GALBERIX.DorroDex.Entities.Organizations
             }
             set
             {
-                _postalAddress = value;                
-                if ((_postalAddress.Equals(value) && value.Saved == false) || !_postalAddress.Equals(value))
+                if (_postalAddress == null || value == null || (_postalAddress.Equals(value) && value.Saved == false) || !_postalAddress.Equals(value))
                     Saved = false;
+                _postalAddress = value;                
             }
         }
 
