@@ -163,12 +163,13 @@ namespace GALBERIX.DorroDex.Entities.Person
         }
 
         /// <summary>
-        /// Writes straight through DataProxy and does not touch the cached _roles, so Roles may
-        /// still return the list read before this call.
+        /// Writes straight through DataProxy and keeps the given list as the cached _roles, so
+        /// Roles returns it.
         /// </summary>
         public void SetRoles(List<Role> roles)
         {
             DataProxy.SetEmployeeRoles(this, roles, User.Instance.UserId);
+            _roles = roles;
         }
 
         /// <summary>
