@@ -96,10 +96,7 @@ namespace GALBERIX.DorroDex.Entities.Person
 
         public Int32 EmployeePermissionCodeId { get { return this._employeePermissionCodeId; } }
 
-        /// <summary>
-        /// Starts as one space, so the getter's lookup does not run while this value is kept.
-        /// </summary>
-        private String _hcuHeader = " ";
+        private String _hcuHeader;
 
         /// <summary>
         /// ФИО руководителя учреждения, в котором работает сотрудник

@@ -126,7 +126,7 @@ namespace GALBERIX.DorroDex.Entities.Person.UserRoleManagement
             get { return _actionId; }
         }
 
-        private string _hcuHeader = " ";
+        private string _hcuHeader = null;
         /// <summary>
         /// Главный врач
         /// </summary>
