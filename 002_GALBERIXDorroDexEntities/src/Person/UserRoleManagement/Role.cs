@@ -17,7 +17,7 @@ namespace GALBERIX.DorroDex.Entities.Person.UserRoleManagement
         private int? _id;
         [DataMember, FieldMap("Наименование")]
         private string _name;
-        private bool _actionsChanged;
+        private bool _actionsChanged = true;
 
         public override object Identifier
         {
@@ -51,8 +51,9 @@ namespace GALBERIX.DorroDex.Entities.Person.UserRoleManagement
         }
 
         /// <summary>
-        /// Without a proxy the cached list is returned, initially empty. With a proxy it refetches
-        /// after AddAction or RemoveAction. The change flag is cleared even when no fetch happened.
+        /// Without a proxy the cached list is returned, initially empty. With a proxy it fetches on
+        /// the first read and again after AddAction or RemoveAction. The change flag is cleared
+        /// even when no fetch happened.
         /// </summary>
         public List<Action> Actions
         {
