@@ -484,7 +484,7 @@ namespace GALBERIX.DorroDex.Entities.Prescriptions
 			}
 
 			ValidationResults res = new ValidationResults();
-			if (_state != PrescriptionState.Written &&
+			if (State != PrescriptionState.Written &&
 				_state != PrescriptionState.Deferred &&
 				_state != PrescriptionState.Released &&
 				_state != PrescriptionState.Expired)
@@ -513,7 +513,7 @@ namespace GALBERIX.DorroDex.Entities.Prescriptions
 			// this point. The "Release" ruleset checks the release date, employee and application
 			// method.
 			res = Microsoft.Practices.EnterpriseLibrary.Validation.Validation.Validate(this, "Release");
-			int totalReleaseCount = 0;
+			decimal totalReleaseCount = 0;
 			if (_drugsToRelease == null || _drugsToRelease.Count == 0)
 			{
 				ValidationResult r = new ValidationResult("Необходимо выбрать ЛС из имеющихся в аптеке",
@@ -527,7 +527,7 @@ namespace GALBERIX.DorroDex.Entities.Prescriptions
 					// Whole units and fractional parts are summed into one number only to test
 					// that something is released. The total mixes units and is not a real
 					// quantity.
-					totalReleaseCount += dr.ReleaseCount + dr.ReleasePartCount;
+					totalReleaseCount += dr.ReleaseCount + dr.ReleasePartCount + dr.ReleaseDecimalCount;
 					if (dr.ReleaseCount < 0 || dr.ReleasePartCount < 0)
 					{
 						ValidationResult r = new ValidationResult("Для " + dr.Name + " серия " + dr.Series + " указано отрицательное количество",
@@ -572,7 +572,7 @@ namespace GALBERIX.DorroDex.Entities.Prescriptions
 		{
 			ValidationResults res = Microsoft.Practices.EnterpriseLibrary.Validation.Validation.Validate(this, "User");
 			// Deferring an already deferred prescription is allowed, so Defer can be called again.
-			if (_state != PrescriptionState.Written && _state != PrescriptionState.Deferred)
+			if (State != PrescriptionState.Written && _state != PrescriptionState.Deferred)
 			{
 				ValidationResult r = new ValidationResult("Нельзя отсрочить рецепт, состояние которого не \"выписан\"",
 				                                          this, "_state: " + _state, null, null);
@@ -620,7 +620,7 @@ namespace GALBERIX.DorroDex.Entities.Prescriptions
 					res.AddResult(new ValidationResult("Фасовка должна быть больше 0", this, "_packing", null, null));
 				}
 			}
-			if (_writeOutDrugCount == 0 && _writeOutPartCount == 0)
+			if (WriteOutDrugCount == 0 && _writeOutPartCount == 0)
 			{
 				res.AddResult(new ValidationResult("Не указано количество ЛС", this, null, null, null));
 			}
@@ -1060,10 +1060,9 @@ namespace GALBERIX.DorroDex.Entities.Prescriptions
 			{
 				if (_courseOfMedicalTreatment != value)
 				{
-					// Any non-zero value is stored as 1, so only "zero" versus "non-zero"
-					// survives; a course of 3 months is read back as 1. The comparison above uses
-					// the incoming value, so setting 3 and then 3 again writes 1 both times.
-					_courseOfMedicalTreatment = (byte?) (value == 0 ? 0 : 1);
+					// Stored as the code of ConstDirectory.Course: zero stays 0, any other value
+					// becomes 1, and null stays null.
+					_courseOfMedicalTreatment = value == null ? null : (byte?) (value == 0 ? 0 : 1);
 					Saved = false;
 				}
 			}
