@@ -62,8 +62,9 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports
         }
 
         /// <summary>
-        /// The only total without a Field label, so it is left out of labelled display columns.
+        /// Quantity at the start of the period.
         /// </summary>
+        [Field("StartCount")]
         public decimal StartCount
         {
             get { return _startCount; }
