@@ -383,6 +383,7 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.Prescriptions
                 result = new List<PrescriptionsCustomReport>();
 
             bool isCurrentUsed = false;
+            int startCount = result.Count;
             PrescriptionsCustomReport item;
             foreach (var prescription in prescriptions)
             {
@@ -403,11 +404,12 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.Prescriptions
                 {
                     // Each later child gets a clone of the parent as it stands now. That includes
                     // fields the previous sibling set at this level and deeper. The clone goes
-                    // directly after the parent, and SetField then overwrites this level's field.
+                    // after the rows already built from the parent, and SetField then overwrites
+                    // this level's field.
                     if (isCurrentUsed)
                     {
                         item = current.Clone();
-                        result.Insert(result.IndexOf(current) + 1, item);
+                        result.Insert(result.IndexOf(current) + 1 + (result.Count - startCount), item);
                     }
                 }
 
