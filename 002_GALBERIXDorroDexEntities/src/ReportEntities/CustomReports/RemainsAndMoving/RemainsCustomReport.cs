@@ -556,11 +556,12 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMovi
             {
                 // Reset on every call, so the reuse applies only to the first item at each level.
                 bool copy = false;
+                int insertAt = 0;
 
                 // Flattens a subtree: each path to a leaf becomes one row holding the fields of
                 // every level on it. The first item reuses the row passed in; each later item
-                // clones it and is inserted right after it, so children a, b, c come out in the
-                // order a, c, b.
+                // clones it and is inserted after the rows of the previous sibling, so children
+                // a, b, c keep their order.
                 foreach (var item in remains)
                 {
                     RemainsCustomReport temp = null;
@@ -574,6 +575,7 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMovi
                     {
                         temp = current;
                         copy = true;
+                        insertAt = result.IndexOf(current) + 1;
                     }
                     else if (result.Contains(current))
                     {
@@ -583,7 +585,7 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMovi
                             // those of the first sibling and its descendants; they stay unless
                             // this item's own levels overwrite them.
                             temp = current.Clone();
-                            result.Insert(result.IndexOf(current) + 1, temp);
+                            result.Insert(insertAt++, temp);
                         }
                     }
 
@@ -595,7 +597,9 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMovi
 
                     if ((item.List != null) && (item.List.Count != 0))
                     {
+                        int countBefore = result.Count;
                         result = ConvertLevel(item.List, grouping, level + 1, result, temp);
+                        insertAt += result.Count - countBefore;
                     }
                 }
             }
@@ -621,6 +625,7 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMovi
             }
 
             bool copy = false;
+            int startCount = result.Count;
 
             // Unlike the other overload there is no null check, so remains must not be null.
             foreach (var item in remains)
@@ -641,7 +646,7 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMovi
                     if (copy)
                     {
                         temp = current.Clone();
-                        result.Insert(result.IndexOf(current) + 1, temp);
+                        result.Insert(result.IndexOf(current) + 1 + (result.Count - startCount), temp);
                     }
                 }
 
