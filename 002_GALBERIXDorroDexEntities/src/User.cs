@@ -25,9 +25,12 @@ namespace GALBERIX.DorroDex.Entities
                 }
 
                 // In service mode a thread that never called RegisterForCurrentThread gets null
-                // here, so callers must register first. The dictionary is read without taking
+                // here, so callers must register first. The dictionary is read under
                 // _usersLocker.
-                return !_users.ContainsKey(Thread.CurrentThread.ManagedThreadId) ? null : _users[Thread.CurrentThread.ManagedThreadId];
+                lock (_usersLocker)
+                {
+                    return !_users.ContainsKey(Thread.CurrentThread.ManagedThreadId) ? null : _users[Thread.CurrentThread.ManagedThreadId];
+                }
             }
         }
         #endregion
