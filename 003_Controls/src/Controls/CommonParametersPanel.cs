@@ -397,8 +397,7 @@ namespace Client.Controls
 
         /// <summary>
         /// Items are the division names taken from DataSource only when it is a
-        /// List&lt;WarehouseDivision&gt;. This rebuild ignores the selected budget until the budget
-        /// changes again.
+        /// List&lt;WarehouseDivision&gt;. Once a budget is selected, the items are filtered by it.
         /// </summary>
         private void _warehouseDivisionBindingSource_ListChanged(object sender, ListChangedEventArgs e)
         {
@@ -411,6 +410,10 @@ namespace Client.Controls
                     _warehouseDivisionComboBoxEdit.Properties.Items.Add(wd.Name);
                 }
             }
+            if (_reportParameters.Budget != null)
+                _budgetLookUpEdit_EditValueChanged(null, EventArgs.Empty);
+            else
+                _warehouseDivisionComboBoxEdit_EditValueChanged(null, EventArgs.Empty);
         }
 
         private void FilterButton_Click(object sender, EventArgs e)
@@ -517,7 +520,7 @@ namespace Client.Controls
 
     /// <summary>
     /// Filters starts as an empty instance, so it is not null before the filter dialog is used.
-    /// WarehouseDivisionList stays null until a division or budget change.
+    /// WarehouseDivisionList stays null until the divisions load or a division or budget changes.
     /// </summary>
     public class ReportParameters
     {
