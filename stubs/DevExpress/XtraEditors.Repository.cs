@@ -309,9 +309,15 @@ namespace DevExpress.XtraEditors.Repository
         /// </summary>
         public object GetDataSourceValue(LookUpColumnInfo column, int rowIndex)
         {
+            return GetDataSourceValue(column == null ? DisplayMember : column.FieldName, rowIndex);
+        }
+
+        /// <summary>Значение поля fieldName в строке rowIndex источника данных.</summary>
+        public object GetDataSourceValue(string fieldName, int rowIndex)
+        {
             IList list = List;
             if (rowIndex < 0 || rowIndex >= list.Count) return null;
-            return GetFieldValue(list[rowIndex], column == null ? DisplayMember : column.FieldName);
+            return GetFieldValue(list[rowIndex], fieldName);
         }
 
         /// <summary>Текст строки, значение которой равно editValue; нет такой строки — NullText.</summary>

@@ -90,15 +90,15 @@ namespace Client.Controls
                 }
             }
 
-            // The scan stops at the first row whose display value is null and returns -1, so rows
-            // after it are never reached.
+            // Rows whose display value is null are skipped and the scan goes on with the next row.
             for (int i = startIndex; i < count; i++)
             {
-                if (displayColumn != null && Properties.GetDataSourceValue(displayColumn, i) == null)
+                object value = displayColumn != null ? Properties.GetDataSourceValue(displayColumn, i) : Properties.GetDataSourceValue(Properties.DisplayMember, i);
+                if (value == null)
                 {
-                    return -1;
+                    continue;
                 }
-                string s = Properties.GetDataSourceValue(displayColumn, i).ToString();
+                string s = value.ToString();
 
                 if (s.ToLower().Contains(text.ToLower()))
                 {
@@ -228,7 +228,7 @@ namespace Client.Controls
             }
             else if (keyChar == '\n' && shift != false)
             {
-                curIndex = this.SelectedIndex - 1;
+                curIndex = (this.SelectedIndex < 0 ? this.Filter.RowCount : this.SelectedIndex) - 1;
                 step = -1;
                 // Backward search ends past row 0, so endIndex is -1 with a step of -1.
                 endIndex = -1;
@@ -248,7 +248,12 @@ namespace Client.Controls
             {
                 // Filter index is mapped to the data source record index, because the popup shows
                 // filtered rows.
-                String curText = Properties.GetDataSourceValue(column, this.Filter.GetRecordIndex(index)).ToString();
+                object curValue = Properties.GetDataSourceValue(column, this.Filter.GetRecordIndex(index));
+                if (curValue == null)
+                {
+                    continue;
+                }
+                String curText = curValue.ToString();
                 if (!this.Properties.CaseSensitiveSearch)
                 {
                     curText = curText.ToLower();
@@ -261,7 +266,7 @@ namespace Client.Controls
                     sText = text;
                     this.LayoutChanged();
                     this.OwnerEdit.MaskBox.Visible = true;
-                    this.OwnerEdit.Text = curText;
+                    this.OwnerEdit.Text = curValue.ToString();
                     this.OwnerEdit.ToolTip = "Поиск по: \"" + text + "\"";
                     if (this.OwnerEdit.ToolTipController == null)
                     {
