@@ -206,7 +206,7 @@ namespace Client.Controls
             {
                 // A patient with the same Id as the cached one is ignored, so ValueChanged is not
                 // raised again.
-                if (_patient == null || _patient.Id != value.Id)
+                if (_patient == null || value == null || _patient.Id != value.Id)
                 {
                     _patient = value;
                     if (value != null)
@@ -242,7 +242,7 @@ namespace Client.Controls
             }
             set
             {
-                if (_employee == null || _employee.Id != value.Id)
+                if (_employee == null || value == null || _employee.Id != value.Id)
                 {
                     _employee = value;
                     if (value != null)
@@ -317,6 +317,14 @@ namespace Client.Controls
             if (e.Error != null)
             {
                 WorkItemHelper.ShowErrors(e.Error);
+                if (_isPatient)
+                {
+                    ((SearchPanel)this._journal.JournalSearch).Enabled = true;
+                }
+                else
+                {
+                    ((SearchEmployeePanel)this._journal.JournalSearch).Enabled = true;
+                }
                 return;
             }
             if (_isPatient)
