@@ -881,8 +881,11 @@ namespace DevExpress.XtraGrid.Localization
         /// <summary>Язык перевода.</summary>
         public abstract string Language { get; }
 
-        /// <summary>Перевод строки.</summary>
-        public abstract string GetLocalizedString(GridStringId id);
+        /// <summary>Перевод строки; без своего перевода — имя строки.</summary>
+        public virtual string GetLocalizedString(GridStringId id)
+        {
+            return id.ToString();
+        }
 
         internal static string GetString(GridStringId id)
         {

@@ -22,9 +22,8 @@ namespace Client.Controls
         /// <returns>Локализованная строка</returns>
         public override string GetLocalizedString(DevExpress.XtraGrid.Localization.GridStringId id)
         {
-            // Any id not listed here falls through the switch and yields this empty string, not
-            // the base class text, so a caption left out of the cases shows up blank in the grid.
-            string str = "";
+            // Any id not listed here falls through the switch and yields the base class text, so
+            // a caption left out of the cases keeps its default wording in the grid.
             // Each case returns at once, so no case needs a break, and the order of the cases has
             // no effect on the result.
             switch (id)
@@ -195,7 +194,7 @@ namespace Client.Controls
                     return "Настройка печати (Таблица)";
             }
             // This is reached only for ids without a case above.
-            return str;
+            return base.GetLocalizedString(id);
         }
     }
 }
