@@ -143,7 +143,7 @@ namespace Client
             // Import is started only after explicit confirmation because it rebuilds the
             // server-side doctor list.
             var res =MessageBox.Show(@"Обновить список врачей?",@"Импорт врачей",MessageBoxButtons.YesNo,MessageBoxIcon.Question);
-            if (res == DialogResult.Yes)
+            if (res == DialogResult.Yes && !_updDoctorsWorker.IsBusy)
             {
                 TypedView.Journal.ShowProgression = true;
                 _updDoctorsWorker.RunWorkerAsync();
@@ -161,7 +161,7 @@ namespace Client
         }
         /// <summary>
         /// A BackgroundWorker throws if started while busy, so a second import request during a
-        /// running one fails.
+        /// running one is ignored.
         /// </summary>
         private readonly BackgroundWorker _updDoctorsWorker = new BackgroundWorker();
         /// <summary>
