@@ -358,6 +358,8 @@ namespace Client
 					{
 						result.Add(Directory<OrganizationView>.Get(Proxy.Instance, new Condition("_organizationTypeId", Comparison.Equal, OrganizationType.Pharmacy)) );
 					}
+					else
+						result.Add(new List<OrganizationView>());
 				}
 
 				// Получение единиц измерения
