@@ -560,8 +560,12 @@ namespace Client
                     MessageBox.Show("Изменять рецепты, выписанные предыдущей версией программы, нельзя.", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Information); 
                     return;
                 }
-                // сurrentOrganization is dereferenced here without a null check. It is null when
-                // neither the search panel nor the prescription gives exactly one organization.
+                // The row is not opened when neither the search panel nor the prescription gives
+                // exactly one organization.
+                if (сurrentOrganization == null)
+                {
+                    return;
+                }
                 if (сurrentOrganization.OrganizationTypeId == OrganizationType.Hcu && 
                     (((PrescriptionView)selected).State == PrescriptionState.Created ||
                     ((PrescriptionView)selected).State == PrescriptionState.Written))
