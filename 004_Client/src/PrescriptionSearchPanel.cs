@@ -258,11 +258,11 @@ namespace Client
             }
             else 
             {
-                // Returning null makes searchButton_Click skip copying results, so the search runs
-                // with the filters added so far and no organization filter. This happens while
+                // No organization filter is added, so the search runs with the filters added so
+                // far. This happens while
                 // _orgType is still Guid.Empty or the selected organization is neither a clinic
                 // nor a pharmacy.
-                return null;
+                return results;
             }
 
             return results;
