@@ -105,7 +105,10 @@ namespace Client
                     SaveRoles();
                 }
 
-                TypedView.Close();
+                if (!_needToSaveRoles)
+                {
+                    TypedView.Close();
+                }
 
 
             }
@@ -126,7 +129,7 @@ namespace Client
 
         /// <summary>
         /// Same order as the apply button: account first, then roles if they changed, then close
-        /// the view.
+        /// the view once the roles are saved.
         /// </summary>
         protected override void TryToSaveEntity()
         {
@@ -139,7 +142,16 @@ namespace Client
                     SaveRoles();
                 }
 
-                TypedView.Close();
+                if (!_needToSaveRoles)
+                {
+                    TypedView.Close();
+                }
+                else
+                {
+                    // Roles that failed to save leave the account unsaved, so Close keeps the
+                    // card open for another try.
+                    ((Account)Entity).Saved = false;
+                }
             }
             catch (Exception e)
             {
@@ -150,47 +162,40 @@ namespace Client
         public event EventHandler AddComplete;
 
         /// <summary>
-        /// Does nothing when no account was bound. Errors are reported here and not rethrown, so
-        /// callers still go on to close the view.
+        /// Does nothing when no account was bound. Errors are passed on to the caller, which
+        /// reports them and does not close the view.
         /// </summary>
         private void SaveAccount()
         {
             if (_accountEditable != null)
             {
-                try
+                bool needAddEvent = false;
+                // A missing Id before Save means a new account, so AddComplete fires instead
+                // of UpdateComplete.
+                if (!_accountEditable.Current.Id.HasValue)
                 {
-                    bool needAddEvent = false;
-                    // A missing Id before Save means a new account, so AddComplete fires instead
-                    // of UpdateComplete.
-                    if (!_accountEditable.Current.Id.HasValue)
-                    {
-                        needAddEvent=true;
-                    }
-                    
-                    _accountEditable.Current.Save();
-                    _accountEditable.EndEdit();
-                    ((Account)Entity).Saved = true;
+                    needAddEvent=true;
+                }
+                
+                _accountEditable.Current.Save();
+                _accountEditable.EndEdit();
+                ((Account)Entity).Saved = true;
 
-                    if (needAddEvent)
+                if (needAddEvent)
+                {
+                    if (AddComplete != null)
                     {
-                        if (AddComplete != null)
-                        {
-                            // The new Id is passed as the event sender; it is read after Save,
-                            // which is expected to have assigned it.
-                            AddComplete(_accountEditable.Current.Id.Value, null);
-                        }
-                    }
-                    else
-                    {
-                        if (UpdateComplete != null)
-                        {
-                            UpdateComplete(_accountEditable.Current.Id.Value, null);
-                        }
+                        // The new Id is passed as the event sender; it is read after Save,
+                        // which is expected to have assigned it.
+                        AddComplete(_accountEditable.Current.Id.Value, null);
                     }
                 }
-                catch (Exception e)
+                else
                 {
-                    OnException(e);
+                    if (UpdateComplete != null)
+                    {
+                        UpdateComplete(_accountEditable.Current.Id.Value, null);
+                    }
                 }
             }
         }
