@@ -142,9 +142,9 @@ namespace Client
                         end = new DateTime(Year, 12, 31);
                         break;
                 }
-                // The range is added to the caller's condition: strictly after midnight of the
+                // The range is added to the caller's condition: from and including midnight of the
                 // 1st, up to and including midnight of the last day.
-                condition.Conditions.Add(new Condition("_releaseDate", Comparison.Greater, begin));
+                condition.Conditions.Add(new Condition("_releaseDate", Comparison.GreaterOrEqual, begin));
                 condition.Conditions.Add(new Condition("_releaseDate", Comparison.LessOrEqual, end));
                 
             }
