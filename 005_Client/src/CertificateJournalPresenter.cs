@@ -60,7 +60,7 @@ namespace Client
             // Base handling runs first, then the list goes to the grid; a failed cast yields null
             // data.
             base.LoadEntityBck_RunWorkerCompleted(sender, e);
-            List<CertificateView> certificates = e.Result as List<CertificateView>;
+            List<CertificateView> certificates = e.Error == null ? e.Result as List<CertificateView> : null;
             TypedView.Journal.SetData(certificates);
         }
 
