@@ -138,6 +138,7 @@ namespace Client
                         if (list.Count > 0)
                         {
                             ((List<OrganizationView>)bindingSource.DataSource).Add(list[0]);
+                            bindingSource.ResetBindings(false);
                         }
                     }
                     catch (Exception ex)
