@@ -515,12 +515,13 @@ namespace Client
             // Starts at the first visible row and walks forward until the view returns
             // InvalidRowHandle. On an empty grid the first handle is already invalid and the loop
             // does not run.
-            int _rowHandle = _masterGridView.GetVisibleRowHandle( 0 );
+            int _visibleIndex = 0;
+            int _rowHandle = _masterGridView.GetVisibleRowHandle( _visibleIndex );
 
             while( _rowHandle != GridControl.InvalidRowHandle )
             {
                 _masterGridView.ExpandMasterRow( _rowHandle );
-                _rowHandle = _masterGridView.GetNextVisibleRow( _rowHandle );
+                _rowHandle = _masterGridView.GetVisibleRowHandle( ++_visibleIndex );
             }
         }
 
