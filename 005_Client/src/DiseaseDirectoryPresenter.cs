@@ -77,6 +77,7 @@ namespace Client
     	/// </summary>
     	protected override void LoadEntityBck_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e) {
     		if(e.Error != null) {
+    			TypedView.ShowProgress = false;
     			OnException(e.Error);
     			return;
     		}
