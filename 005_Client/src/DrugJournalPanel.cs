@@ -160,9 +160,8 @@ namespace Client
             }
             else if (item.CountToReplace != null && item.CountToReplace > 0)
             {
-                // Only the whole part of the requested count is compared with the stock; for
-                // example 5.75 is checked as 5.
-                if ((decimal) (int) item.CountToReplace > ((WarehouseDrugs) e.Row).DecimalCount)
+                // The full requested count, fraction included, is compared with the stock.
+                if (item.CountToReplace > ((WarehouseDrugs) e.Row).DecimalCount)
                 {
                     e.ErrorText = "Вы пытаетесь переместить " + ((WarehouseDrugs) e.Row).CountToReplace + " шт " + ((WarehouseDrugs) e.Row).DrugName + ", однако, на складе всего: " + ((WarehouseDrugs) e.Row).DecimalCount + " шт. " +
                     "Количество для перемещения будет уменьшено до: " + ((WarehouseDrugs)e.Row).DecimalCount + " шт.";
@@ -294,7 +293,7 @@ namespace Client
               }
 
               decimal value;
-              value = (decimal)e.Value;
+              value = (e.Value == null || e.Value == DBNull.Value) ? 0 : (decimal)e.Value;
               if (stepToGram == 0)
                   value = Math.Floor(value);
               else
