@@ -41,7 +41,10 @@ namespace Client
             }
             catch
             {
-                employee.Saved = false;
+                if (employee != null)
+                {
+                    employee.Saved = false;
+                }
             }
         }
 
