@@ -116,9 +116,10 @@ namespace Client
                 {
                     if (drug.Id == this._editableObject.Current.DocumentDrugItems[0].DrugId)
                     {
-                        // Budget.Value throws if the budget was cleared while rows exist.
-                        if (drug.Type == TypedView.Budget.Value || drug.Type == 3)
+                        // A cleared budget is not checked against the rows.
+                        if (TypedView.Budget == null || drug.Type == TypedView.Budget.Value || drug.Type == 3)
                         {
+                            allow = true;
                             break;
                         }
                         DialogResult dr = MessageBox.Show(
@@ -190,6 +191,7 @@ namespace Client
 
             // The list is reloaded once the certificate window returns, so a newly added
             // certificate can be chosen.
+            Directory<CertificateView>.ClearCache();
             List<CertificateView> cc = Directory<CertificateView>.Get(Proxy.Instance, null);
             this.TypedView.CertificatesBindingSource.DataSource = cc;
             this.TypedView.CertificateJournal.SetData(
@@ -410,8 +412,12 @@ namespace Client
 
                     // Look for an existing drug with the same name as the chosen one and the
                     // producer set on the row; if found, the row is repointed to it and no new
-                    // drug is created. Throws if the row's DrugId matches no entry in _allDrugs,
-                    // because oldDrugView stays null.
+                    // drug is created. A row whose DrugId matches no entry in _allDrugs is left
+                    // as it was.
+                    if (oldDrugView == null)
+                    {
+                        continue;
+                    }
                     foreach (DrugView drug in this._allDrugs)
                     {
                         if (drug.Name == oldDrugView.Name && item.DrugProducerId == drug.ProducerId)
