@@ -265,9 +265,10 @@ namespace Client
                     {
                         TypedView.CanAccept = true;
 
-                        // For warehouse users, each load of a saved document resets AcceptDate to
-                        // today, whatever value was stored.
-                        _editableObject.Current.AcceptDate = DateTime.Today;
+                        // For warehouse users, each load of a saved, unaccepted document resets
+                        // AcceptDate to today, whatever value was stored.
+                        if (!_editableObject.Current.Accepted)
+                            _editableObject.Current.AcceptDate = DateTime.Today;
                         // The accepting employee is filled in only while the document is
                         // unaccepted, and only if the current user is among the warehouse staff.
                         if (!_editableObject.Current.Accepted && acceptedEmployees.Find(EmployeeMatch) != null)
