@@ -386,7 +386,7 @@ namespace Client
             // Typing a code selects the drug by writing its Id into the drug name column. The
             // first drug with that code wins, and an unknown code leaves the current drug
             // unchanged.
-            if (e.Column == _codeColumn && e.IsSetData)
+            if (e.Column == _codeColumn && e.IsSetData && e.Value != null)
             {
                 List<DrugView> list = (List<DrugView>)((BindingSource)_drugLookUpEdit.DataSource).DataSource;
                 foreach (var item in list)

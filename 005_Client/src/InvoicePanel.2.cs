@@ -50,7 +50,7 @@ namespace Client
                             invoiceCWDrugItem.SummTotal = invoiceCWDrugItem.DrugPrice * invoiceCWDrugItem.CountByDocument;
                             e.Value = invoiceCWDrugItem.DrugPrice;
                         }
-                        else if (_prevColumnEdit != _priceColumn && (invoiceCWDrugItem.SummTotal != 0) && (invoiceCWDrugItem.Vat != 0) && (invoiceCWDrugItem.CountByDocument != 0))
+                        else if (_prevColumnEdit != _priceColumn && (invoiceCWDrugItem.SummTotal != 0) && (invoiceCWDrugItem.CountByDocument != 0))
                         {
                             // This amount is only tested for zero; the price below is taken from
                             // the total including VAT. Example: sum 240 with count 2 gives a price
@@ -202,7 +202,7 @@ namespace Client
 
             // Typing a code looks through the drug list for a row with the same code and sets the
             // drug column to its Id. The first match wins, and an unknown code changes nothing.
-            if (e.Column == _codeColumn && e.IsSetData)
+            if (e.Column == _codeColumn && e.IsSetData && e.Value != null)
             {
                 for (int i = 0; i < _drugNameDosagePackingGridView.RowCount; i++)
                 {
