@@ -102,7 +102,7 @@ namespace Client
                 List<DrugView> drugs = (List<DrugView>)_drugsBindingSource.DataSource;
                 foreach (var drug in drugs)
                 {
-                    if (drug.Id == (int)_documentGridView.GetRowCellValue(e.RowHandle, _drugNameColumn))
+                    if (drug.Id == _documentGridView.GetRowCellValue(e.RowHandle, _drugNameColumn) as int?)
                     {
                         _documentGridView.SetRowCellValue(e.RowHandle, _producerColumn, drug.ProducerId);                        
                         break;
