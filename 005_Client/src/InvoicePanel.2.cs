@@ -498,7 +498,7 @@ namespace Client
         /// </summary>
         private void _drugStateLookUpEdit_EditValueChanging(object sender, DevExpress.XtraEditors.Controls.ChangingEventArgs e)
         {
-            if ((byte)e.NewValue == 3)
+            if (e.NewValue is byte && (byte)e.NewValue == 3)
                 e.Cancel = true;
         }
 

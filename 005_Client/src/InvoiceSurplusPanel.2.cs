@@ -412,7 +412,7 @@ namespace Client
         {
             // State value 3 cannot be chosen in the editor; any attempt to switch to it is
             // cancelled.
-            if ((byte)e.NewValue == 3)
+            if (e.NewValue is byte && (byte)e.NewValue == 3)
             {
                 e.Cancel = true;
             }
