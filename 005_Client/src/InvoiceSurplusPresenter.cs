@@ -188,9 +188,9 @@ namespace Client
                     // total of 150 over a count of 3 gives 50.
                     kef = _di.Count == 0 ? 0 : _di.SummTotal / _di.Count;
                     _di.CountForSurplus = ip.Difference;
-                    // The total is rebuilt from the cloned Count, not from the surplus quantity,
-                    // so it equals the source total. For example, 3 × 50 gives 150.
-                    _di.SummTotal = _di.Count * kef;
+                    // The total is rebuilt from the surplus quantity. For example, a surplus of
+                    // 2 × 50 gives 100.
+                    _di.SummTotal = _di.CountForSurplus * kef;
                     _di.WarehouseDivisionId = ip.WarehouseDivisionId;
                     _editableObject.Current.DocumentDrugItems.Add(_di);
 
@@ -277,6 +277,17 @@ namespace Client
         protected override void TryToSaveEntity()
         {
             TypedView.ShowProgress = true;
+            int r;
+            // This is checked before Save, so a record that has no Id yet is reported as Create,
+            // and one that already has an Id is reported as Modify.
+            if (_editableObject.Current.Id != null)
+            {
+                r = 0;
+            }
+            else
+            {
+                r = 1;
+            }
             try
             {
                 _editableObject.Current.Save();
@@ -287,17 +298,6 @@ namespace Client
                 OnException(ex);
                 TypedView.ShowProgress = false;
                 return;
-            }
-            int r;
-            // This is checked after Save, so a record created by Save already has an Id and is
-            // reported as Modify. isNew is true only when the Id is still null after saving.
-            if (_editableObject.Current.Id != null)
-            {
-                r = 0;
-            }
-            else
-            {
-                r = 1;
             }
             bool isNew = r != 0;
             _editableObject.EndEdit();
