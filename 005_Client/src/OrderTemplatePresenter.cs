@@ -92,9 +92,9 @@ namespace Client
 
                     if (ds.Tables.Count > 0)
                     {
-                        // The old positions are cleared before the sheet is read, so a failed read
-                        // leaves the list empty or partly filled.
-                        _editableObject.Current.DrugGrpupList.Clear();
+                        // New positions are collected first and replace the old ones only after
+                        // the sheet has been read in full.
+                        List<DrugGroupTemplate> newPositions = new List<DrugGroupTemplate>();
                         List<DrugGroup> drugGrps = Directory<DrugGroup>.Get(Proxy.Instance, null);
                         List<PharmacologicalGroup665> phGroups = Directory<PharmacologicalGroup665>.Get(Proxy.Instance, null);
 
@@ -166,9 +166,12 @@ namespace Client
                                 }
 
 
-                                _editableObject.Current.DrugGrpupList.Add(grpTmplt);
+                                newPositions.Add(grpTmplt);
                             }
                         }
+
+                        _editableObject.Current.DrugGrpupList.Clear();
+                        _editableObject.Current.DrugGrpupList.AddRange(newPositions);
 
                         TypedView.TemplatePositionsBindingData.DataSource = _editableObject.Current.DrugGrpupList;
                         TypedView.TemplatePositionsBindingData.ResetBindings(false);
