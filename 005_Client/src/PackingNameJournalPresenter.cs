@@ -69,6 +69,7 @@ namespace Client
 		{
 			if (e.Error != null)
 			{
+				base.TypedView.ShowProgress = false;
 				base.OnException(e.Error);
 			}
 			else
