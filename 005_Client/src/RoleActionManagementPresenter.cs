@@ -140,6 +140,10 @@ namespace Client
         void RoleJournal_JournalDoubleClick(object sender, EventArgs e)
         {
             Role role = TypedView.RoleJournal.GetSelected() as Role;
+            if (role == null)
+            {
+                return;
+            }
             WorkItem workitem = new RoleEditorWorkItem(role);
             SmartApplication.Instance.WindowWorkspace.ShowWorkItem(workitem);
 
