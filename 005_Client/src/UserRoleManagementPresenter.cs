@@ -51,6 +51,7 @@ namespace Client
                 catch (Exception exception)
                 {
                     base.OnException(exception);
+                    return;
                 }
                 AccountEditorWorkItem item = new AccountEditorWorkItem(account);
                 ((AccountEditorPresenter) item.Presenter).UpdateComplete += new EventHandler(this.UserRoleManagementPresenter_UpdateComplete);
