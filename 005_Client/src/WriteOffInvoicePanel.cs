@@ -294,7 +294,8 @@ namespace Client
         {
             // Only reason id 4 allows a comment. Choosing any other reason clears the comment and
             // locks it again.
-            if ((byte)_writeOffReasonLookUpEdit.EditValue != 4)
+            var reason = _writeOffReasonLookUpEdit.EditValue;
+            if (reason == null || reason is DBNull || Convert.ToInt32(reason) != 4)
             {
                 _commentTextEdit.Properties.ReadOnly = true;
                 _commentTextEdit.EditValue = string.Empty;
