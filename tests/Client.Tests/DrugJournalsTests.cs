@@ -71,6 +71,22 @@ namespace Client.Tests
             Assert.Equal(drugId, moved.DrugId);
             Assert.Equal(2, moved.DecimalCount);
         }
+
+        /// <summary>
+        /// A fractional count above the remains (5.75 of 5.5) is refused and lowered to the remains.
+        /// </summary>
+        [Fact]
+        public void DrugJournal_FractionalCountAboveTheRemainsIsLowered()
+        {
+            var view = (DrugJournalPanel)new DrugJournalNewWorkItem().View;
+            var row = EntityFields.Create<WarehouseDrugs>("_decimalCount", 5.5m, "_invoicePositionState", (byte)InvoicePositionState.Certified);
+            row.Selected = true;
+            row.CountToReplace = 5.75m;
+            var args = new DevExpress.XtraGrid.Views.Base.ValidateRowEventArgs(0, row);
+            typeof(DrugJournalPanel).GetMethod("gridView1_ValidateRow", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(view, new object[] { null, args });
+            Assert.False(args.Valid);
+            Assert.Equal(5.5m, row.CountToReplace);
+        }
         /// <summary>
         /// The journal's grid keeps the view whose columns the print hides and shows again (its
         /// designer gives a second view the same grid), and shows the name, fixed to the left, after the
