@@ -248,6 +248,14 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void InvoicePWKeepsTheAcceptDateOfAnAcceptedDocument()
+        {
+            var accepted = EntityFields.Create<InvoiceDocumentPW>("_id", (int?)9109, "_docNumber", "А-9109", "_accepted", true, "_acceptDate", (DateTime?)new DateTime(2020, 1, 15));
+            var invoice = Open<InvoiceDocumentPW>(new InvoicePWWorkItem(accepted));
+            Assert.Equal(new DateTime(2020, 1, 15), invoice.AcceptDate);
+        }
+
+        [Fact]
         public void InvoicePPMovesTheRemainsToAnotherPharmacy()
         {
             Guid pharmacyId = OrganizationOf(OrganizationType.Pharmacy);
