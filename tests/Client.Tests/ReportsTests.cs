@@ -262,6 +262,18 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void BuhReport_Appendix4_CountsPrescriptionReleasedOnTheFirstOfTheMonth()
+        {
+            Guid benefitId = AddBenefit("М", DateTime.Today.AddYears(-50), "Бухучет", "Региональная", new DateTime(2003, 1, 1));
+            Guid id = (Guid)Proxy.Instance.WriteOutPrescription(EntityFields.Create<Prescription>("_benefitId", (Guid?)benefitId, "_financeSource", (byte)Budget.Regional,
+                "_writeOutDate", new DateTime(2003, 1, 1), "_releaseDate", (DateTime?)new DateTime(2003, 1, 1)), User.Instance.UserId)[0];
+            var view = (ReportViewPanel)new BuhReportWorkItem(2).View;
+            ((DevExpress.XtraEditors.TextEdit)view.Controls.Find("_yearTextEdit", true).Single()).EditValue = 2003;
+            ((Button)view.Controls.Find("_searchButton", true).Single()).PerformClick();
+            Assert.Contains(Rows(Wait(view).Single()).Cast<PrescriptionView>(), p => p.Id == id);
+        }
+
+        [Fact]
         public void ONLSReport_ListsPrescriptionsOfPeriod_NoPrecalculatedDataRefused()
         {
             Guid prescriptionId = Prescribe("Блокадники");
