@@ -312,6 +312,22 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void NotImportedCard_OpensInAUnitThatIsNeitherClinicNorPharmacy_WithoutRightsToAllUnits()
+        {
+            OrganizationView hcu = Organization(OrganizationType.Hcu, "Поликлиника № 15");
+            _store.Save(EntityFields.Create<NotImportedPrescription>("_prescriptionNumber", "9915", "_prescriptionSeries", "77-02",
+                "_writeOutInstitutionId", hcu.Id, "_writeOutDate", DateTime.Today, "_financeSource", (byte)1));
+            NotImportedPrescriptionView found = Directory<NotImportedPrescriptionView>.Get(Proxy.Instance, new Condition("_prescriptionNumber", Comparison.Equal, "9915")).Single();
+            User.Instance.Actions.Remove(ActionCode.ManageAllOrganizations);
+
+            var workItem = new NotImportedPrescriptionWorkItem(Organization(OrganizationType.Warehouse, "Склад № 15"));
+            workItem.EditPrescription(found);
+            var card = (PrescriptionReleasePanel)workItem.View;
+            WaitFor(() => card.BindingData.DataSource is NotImportedPrescription || _application.Message != null);
+            Assert.Null(_application.Message);
+        }
+
+        [Fact]
         public void Stamp_SavedOwnText_IsTheStampOfPrintedPrescriptions()
         {
             var view = (StampPanel)new StampWorkItem().View;
