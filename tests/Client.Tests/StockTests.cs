@@ -445,6 +445,38 @@ namespace Client.Tests
             Assert.Equal("Д-9110", grid.Rows[0].Cells["CertificateId"].FormattedValue);
         }
 
+        private static T Field<T>(InvoicePanel view, string name)
+        {
+            return (T)typeof(InvoicePanel).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(view);
+        }
+
+        [Fact]
+        public void ArrivalInvoicePositionWithoutVatTakesItsPriceFromTheSum()
+        {
+            var workItem = new InvoiceWorkItem();
+            var invoice = Show<InvoiceDocumentCW>(workItem);
+            var view = (InvoicePanel)workItem.View;
+            view.DocumentDrugItemBindingSource.Add(new InvoiceCWDrugItem { Number = 1, Count = 2, Vat = 0, DrugPrice = 10, SummTotal = 240 });
+            var gridView = Field<DevExpress.XtraGrid.Views.BandedGrid.AdvBandedGridView>(view, "_documentGridView");
+            Assert.Equal(120m, gridView.GetRowCellValue(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(view, "_priceColumn")));
+            Assert.Equal(120m, invoice.DocumentDrugItems.Single().DrugPrice);
+        }
+
+        [Fact]
+        public void ArrivalInvoicePositionTakesClearedCodeAndDrugCells()
+        {
+            DrugDirectory drug = NewDrug("Очистка " + Guid.NewGuid().ToString("N").Substring(0, 8));
+            var workItem = new InvoiceWorkItem();
+            var invoice = Show<InvoiceDocumentCW>(workItem);
+            var view = (InvoicePanel)workItem.View;
+            view.DocumentDrugItemBindingSource.Add(new InvoiceCWDrugItem { Number = 1, DrugId = drug.Id });
+            var gridView = Field<DevExpress.XtraGrid.Views.BandedGrid.AdvBandedGridView>(view, "_documentGridView");
+            gridView.SetRowCellValue(0, Field<DevExpress.XtraGrid.Columns.GridColumn>(view, "_codeColumn"), null);
+            var grid = view.Controls.Find("_documentTableGridControl", true).Single().Controls.OfType<DataGridView>().Single();
+            grid.Rows[0].Cells["DrugId"].Value = null;
+            Assert.Null(invoice.DocumentDrugItems.Single().DrugId);
+        }
+
         [Fact]
         public void InvoiceWPTakesTheHcuPickedInItsGrid()
         {
