@@ -95,6 +95,24 @@ namespace Client.Tests
         }
 
         [Fact]
+        public void ClearCacheDropsEveryCachedQueryOfTheType()
+        {
+            string name = "Таблетки";
+            var proxy = FakeBenefitProxy.Create((method, args) =>
+                method == "GetDirectory" ? new List<Directory> { new DosageForm { Id = 1, Name = name } } : null);
+            var conditions = new[] { new Condition("_id", Comparison.Equal, 1), new Condition("_deleted", Comparison.Equal, false) };
+            Directory<DosageForm>.ClearCache();
+            foreach (Condition condition in conditions)
+                Directory<DosageForm>.Get(proxy, condition, 1);
+
+            name = "Капсулы";
+            Directory<DosageForm>.ClearCache();
+            string[] names = conditions.Select(c => Directory<DosageForm>.Get(proxy, c, 1).Single().Name).ToArray();
+            Directory<DosageForm>.ClearCache();
+            Assert.Equal(new[] { "Капсулы", "Капсулы" }, names);
+        }
+
+        [Fact]
         public void ConditionsCompareByContentAndCloneDeeply()
         {
             var a = new Condition("_id", Comparison.Equal, 1);
