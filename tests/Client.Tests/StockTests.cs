@@ -392,6 +392,17 @@ namespace Client.Tests
             Assert.Equal(4, Remains(drug.Id.Value).Single().DecimalCount);
         }
 
+        [Fact]
+        public void ArrivalPositionKeepsItsQuantityWhenSurplusOrDeficitIsEntered()
+        {
+            InvoiceDocumentCW invoice = Arrival(9311, 5);
+            InvoiceCWDrugItem item = Directory<InvoiceCWDrugItem>.Get(Proxy.Instance, new Condition("_documentId", Comparison.Equal, invoice.Id)).Single();
+            item.SurplusCount = 1;
+            Assert.Equal(5, item.Count);
+            item.DeficitCount = 7;
+            Assert.Equal(new[] { 5m, 0m }, new[] { item.DeficitCount, item.Count });
+        }
+
         /// <summary>
         /// Экран приходной накладной на форме (правка ячеек и фокус требуют показанного окна)
         /// </summary>
