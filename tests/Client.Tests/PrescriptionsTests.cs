@@ -397,6 +397,22 @@ namespace Client.Tests
         }
 
         /// <summary>
+        /// A release of a fractional count only (half a pack, no whole units) is made
+        /// </summary>
+        [Fact]
+        public void ReleaseOfAFractionalCountOnly_IsMade()
+        {
+            OrganizationView pharmacy = Organization(OrganizationType.Pharmacy, "Аптека № 52");
+            OrganizationView hcu = Organization(OrganizationType.Hcu, "Поликлиника № 52");
+            Supply(pharmacy, 9952, 5);
+            Prescription prescription = WrittenOut(hcu, 9952);
+            prescription.DrugsToRelease = ForRelease(prescription, pharmacy, hcu, 9952);
+            prescription.DrugsToRelease[0].ReleaseDecimalCount = 0.5m;
+            prescription.Release();
+            Assert.Equal(4.5m, PharmacyRemains(pharmacy, 9952));
+        }
+
+        /// <summary>
         /// What comes into a pharmacy stands in its own division, and a release is its outflow of type
         /// «Рецепт»: the pharmacy's product card shows the supply and the release, the remains report
         /// with «Рецепт» alone the release only
