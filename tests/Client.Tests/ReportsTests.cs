@@ -435,6 +435,20 @@ namespace Client.Tests
             Assert.Contains("InputCount", view.ReportGrid.Controls.OfType<DataGridView>().Single().Columns.Cast<DataGridViewColumn>().Select(c => c.DataPropertyName));
         }
 
+        /// <summary>
+        /// The flat custom remains report by drug and series keeps the series of a drug in turn
+        /// </summary>
+        [Fact]
+        public void CustomRemainsReport_FlatRowsKeepTheOrderOfTheSeries()
+        {
+            var invoice = EntityFields.Create<InvoiceDocumentCW>("_docNumber", "Д-9452", "_docDate", DateTime.Today, "_warehouseDivisionId", 1, "_budget", (byte)1);
+            Proxy.Instance.SaveInvoiceCW(invoice, new[] { "А1", "Б2", "В3" }.Select(series => EntityFields.Create<InvoiceCWDrugItem>(
+                "_drugId", 9452, "_count", 1m, "_drugPrice", 10m, "_drugName", "Порядкин", "_series", series)).ToList(), User.Instance.UserId);
+            List<RemainsCustomReport> rows = RemainsCustomReport.GetRemains(Proxy.Instance, new List<CustomReportGrouping> { CustomReportGrouping.Drug, CustomReportGrouping.DrugSeries },
+                CustomReportGrouping.None, new Dictionary<CustomReportFilters, object>(), User.Instance.UserId);
+            Assert.Equal(new[] { "А1", "Б2", "В3" }, rows.Where(r => r.Drug == "Порядкин").Select(r => r.DrugSeries));
+        }
+
         [Fact]
         public void RemainsReport_FindsDrugByItsGroup()
         {
