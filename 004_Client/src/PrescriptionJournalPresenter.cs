@@ -509,19 +509,19 @@ namespace Client
             }
             #endregion
 
-            OrganizationView сurrentOrganization = null;
+            OrganizationView currentOrganization = null;
             //Ищем организацию
             if (TypedView.Journal.JournalSearch is PrescriptionHcuSearchPanel)
             {
-                сurrentOrganization = (OrganizationView)((PrescriptionHcuSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.Properties.GetDataSourceRowByKeyValue(((PrescriptionHcuSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue);
+                currentOrganization = (OrganizationView)((PrescriptionHcuSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.Properties.GetDataSourceRowByKeyValue(((PrescriptionHcuSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue);
             }
             else if (TypedView.Journal.JournalSearch is PrescriptionSearchPanel)
             {
-                сurrentOrganization = (OrganizationView)((PrescriptionSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.Properties.GetDataSourceRowByKeyValue(((PrescriptionSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue);
+                currentOrganization = (OrganizationView)((PrescriptionSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.Properties.GetDataSourceRowByKeyValue(((PrescriptionSearchPanel)TypedView.Journal.JournalSearch).HcuLookUpEdit.EditValue);
             }
             
 
-            if (сurrentOrganization == null)
+            if (currentOrganization == null)
             {
                 //Организация не определена, определяем её по рецепту
                 try
@@ -540,7 +540,7 @@ namespace Client
                     //если нашли - устанавливаем
                     if (organizationViews.Count == 1)
                     {
-                        сurrentOrganization = organizationViews[0];
+                        currentOrganization = organizationViews[0];
                     }
                 }
                 catch (Exception exc)
@@ -562,44 +562,44 @@ namespace Client
                 }
                 // The row is not opened when neither the search panel nor the prescription gives
                 // exactly one organization.
-                if (сurrentOrganization == null)
+                if (currentOrganization == null)
                 {
                     return;
                 }
-                if (сurrentOrganization.OrganizationTypeId == OrganizationType.Hcu && 
+                if (currentOrganization.OrganizationTypeId == OrganizationType.Hcu && 
                     (((PrescriptionView)selected).State == PrescriptionState.Created ||
                     ((PrescriptionView)selected).State == PrescriptionState.Written))
                 {
-                    WorkItem workItem = new PrescriptionWorkItem(сurrentOrganization);
+                    WorkItem workItem = new PrescriptionWorkItem(currentOrganization);
                     ((PrescriptionWorkItem)workItem).EditPrescription((PrescriptionView)selected);
                     SmartApplication.Instance.TabWorkspace.ShowWorkItem(workItem);
                 }
               
 
                 //при работе в аптеке или ЛПУ
-                else if ((сurrentOrganization.OrganizationTypeId == OrganizationType.Pharmacy ||
-                    сurrentOrganization.OrganizationTypeId == OrganizationType.Hcu)
+                else if ((currentOrganization.OrganizationTypeId == OrganizationType.Pharmacy ||
+                    currentOrganization.OrganizationTypeId == OrganizationType.Hcu)
                     && (((PrescriptionView)selected).State != PrescriptionState.Released
                     || ((PrescriptionView)selected).State == PrescriptionState.Released
                     && (((PrescriptionView)selected).ReleaseInputDate.Value.Date.AddDays(Prescription.ReleasedEditDays)).CompareTo(DateTime.Today) > 0
                     || ((PrescriptionView)selected).State == PrescriptionState.Released
                     && User.Instance.Actions.Contains(ActionCode.WriteOutPrescription)))
                 {
-                    WorkItem workItem = new PrescriptionWorkItem(сurrentOrganization);
+                    WorkItem workItem = new PrescriptionWorkItem(currentOrganization);
                     ((PrescriptionWorkItem)workItem).EditPrescription((PrescriptionView)selected);
                     SmartApplication.Instance.TabWorkspace.ShowWorkItem(workItem);
                 }
                 //в аптеке просроченный рецепт можно открыть
                 else if (((PrescriptionView)selected).State == PrescriptionState.Expired
-                    && сurrentOrganization.OrganizationTypeId == OrganizationType.Pharmacy)
+                    && currentOrganization.OrganizationTypeId == OrganizationType.Pharmacy)
                 {   
-                    WorkItem workItem = new PrescriptionWorkItem(сurrentOrganization);
+                    WorkItem workItem = new PrescriptionWorkItem(currentOrganization);
                     ((PrescriptionWorkItem)workItem).EditPrescription((PrescriptionView)selected);
                     SmartApplication.Instance.TabWorkspace.ShowWorkItem(workItem);
                 }
                 //вне аптеки просроченный рецепт изменять нельзя
                 else if (((PrescriptionView)selected).State == PrescriptionState.Expired
-                    && сurrentOrganization.OrganizationTypeId != OrganizationType.Pharmacy)
+                    && currentOrganization.OrganizationTypeId != OrganizationType.Pharmacy)
                 {
                     MessageBox.Show("Данный рецепт изменять нельзя, т.к. он просрочен", "Внимание!", MessageBoxButtons.OK, MessageBoxIcon.Information); 
                 }
@@ -607,7 +607,7 @@ namespace Client
                 else if (((PrescriptionView)selected).State == PrescriptionState.Released 
                     && (((PrescriptionView)selected).ReleaseInputDate.Value.Date.AddDays(Prescription.ReleasedEditDays)).CompareTo(DateTime.Today) < 0)
                 {
-                    WorkItem workItem = new PrescriptionWorkItem(сurrentOrganization);
+                    WorkItem workItem = new PrescriptionWorkItem(currentOrganization);
                     ((PrescriptionWorkItem)workItem).EditPrescription((PrescriptionView)selected);
                     SmartApplication.Instance.TabWorkspace.ShowWorkItem(workItem);
                 }

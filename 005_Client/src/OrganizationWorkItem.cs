@@ -18,11 +18,11 @@ namespace Client
             this.Presenter.View = View;
         }
 
-        public OrganizationWorkItem(GALBERIX.DorroDex.Entities.Organizations.Organization сontractor)
+        public OrganizationWorkItem(GALBERIX.DorroDex.Entities.Organizations.Organization contractor)
         {
             this.Presenter = new OrganizationPresenter();
             // The caller's record is used as given, so edits act on that instance.
-            this.Presenter.Entity = сontractor;
+            this.Presenter.Entity = contractor;
             IView View = new OrganizationPanel();
             this.Presenter.View = View;
         }
@@ -38,11 +38,11 @@ namespace Client
             this.Presenter.View = View;
         }
     
-        public OrganizationWorkItem(OrganizationView сontractor)
+        public OrganizationWorkItem(OrganizationView contractor)
         {
             this.Presenter = new OrganizationPresenter();
             // An OrganizationView can also serve as the entity, not only an Organization.
-            this.Presenter.Entity = сontractor;
+            this.Presenter.Entity = contractor;
             IView View = new OrganizationPanel();
             this.Presenter.View = View;
         }   

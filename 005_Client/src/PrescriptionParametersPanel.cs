@@ -57,7 +57,7 @@ namespace Client
         private PatientControl _personControl;
         private CheckEdit _noGoodsCheckEdit;
         private CheckEdit _isEssentialCheckEdit;
-        private CheckEdit _regBenefitsWithFedPrСheckEdit;
+        private CheckEdit _regBenefitsWithFedPrCheckEdit;
         private CheckEdit _fedBenefitsWithRegPrCheckEdit;
         private Label label1;
         private LookUpEdit _expDateLookUpEdit;
@@ -213,7 +213,7 @@ namespace Client
                 if (_isEssentialCheckEdit.Checked)
                     answer.Add(CustomReportFilters.EssentialDrug, true);
 
-                if (_regBenefitsWithFedPrСheckEdit.Checked)
+                if (_regBenefitsWithFedPrCheckEdit.Checked)
                     answer.Add(CustomReportFilters.RegionalBenefitsWithFedPrescriptions, true);
                 
                 if (_fedBenefitsWithRegPrCheckEdit.Checked)
@@ -327,7 +327,7 @@ namespace Client
             _stateLookUpEdit = new LookUpEdit();
             _noGoodsCheckEdit = new CheckEdit();
             _isEssentialCheckEdit = new CheckEdit();
-            _regBenefitsWithFedPrСheckEdit = new CheckEdit();
+            _regBenefitsWithFedPrCheckEdit = new CheckEdit();
             _fedBenefitsWithRegPrCheckEdit = new CheckEdit();
             label1 = new Label();
             _expDateLookUpEdit = new LookUpEdit();
@@ -357,7 +357,7 @@ namespace Client
             ((System.ComponentModel.ISupportInitialize)(_stateLookUpEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(_noGoodsCheckEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(_isEssentialCheckEdit.Properties)).BeginInit();
-            ((System.ComponentModel.ISupportInitialize)(_regBenefitsWithFedPrСheckEdit.Properties)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(_regBenefitsWithFedPrCheckEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(_fedBenefitsWithRegPrCheckEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(_expDateLookUpEdit.Properties)).BeginInit();
             ((System.ComponentModel.ISupportInitialize)(_courseLookUpEdit.Properties)).BeginInit();
@@ -626,13 +626,13 @@ namespace Client
             _addressHelpCheckEdit.Size = new Size(175, 19);
             _addressHelpCheckEdit.TabIndex = 74;
             // 
-            // _regBenefitsWithFedPrСheckEdit
+            // _regBenefitsWithFedPrCheckEdit
             // 
-            _regBenefitsWithFedPrСheckEdit.Location = new Point(10, 245);
-            _regBenefitsWithFedPrСheckEdit.Name = "_regBenefitsWithFedPrСheckEdit";
-            _regBenefitsWithFedPrСheckEdit.Properties.Caption = "Областные льготники, получившие ЛС по федеральным льготам";
-            _regBenefitsWithFedPrСheckEdit.Size = new Size(365, 19);
-            _regBenefitsWithFedPrСheckEdit.TabIndex = 19;
+            _regBenefitsWithFedPrCheckEdit.Location = new Point(10, 245);
+            _regBenefitsWithFedPrCheckEdit.Name = "_regBenefitsWithFedPrCheckEdit";
+            _regBenefitsWithFedPrCheckEdit.Properties.Caption = "Областные льготники, получившие ЛС по федеральным льготам";
+            _regBenefitsWithFedPrCheckEdit.Size = new Size(365, 19);
+            _regBenefitsWithFedPrCheckEdit.TabIndex = 19;
             // 
             // _fedBenefitsWithRegPrCheckEdit
             // 
@@ -977,7 +977,7 @@ namespace Client
             Controls.Add(labelControl2);
             Controls.Add(label1);
             Controls.Add(_fedBenefitsWithRegPrCheckEdit);
-            Controls.Add(_regBenefitsWithFedPrСheckEdit);
+            Controls.Add(_regBenefitsWithFedPrCheckEdit);
             Controls.Add(_isEssentialCheckEdit);
             Controls.Add(_personControl);
             Controls.Add(_noGoodsCheckEdit);
@@ -1024,7 +1024,7 @@ namespace Client
             ((System.ComponentModel.ISupportInitialize)(_stateLookUpEdit.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(_noGoodsCheckEdit.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(_isEssentialCheckEdit.Properties)).EndInit();
-            ((System.ComponentModel.ISupportInitialize)(_regBenefitsWithFedPrСheckEdit.Properties)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(_regBenefitsWithFedPrCheckEdit.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(_fedBenefitsWithRegPrCheckEdit.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(_expDateLookUpEdit.Properties)).EndInit();
             ((System.ComponentModel.ISupportInitialize)(_courseLookUpEdit.Properties)).EndInit();
