@@ -269,13 +269,13 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
 				// anchors make the whole field value match.
 				str = "^" + Regex.Escape(str) + "$";
 				str = str.Replace("%", ".*");
-				bool ypa = cur != null && Regex.IsMatch(cur, str, RegexOptions.Compiled);
+				bool matches = cur != null && Regex.IsMatch(cur, str, RegexOptions.Compiled);
 				switch (co.Comparison)
 				{
 					case Comparison.Equal:
-						return ypa;
+						return matches;
 					case Comparison.NotEqual:
-						return !ypa;
+						return !matches;
 					default:
 						throw new Exception();
 				}
