@@ -6,12 +6,12 @@
 set -uo pipefail
 cd "$(dirname "$0")"
 export MONO_IOMAP=all
-client=005_Client/bin/Debug/net48/Client.exe
+client=Client/bin/Debug/net48/Client.exe
 server=stubs/BenefitServer/bin/Debug/net48/BenefitServer.exe
-changed=$(find 00?_* stubs -newer "$client" -type f \( -name '*.cs' -o -name '*.csproj' -o -name '*.resx' -o -name '*.config' -o -name '*.rdlc' \) \
+changed=$(find Client GALBERIX.* stubs -newer "$client" -type f \( -name '*.cs' -o -name '*.csproj' -o -name '*.resx' -o -name '*.config' -o -name '*.rdlc' \) \
     -not -path '*/bin/*' -not -path '*/obj/*' 2>/dev/null | head -1)
 if [ ! -f "$client" ] || [ ! -f "$server" ] || [ -n "$changed" ]; then
-    dotnet build 005_Client/Client.csproj -nologo -v q -clp:ErrorsOnly || exit 1
+    dotnet build Client/Client.csproj -nologo -v q -clp:ErrorsOnly || exit 1
     dotnet build stubs/BenefitServer/BenefitServer.csproj -nologo -v q -clp:ErrorsOnly || exit 1
 fi
 address=$(sed -n 's/.*key="address" value="\([^"]*\)".*/\1/p' "$server.config")
