@@ -556,7 +556,7 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMovi
             {
                 // Reset on every call, so the reuse applies only to the first item at each level.
                 bool copy = false;
-                int insertAt = 0;
+                int startCount = result.Count;
 
                 // Flattens a subtree: each path to a leaf becomes one row holding the fields of
                 // every level on it. The first item reuses the row passed in; each later item
@@ -575,7 +575,6 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMovi
                     {
                         temp = current;
                         copy = true;
-                        insertAt = result.IndexOf(current) + 1;
                     }
                     else if (result.Contains(current))
                     {
@@ -585,7 +584,7 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMovi
                             // those of the first sibling and its descendants; they stay unless
                             // this item's own levels overwrite them.
                             temp = current.Clone();
-                            result.Insert(insertAt++, temp);
+                            result.Insert(result.IndexOf(current) + 1 + (result.Count - startCount), temp);
                         }
                     }
 
@@ -597,9 +596,7 @@ namespace GALBERIX.DorroDex.Entities.ReportEntities.CustomReports.RemainsAndMovi
 
                     if ((item.List != null) && (item.List.Count != 0))
                     {
-                        int countBefore = result.Count;
                         result = ConvertLevel(item.List, grouping, level + 1, result, temp);
-                        insertAt += result.Count - countBefore;
                     }
                 }
             }
