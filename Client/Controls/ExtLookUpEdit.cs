@@ -79,21 +79,10 @@ namespace Client.Controls
                 count = ((BindingSource)Properties.DataSource).List.Count;
             else if (Properties.DataSource is IList)
                 count = ((IList)Properties.DataSource).Count;
-            //получаем колонку отображения
-            LookUpColumnInfo displayColumn = null;
-            foreach (LookUpColumnInfo column in Properties.Columns)
-            {
-                if (column.FieldName == Properties.DisplayMember)
-                {
-                    displayColumn = column;
-                    break;
-                }
-            }
-
             // Rows whose display value is null are skipped and the scan goes on with the next row.
             for (int i = startIndex; i < count; i++)
             {
-                object value = displayColumn != null ? Properties.GetDataSourceValue(displayColumn, i) : Properties.GetDataSourceValue(Properties.DisplayMember, i);
+                object value = Properties.GetDataSourceValue(Properties.DisplayMember, i);
                 if (value == null)
                 {
                     continue;
