@@ -317,14 +317,7 @@ namespace Client.Controls
             if (e.Error != null)
             {
                 WorkItemHelper.ShowErrors(e.Error);
-                if (_isPatient)
-                {
-                    ((SearchPanel)this._journal.JournalSearch).Enabled = true;
-                }
-                else
-                {
-                    ((SearchEmployeePanel)this._journal.JournalSearch).Enabled = true;
-                }
+                ((Control)this._journal.JournalSearch).Enabled = true;
                 return;
             }
             if (_isPatient)
