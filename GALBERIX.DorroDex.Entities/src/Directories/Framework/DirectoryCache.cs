@@ -119,18 +119,11 @@ namespace GALBERIX.DorroDex.Entities.Directories.Framework
 				if (_localCachePutTimes.TryGetValue(directoryType, out dateTime))
 				{
 					var a = (CacheableDirectoryAttribute)pam[0];
-					if (a.TimeOut != 0)
+					// A TimeOut of 0 means the entry never expires.
+					if (a.TimeOut != 0 && dateTime.AddSeconds(a.TimeOut).CompareTo(DateTime.Now) < 0)
 					{
-						if (dateTime.AddSeconds(a.TimeOut).CompareTo(DateTime.Now) < 0)
-						{
-							_localCachePutTimes.Remove(directoryType);
-							_localCacheDirectories.Remove(directoryType);
-						}
-						else
-						{
-							needToUpdate = false;
-							curEnt = (List<Directory>) _localCacheDirectories[directoryType];
-						}
+						_localCachePutTimes.Remove(directoryType);
+						_localCacheDirectories.Remove(directoryType);
 					}
 					else
 					{
