@@ -600,9 +600,10 @@ namespace GALBERIX.DorroDex.Entities.Drug
                     _surplusCount = 0;
 
                 // The cap keeps the deficit within the remainder and never below zero.
-                if (_countByDocument - _otherWriteOffCount + _surplusCount - _analysisCount - _breakCount - value < 0)
+                decimal remainder = _countByDocument - _otherWriteOffCount + _surplusCount - _analysisCount - _breakCount;
+                if (remainder - value < 0)
                 {
-                    _deficitCount = Math.Max(0, _countByDocument - _otherWriteOffCount + _surplusCount - _analysisCount - _breakCount);
+                    _deficitCount = Math.Max(0, remainder);
                 }
                 else
                 {
