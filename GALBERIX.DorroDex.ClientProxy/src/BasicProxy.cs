@@ -69,25 +69,30 @@ namespace GALBERIX.DorroDex.ClientProxy
         {
             get
             {
-                // Once the idle time reaches the binding's CloseTimeout, the channel is rebuilt
-                // instead of reused. For example, with a one-minute CloseTimeout, a call made 90
-                // seconds after the previous one gets a new channel.
-                if (DateTime.Now.Subtract(_lastAccessTime).CompareTo(_client.Endpoint.Binding.CloseTimeout) >= 0)
-                    CreateNewProxy();
-                _lastAccessTime = DateTime.Now;
-                // This loop runs until the channel is open. A disposed channel is replaced and
-                // retried. Any other exception from Open leaves the loop and reaches the caller.
-                while (_client.State != CommunicationState.Opened)
-                    try
-                    {
-                        _client.Open();
-                    }
-                    catch (ObjectDisposedException)
-                    {
+                // Runs under the lock that guards every swap of _client, so another thread never
+                // sees it cleared or half-replaced.
+                lock (_locker)
+                {
+                    // Once the idle time reaches the binding's CloseTimeout, the channel is rebuilt
+                    // instead of reused. For example, with a one-minute CloseTimeout, a call made 90
+                    // seconds after the previous one gets a new channel.
+                    if (DateTime.Now.Subtract(_lastAccessTime).CompareTo(_client.Endpoint.Binding.CloseTimeout) >= 0)
                         CreateNewProxy();
-                    }
+                    _lastAccessTime = DateTime.Now;
+                    // This loop runs until the channel is open. A disposed channel is replaced and
+                    // retried. Any other exception from Open leaves the loop and reaches the caller.
+                    while (_client.State != CommunicationState.Opened)
+                        try
+                        {
+                            _client.Open();
+                        }
+                        catch (ObjectDisposedException)
+                        {
+                            CreateNewProxy();
+                        }
 
-                return _client;
+                    return _client;
+                }
             }
         }
 

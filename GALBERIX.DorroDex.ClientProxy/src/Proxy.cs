@@ -98,25 +98,24 @@ namespace GALBERIX.DorroDex.ClientProxy
         {
             get
             {
-                // Despite the name, this is local client time. Both ends of the comparison come
-                // from DateTime.Now on this machine.
-                DateTime serverTime = DateTime.Now;
-                // Example: CloseTimeout of 1 minute, last call at 10:00:00, this call at 10:01:30.
-                // The gap is 90 seconds, which is at least 60, so the channel is rebuilt before
-                // use. A call at 10:00:40 keeps the existing one.
-                TimeSpan diff = serverTime.Subtract(_lastAccessTime);
-                // проверка отсоединения клиента, сервер должен поддерживать соединение с клиентом, если он активен
-                if (diff.CompareTo(_client.Endpoint.Binding.CloseTimeout) >= 0)
-                    CreateNewProxy();
-                // The timestamp moves before the open attempt, so even a call whose open fails
-                // resets the idle clock.
-                _lastAccessTime = DateTime.Now;
-
-                // The monitor is taken on the channel object that exists at this moment.
-                // CreateNewProxy inside the loop replaces _client, so later iterations work on the
-                // new object while this lock is held on the old one.
-                lock (_client)
+                // The whole check runs under the static lock that guards every swap of _client, so
+                // another thread never sees it cleared or half-replaced.
+                lock (locker)
                 {
+                    // Despite the name, this is local client time. Both ends of the comparison come
+                    // from DateTime.Now on this machine.
+                    DateTime serverTime = DateTime.Now;
+                    // Example: CloseTimeout of 1 minute, last call at 10:00:00, this call at 10:01:30.
+                    // The gap is 90 seconds, which is at least 60, so the channel is rebuilt before
+                    // use. A call at 10:00:40 keeps the existing one.
+                    TimeSpan diff = serverTime.Subtract(_lastAccessTime);
+                    // проверка отсоединения клиента, сервер должен поддерживать соединение с клиентом, если он активен
+                    if (diff.CompareTo(_client.Endpoint.Binding.CloseTimeout) >= 0)
+                        CreateNewProxy();
+                    // The timestamp moves before the open attempt, so even a call whose open fails
+                    // resets the idle clock.
+                    _lastAccessTime = DateTime.Now;
+
                     // Keeps calling Open until the state is Opened. Only ObjectDisposedException
                     // is handled here. Any other exception from Open, such as a timeout or
                     // communication error, leaves the property and reaches the calling method.
@@ -131,8 +130,8 @@ namespace GALBERIX.DorroDex.ClientProxy
                             // built and the loop tries once more.
                             CreateNewProxy();
                         }
+                    return _client;
                 }
-                return _client;
             }
         }
 
