@@ -67,7 +67,8 @@ namespace Client.Tests
 
         /// <summary>
         /// The card's address fields fill the legal and the postal address: saved, they show in the
-        /// journal's address columns and come back in the card reopened from its row.
+        /// journal's address columns and come back in the card reopened from its row, where an edit
+        /// of an address stays unsaved.
         /// </summary>
         [Fact]
         public void OrganizationCard_AddressesAreSavedAndReopened()
@@ -96,6 +97,11 @@ namespace Client.Tests
                 form.Controls.Add(reopened);
                 WaitFor(() => reopened.BindingData.DataSource is Organization);
                 Assert.Equal("Ленина", reopened.Controls.Find("_postalStreetTextEdit", true).Single().Text);
+
+                // An edit of the reopened address stays unsaved when the address is read again.
+                Organization organization = (Organization)reopened.BindingData.DataSource;
+                organization.LegalAddress.City = "Северск";
+                Assert.False(organization.LegalAddress.Saved);
             }
         }
 

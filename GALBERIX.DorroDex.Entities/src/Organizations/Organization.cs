@@ -71,8 +71,8 @@ namespace GALBERIX.DorroDex.Entities.Organizations
         public Address LegalAddress
         {
             // With no id, or no matching row, this returns the current field, which may be null.
-            // Every read marks a non-null address as saved, which also clears any unsaved state
-            // set on it elsewhere.
+            // Only the address just read from the service is marked saved, so an edit made to it
+            // since stays unsaved.
             get
             {
                 if (_legalAddress == null && _id != null)
@@ -83,10 +83,11 @@ namespace GALBERIX.DorroDex.Entities.Organizations
                     // When several addresses of this type exist, the first one returned is used.
                     List<Address> list = Address.Get(this.DataProxy,logical);
                     if (list.Count > 0)
+                    {
                         _legalAddress = list[0];
+                        _legalAddress.Saved = true;
+                    }
                 }
-                if (_legalAddress != null)
-                    _legalAddress.Saved = true;
                 return _legalAddress;
             }
             set
@@ -109,10 +110,11 @@ namespace GALBERIX.DorroDex.Entities.Organizations
                     logical.Conditions.Add(new Condition("_addressType", Comparison.Equal, AddressType.Postal));
                     List<Address> list = Address.Get(this.DataProxy,logical);
                     if (list.Count > 0)
+                    {
                         _postalAddress = list[0];
+                        _postalAddress.Saved = true;
+                    }
                 }
-                if (_postalAddress != null)
-                    _postalAddress.Saved = true;
                 return _postalAddress;
             }
             set
