@@ -20,7 +20,16 @@ namespace Client
         {
             base.OnViewSet();
             TypedView.Find += new EventHandler(TypedView_Find);
-            // Defaults to the current year and funding source 1.
+            // Defaults to the current year, the first quarter and funding source 1. The quarters are
+            // bound once, here, so a Find keeps the chosen one.
+            List<GALBERIX.DorroDex.Entities.ConstRefs.ByteRef> quarter = new List<GALBERIX.DorroDex.Entities.ConstRefs.ByteRef>();
+            quarter.Add(new GALBERIX.DorroDex.Entities.ConstRefs.ByteRef(1, "1"));
+            quarter.Add(new GALBERIX.DorroDex.Entities.ConstRefs.ByteRef(2, "2"));
+            quarter.Add(new GALBERIX.DorroDex.Entities.ConstRefs.ByteRef(3, "3"));
+            quarter.Add(new GALBERIX.DorroDex.Entities.ConstRefs.ByteRef(4, "4"));
+            TypedView.Quarter.ValueMember = "Id";
+            TypedView.Quarter.DisplayMember = "Value";
+            TypedView.Quarter.DataSource = quarter;
             TypedView.Year.EditValue = DateTime.Now.Year;
             TypedView.Budget.Properties.DataSource = GALBERIX.DorroDex.Entities.ConstRefs.ConstDirectory.Inst.FinSource;
             TypedView.Budget.EditValue = (Byte)1;
@@ -33,8 +42,7 @@ namespace Client
         {
             LogicalOperation condition = new LogicalOperation(LogicalOperationType.And);
             condition.Conditions.Add(new Condition("_year", Comparison.Equal, TypedView.Year.EditValue));
-            // Assumes a quarter is selected; with nothing selected, SelectedItem is null and the
-            // cast fails.
+            // The quarter list is bound when the screen opens, so a quarter is always selected.
             condition.Conditions.Add(new Condition("_halfYear", Comparison.Equal, ((GALBERIX.DorroDex.Entities.ConstRefs.ByteRef)TypedView.Quarter.SelectedItem).Id));
             // Funding source is optional; when it is cleared, every source matches.
             if (TypedView.Budget.EditValue != null)
@@ -47,20 +55,13 @@ namespace Client
 
         protected override void LoadEntityBck_DoWork(object sender, DoWorkEventArgs e)
         {
-            // These lookups are rebuilt on every load, including each Find, and are assigned to
-            // view controls from the worker thread.
-            List<GALBERIX.DorroDex.Entities.ConstRefs.ByteRef> quarter = new List<GALBERIX.DorroDex.Entities.ConstRefs.ByteRef>();
-            quarter.Add(new GALBERIX.DorroDex.Entities.ConstRefs.ByteRef(1, "1"));
-            quarter.Add(new GALBERIX.DorroDex.Entities.ConstRefs.ByteRef(2, "2"));
-            quarter.Add(new GALBERIX.DorroDex.Entities.ConstRefs.ByteRef(3, "3"));
-            quarter.Add(new GALBERIX.DorroDex.Entities.ConstRefs.ByteRef(4, "4"));
-            TypedView.Quarter.ValueMember = "Id";
-            TypedView.Quarter.DisplayMember = "Value";
-            TypedView.Quarter.DataSource = quarter;
+            // The lookups are fetched on every load, including each Find; RunWorkerCompleted binds
+            // them on the screen's thread. The result is drugs at 0, organizations at 1 and, after a
+            // Find, positions at 2.
+            List<object> result = new List<object>();
+            result.Add(Directory<GALBERIX.DorroDex.Entities.Drug.Directory.DrugDirectory>.Get(Proxy.Instance, null));
 
-            TypedView.DrugBindingSource.DataSource = Directory<GALBERIX.DorroDex.Entities.Drug.Directory.DrugDirectory>.Get(Proxy.Instance, null);
-
-            TypedView.OrganizationBindingSource.DataSource = Directory<GALBERIX.DorroDex.Entities.Organizations.Organization>.Get(Proxy.Instance, null);
+            result.Add(Directory<GALBERIX.DorroDex.Entities.Organizations.Organization>.Get(Proxy.Instance, null));
 
             if (e.Argument != null)
             {
@@ -69,8 +70,9 @@ namespace Client
                 // the caller built.
                 condition.Conditions.Add(new Condition("_orderState", Comparison.Equal, OrderState.Accepted));
                 List<OrderPositionsView> pos = Directory<OrderPositionsView>.Get(Proxy.Instance, condition);
-                e.Result = pos;
+                result.Add(pos);
             }
+            e.Result = result;
         }
 
         protected override void LoadEntityBck_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -80,11 +82,14 @@ namespace Client
                 OnException(e.Error);
                 return;
             }
-            // Result stays null on the lookup-only first load, so the existing grid data is not
-            // replaced.
-            if (e.Result != null)
+            List<object> result = (List<object>)e.Result;
+            TypedView.DrugBindingSource.DataSource = result[0];
+            TypedView.OrganizationBindingSource.DataSource = result[1];
+            // There are no positions on the lookup-only first load, so the existing grid data is
+            // not replaced.
+            if (result.Count > 2)
             {
-                List<OrderPositionsView> pos = e.Result as List<OrderPositionsView>;
+                List<OrderPositionsView> pos = result[2] as List<OrderPositionsView>;
                 TypedView.BindingData.DataSource = pos;
             }
         }

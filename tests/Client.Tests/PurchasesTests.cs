@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
 using GALBERIX.DorroDex.ClientProxy;
@@ -310,7 +311,13 @@ namespace Client.Tests
         {
             DrugGroup group;
             Order order = AddAcceptedOrder(2037, 15, out group);
-            OrderPositionPanel view = (OrderPositionPanel)Show(new OrderPositionWorkItem());
+            OrderPositionWorkItem workItem = new OrderPositionWorkItem();
+            // The quarters are there before the first load ends, and every load binds its lookups
+            // on this thread.
+            Assert.NotNull(((OrderPositionPanel)workItem.View).Quarter.DataSource);
+            OrderPositionPanel view = (OrderPositionPanel)Show(workItem);
+            List<int> threads = new List<int>();
+            view.DrugBindingSource.DataSourceChanged += delegate { threads.Add(Thread.CurrentThread.ManagedThreadId); };
             WaitFor(() => view.OrganizationBindingSource.Count > 0);
             view.Year.EditValue = 2037;
             view.Quarter.SelectedIndex = 0;
@@ -319,6 +326,13 @@ namespace Client.Tests
             OrderPositionsView position = ((List<OrderPositionsView>)view.BindingData.DataSource).Single();
             Assert.Equal(order.Id, position.OrderId);
             Assert.Equal(15, position.Count);
+
+            // Another quarter has no positions, and stays chosen after the search.
+            view.Quarter.SelectedIndex = 2;
+            Click(view, "_findButton");
+            WaitFor(() => ((List<OrderPositionsView>)view.BindingData.DataSource).Count == 0);
+            Assert.Equal(2, view.Quarter.SelectedIndex);
+            Assert.Equal(new[] { Thread.CurrentThread.ManagedThreadId }, threads.Distinct());
         }
 
         [Fact]
